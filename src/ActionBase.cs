@@ -1,0 +1,67 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Base for queued actions with optional custom action, done and clean delegates alongside the
+/// abstract defaults.
+/// </summary>
+public abstract class ActionBase
+{
+	public abstract void defaultAction();
+
+	public abstract void defaultDone();
+
+	public abstract void defaultClean();
+
+	public static int getId()
+	{
+		// Ids start at 1 and are shared by all actions. Passing int.MaxValue throws
+		// OverflowException.
+		return checked(++ActionBase.m_id);
+	}
+
+	/// <summary>
+	/// Keeps id, canClean, the delegates and the length of data. data must not be null.
+	/// creationTime is unscaled real time.
+	/// </summary>
+	public void resetBase()
+	{
+		this.onDoneCalled = false;
+		this.onCleanCalled = false;
+		this.done = false;
+		Array.Clear(this.data, 0, this.data.Length);
+		this.creationTime = Time.realtimeSinceStartup;
+	}
+
+	static ActionBase()
+	{
+	}
+
+	private static int m_id;
+
+	public ActionBase.CustomAction customAction;
+
+	public ActionBase.CustomDone customDone;
+
+	public ActionBase.CustomClean customClean;
+
+	public float creationTime;
+
+	public bool done;
+
+	public bool canClean;
+
+	public bool onDoneCalled;
+
+	public bool onCleanCalled;
+
+	public int id;
+
+	public object[] data;
+
+	public delegate bool CustomAction(ActionBase a);
+
+	public delegate bool CustomDone(ActionBase a);
+
+	public delegate bool CustomClean(ActionBase a);
+}

@@ -1,0 +1,10 @@
+using UnityEngine.Serialization;
+
+/// <summary>
+/// Data region for the Amplitude analytics service.
+/// </summary>
+public enum AmplitudeServerZone
+{
+    US,
+    EU,
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public enum BossState
+{
+	Idle,
+	Wakeup,
+	ChangeLaneLeft,
+	ChangeLaneRight,
+	DropObstacle,
+	GetHit,
+	Victory,
+	Defeat,
+	/// <summary>
+	/// Must stay last. Its value, 8, equals the number of states before it.
+	/// </summary>
+	Count
+}

@@ -1,0 +1,32 @@
+using System;
+using Prirarix.Base;
+using UnityEngine;
+
+/// <summary>
+/// this is a base class for POPUP PANELS.
+/// POPUP PANELS differ from base GUiPanels in that they open like a popup on top of the current panel
+/// and the information in it is usually stored on-the-fly and not in a configuration file somewhere
+/// </summary>
+public abstract class GUIPanel : GUIPanelBase
+{
+	protected override void close_handleDestroyBackground(bool destroyBackground)
+	{
+	}
+
+	protected GUIPanel()
+	{
+	}
+
+	/// <summary>
+	/// A newly added panel uses the clear background unless the Inspector or code picks another.
+	/// </summary>
+	public Enums.GUIBACKGROUND panelBackground = Enums.GUIBACKGROUND.Background_Clear;
+
+	public bool manualBackgroundClose;
+
+	/// <summary>
+	/// NonSerialized, so this is never stored in the prefab and is only set at runtime.
+	/// </summary>
+	[NonSerialized]
+	public bool destroyBackgroundOnClose;
+}

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Prirarix.Base;
+using MEC;
+using Prirarix.Parser;
+using BaseBuildingSystem;
+using TMPro;
+using UnityEngine.UI;
+using JobQueue;
+using static PlayerData;
+using Firebase.Firestore;
+using Firebase.Functions;
+
+public class GUIPanels : GUIPanelsBase
+{
+	/// <summary>
+	/// Only this class can assign the shared instance; callers can only read it.
+	/// </summary>
+	public static GUIPanels instance { get; private set; }
+
+	protected override void Awake()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	/// <summary>
+	/// Every text argument defaults to an empty string and popupImages defaults to null, so a popup
+	/// can be shown from its type alone.
+	/// </summary>
+	public int ShowGUIPopup(Enums.PopupType popupType, string headerText = "", string secondHeaderText = "", string lowestText = "", bool disableExtraGameObject = false, Sprite[] popupImages = null)
+	{
+		return -1;
+	}
+
+	public int ShowGUIPopupAsync(Enums.PopupType popupType, string headerText, string secondHeaderText, string lowestText, AsyncLoad[] linkedLoads, bool disableExtraGameObject = false)
+	{
+		return -1;
+	}
+
+	protected override void LoadAndShowPanelAsync_HandlePanelInteraction(GUIPanelBase panelBasePrefab, PanelInteraction interaction)
+	{
+	}
+
+	protected override CoroutineHandle LoadAndShowPanelAsync_InstanceCreated(GUIPanelBase panelBaseInstance)
+	{
+		return default(CoroutineHandle);
+	}
+
+	private IEnumerator<float> CreateBackgroundForPanel(GUIPanelBase panelBaseInstance)
+	{
+		return null;
+	}
+
+	protected override void PanelInstantiated_PanelShown(GUIPanelBase panelBase)
+	{
+	}
+
+	protected override void InstantiateElementPrefab_Instantiated(GUIPanelBase ret)
+	{
+	}
+
+	public void SetupBackground(Enums.GUIBACKGROUND background, Transform readyInstance = null)
+	{
+	}
+
+	public Enums.GUIBACKGROUND GetCurrentBackground()
+	{
+		return Enums.GUIBACKGROUND.Background_Clear;
+	}
+
+	/// <summary>
+	/// This will make the current panel's background be a camera gameobject that is inside a parent gameobject object that has a Overlay canvas.
+	/// This should be a temporary measure until the GUIPanels can spawn instances of panels on their own canvas.
+	/// </summary>
+	public void TryChangeBackgroundToOverlayCamera()
+	{
+	}
+
+	/// <summary>
+	/// This will set back the GUIPanel background camera to be be just any gameobject that is under a parent that has a CreenSpace Camera.
+	/// This should be a temporary measure until the GUIPanels can spawn instances of panels on their own canvas.
+	/// </summary>
+	public void TryChangeBackgroundTocreenSpaceCamera()
+	{
+	}
+
+	public void TryChangeBackgroundSortingOrder(int newOrder)
+	{
+	}
+
+	public void DestroyBackground()
+	{
+	}
+
+	protected override void ClosePanelImpl_HandlePanelInteraction(GUIPanelBase panelToClose)
+	{
+	}
+
+	protected override void CloseAllGUIPanels_HandlePanelInteraction(GUIPanelBase panelBase)
+	{
+	}
+
+	public override void DestroyPanel(GUIPanelBase panelBase)
+	{
+	}
+
+	public GUIPanels()
+	{
+	}
+
+	/// <summary>
+	/// NonSerialized, so this is never saved with the scene and starts as default(BackgroundPanel).
+	/// </summary>
+	[NonSerialized]
+	private GUIPanels.BackgroundPanel currentPanelBackground;
+
+	/// <summary>
+	/// This is a struct, so changing a field on a copy does not change currentPanelBackground;
+	/// assign the whole value back.
+	/// </summary>
+	private struct BackgroundPanel
+	{
+		public Enums.GUIBACKGROUND background;
+
+		public GUIPANEL lastPanelToUse;
+
+		public Transform instance;
+	}
+
+#pragma warning disable 0169
+}

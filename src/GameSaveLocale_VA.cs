@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Both save formats keep Coin; only the mission entry type differs.
+/// </summary>
+[System.Serializable]
+public class GameSaveLocale_V1
+{
+    public List<MissionSaveData> AllMission; 
+    public int Coin;
+}
+
+[System.Serializable]
+public class GameSaveLocale_V2
+{
+    public List<MissionSaveData_V2> AllMission;
+    public int Coin;
+}

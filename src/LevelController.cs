@@ -1,0 +1,672 @@
+using System;
+using System.Text;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
+using System.Runtime.InteropServices;
+using MEC;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.SceneManagement;
+using UnityEngine.Rendering;
+using Cinemachine;
+using Prirarix;
+
+/// <summary>
+/// A MonoBehaviour: Unity calls Awake before Start, and Start before the first Update, so anything
+/// Start or Update reads has to be set up in Awake or earlier.
+/// </summary>
+public class LevelController : MonoBehaviour
+{
+	/// <summary>
+	/// Static, so it outlives the scene. Once the object is destroyed, Unity's overloaded ==
+	/// reports it as null, but ?. and "is null" do not, so test it with ==.
+	/// </summary>
+	public static LevelController instance { get; private set; }
+	/// <summary>
+	/// With private setters, only this class writes these three values; other code can only read
+	/// them.
+	/// </summary>
+	public int CurrentLaneCount { get; private set; }
+	public float CurrentGroundY { get; private set; }
+	public float CurrentMaxCameraY { get; private set; }
+	public bool InitializeDone
+	{
+		get { return default; }
+		private set { }
+	}
+	public static float LayerHeight => default;
+	public static float LaneWidth => default;
+	public Transform StartingPosition;
+	
+	//The parent container whose Z value is updated when running
+	public Transform Level;
+	public Transform BonusLevel;
+	
+	/// <summary>
+	/// [NonSerialized] keeps Unity from saving these public fields with the scene or prefab. They
+	/// stay out of the inspector and start from their C# defaults on every load.
+	/// </summary>
+	[NonSerialized] public int ChangeSiteOngoingCount;
+
+	//I need level generation to stop some times for special blocks
+	//i cant set timescale to zero or i need to keep track of too many mechanics
+	//so i will actually call a paused state while i instantiate some special block.
+	[NonSerialized] public bool LevelGenerationPausedState1;
+	[NonSerialized] public bool RestartLevelGenerationDone;
+	[NonSerialized] private bool updateMultiplayerController;
+
+    //Block groups
+    public Transform BlockPool;
+	public Transform SpecialBlockPool;
+	
+	//Camera and background things
+	public GameObject MainCamera;
+	public Transform JunctionRotator;
+	public Background levelBackground;
+	public Texture FirstPersonCoinTexture;
+	[NonSerialized] public Material CoinMaterial10x;
+	[NonSerialized] public MainCharacterController MainCharacterController;
+	[NonSerialized] public UiCanvas_GamePlay gameplayCanvas;
+	[NonSerialized] public UiCanvas_TargetRadar targerRadarCanvas;
+	[NonSerialized] public Transform singlePlayerTargetObj;
+
+	//Skill gauges
+	[NonSerialized] public PlayerSkills playerSkills;
+
+	//These are assigned as we go along
+	[NonSerialized] public SiteTemplate CurrentSiteTemplate;
+	/// <summary>
+	/// A byte holds 0 to 255, and unchecked increments past 255 wrap to 0.
+	/// </summary>
+	[NonSerialized] public byte BlockGenSpeedIncrease;
+	
+	//Energy Controller
+	public EnergyController energyController;
+	public LikesSystem LikesSystem;
+	
+	//Balloons
+	public Transform Balloon;
+	//Missions
+	[NonSerialized] public MissionObject missionObject;
+	[NonSerialized] public List<string> MissionPrefabPaths;
+	//Flashing when near end of run
+	public Material FlashMaterial;
+	//Site (world) idea
+	public Transform SceneDirectionalLight;
+	//Junction tracking
+	[NonSerialized] public bool RotatingWithJunction;
+
+	//Game modes
+	[NonSerialized] public Enums.GameMode CurrentGameMode;
+	[NonSerialized] public float timeLastInSuperHero;
+	[NonSerialized] public float timeLastTeleport;
+	
+	//The site template that we use for site encountered we are seeing ahead
+	[NonSerialized] public SiteTemplate SiteTemplateForFog;
+	[NonSerialized] public SiteTemplate NextSiteTemplateForFog;
+	
+	//We should load in the cloud coin mat and update it periodically. Reset will hit zero
+	[NonSerialized] public float CoinMaterialAnimationElapsed;
+	[NonSerialized] public int BillboardFlipbook_AnimationElapsedId;
+	public const float CoinMaterialAnimationElapsedReset = 1.075f;
+	
+	public float BlockGenYPosition;
+
+	//Block list
+	public CurveController curveController;
+	[NonSerialized] public List<BlockPromise> ActiveBlocks;
+
+	[NonSerialized] public int ActivatedBlocksCounter;
+	[NonSerialized] public Prirarix.Base.ObjectPool[] EffectPools;
+	[NonSerialized] public Prirarix.Collections.Int16SmallDictionary<Prirarix.Base.ObjectPool> DictObjectPools;
+
+	//Tracking the current background
+	[NonSerialized] public Texture DefaultCoinTex;
+	[NonSerialized] public MeshCombinerFenvaza MyMeshCombiner;
+
+	//startup
+	[NonSerialized] public int InitializeState;
+	[NonSerialized] public Coroutine InitializeCoroutine;
+	
+	//The main parent object.
+	[NonSerialized] public GameObject goEffects;
+	//I will be storing the block prefab HERE! This is my dynamic prefab storage. I will be storing this prefab through my custom resource loader.
+	[NonSerialized] public Transform BlockPrefab;
+	
+	//jobs
+	[NonSerialized] public JobQueue MyJobQueue;
+	/// <summary>
+	/// Private const starting value. The value that can change per run is the separate
+	/// timeForJobsMultiplier field.
+	/// </summary>
+	const float timeForJobsMultiplierDefault = 0.2f;
+	[NonSerialized] public float timeForJobsMultiplier;
+	[NonSerialized] public float minTimeForJobs;
+	/// <summary>
+	/// The float nearest to 1/150 (about 0.00667). Being const, its value is compiled into every
+	/// reader, so runtime changes go through maxTimeForJobs.
+	/// </summary>
+	public const float maxTimeForJobsDefault = 0.0066666673f;
+	[NonSerialized] public float maxTimeForJobs;
+	[NonSerialized] private JobQueueJobs.LevelController_CheckActivesForPooling MyJobCheckActivesForPooling;
+	
+	[NonSerialized] public float BlockGenerationOnHoldUntil;
+	/// <summary>
+	/// When the player uses a powerup that would interfere with generation. ie, it passes two checkpoints or pickup early. the next block will be further away.
+	/// </summary>
+	[NonSerialized] public float forcedTransitionBlockFarZ;
+	/// <summary>
+	/// Similar to forcedTransitionBlockFarZ, but the next block will be instantiated early
+	/// </summary>
+	[NonSerialized] public float forcedTransitionBlockNearZ;
+	/// <summary>
+	/// When the GenerationFlags of a block explain this new site is only optional, this is the next site that will happen if we reach the next endOfRoad check.
+	/// </summary>
+	[NonSerialized] public Enums.Site nextOptionalSiteEntrance;
+	/// <summary>
+	/// Normal is were we stop generating forward and check to see if the player is already gone. INSIDE H-Village for example, you won't have you stop visible blocks from generating.
+	/// </summary>
+	[NonSerialized] public float zPosForNextBlock;
+	/// <summary>
+	/// By activating blocks further away, we can organize the scene better. I used to do this by fixing distances earlier then actually creating until that distance. That's the wrong way to do this.
+	/// The Create2 function figures out how far the blocks should be and activates them only when they are closer. I also make it more performant by putting it in a job queue. if this creates more groans, the job can be longer running.
+	/// </summary>
+	[NonSerialized] public float zPosFarActivated;
+	/// <summary>
+	/// Const starting value of 50. The writable copy is MinimumDistanceAvailable, so runtime
+	/// adjustments belong in that field, not here.
+	/// </summary>
+	public const float MinimumDistanceAvailableDefault = 50f;
+	[NonSerialized] public float MinimumDistanceAvailable;
+	/// <summary>
+	/// Players can go a bit behind start. We wont start generating backwards until we reach this value.
+	/// </summary>
+	[NonSerialized] public float smallestCharacterPosZ;
+	[NonSerialized] public float siteDistanceTimer;
+	/// <summary>
+	/// sometimes we are not ready to switch to the next site until the player gets closer or some special situation. This is the delay until we start counting again.Solves problem caused my m-village of making a ping-pong between sites.
+	/// </summary>
+	[NonSerialized] public float siteDistanceTimerOnHold;
+	public const int PlayerCheckDistanceInterval = 20;
+	[NonSerialized] public int checkPlayerPosDistanceCounter;
+	[NonSerialized] public int checkSiteChangeDistanceCounter;
+	[NonSerialized] public int checkActivesForPoolingDistanceCounter;
+	[NonSerialized] public int speedUpDistanceCounter;//affect by GhostPlaybackController::IncreaseGameSpeed, ResetCheckPosDistanceCounter as well as LevelController::PlayerMovedForward
+	[NonSerialized] public int nextStartBlockIncreasesSpeedPlayer;
+	/// <summary>
+	/// Equals 90 times PlayerCheckDistanceInterval (90 × 20 = 1800).
+	/// </summary>
+	public const int GameSpeedUpDistance = 1800;
+	[NonSerialized] public int forceInstantiateLanePieces;
+	//I will use this to check when the player is getting out of bounds and start generating backwards bounds to make sure we don't find ourselves behind the bounds and falling off an edge
+	//if you are increasing this for a lane gap then you need to fix all the gaps 
+	[NonSerialized] public float PlayerOutsideOfBoundsDistance;
+	//runDuration includes deltaTime
+	[NonSerialized] public float runDurationDeltaTimeMultiplier;
+	/// <summary>
+	/// An int tops out at 2,147,483,647. Counted in microseconds, that is about 2,147 seconds,
+	/// roughly 35.8 minutes of run.
+	/// </summary>
+	[NonSerialized] public int runDurationMicros;
+	[NonSerialized] public int runDurationDeltaMicros;
+	[NonSerialized] public float runDurationMicrosFraction;
+	//this is the current site effect
+	[NonSerialized] public float SiteCustomColorEffect;
+	
+	[NonSerialized] public BlockPromise lastBlockPromise;
+	
+	//Current block tracking
+	//When were checking for if the player switched to a new block we only kink at every x frame. this is the counter.
+	[NonSerialized] public float checkCurrentBlockDelay;
+	[NonSerialized] public Block currentBlock;
+	//Site background textures
+	[NonSerialized] public Prirarix.Collections.Int16SmallDictionary<Texture> SiteBackgroundTextures;
+	
+	// Run status
+	[NonSerialized] public bool RunStarted;
+	[NonSerialized] public bool countdownCompleted;
+	[NonSerialized] public bool RunEnding;
+	[NonSerialized] public bool runEndedCalled;
+	[NonSerialized] public bool RunGoalReached;
+	[NonSerialized] public Analytics.GAME_RESULT runEndedResult;
+	[NonSerialized] public bool RunEndingFlashActive;
+	
+	// Stat tracking
+	[NonSerialized] public StringBuilder averageFpsString;
+	[NonSerialized] public int minFps;
+	[NonSerialized] public int avgFpsTotal;
+	/// <summary>
+	/// avgFpsTotal and avgFpsCount are integers, so any average of them truncates, for example 175
+	/// / 3 = 58. Dividing while avgFpsCount is 0 throws DivideByZeroException.
+	/// </summary>
+	[NonSerialized] public int avgFpsCount;
+	
+	// Bumpable objects
+	[NonSerialized] public List<LaneObject> laneObjectsFlyingOff;
+	
+	//Disabled objects in the current block that should show up again (for instance the collectable magnet)
+	[NonSerialized] private List<LaneObject> disabledObjects;
+	
+	//Tracking sites unlocked
+	[NonSerialized] public Enums.SiteFlags unlockedSitesFlag;
+	
+	//Death info
+	[NonSerialized] public string reasonOfDeath;
+	/// <summary>
+	/// reasonOfDeath is a plain string, so compare it against this constant rather than a retyped
+	/// literal, since string == matches exact, case-sensitive content.
+	/// </summary>
+	public const string ReasonOfDeath_Hole = "Hole";
+	[NonSerialized] public Vector3 reasonOfDeathOffset;
+	
+	//start: configuration
+	[NonSerialized] public int checkpointSpawned;
+	[NonSerialized] public float stuntBlockSpawnCounter;
+
+	/// <summary>
+	/// The elements are structs, so change them through PowerupSpawnLimits[i].Field. Copying an
+	/// element into a local and editing the copy leaves the array untouched.
+	/// </summary>
+	public PowerupSpawnLimit[] PowerupSpawnLimits;
+	
+	//Multiplayer
+	public MultiplayerController multiplayerController;
+	[NonSerialized] public bool multiplayerObstaclesSynced;
+	
+	//Emojis and Grackles
+	[NonSerialized] public EmojiParticleInfo emojiParticleInfo;
+	private ParticleSystem[] emojiParticles;
+	
+	//when modifying these maxblockcounts please remember the lowwer limit here is (2). since blocks can reference an extr backup index.
+	const int maxBlockCount			= 3;
+	/// <summary>
+	/// Multiplayer keeps up to 5 blocks against 3 in single player, and both stay at or above the
+	/// lower limit of 2 given above.
+	/// </summary>
+	const int maxBlockCountMultiplayer	= 5;
+
+	//When the player collects an object that is trackable and not a power up. So coins and gems.
+	[NonSerialized] public int coinCount;
+	[NonSerialized] public MissionObjective[] MissionObjectives;
+	public MissionTracker MissionTracker;
+	public MissionListing CurrentMission;
+	public InGameBlockGroupInfo CurrentBlockGroupInfo;
+	public int SaveMeLeft;
+	private float lastTimeCheckFPS;
+	public string CurrentBlockName;
+	public bool hasBossIntroduce;
+	public BossController bossController;
+	/// <summary>
+	/// Indexed by RANDOMGENS values, so the array needs at least RANDOMGENS.COUNT entries, which is
+	/// 5. RandomInt and RandomFloat fall back to index 0, RANDOMGENS.Default, when no index is
+	/// passed.
+	/// </summary>
+	[NonSerialized] public MersenneTwister.MTRandom[] randGens;
+
+	private void Awake() { }
+
+	private void Start() { }
+
+	private void Update() { }
+
+	public void EnemyHit() { }
+
+	private void OnDestroy() { }
+
+	public bool CanSave() { return default; }
+
+	private void AwakeDelayed() { }
+
+	private void CheckChangeSiteTimer() { }
+
+	public void ClearFlyingLaneObjects() { }
+
+	public bool DisableLaneObjectsInCurrentBlock(float cutOffZ, bool flyOff, bool force, bool recordDisabled) { return default; }
+
+	//an asynchronous version used for when were disabling lots of stuff. there will be more friendly spaces (player will be farther).
+	public void DisableLaneObjectsInCurrentBlockAsync(float cutOffZ, bool flyOff, bool forceDestroy, bool allowMoveToSafeLane) { }
+
+	/// <summary>
+	/// IEnumerator&lt;float&gt; is the MEC coroutine shape, meant for Timing.RunCoroutine. An MEC
+	/// coroutine does not stop with this GameObject unless it is tied to it, so it can keep running
+	/// after this controller is disabled or destroyed.
+	/// </summary>
+	private IEnumerator<float> DisableLaneObjectsAsync(LaneObject[] laneObjects, float cutOffZ, bool flyOff, bool forceDestroy, bool allowMoveToSafeLane)
+	{
+		return default;
+	}
+
+	public LaneObject[] GetLaneObjectsInRange(float cutOffZ) { return default; }
+
+	public void GetCameraReferences() { }
+
+	public void BackgroundFollow() { }
+
+	void UpdateMyJobQueue(float secondsUsed) { }
+
+	private void UpdateBlocks(float deltaTime) { }
+
+	public void CheckBackground(SiteTemplate siteTemplate) { }
+
+	public Enums.Site CurrentSite => default;
+	public Enums.BlockDifficulty CurrentMaxBlockDifficulty => default;
+
+	public void TryIncreaseCurrentMaxBlockDifficultyByOneStep() { }
+
+	public void SetCurrentMaxBlockDifficulty(Enums.BlockDifficulty difficulty) { }
+	
+	public void ChangeGameMode(Enums.GameMode newGameMode, float changeDistance, bool checkControls = true) { }
+
+	public void EndGameMode(float changeDistance) { }
+
+	public void PlayerMovementStateChanged(Enums.MOVEMENTSTATE newMovementState) { }
+
+	public int CheckPlayerPosition() { return default; }
+
+	public BlockPromise TriggerLoadBossBlock() { return default; }
+
+	public void OntoBossBlock() { }
+
+
+	public static float GetGroundYPos => default;
+
+	public void ChangeGroundYPos(float change, float cameraYMax) { }
+
+	public void ChangeCurrentSiteTemplate(SiteTemplate newSiteTemplate) { }
+
+	public JobQueueJobs.LevelController_ChangeSite ChangeSite(Enums.Site newSite, bool resetBlockGenerationLimit, bool endOfRoad, float heightChange, Block block, bool insertAfterCurrent = false) { return default; }
+
+	public void ChangeFogSiteTemplate(SiteTemplate siteTemplate, Enums.Site siteEncountered) { }
+
+	public static bool AlwaysTryOptionalSiteChangeFirst(Enums.Site site) { return default; }
+
+	public void ResetPowerUpLimits() { }
+
+	public MoveTowardsTarget FlyCoinToPosition(LaneObject coinLaneObj, Vector3 targetPos, float movementSpeed = 0, bool checkLandingPos = true) { return default; }
+
+	private Vector3 CheckLandingPosition(LaneObject landingObj, Vector3 targetPos)
+	{
+		//make sure we are not landing on platforms in the air, we want it to land on the floor.
+		return default;
+	}
+
+	private void SetTunnelCurve(Block block) { }
+
+
+	public static Transform InstantiateRotoNPC() { return default; }
+
+	public static Transform InstantiatePlayer(Enums.Character character = Enums.Character.None, Enums.AccessoryType accessoryOverride = Enums.AccessoryType.COUNT, bool isSelected = true,
+	Enums.CharacterType characterType = Enums.CharacterType.Player, bool clearPreviousAtlases = false, bool asyncMeshCombine = false, int overrideBodyColorIndex = -1) { return default; }
+
+	private void initPlayerInstance() { }
+
+	//Instantiate ghost playering controllers to attach to the CharacterRenderer. Copies data from the main Character Renderer. Snapshot timeline should already be initialized as well (only relevant to single player runs).
+	public GameObject[] SpawnGhostPlaybackControllers(int amount, bool isMainChar) { return default; }
+
+	//fling character at any direction
+	public void FlyCharacter(Transform obj, bool isPlayer, Enums.CollisionAnimType collisionAnimType, bool useUnscaledDeltaTime = false) { }
+
+	//Fling this object to this location, in this angle on the X. Also spin it!
+	public void FlyCharacterSide(Transform obj, bool right, bool checkLandingPos, bool unscaledDeltaTime) { }
+
+	//Fling this object to this location, in this angle on the X. Also spin it!
+	public void FlyCharacterBack(Transform obj, bool checkLandingPos, bool unscaledDeltaTime) { }
+
+	/// <summary>
+	/// Callers keep the returned MEC handle when they need to stop the flight early.
+	/// </summary>
+	public MEC.CoroutineHandle FlyObjectToPos(Transform obj, Vector3 targetPos, float duration, float arcHeight, bool checkLandingPos, float bounceReduction, int maxBounces, bool disableObjects, bool unscaledDeltaTime) { return default; }
+
+	public static int MinLane => 0;
+	public static int MaxLane => default;
+
+	//This will convert the lane index from the other end of the road if your new index is out of bounds on this one. If < minLane then add numLanes, if >= minLane then  minus numLanes.
+	public static int GetWorldLane(int laneIndex, int laneCount) { return default; }
+
+	//Some of the level generators like Halloween mode check if lanes are next to each other when deciding how many to add.
+	public static bool IsLaneNextTo(int lane1, int lane2) { return default; }
+
+	public static bool IsLaneOutOfBounds(int lane) { return default; }
+
+	// integer version
+	public static float GetLaneXPos(Enums.LANE lane, byte objectWidth = 1) { return default; }
+
+
+	//old
+	public static int GetClosestLane(float xPosition) { return default; }
+
+	public static Vector3 GetObjectRotation(Enums.LANE lane) { return default; }
+
+	//Gets the level that should be associated with the given Y position
+	public static Enums.LAYER GetLayer(float yPos) { return default; }
+
+	//Gets the wolrd position for that layer
+	public static float GetLayerYPos(float yPos) { return default; }
+	public static float GetLayerYPos(Enums.LAYER layer) { return default; }
+
+	//Gets the layer ceiling for that Y position
+	public static float GetLayerYCeil(float y, int multiplier = 1) { return default; }
+	public static float GetLayerYFloor(float y, int multiplier = 1) { return default; }
+
+	//This helps to create a duplicate list of layers that have no repeating items
+	public static Enums.LANE GetUniqueLayer(int index) { return default; }
+
+	//Gets an object's y position based on the layer they are on
+	public static float GetObjectYPos(Enums.LAYER layer) { return default; }
+
+	public static Enums.LANE GetRandomLane(byte randomGenIndex) { return default; }
+	public Enums.LANE GetRandomLane() { return default; }
+
+	private static void CheckAndClearObjectPool(Prirarix.Base.ObjectPool pool) { }
+
+	//method to delay camera adjust after initialize
+	private IEnumerator ActivateMiddleCameraDelayed(float delay) { return default; }
+
+	/// <summary>
+	/// This is a Unity coroutine, unlike the MEC routines in this class. InitializeCoroutine holds
+	/// its handle for StopCoroutine, and deactivating this GameObject also stops it.
+	/// </summary>
+	private IEnumerator Initialize(SiteTemplate template) { return default; }
+
+	public void StartRun() { }
+
+	private void StartAutopilotBots() { }
+
+	private void SetGhostTimestampOffset() { }
+
+	private BotPersonalityAsset.Personality[] GetRandomBotPersonalities(int count) { return default; }
+
+	private IEnumerator SingleplayerPrepare() { return default; }
+
+	private IEnumerator MultiplayerPrepare() { return default; }
+
+	private IEnumerator RunStart() { return default; }
+
+	//used when save
+	public void SubstractSaveMeCost() { }
+
+	public void SaveMeStart() { }
+
+	private IEnumerator _SaveMeStart() { return default; }
+
+	private void CheckPlayerTooFarBeforeMultiplayerAnimationsFinished() { }
+
+	public void SyncLaneObjects(bool force = false) { }
+
+	public static void FillCustomizationChoices(Prirarix.GhostData.GhostDataRecorder ghostDataRecorder1, CharacterRendererAsset rendererAsset) { }
+
+	//in addition to the default level type effects you can add your own object pools here. It will be destoyed at the end of play.
+	public JobQueue.JobBase CreateEffectPool(ResLoad.EffectPrefabs effectType, int capacity, Transform parent, short ensureCountAvailable) { return default; }
+
+	//this is case enable or disable the path slice builder by distance with hystheresis.
+	public void CheckEnablePathSliceBuilder() { }
+
+	//method to pass through to the object pool.
+	public EffectPlayer PlayEffect(ResLoad.EffectPrefabs effectType, Vector3 pos, [Optional] Transform followTarget, [Optional] LaneObject laneObject, float duration = 0, bool fixedPos = false,
+	bool unscaledDeltaTime = false, bool usePoolOnly = false) { return default; }
+
+	//couple emojis because they are additive. cap emojis to 5.
+	public void PlayEmoji(LikesAsset.EmojiTypeFlags types, int count = 1, string actionName = "") { }
+
+	/// <summary>
+	/// This is a Unity coroutine as well, so it ends if this GameObject is deactivated, which MEC
+	/// routines here do not.
+	/// </summary>
+	private IEnumerator PlayEmojiRoutine(int[] indexes) { return default; }
+
+	private void EmitEmojiByIndex(int index) { }
+
+	private void PlayRandomizedClip(Prirarix.Base.AudioEffectClips[] clips) { }
+
+	//method to pass through to the character sound player
+	public void PlayCharacterSound(Prirarix.Base.AudioEffectClips clip, bool isPlayerCharacter, bool force = false, float customVolume = -1, bool randomPitch = false) { }
+
+	public void PlayCharacterSoundLooping(Prirarix.Base.AudioEffectLoopingClips clip, bool isPlayerCharacter) { }
+
+	public void StopCharacterSoundLooping(Prirarix.Base.AudioEffectLoopingClips clip, bool isPlayerCharacter) { }
+
+	public void PlayBoostSound(bool isPlayerCharacter) { }
+
+	public void PlayCollisionSound(bool isPlayerCharacter) { }
+
+	public void PlayDoubleJumpAndTrampolineSound(bool isPlayerCharacter) { }
+
+	public void PlayWindowBreakSound(bool isPlayerCharacter) { }
+
+	public void PlayGoalSound(bool isPlayerController) { }
+
+	//same as PlayEffect but doesnt get an item from the pool.
+	public EffectPlayer PlayEffectUnpooled(ResLoad.EffectPrefabs effectType, Vector3 pos, [Optional] Transform followTarget, [Optional] LaneObject laneObject, float duration = 0, bool unscaledDeltaTime = false) { return default; }
+
+	private void PositionAndPlayEffect(EffectPlayer effectPlayer, Vector3 pos, Transform followTarget, LaneObject laneObject, float duration, bool fixedPos, bool unscaledDeltaTime) { }
+
+	//the pos z has to be less than MaxBlockPromiseLength
+	public Block GetBlockFromPositionZ(float posZ, bool alternativeRoute) { return default; }
+
+
+	void CheckPlayerOutOfBounds(int moved) { }
+
+
+	private void PlayerOutsideOfBounds(Enums.Site site, bool resetBlockGenerationLimit = false, bool changeSite = true) { }
+
+	public static int RandomInt(int minInclusive, int maxInclusive, byte randomGenIndex = (byte)RANDOMGENS.Default) { return default; }
+
+	public static float RandomFloat(byte randomGenIndex = (byte)RANDOMGENS.Default) { return default; }
+
+	public static int ConvertStuntScoreToCoins(int score) { return default; }
+
+	public JobQueueJobs.SuperHeroLanding StartSuperHeroLanding() { return default; }
+
+	public void PlayerMovedForward(int distance, Enums.CharacterType characterType) { }
+
+	public void ResetCheckPosDistanceCounter(float distanceAdded = 0) { }
+
+	//I collectable shows up on every block that has a collectable this could become performance intensive as time goes on, so I can change this to only rotate collectables on the current block, and blocks that are within distance
+	public void RotateAllCollectables() { }
+
+	public float LastActiveBlockPosZ() { return default; }
+
+	public float LastBlockPosZ() { return default; }
+
+	public void UpdateCurrentBlockName() { }
+
+	public bool AllBlocksActivated() { return default; }
+
+	//Condition to check when switching between the straight and corner blocks
+	public bool WaitingToEnterJunction() { return default; }
+
+	//Condition to check when switching just after the team building blocks
+	public bool WaitingToEnterJunctionNoActiveCheck() { return default; }
+
+	public void NewBlockQueued(BlockPromise blockPromise, Enums.MovementDirection direction = Enums.MovementDirection.Forward) { }
+
+	public void CheckEnergyCheckpointMissed() { }
+
+	public BlockPromise SpawnEnergyCheckpoint(SiteTemplate siteTemplate) { return default; }
+
+	public Enums.UsingPredefinedBlocks UsingPredefinedBlocks(Enums.Site site) { return default; }
+
+	public int CurrentRunScore() { return default; }
+
+	public void RunEnded(Analytics.GAME_RESULT gameResult) { }
+
+	public void SaveGhostDataAsync(Prirarix.GhostData.GhostDataRecorder ghostDataRecorder, int distanceTravelled) { }
+
+	public static long GetRandomRunId(MersenneTwister.MTRandom mtRandom) { return default; }
+
+	// What block are you generating the state for?
+	public static string GetCurrentBlockString() { return default; }
+
+	public void CheckCurrentBlockChanged() { }
+
+	/// <summary>
+	/// One way to reduce generation lag is to disable all lane objects during generation and enable them back when the player is very close to them. This is currently too hard, but there is definitely a benefit because we are also drawing shadow pieces, and other stuff. protect myself from invalid index.
+	/// </summary>
+	public void ExitingBlockBecauseOfTransition(Block block) { }
+
+	//you could use it through the inspector, but i sometimes use for live tweaking
+	protected void SetCurrentBlock(Block block) { }
+
+	//character controller and main controller must handle ghost data playback skips in the function (e.g. stamina, itembox drops, skills...)
+	public void ConsumeStamina(float amount, bool isPlayer) { }
+
+	public void AddStamina(float amount, bool isPlayer) { }
+
+	public void StopAllSkills(bool isPlayer) { }
+
+	public void SetSiteDistanceTimer(Enums.Site site, float distanceUsed = 0) { }
+
+	private void SetInitializeState(int value) { }
+
+	public Vector3 GetClosestSafespot(Vector3 position) { return default; }
+
+	public IEnumerator PlayCharacterFinishSequence(BasicRunnerController controller) { return default; }
+
+	public void MultiplayerFinishlineReached() { }
+
+	public IEnumerator MultiplayerFinishSequence() { return default; }
+
+    /// <summary>
+    /// Serializable value type, so Unity shows and saves an array of these in the inspector. A
+    /// default instance holds 0 for both positions.
+    /// </summary>
+    [Serializable]
+	public struct PowerupSpawnLimit
+	{
+		public float LimitWorldPosZ;
+		public float LastSpawnWorldPosZ;
+
+		public PowerupSpawnLimit(float limitWorldPosZ, float lastSpawnWorldPosZ)
+		{
+			LimitWorldPosZ = limitWorldPosZ;
+			LastSpawnWorldPosZ = lastSpawnWorldPosZ;
+		}
+	}
+
+	public class MovePlayerBackToBounds : JobQueue.JobBase
+	{
+		public MovePlayerBackToBounds() { }
+
+		public override UPDATE_STATUS Update(JobQueue jobQueue) { return default; }
+	}
+
+	/// <summary>
+	/// Backed by byte so a member casts straight to the randomGenIndex parameters. Values follow
+	/// declaration order, Default 0 through Generic 4, so inserting or reordering members shifts
+	/// the index of every member after it.
+	/// </summary>
+	public enum RANDOMGENS : byte
+	{
+		Default,
+		Update_CheckPlayerPosition,
+		Update_CheckChangeSite,
+		BasicRunnerController,
+		Generic,
+		/// <summary>
+		/// Keep this last. Its value, 5, is the number of generators, and a member added after it
+		/// falls outside that count.
+		/// </summary>
+		COUNT
+	}
+}

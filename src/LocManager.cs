@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Networking;
+
+public class LocManager : MonoBehaviour
+{
+    public enum LANGCODE
+    {
+        NONE,
+        EN,
+        JP,
+    }
+    
+    private static LocManager _instance;
+    private LocAsset locAsset;
+    public LANGCODE CurrentLang = LANGCODE.EN;
+    private Dictionary<LANGCODE, Dictionary<string, string>> AllText;
+    public Dictionary<string, string> CurrentDic;
+
+
+    public static LocManager Instance
+    {
+        get
+        {
+            return _instance;
+        }
+    }
+
+    private void Start()
+    {
+
+    }
+
+    /// <summary>
+    /// Clears the dictionary first, so it holds only this data; if a key appears twice, the last
+    /// value wins.
+    /// </summary>
+    private void ParseData(Dictionary<string, string> dic, List<LocAsset.LocPair> data)
+    {
+        dic.Clear();
+        for (int i = 0; i < data.Count; i++)
+        {
+            dic[data[i].key] = data[i].value;
+        }
+    }
+
+    /// <summary>
+    /// Throws KeyNotFoundException if AllText has no entry for code.
+    /// </summary>
+    public void SetDefaultlang(LANGCODE code)
+    {
+        CurrentLang = code;
+        CurrentDic = AllText[code];
+    }
+
+    /// <summary>
+    /// NONE means the current language. A missing key returns the key itself, so untranslated text
+    /// shows its key instead of null.
+    /// </summary>
+    private string _GetText(string key, LANGCODE code = LANGCODE.NONE)
+    {
+        if (code == LANGCODE.NONE)
+        {
+            return CurrentDic.GetValueOrDefault(key, key);
+        }
+        else
+        {
+            return AllText[code].GetValueOrDefault(key, key);
+        }
+    }
+
+    public static string GetText(string key, LANGCODE code = LANGCODE.NONE)
+    {
+        return Instance._GetText(key, code);
+    }
+}

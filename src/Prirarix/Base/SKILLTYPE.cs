@@ -1,0 +1,19 @@
+namespace Prirarix.Base
+{
+    public enum SKILLTYPE : byte
+    {
+        None,
+        DoubleCoins,
+        Magnet,
+        FirstPerson,
+        SuperHero,
+        Pogostick,
+        SuperPowers,
+        AlwaysActive,
+        DocumentationSkill,
+        /// <summary>
+        /// MAX is one past the last skill type, so keep it last.
+        /// </summary>
+        MAX,
+    }
+}

@@ -1,0 +1,15 @@
+using Prirarix.Base;
+
+namespace Prirarix.Database
+{
+    /// <summary>
+    /// The long ids start at 0 and the strings start as null.
+    /// </summary>
+    public class AccountData
+    {
+        public long rowid;
+        public string name;
+        public string password;
+        public long accountId;
+    }
+}

@@ -1,0 +1,43 @@
+namespace Prirarix.Skills
+{
+	using Prirarix.Base;
+	using UnityEngine;
+
+	[SkillMeta(1979), CreateAssetMenu(menuName = "Skill/Start Skill")]
+	public sealed class ActivateSkillGroupSkill : BaseSkill
+	{
+		/// <summary>
+		/// 255 means the whole skill instance, so single group ids only run from 0 to 254.
+		/// </summary>
+		[Tooltip("Use 255 to use the whole skill instance")]
+		public byte skillGroupId;
+
+		public uint count;
+
+		public STATTYPE getCountFromStat;
+
+		public bool blockBetweenEach;
+
+		/// <summary>
+		/// Being a byte, this allows at most 255 commands before blocking resumes.
+		/// </summary>
+		[Tooltip("How many ActivateSkill commands to iterate before continuing to block until ids are done? Useful for bursts")]
+		public byte blockOnlyUntilIdStarted;
+
+		public float delayBetweenActivations;
+
+		[Tooltip("Won't wait for it to end on blocking OFF, and also won't be able to cancel this skill at this point since there is no skill group anymore")]
+		public bool nullActivationIfPossible;
+
+		public sealed class ActivateSkillGroupActivation : SkillActivationBase
+		{
+			public uint count;
+
+			public float elapsed;
+
+			public SkillGroupActivation currentActivation;
+
+			public SkillGroupActivation[] activations;
+		}
+	}
+}

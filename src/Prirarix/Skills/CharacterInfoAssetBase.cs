@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+using UnityEngine.Serialization;
+using Prirarix.Base;
+using Stats;
+using Prirarix.Animals;
+using Prirarix.Battle;
+using Prirarix.Levels;
+using Prirarix.Progression;
+using Prirarix.UI;
+
+using CSSerializeAttributeField = UnityEngine.SerializeField;
+
+namespace Prirarix.Skills
+{
+    [Serializable]
+    public class CharacterInfoAssetBase : ScriptableObject, ScriptableObjectHandler.IGlobalTypeScriptableObject
+    {
+        public ItemAsset myBaseStats;
+
+        /// <summary>
+        /// Explicit implementation: callable only through the interface, not through a
+        /// CharacterInfoAssetBase reference.
+        /// </summary>
+        GLOBALTYPE ScriptableObjectHandler.IGlobalTypeScriptableObject.GetGlobalType()
+        {
+            return default(GLOBALTYPE);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Prirarix.GameEntities;
+using Prirarix.YieldCoroutines;
+using TeamUtility.IO;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.Profiling;
+
+namespace Prirarix.Skills {
+	/// <summary>
+	/// Awake and KillAllSkills only forward to the base class. Keep the base calls so the inherited
+	/// setup and teardown still run.
+	/// </summary>
+	public sealed class SkillExecuter : SkillExecuterBase {
+        protected override void Awake()
+        {
+            base.Awake();
+        }
+        public override void KillAllSkills(){
+            base.KillAllSkills();
+        }
+	}
+}
