@@ -1,0 +1,48 @@
+// Stand-in for UnityEngine.Events (headless): UnityEvent and UnityAction.
+using System;
+using System.Collections.Generic;
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
+    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
+
+    [Serializable]
+    public abstract partial class UnityEventBase
+    {
+        [UnityEngine.NoCopy] internal readonly List<Delegate> m_Calls = new List<Delegate>();
+        protected void Add(Delegate d) { if (d != null) m_Calls.Add(d); }
+        protected void Remove(Delegate d) { m_Calls.RemoveAll(x => x.Equals(d)); }
+        public void RemoveAllListeners() => m_Calls.Clear();
+    }
+    [Serializable]
+    public partial class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) => Add(call);
+        public void RemoveListener(UnityAction call) => Remove(call);
+        public void Invoke() { foreach (UnityAction d in m_Calls.ToArray()) try { d(); } catch (Exception e) { Debug.LogException(e); } }
+    }
+    [Serializable]
+    public partial class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) => Add(call);
+        public void RemoveListener(UnityAction<T0> call) => Remove(call);
+        public void Invoke(T0 a) { foreach (UnityAction<T0> d in m_Calls.ToArray()) try { d(a); } catch (Exception e) { Debug.LogException(e); } }
+    }
+    [Serializable]
+    public partial class UnityEvent<T0, T1> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1> call) => Add(call);
+        public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
+        public void Invoke(T0 a, T1 b) { foreach (UnityAction<T0, T1> d in m_Calls.ToArray()) try { d(a, b); } catch (Exception e) { Debug.LogException(e); } }
+    }
+    [Serializable]
+    public partial class UnityEvent<T0, T1, T2> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1, T2> call) => Add(call);
+        public void RemoveListener(UnityAction<T0, T1, T2> call) => Remove(call);
+        public void Invoke(T0 a, T1 b, T2 c) { foreach (UnityAction<T0, T1, T2> d in m_Calls.ToArray()) try { d(a, b, c); } catch (Exception e) { Debug.LogException(e); } }
+    }
+}

@@ -1,0 +1,51 @@
+// Stand-in for UnityEngine (headless): AnimationCurve, Keyframe (cubic Hermite between keys, clamped ends).
+using System;
+namespace UnityEngine
+{
+    [Serializable]
+    public partial struct Keyframe
+    {
+        public float time, value, inTangent, outTangent;
+        public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; }
+        public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
+    }
+    [Serializable]
+    public partial class AnimationCurve
+    {
+        Keyframe[] m_Keys;
+        public AnimationCurve(params Keyframe[] keys) { m_Keys = keys ?? new Keyframe[0]; Sort(); }
+        public AnimationCurve() { m_Keys = new Keyframe[0]; }
+        public Keyframe[] keys { get => (Keyframe[])m_Keys.Clone(); set { m_Keys = (Keyframe[])(value ?? new Keyframe[0]).Clone(); Sort(); } }
+        public int length => m_Keys.Length;
+        public Keyframe this[int i] => m_Keys[i];
+        void Sort() => Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time));
+        public int AddKey(float time, float value) => AddKey(new Keyframe(time, value));
+        public int AddKey(Keyframe k)
+        {
+            foreach (var e in m_Keys) if (e.time == k.time) return -1;
+            var l = new System.Collections.Generic.List<Keyframe>(m_Keys) { k };
+            m_Keys = l.ToArray(); Sort(); return Array.IndexOf(m_Keys, k);
+        }
+        public float Evaluate(float t)
+        {
+            int n = m_Keys.Length;
+            if (n == 0) return 0f;
+            if (t <= m_Keys[0].time) return m_Keys[0].value;
+            if (t >= m_Keys[n - 1].time) return m_Keys[n - 1].value;
+            int i = 0; while (i < n - 2 && t >= m_Keys[i + 1].time) i++;
+            Keyframe a = m_Keys[i], b = m_Keys[i + 1];
+            float dt = b.time - a.time;
+            if (dt <= 0f) return b.value;
+            if (float.IsInfinity(a.outTangent) || float.IsInfinity(b.inTangent)) return a.value;
+            float s = (t - a.time) / dt, s2 = s * s, s3 = s2 * s;
+            return (2f * s3 - 3f * s2 + 1f) * a.value + (s3 - 2f * s2 + s) * dt * a.outTangent + (-2f * s3 + 3f * s2) * b.value + (s3 - s2) * dt * b.inTangent;
+        }
+        public static AnimationCurve Linear(float t0, float v0, float t1, float v1)
+        {
+            float k = t1 == t0 ? 0f : (v1 - v0) / (t1 - t0);
+            return new AnimationCurve(new Keyframe(t0, v0, 0f, k), new Keyframe(t1, v1, k, 0f));
+        }
+        public static AnimationCurve EaseInOut(float t0, float v0, float t1, float v1) => new AnimationCurve(new Keyframe(t0, v0), new Keyframe(t1, v1));
+        public static AnimationCurve Constant(float t0, float t1, float v) => new AnimationCurve(new Keyframe(t0, v), new Keyframe(t1, v));
+    }
+}
