@@ -55,7 +55,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
         public Coroutine StartCoroutine(string methodName, object value)
         {
-            var r = Host.Call(this, methodName, value) as IEnumerator;
+            var r = Host.Call(this, methodName, value == null && Host.Method(GetType(), methodName) != null ? 0 : 1, value) as IEnumerator;
             if (r == null) { Debug.LogError($"Coroutine '{methodName}' couldn't be started!"); return null; }
             return Host.StartCoroutine(this, r, methodName);
         }

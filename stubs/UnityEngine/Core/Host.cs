@@ -39,20 +39,21 @@ namespace UnityEngine
             }
         }
 
-        static readonly Dictionary<(Type, string), MethodInfo> s_Methods = new Dictionary<(Type, string), MethodInfo>();
-        internal static MethodInfo Method(Type type, string name)
+        static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
+        internal static MethodInfo Method(Type type, string name, int argc = 0)
         {
-            if (s_Methods.TryGetValue((type, name), out var m)) return m;
+            if (s_Methods.TryGetValue((type, name, argc), out var m)) return m;
             for (Type t = type; m == null && t != null && t != typeof(Object); t = t.BaseType)
                 m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .Where(x => x.Name == name && x.GetParameters().Length <= 1 && !x.IsGenericMethodDefinition).OrderBy(x => x.GetParameters().Length).FirstOrDefault();
-            return s_Methods[(type, name)] = m;
+                    .FirstOrDefault(x => x.Name == name && x.GetParameters().Length == argc && !x.IsGenericMethodDefinition);
+            return s_Methods[(type, name, argc)] = m;
         }
-        internal static object Call(Object target, string name, object arg = null)
+        internal static object Call(Object target, string name) => Call(target, name, 0, null);
+        internal static object Call(Object target, string name, int argc, object arg)
         {
-            var m = Method(target.GetType(), name);
+            var m = Method(target.GetType(), name, argc);
             if (m == null) return null;
-            try { return m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { arg }); }
+            try { return m.Invoke(target, argc == 0 ? null : new[] { arg }); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e, target); }
             return null;
         }

@@ -103,7 +103,7 @@ namespace UnityEngine
             {
                 case WaitForEndOfFrame _: case WaitForFixedUpdate _: return false;
                 case WaitForSeconds _: return Time.s_Time >= c.m_Until - 1e-6;
-                case CustomYieldInstruction y: return !y.keepWaiting;
+                case CustomYieldInstruction y: return Time.frameCount > c.m_Frame && !y.keepWaiting;
                 case AsyncOperation op: return op.isDone;
                 case Coroutine other: return other.m_Done;
                 default: return Time.frameCount > c.m_Frame;
@@ -197,7 +197,7 @@ namespace UnityEngine
                 sb.Append('\n');
                 foreach (var ch in t.m_Children) Walk(ch, depth + 1);
             }
-            foreach (var s in SceneManager.s_Loaded.Select(x => x.handle).Append(DontDestroyScene))
+            foreach (var s in SceneManager.s_Loaded.Select(x => x.handle).Prepend(0).Append(DontDestroyScene))
                 foreach (var g in Roots(s)) Walk(g.transform, 0);
             return sb.ToString();
         }
@@ -207,6 +207,7 @@ namespace UnityEngine
             s_QuitDone = true; s_Quit = true;
             foreach (var b in s_Behaviours.ToArray()) if (!b.m_Destroyed && b.m_Awoken) Call(b, "OnApplicationQuit");
             Application.RaiseQuitting();
+            foreach (var g in s_Objects.Where(g => !g.m_Destroyed && g.transform.m_Parent == null).ToList()) DestroyNow(g);
         }
         static bool s_QuitDone;
 
