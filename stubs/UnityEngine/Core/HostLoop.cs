@@ -82,7 +82,12 @@ namespace UnityEngine
         {
             while (!co.m_Done)
             {
-                if (co.m_Stack.Count == 0) { Finish(co); return; }
+                if (co.m_Stack.Count == 0)
+                {
+                    Finish(co);
+                    foreach (var x in s_Coroutines.ToArray()) if (!x.m_Done && x.m_Wait == (object)co) Advance(x);
+                    return;
+                }
                 var e = co.m_Stack.Peek();
                 bool moved;
                 try { moved = e.MoveNext(); }
