@@ -292,7 +292,8 @@ namespace UnityEngine
             if (v == null) return null;
             if (v is Object u) return map.TryGetValue(u, out var m) ? m : u;
             Type t = v.GetType();
-            if (t.IsPrimitive || t.IsEnum || v is string || v is Delegate) return v;
+            if (t.IsPrimitive || t.IsEnum || v is string) return v;
+            if (v is Delegate d) return d.Target is Object o && map.TryGetValue(o, out var to) ? Delegate.CreateDelegate(t, to, d.Method) : d;
             if (depth > 10) return null;
             if (v is Array a)
             {
