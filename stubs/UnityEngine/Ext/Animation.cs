@@ -1,0 +1,40 @@
+// Stand-in for UnityEngine (headless): AnimationClip, AnimationEvent and the legacy Animation component (clip timing kept, nothing animated).
+namespace UnityEngine
+{
+    public sealed partial class AnimationClip : Motion
+    {
+        public float length { get; set; }
+    }
+
+    public partial class Motion : Object
+    {
+    }
+
+    public sealed partial class AnimationEvent
+    {
+        public float time { get; set; }
+        public string functionName { get; set; }
+        public string stringParameter { get; set; }
+        public float floatParameter { get; set; }
+        public int intParameter { get; set; }
+        public Object objectReferenceParameter { get; set; }
+    }
+
+    public sealed partial class Animation : Behaviour
+    {
+        float started = float.NegativeInfinity;
+
+        public AnimationClip clip { get; set; }
+
+        public bool isPlaying => isActiveAndEnabled && clip != null && Time.time - started < clip.length;
+
+        public bool Play()
+        {
+            if (clip == null) return false;
+            started = Time.time;
+            return true;
+        }
+
+        public void Stop() => started = float.NegativeInfinity;
+    }
+}
