@@ -74,7 +74,7 @@ namespace UnityEngine
                 var list = new List<MemberInfo>();
                 foreach (Type t in chain)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (!f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && Serializable(f.FieldType))
+                        if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && Serializable(f.FieldType))
                             list.Add(f);
                 return list;
             }
@@ -96,8 +96,8 @@ namespace UnityEngine
                 if (t.IsPrimitive || t.IsEnum || t == typeof(string)) return true;
                 if (t.IsArray) return t.GetArrayRank() == 1 && !t.GetElementType().IsArray && Serializable(t.GetElementType());
                 if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
-                if (t.IsGenericTypeDefinition || t.IsInterface || t.IsAbstract && !typeof(Object).IsAssignableFrom(t)) return false;
-                return t.IsSerializable || (t.Namespace != null && t.Namespace.StartsWith("UnityEngine"));
+                if (t.IsGenericType || t.IsInterface || t.IsAbstract && !typeof(Object).IsAssignableFrom(t)) return false;
+                return t.IsDefined(typeof(SerializableAttribute), false) || (t.Namespace != null && t.Namespace.StartsWith("UnityEngine"));
             }
         }
     }

@@ -58,7 +58,7 @@ namespace UnityEngine.Playables
 
         public void Play()
         {
-            if (state == PlayState.Playing) return;
+            if (state == PlayState.Playing || playableAsset == null) return;
             stamp = Time.time;
             state = PlayState.Playing;
             if (!playing.Contains(this)) playing.Add(this);
