@@ -5,6 +5,7 @@ namespace UnityEngine.EventSystems
 {
     public abstract partial class UIBehaviour : MonoBehaviour
     {
+        protected virtual void Awake() { }
         protected virtual void OnEnable() { }
         protected virtual void OnDisable() { }
         public virtual bool IsActive() { return isActiveAndEnabled; }

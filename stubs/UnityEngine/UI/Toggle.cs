@@ -21,7 +21,7 @@ namespace UnityEngine.UI
             {
                 if (m_IsOn == value) return;
                 m_IsOn = value;
-                if (IsActive()) onValueChanged.Invoke(m_IsOn);
+                onValueChanged.Invoke(m_IsOn);
             }
         }
 
