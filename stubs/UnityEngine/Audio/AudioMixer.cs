@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Audio (headless): AudioMixer with its exposed parameters kept, groups and snapshots.
+// Stand-in for UnityEngine.Audio (headless): AudioMixer with its exposed parameters kept.
 using System.Collections.Generic;
 
 namespace UnityEngine.Audio
@@ -6,8 +6,6 @@ namespace UnityEngine.Audio
     public partial class AudioMixer : Object
     {
         readonly Dictionary<string, float> exposed = new Dictionary<string, float>();
-
-        public AudioMixerSnapshot activeSnapshot { get; internal set; }
 
         public bool SetFloat(string name, float value)
         {
@@ -17,22 +15,5 @@ namespace UnityEngine.Audio
         }
 
         public bool GetFloat(string name, out float value) => exposed.TryGetValue(name ?? "", out value);
-
-        public bool ClearFloat(string name) => exposed.Remove(name ?? "");
-    }
-
-    public partial class AudioMixerGroup : Object
-    {
-        public AudioMixer audioMixer { get; set; }
-    }
-
-    public partial class AudioMixerSnapshot : Object
-    {
-        public AudioMixer audioMixer { get; set; }
-
-        public void TransitionTo(float timeToReach)
-        {
-            if (audioMixer != null) audioMixer.activeSnapshot = this;
-        }
     }
 }

@@ -12,12 +12,9 @@ namespace UnityEngine
 
     public sealed partial class AnimationEvent
     {
-        public float time { get; set; }
-        public string functionName { get; set; }
         public string stringParameter { get; set; }
         public float floatParameter { get; set; }
         public int intParameter { get; set; }
-        public Object objectReferenceParameter { get; set; }
     }
 
     public sealed partial class Animation : Behaviour

@@ -146,25 +146,22 @@ namespace UnityEngine
             if (!states.TryGetValue(layerIndex, out State s)) return default;
             Advance(s);
             float length = ClipLength(s);
-            return new AnimatorStateInfo(s.shortHash, s.fullHash, s.time / length, length, animSpeed);
+            return new AnimatorStateInfo(s.shortHash, s.fullHash, s.time / length, length);
         }
     }
 
     public partial struct AnimatorStateInfo
     {
         readonly int shortHash, fullHash;
-        readonly float normalized, len, spd;
+        readonly float normalized, len;
 
-        internal AnimatorStateInfo(int shortHash, int fullHash, float normalizedTime, float length, float speed)
+        internal AnimatorStateInfo(int shortHash, int fullHash, float normalizedTime, float length)
         {
-            this.shortHash = shortHash; this.fullHash = fullHash; normalized = normalizedTime; len = length; spd = speed;
+            this.shortHash = shortHash; this.fullHash = fullHash; normalized = normalizedTime; len = length;
         }
 
-        public int shortNameHash => shortHash;
-        public int fullPathHash => fullHash;
         public float normalizedTime => normalized;
         public float length => len;
-        public float speed => spd;
         public bool IsName(string name) { int h = Animator.StringToHash(name); return h == shortHash || h == fullHash; }
         public bool IsTag(string tag) => false;
     }

@@ -21,8 +21,6 @@ namespace UnityEngine
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
-        public Audio.AudioMixerGroup outputAudioMixerGroup { get; set; }
 
         float Elapsed => float.IsNaN(playedFrom) ? 0f : ((float.IsNaN(pausedAt) ? Time.unscaledTime : pausedAt) - playedFrom) * Mathf.Abs(pitch);
 

@@ -18,7 +18,6 @@ namespace UnityEngine
         internal bool Active => this != null && enabled && gameObject.activeInHierarchy;
 
         public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
-        public Vector3 ClosestPointOnBounds(Vector3 position) => bounds.ClosestPoint(position);
 
         public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
@@ -66,7 +65,6 @@ namespace UnityEngine
     public partial class MeshCollider : Collider
     {
         public Mesh sharedMesh { get; set; }
-        public bool convex { get; set; }
         internal override Bounds LocalShape => sharedMesh != null ? sharedMesh.bounds : default;
     }
 

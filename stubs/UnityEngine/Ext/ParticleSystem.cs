@@ -14,7 +14,6 @@ namespace UnityEngine
         float Now => unscaled ? Time.unscaledTime : Time.time;
 
         public bool isPlaying => !float.IsNaN(playedAt) && gameObject.activeInHierarchy && (looping || Now - playedAt < duration);
-        public bool isStopped => !isPlaying;
 
         public void Play() => Play(true);
         public void Play(bool withChildren)

@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine (headless): Renderer family and MeshFilter (materials, mesh and bounds kept; nothing drawn).
-using System;
-
 namespace UnityEngine
 {
     public partial class Renderer : Component
@@ -12,7 +10,6 @@ namespace UnityEngine
         public string sortingLayerName { get; set; } = "Default";
         public int sortingOrder { get; set; }
         public Matrix4x4 localToWorldMatrix => transform.localToWorldMatrix;
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
 
         public Material sharedMaterial
         {
@@ -74,8 +71,6 @@ namespace UnityEngine
     public partial class SkinnedMeshRenderer : Renderer
     {
         public Mesh sharedMesh { get; set; }
-        public Transform rootBone { get; set; }
-        public Transform[] bones { get; set; } = new Transform[0];
         internal override Bounds LocalShape => sharedMesh != null ? sharedMesh.bounds : default;
     }
 
@@ -92,23 +87,8 @@ namespace UnityEngine
 
     public sealed partial class TrailRenderer : Renderer
     {
-        public float time { get; set; } = 5f;
         public bool emitting { get; set; } = true;
         public void Clear() { }
-    }
-
-    public sealed partial class LineRenderer : Renderer
-    {
-        Vector3[] points = new Vector3[0];
-
-        public int positionCount
-        {
-            get => points.Length;
-            set => Array.Resize(ref points, Math.Max(0, value));
-        }
-
-        public void SetPosition(int index, Vector3 position) => points[index] = position;
-        public Vector3 GetPosition(int index) => points[index];
     }
 
     public sealed partial class MeshFilter : Component

@@ -8,16 +8,10 @@ namespace UnityEngine.Networking
         UnityWebRequestAsyncOperation operation;
 
         public UnityWebRequest(string url) { this.url = url; }
-        public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
-
-        public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, "GET") { downloadHandler = new DownloadHandlerBuffer() };
 
         public string url { get; set; }
-        public string method { get; set; } = "GET";
-        public DownloadHandler downloadHandler { get; set; }
         public Result result { get; private set; } = Result.InProgress;
         public string error { get; private set; }
-        public long responseCode => 0;
         public bool isDone => result != Result.InProgress;
 
         public UnityWebRequestAsyncOperation SendWebRequest()
@@ -57,16 +51,5 @@ namespace UnityEngine.Networking
     public partial class UnityWebRequestAsyncOperation : AsyncOperation
     {
         public UnityWebRequest webRequest { get; internal set; }
-    }
-
-    public partial class DownloadHandler : IDisposable
-    {
-        public byte[] data => null;
-        public string text => null;
-        public void Dispose() { }
-    }
-
-    public sealed partial class DownloadHandlerBuffer : DownloadHandler
-    {
     }
 }

@@ -10,6 +10,5 @@ namespace UnityEngine.Profiling
         public static long GetTotalAllocatedMemoryLong() => GC.GetTotalMemory(false);
         public static long GetTotalReservedMemoryLong() => GC.GetGCMemoryInfo().TotalCommittedBytes;
         public static long GetMonoUsedSizeLong() => GC.GetTotalMemory(false);
-        public static long GetMonoHeapSizeLong() => GC.GetGCMemoryInfo().HeapSizeBytes;
     }
 }
