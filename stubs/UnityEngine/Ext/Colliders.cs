@@ -1,10 +1,14 @@
 // Stand-in for UnityEngine (headless): Collider family, Rigidbody, RaycastHit, Collision (shapes answered as world-space bounds).
-using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public partial class Collider : Component
     {
+        internal static readonly List<Collider> All = new List<Collider>();
+
+        public Collider() { All.Add(this); }
+
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
 
@@ -18,12 +22,6 @@ namespace UnityEngine
         internal bool Active => this != null && enabled && gameObject.activeInHierarchy;
 
         public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
-
-        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            hitInfo = default;
-            return Active && Physics.RayHit(this, ray.origin, ray.direction, maxDistance, out hitInfo);
-        }
     }
 
     public partial class BoxCollider : Collider

@@ -20,5 +20,6 @@ namespace UnityEngine
     public sealed partial class TextMesh : Component
     {
         public string text { get; set; } = "";
+        internal override string HostDescribe() => text;
     }
 }
