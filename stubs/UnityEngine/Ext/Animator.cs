@@ -100,6 +100,11 @@ namespace UnityEngine
         void Enter(string name, int hash, int layer, float normalizedTime)
         {
             if (layer < 0) layer = 0;
+            if (hash == 0 && name == null)
+            {
+                if (states.TryGetValue(layer, out State cur) && !float.IsNegativeInfinity(normalizedTime)) { cur.stamp = Time.time; cur.time = normalizedTime * ClipLength(cur); }
+                return;
+            }
             string shortName = name == null ? null : name.Substring(name.LastIndexOf('.') + 1);
             State s = states.TryGetValue(layer, out State old) && old.fullHash == hash || old != null && old.shortHash == hash ? old : null;
             if (s == null || !float.IsNegativeInfinity(normalizedTime))
@@ -139,6 +144,11 @@ namespace UnityEngine
         public void Rebind()
         {
             floats.Clear(); floatSpeeds.Clear(); ints.Clear(); bools.Clear(); states.Clear(); layerWeights.Clear();
+        }
+
+        void OnDisable()
+        {
+            if (!keepAnimatorStateOnDisable) Rebind();
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
