@@ -13,8 +13,8 @@ namespace UnityEngine
         public float depth { get; set; }
         public RenderTexture targetTexture { get; set; }
 
-        public int pixelWidth => Screen.width;
-        public int pixelHeight => Screen.height;
+        public int pixelWidth => targetTexture != null ? targetTexture.width : Screen.width;
+        public int pixelHeight => targetTexture != null ? targetTexture.height : Screen.height;
         public float aspect => (float)pixelWidth / pixelHeight;
 
         public static Camera main

@@ -78,7 +78,7 @@ namespace UnityEngine
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        internal override Bounds LocalShape => default;
+        internal override Bounds LocalShape => sprite != null ? sprite.bounds : default;
     }
 
     public sealed partial class ParticleSystemRenderer : Renderer
