@@ -20,5 +20,4 @@ public partial class JSONObject
     }
 
     public string stringValue => token.Type == JTokenType.String ? (string)token : null;
-
 }
