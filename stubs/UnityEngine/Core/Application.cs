@@ -40,7 +40,6 @@ namespace UnityEngine
         }
         public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
         public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
-        public static string temporaryCachePath => Path.GetTempPath().TrimEnd('/', '\\');
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static bool isEditor => false;
         public static bool isMobilePlatform => false;
@@ -51,7 +50,6 @@ namespace UnityEngine
         public static string productName => Entry.GetCustomAttribute<AssemblyProductAttribute>()?.Product ?? Entry.GetName().Name;
         public static string identifier => "com." + productName.ToLowerInvariant();
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
         public static void OpenURL(string url) => Debug.Log("OpenURL: " + url);
         public static void Quit() => Quit(0);

@@ -83,7 +83,6 @@ namespace UnityEngine
         public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
         public T GetComponentInParent<T>(bool includeInactive) => (T)(object)GetComponentInParent(typeof(T), includeInactive);
         public Component GetComponentInParent(Type type, bool includeInactive = false) => Ancestors(includeInactive).Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null);
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) => Ancestors(includeInactive).SelectMany(g => g.Comps(typeof(T))).Cast<T>().ToArray();
 
         public static GameObject Find(string name) => Host.Find(name);
         public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);

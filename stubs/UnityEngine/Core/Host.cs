@@ -25,7 +25,6 @@ namespace UnityEngine
             if (g.m_Scene != AssetScene) s_Objects.Add(g);
         }
         internal static IEnumerable<GameObject> LiveObjects() => s_Objects.Where(g => !g.m_Destroyed && g.transform.root.m_GameObject.m_Scene != AssetScene).ToList();
-        internal static int RootIndex(Transform t) => s_Objects.Where(g => g.transform.m_Parent == null && g.m_Scene == t.m_GameObject.m_Scene).ToList().IndexOf(t.m_GameObject);
         internal static List<GameObject> Roots(int scene) => s_Objects.Where(g => !g.m_Destroyed && g.transform.m_Parent == null && g.m_Scene == scene).ToList();
 
         internal static void Suspend() => s_Suspend++;

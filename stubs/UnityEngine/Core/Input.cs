@@ -22,7 +22,6 @@ namespace UnityEngine
         public Vector2 rawPosition { get; set; }
         public Vector2 deltaPosition { get; set; }
         public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -41,11 +40,11 @@ namespace UnityEngine
             if (d == Vector2.zero) { Console.WriteLine("swipe left|right|up|down"); return; }
             const int steps = 4; float len = Host.ScreenWidth * 0.4f;
             Vector2 prev = c - d * (len / 2f);
-            s_TouchQueue.Enqueue(new Touch { position = prev, rawPosition = prev, phase = TouchPhase.Began, tapCount = 1, deltaTime = Time.FrameTime });
+            s_TouchQueue.Enqueue(new Touch { position = prev, rawPosition = prev, phase = TouchPhase.Began, deltaTime = Time.FrameTime });
             for (int i = 1; i <= steps; i++)
             {
                 Vector2 p = c - d * (len / 2f) + d * (len * i / steps);
-                s_TouchQueue.Enqueue(new Touch { position = p, rawPosition = c - d * (len / 2f), deltaPosition = p - prev, phase = i == steps ? TouchPhase.Ended : TouchPhase.Moved, tapCount = 1, deltaTime = Time.FrameTime });
+                s_TouchQueue.Enqueue(new Touch { position = p, rawPosition = c - d * (len / 2f), deltaPosition = p - prev, phase = i == steps ? TouchPhase.Ended : TouchPhase.Moved, deltaTime = Time.FrameTime });
                 prev = p;
             }
         }
@@ -73,8 +72,5 @@ namespace UnityEngine
         public static int touchCount => s_Touches.Length;
         public static Touch[] touches => (Touch[])s_Touches.Clone();
         public static Touch GetTouch(int index) => s_Touches[index];
-        public static bool touchSupported => true;
-        public static bool anyKey => s_Held.Count > 0;
-        public static bool anyKeyDown => s_Down.Count > 0;
     }
 }

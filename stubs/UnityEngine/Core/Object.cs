@@ -60,10 +60,6 @@ namespace UnityEngine
             var r = Host.FindObjects(typeof(T), inactive == FindObjectsInactive.Include).Cast<T>();
             return (sortMode == FindObjectsSortMode.InstanceID ? r.OrderBy(o => o.m_InstanceID) : r).ToArray();
         }
-        public static T FindFirstObjectByType<T>() where T : Object => FindObjectOfType<T>();
-        public static T FindFirstObjectByType<T>(FindObjectsInactive inactive) where T : Object => FindObjectOfType<T>(inactive == FindObjectsInactive.Include);
-        public static T FindAnyObjectByType<T>() where T : Object => FindObjectOfType<T>();
-        public static T FindAnyObjectByType<T>(FindObjectsInactive inactive) where T : Object => FindObjectOfType<T>(inactive == FindObjectsInactive.Include);
     }
 
     [AttributeUsage(AttributeTargets.Field)]

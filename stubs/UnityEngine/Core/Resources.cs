@@ -98,7 +98,6 @@ namespace UnityEngine
             Host.AddOp(op);
             return op;
         }
-        public static void UnloadAsset(Object assetToUnload) { foreach (var k in s_Cache.Where(kv => kv.Value == assetToUnload).Select(kv => kv.Key).ToList()) s_Cache.Remove(k); }
     }
 
     public static partial class Host

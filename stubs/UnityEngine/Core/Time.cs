@@ -4,10 +4,10 @@ namespace UnityEngine
     public partial class Time
     {
         internal const float FrameTime = 1f / 60f;
-        internal static double s_Time, s_Unscaled, s_FixedTime, s_LevelLoad;
+        internal static double s_Time, s_Unscaled, s_FixedTime;
         internal static bool s_InFixed;
         static float s_DeltaTime;
-        internal static void Reset() { s_Time = s_Unscaled = s_FixedTime = s_LevelLoad = 0; s_DeltaTime = 0f; frameCount = 0; timeScale = 1f; fixedDeltaTime = 0.02f; s_InFixed = false; }
+        internal static void Reset() { s_Time = s_Unscaled = s_FixedTime = 0; s_DeltaTime = 0f; frameCount = 0; timeScale = 1f; fixedDeltaTime = 0.02f; s_InFixed = false; }
         internal static void Advance()
         {
             frameCount++;
@@ -17,19 +17,12 @@ namespace UnityEngine
         public static float time => s_InFixed ? (float)s_FixedTime : (float)s_Time;
         public static double timeAsDouble => s_InFixed ? s_FixedTime : s_Time;
         public static float deltaTime => s_InFixed ? fixedDeltaTime : s_DeltaTime;
-        public static float smoothDeltaTime => s_DeltaTime;
         public static float unscaledTime => (float)s_Unscaled;
-        public static double unscaledTimeAsDouble => s_Unscaled;
         public static float unscaledDeltaTime => frameCount > 0 ? FrameTime : 0f;
         public static float realtimeSinceStartup => (float)s_Unscaled;
-        public static double realtimeSinceStartupAsDouble => s_Unscaled;
-        public static float timeSinceLevelLoad => (float)(s_Time - s_LevelLoad);
         public static float fixedTime => (float)s_FixedTime;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedUnscaledDeltaTime => fixedDeltaTime;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
-        public static bool inFixedTimeStep => s_InFixed;
     }
 }

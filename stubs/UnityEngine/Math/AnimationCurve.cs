@@ -19,13 +19,6 @@ namespace UnityEngine
         public int length => m_Keys.Length;
         public Keyframe this[int i] => m_Keys[i];
         void Sort() => Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time));
-        public int AddKey(float time, float value) => AddKey(new Keyframe(time, value));
-        public int AddKey(Keyframe k)
-        {
-            foreach (var e in m_Keys) if (e.time == k.time) return -1;
-            var l = new System.Collections.Generic.List<Keyframe>(m_Keys) { k };
-            m_Keys = l.ToArray(); Sort(); return Array.IndexOf(m_Keys, k);
-        }
         public float Evaluate(float t)
         {
             int n = m_Keys.Length;
@@ -46,6 +39,5 @@ namespace UnityEngine
             return new AnimationCurve(new Keyframe(t0, v0, 0f, k), new Keyframe(t1, v1, k, 0f));
         }
         public static AnimationCurve EaseInOut(float t0, float v0, float t1, float v1) => new AnimationCurve(new Keyframe(t0, v0), new Keyframe(t1, v1));
-        public static AnimationCurve Constant(float t0, float t1, float v) => new AnimationCurve(new Keyframe(t0, v), new Keyframe(t1, v));
     }
 }

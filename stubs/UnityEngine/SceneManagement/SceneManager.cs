@@ -41,7 +41,6 @@ namespace UnityEngine.SceneManagement
         internal static void ResetAll() { s_Loaded.Clear(); s_Defs.Clear(); s_Active = 0; sceneLoaded = null; sceneUnloaded = null; activeSceneChanged = null; }
 
         public static int sceneCount => s_Loaded.Count;
-        public static int sceneCountInBuildSettings => s_Defs.Count;
         public static Scene GetActiveScene() => new Scene(s_Active);
         public static bool SetActiveScene(Scene scene)
         {
@@ -92,11 +91,6 @@ namespace UnityEngine.SceneManagement
             Host.AddOp(op);
             return op;
         }
-        public static void MoveGameObjectToScene(GameObject go, Scene scene)
-        {
-            if (go.transform.parent == null && scene.isLoaded) go.m_Scene = scene.handle;
-        }
-
         static void Unload(Data d)
         {
             if (d == null || !d.loaded) return;
@@ -126,7 +120,6 @@ namespace UnityEngine.SceneManagement
                 Host.s_Building = prev;
                 data.loaded = true;
                 if (s_Active == 0) SetActiveScene(scene);
-                Time.s_LevelLoad = Time.s_Time;
                 Host.Resume();
             }
             sceneLoaded?.Invoke(scene, mode);
