@@ -19,11 +19,16 @@ namespace UnityEngine
         {
             if (s_InLog) return;
             s_InLog = true;
-            try { logMessageReceived?.Invoke(text, stack, type); logMessageReceivedThreaded?.Invoke(text, stack, type); }
+            try
+            {
+                if (Environment.CurrentManagedThreadId == s_MainThread) logMessageReceived?.Invoke(text, stack, type);
+                logMessageReceivedThreaded?.Invoke(text, stack, type);
+            }
             catch (Exception) { }
             finally { s_InLog = false; }
         }
         [ThreadStatic] static bool s_InLog;
+        internal static int s_MainThread = Environment.CurrentManagedThreadId;
         internal static void RaiseQuitting() => quitting?.Invoke();
         internal static void RaiseLowMemory() => lowMemory?.Invoke();
         internal static void ResetAll() { logMessageReceived = null; logMessageReceivedThreaded = null; lowMemory = null; quitting = null; targetFrameRate = -1; }

@@ -25,6 +25,7 @@ namespace UnityEngine
 
         public static void Step(int frames)
         {
+            Application.s_MainThread = Environment.CurrentManagedThreadId;
             for (int i = 0; i < frames && !s_Quit; i++) Frame();
         }
         static void Frame()
