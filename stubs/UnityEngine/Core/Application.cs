@@ -19,11 +19,16 @@ namespace UnityEngine
         {
             if (s_InLog) return;
             s_InLog = true;
-            try { logMessageReceived?.Invoke(text, stack, type); logMessageReceivedThreaded?.Invoke(text, stack, type); }
+            try
+            {
+                if (Environment.CurrentManagedThreadId == s_MainThread) logMessageReceived?.Invoke(text, stack, type);
+                logMessageReceivedThreaded?.Invoke(text, stack, type);
+            }
             catch (Exception) { }
             finally { s_InLog = false; }
         }
         [ThreadStatic] static bool s_InLog;
+        internal static int s_MainThread = Environment.CurrentManagedThreadId;
         internal static void RaiseQuitting() => quitting?.Invoke();
         internal static void RaiseLowMemory() => lowMemory?.Invoke();
         internal static void ResetAll() { logMessageReceived = null; logMessageReceivedThreaded = null; lowMemory = null; quitting = null; targetFrameRate = -1; }
@@ -40,7 +45,6 @@ namespace UnityEngine
         }
         public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
         public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
-        public static string temporaryCachePath => Path.GetTempPath().TrimEnd('/', '\\');
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static bool isEditor => false;
         public static bool isMobilePlatform => false;
@@ -51,7 +55,6 @@ namespace UnityEngine
         public static string productName => Entry.GetCustomAttribute<AssemblyProductAttribute>()?.Product ?? Entry.GetName().Name;
         public static string identifier => "com." + productName.ToLowerInvariant();
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
         public static void OpenURL(string url) => Debug.Log("OpenURL: " + url);
         public static void Quit() => Quit(0);
