@@ -20,8 +20,8 @@ namespace UnityEngine.UI
 
         internal override string HostDescribe()
         {
-            var s = "sprite=" + (m_Sprite != null ? m_Sprite.name : "none");
-            return m_FillAmount < 1f ? s + " fill=" + Num(m_FillAmount) : s;
+            var s = m_Sprite != null ? "sprite=" + m_Sprite.name : null;
+            return m_FillAmount < 1f ? (s != null ? s + " " : "") + "fill=" + Num(m_FillAmount) : s;
         }
     }
 
