@@ -20,6 +20,7 @@ namespace UnityEngine
     public sealed partial class TextMesh : Component
     {
         public string text { get; set; } = "";
+        public TextAnchor anchor { get; set; } = TextAnchor.UpperLeft;
         internal override string HostDescribe() => text;
     }
 }
