@@ -27,10 +27,10 @@ namespace UnityEngine
             for (int i = 0; i < all.Count; i++) { bounds[i] = all[i].bounds; bodies[i] = all[i].attachedRigidbody; }
             var now = new Dictionary<(int, int), Contact>();
             for (int i = 0; i < all.Count; i++)
-                for (int j = i + 1; j < all.Count; j++)
+                for (int j = 0; j < all.Count && bodies[i] != null; j++)
                 {
                     Rigidbody ra = bodies[i], rb = bodies[j];
-                    if (ra == null && rb == null || ra == rb || !bounds[i].Intersects(bounds[j])) continue;
+                    if (rb != null && j <= i || ra == rb || !bounds[i].Intersects(bounds[j])) continue;
                     bool trigger = all[i].isTrigger || all[j].isTrigger;
                     if (!trigger && (ra == null || ra.isKinematic) && (rb == null || rb.isKinematic)) continue;
                     int ia = all[i].GetInstanceID(), ib = all[j].GetInstanceID();
