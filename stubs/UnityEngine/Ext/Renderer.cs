@@ -4,7 +4,7 @@ namespace UnityEngine
     public partial class Renderer : Component
     {
         Material[] shared = new Material[0];
-        bool[] instanced = new bool[0];
+        [NoCopy] readonly System.Collections.Generic.HashSet<Material> owned = new System.Collections.Generic.HashSet<Material>();
 
         public bool enabled { get; set; } = true;
         public string sortingLayerName { get; set; } = "Default";
@@ -16,17 +16,15 @@ namespace UnityEngine
             get => shared.Length > 0 ? shared[0] : null;
             set
             {
-                var m = shared.Length == 0 ? new Material[1] : (Material[])shared.Clone();
-                var own = shared.Length == 0 ? new bool[1] : (bool[])instanced.Clone();
-                m[0] = value; own[0] = false;
-                shared = m; instanced = own;
+                if (shared.Length == 0) shared = new Material[1];
+                shared[0] = value;
             }
         }
 
         public Material[] sharedMaterials
         {
             get => (Material[])shared.Clone();
-            set { shared = value == null ? new Material[0] : (Material[])value.Clone(); instanced = new bool[shared.Length]; }
+            set => shared = value == null ? new Material[0] : (Material[])value.Clone();
         }
 
         public Material material
@@ -43,14 +41,12 @@ namespace UnityEngine
 
         Material Instance(int i)
         {
-            if (!instanced[i] && shared[i] != null)
+            if (shared[i] != null && !owned.Contains(shared[i]))
             {
-                var m = (Material[])shared.Clone();
-                var own = (bool[])instanced.Clone();
-                m[i] = Object.Instantiate(shared[i]);
-                m[i].name = shared[i].name + " (Instance)";
-                own[i] = true;
-                shared = m; instanced = own;
+                Material copy = Object.Instantiate(shared[i]);
+                copy.name = shared[i].name + " (Instance)";
+                owned.Add(copy);
+                shared[i] = copy;
             }
             return shared[i];
         }
@@ -93,7 +89,7 @@ namespace UnityEngine
 
     public sealed partial class MeshFilter : Component
     {
-        Mesh own;
+        [NoCopy] Mesh own;
 
         public Mesh sharedMesh { get; set; }
 
