@@ -14,7 +14,7 @@ namespace UnityEngine
 
     public sealed partial class AudioSource : Behaviour
     {
-        float playedFrom = float.NaN, startAt, pausedAt = float.NaN;
+        [NoCopy] float playedFrom = float.NaN, startAt, pausedAt = float.NaN;
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public sealed partial class ParticleSystem : Component
     {
-        float playedAt = float.NaN;
+        [NoCopy] float playedAt = float.NaN;
         float duration = 5f;
         bool looping = true, unscaled;
 

@@ -30,12 +30,12 @@ namespace UnityEngine.Playables
     public partial class PlayableDirector : Behaviour
     {
         static readonly List<PlayableDirector> playing = new List<PlayableDirector>();
-        double baseTime;
-        float stamp;
+        [NoCopy] double baseTime;
+        [NoCopy] float stamp;
 
         public PlayableAsset playableAsset { get; set; }
         public DirectorWrapMode extrapolationMode { get; set; } = DirectorWrapMode.Hold;
-        public PlayState state { get; private set; } = PlayState.Paused;
+        [field: NoCopy] public PlayState state { get; private set; } = PlayState.Paused;
         public double duration => playableAsset != null ? playableAsset.duration : 0d;
 
         public event Action<PlayableDirector> played;
