@@ -21,7 +21,7 @@ namespace UnityEngine
 
         internal bool Active => this != null && enabled && gameObject.activeInHierarchy;
 
-        public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
+        public Vector3 ClosestPoint(Vector3 position) => Physics.ClosestPoint(bounds, position);
     }
 
     public partial class BoxCollider : Collider

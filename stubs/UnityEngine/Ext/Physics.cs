@@ -11,6 +11,14 @@ namespace UnityEngine
         public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
         public static bool queriesHitTriggers { get; set; } = true;
 
+        internal static Vector3 ClosestPoint(Bounds b, Vector3 p)
+        {
+            Vector3 lo = b.min, hi = b.max;
+            return new Vector3(Math.Clamp(p.x, lo.x, hi.x), Math.Clamp(p.y, lo.y, hi.y), Math.Clamp(p.z, lo.z, hi.z));
+        }
+
+        static float SqrDistance(Bounds b, Vector3 p) => (ClosestPoint(b, p) - p).sqrMagnitude;
+
         internal static Bounds TransformBounds(Matrix4x4 m, Bounds b)
         {
             Vector3 c = m.MultiplyPoint3x4(b.center), e = b.extents;
@@ -63,15 +71,15 @@ namespace UnityEngine
             hit = default;
             Vector3 dir = direction.normalized;
             Bounds b = c.bounds;
-            if (dir == Vector3.zero || b.SqrDistance(origin) <= radius * radius) return false;
+            if (dir == Vector3.zero || SqrDistance(b, origin) <= radius * radius) return false;
             float t = 0f;
             for (int i = 0; i < 200 && t <= maxDistance; i++)
             {
                 Vector3 p = origin + dir * t;
-                float d = (float)Math.Sqrt(b.SqrDistance(p)) - radius;
+                float d = (float)Math.Sqrt(SqrDistance(b, p)) - radius;
                 if (d <= 1e-4f)
                 {
-                    Vector3 q = b.ClosestPoint(p);
+                    Vector3 q = ClosestPoint(b, p);
                     hit = new RaycastHit { m_Collider = c, distance = t, point = q, normal = (p - q).normalized };
                     return true;
                 }
@@ -86,9 +94,9 @@ namespace UnityEngine
             for (int i = 0; i < 40; i++)
             {
                 float m1 = lo + (hi - lo) / 3f, m2 = hi - (hi - lo) / 3f;
-                if (b.SqrDistance(Vector3.Lerp(p0, p1, m1)) <= b.SqrDistance(Vector3.Lerp(p0, p1, m2))) hi = m2; else lo = m1;
+                if (SqrDistance(b, Vector3.Lerp(p0, p1, m1)) <= SqrDistance(b, Vector3.Lerp(p0, p1, m2))) hi = m2; else lo = m1;
             }
-            return b.SqrDistance(Vector3.Lerp(p0, p1, (lo + hi) * 0.5f));
+            return SqrDistance(b, Vector3.Lerp(p0, p1, (lo + hi) * 0.5f));
         }
 
         static RaycastHit[] AllHits(Vector3 origin, Vector3 direction, float maxDistance, int layerMask, QueryTriggerInteraction qti, float radius)
@@ -123,7 +131,7 @@ namespace UnityEngine
             => First(AllHits(origin, direction, maxDistance, layerMask, queryTriggerInteraction, Math.Max(radius, 1e-6f)), out hitInfo);
 
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
-            => Colliders(layerMask, queryTriggerInteraction).FindAll(c => c.bounds.SqrDistance(position) <= radius * radius).ToArray();
+            => Colliders(layerMask, queryTriggerInteraction).FindAll(c => SqrDistance(c.bounds, position) <= radius * radius).ToArray();
 
         public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results, int layerMask = AllLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
             => Fill(OverlapSphere(position, radius, layerMask, queryTriggerInteraction), results);
