@@ -3,6 +3,11 @@ using UnityEngine;
 
 namespace Dreamteck.Splines
 {
+    public partial struct SplinePoint
+    {
+        public Vector3 position;
+    }
+
     public partial class SplineComputer : MonoBehaviour
     {
     }
