@@ -27,14 +27,23 @@ public class Loading : LoadingBase
 
 	private void Awake()
 	{
+		instance = this;
+		_Awake();
 	}
 
 	private void Start()
 	{
+		_Start();
 	}
 
 	private void Update()
 	{
+		_Update();
+		if (loadScene != null && !loadScene.allowSceneActivation && loadScene.progress >= 0.9f)
+		{
+			loadScene.allowSceneActivation = true;
+			LoadDone(LoadProgress.InitSceneLoadDone);
+		}
 	}
 
 	private void LateUpdate()
@@ -43,21 +52,28 @@ public class Loading : LoadingBase
 
 	protected override bool InitSceneAllDone()
 	{
-		return default(bool);
+		return loadScene.isDone;
 	}
 
 	protected override Coroutine LoadingDone()
 	{
+		LoadDone(LoadProgress.ConnectedToServer);
 		return null;
 	}
 
 	protected override System.Collections.IEnumerator ApplySettingsFromDatabase()
 	{
-		return null;
+		I2.Loc.LocalizationManager.CurrentLanguage = PlayerPreferences.Instance.Language;
+		Debug.Log("Settings applied: language " + I2.Loc.LocalizationManager.CurrentLanguageCode);
+		LoadDone(LoadProgress.TranslationsLoaded);
+		yield break;
 	}
 
 	protected override void SetLoadInfoValues()
 	{
+		loadInfos = new LoadProgressInfo[(int)LoadProgress.Done + 1];
+		for (int i = 0; i < loadInfos.Length; i++)
+			loadInfos[i].weight = 1f / loadInfos.Length;
 	}
 
 	protected override void OnPreAttPopup()

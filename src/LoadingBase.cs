@@ -129,6 +129,8 @@ public class LoadingBase : MonoBehaviour
 				#endif
 			} else
 				RemoteAssets.assetFromBundles = false;
+
+			StartCoroutine (InitLoad ());
 		}
 
 		protected void _Update ()

@@ -8,7 +8,6 @@ using Prirarix.Localization;
 using Unity.Services.Mediation;
 using System.Linq;
 using Physics = UnityEngine.Physics;
-using Prirarix.Menus;
 using UnityEngine.SceneManagement;
 using Prirarix.Base;
 using com.adjust.sdk;
@@ -38,7 +37,7 @@ public sealed class Main : MainBase {
     public ClientConfigIntValues ccIntValues;
 
     [NonSerialized]
-    public Enums.GameMode StartingGameMode = Enums.GameMode.MAIN;
+    public Enums.GameMode StartingGameMode = Enums.GameMode.Default;
     [NonSerialized]
     public float StartingLevelGenZPos = 0;
     [NonSerialized]
@@ -69,6 +68,7 @@ public sealed class Main : MainBase {
     }
 
     private void Start() {
+        _Start();
         FirebaseApp.CheckAndFixDependenciesAsync().ContinueWith(task => {
             var dependencyStatus = task.Result;
             if (dependencyStatus == DependencyStatus.Available) {
@@ -84,6 +84,8 @@ public sealed class Main : MainBase {
     }
 
     private void Update() {
+        FirstUpdate();
+        _Update();
         float dt = Time.unscaledDeltaTime;
         if (dt < 0.03f && dt > 0.02f) {
             timeUnder30 += dt;
@@ -106,7 +108,7 @@ public sealed class Main : MainBase {
     }
 
     protected override RuntimeStatisticsBase CreateRuntimeStatistics() {
-        return new RuntimeStatistics();
+        return RuntimeStatisticsValues = new RuntimeStatistics();
     }
 
     public void CreateOrClearSessionStatistics() {
@@ -115,7 +117,7 @@ public sealed class Main : MainBase {
 
     public Enums.Site GetRandomStartingSite(Enums.SiteFlags allowedSites) {
 
-        Enums.Site site = Enums.Site.SITE_INDUSTRY;
+        Enums.Site site = Enums.Site.Highway_RobotFactory;
 
         return site;
     }
@@ -146,12 +148,12 @@ public sealed class Main : MainBase {
         yield return new WaitForSeconds(0.675f);
 
         if (runValueClearer.ClearingDoneSinceClearingStarted() || loadLevelAfterAnims) {
-            LoadMenuScene(GAMESTATE.RunLoading);
+            LoadMenuScene(GAMESTATE.RestartMission);
         } else {
             while (!runValueClearer.ClearingDoneSinceClearingStarted() && !loadLevelAfterAnims) {
                 yield return null;
             }
-            LoadMenuScene(GAMESTATE.RunLoading);
+            LoadMenuScene(GAMESTATE.RestartMission);
         }
     }
 
@@ -208,7 +210,7 @@ public sealed class Main : MainBase {
 
         OverrideGameStateOnMenuLoaded = overrideState;
         OverrideGameStateOnMenuLoadedArg = arg;
-        LoadMenuScene(GAMESTATE.LevelLoading);
+        LoadMenuScene(GAMESTATE.LoadingScreen);
 
     }
 
@@ -225,11 +227,11 @@ public sealed class Main : MainBase {
         System.Func<Coroutine> levelEnded = () => {
 
             if (gameState == GAMESTATE.RunEnding || gameState == GAMESTATE.MainMenu) {
-                GUIPANEL panel = GUIPANEL.Main;
+                GUIPANEL panel = GUIPANEL.UiCanvas_Home;
                 // Check the current game state.
                 if (gameState == GAMESTATE.RunEnding) {
                     // Then show the proper end of game panel.
-                    panel = GUIPANEL.RunEnding;
+                    panel = GUIPANEL.UiCanvas_GameOver;
                 }
                 return StartCoroutine(_WaitMainMenuToLoad(panel));
             }
@@ -241,10 +243,11 @@ public sealed class Main : MainBase {
 
     private IEnumerator _WaitMainMenuToLoad(GUIPANEL showNextPanel) {
 
-
+        if (showNextPanel != GUIPANEL.None)
+            GUIManager.instance.ShowPanel(showNextPanel);
 
         PlaygamaBridge.GameReady();
-        if (gameState != GAMESTATE.LevelLoading) {
+        if (gameState != GAMESTATE.LoadingScreen) {
             PlaygamaBridge.GameplayStart();
         }
 
@@ -378,7 +381,7 @@ public sealed class Main : MainBase {
 
 
         float valueUsed2 = revenue;
-        AnalyticsManager.instance.ad_impressionRevenue(valueUsed2, "USD", "IronSource", ConfigureAds.appNameHighPrior, currentAdPlacement.ToString(), AdType.Interstitial.ToString(), country);
+        AnalyticsManager.instance.ad_impressionRevenue(valueUsed2, "USD", "IronSource", ConfigureAds.appNameHighPrior, currentAdPlacement.ToString(), AdType.interstitial.ToString(), country);
     }
 
     private void SendAdWatchedAnalyticsAppsFlyer() {

@@ -123,6 +123,8 @@ public abstract partial class MainBase : MonoBehaviour
 
 	protected virtual void Awake()
 	{
+		_instance = this;
+		DontDestroyOnLoad(this.gameObject);
 
 		cMaintenanceData.instance.Awake();
 		cMaintenanceAPIWebGL.instance.Awake();
@@ -323,7 +325,7 @@ public abstract partial class MainBase : MonoBehaviour
 	{
 		this.gameObject.SetActive(true);
 
-		this.SetGameState(GAMESTATE.IN_MENU);
+		this.SetGameState(GAMESTATE.MainMenu);
 	}
 
 
@@ -342,7 +344,28 @@ public abstract partial class MainBase : MonoBehaviour
 
 	public virtual IEnumerator MenuLoading(bool clearRunValues)
 	{
-		yield break;
+		this.menuIsLoading = true;
+		if (this.MenuLoading_UseLoadingScreenScene())
+		{
+			yield return LoadScene(Keyword.LOADING_SCREEN_SCENE, clearRunValues);
+			while (!SceneManager.GetSceneByName(Keyword.LOADING_SCREEN_SCENE).isLoaded)
+				yield return null;
+			yield return this.MenuLoading_LoadingScreenActivated();
+		}
+		this.LevelCleanup();
+		yield return this.LevelLoading_Done();
+		yield return LoadScene(Keyword.MENU_SCENE, false);
+		while (!SceneManager.GetSceneByName(Keyword.MENU_SCENE).isLoaded)
+			yield return null;
+		if (this.gameState == GAMESTATE.RestartMission)
+		{
+			AsyncOperation run = SceneManager.LoadSceneAsync(Keyword.RUN_SCENE, LoadSceneMode.Additive);
+			while (!run.isDone)
+				yield return null;
+			this.SetGameState(GAMESTATE.Game);
+		}
+		this.menuIsLoading = false;
+		yield return this.MenuLoading_Done();
 	}
 
 	protected virtual Coroutine MenuLoading_Done()
@@ -356,7 +379,8 @@ public abstract partial class MainBase : MonoBehaviour
 
 	public void SetGameState(GAMESTATE s)
 	{
-		MainBase._instance.IsInMenu = s == GAMESTATE.IN_MENU;
+		MainBase._instance.gameState = s;
+		MainBase._instance.IsInMenu = s == GAMESTATE.MainMenu;
 	}
 
 	public void ignoreApplicationPause(bool enable, IgnoreApplicationPauseReason reason)

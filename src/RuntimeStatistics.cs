@@ -42,6 +42,44 @@ public sealed class RuntimeStatistics : RuntimeStatisticsBase
 	public Prirarix.UserDataHandling.IntValueFlag nextRace;
 	public bool outOfTicketsPopupShown;
 
+	public static RuntimeStatistics instance
+	{
+		get
+		{
+			return MainBase.instance == null ? null : MainBase.instance.RuntimeStatisticsValues;
+		}
+	}
+
+	public bool completed;
+	public Trivia currentTrivia = new Trivia();
+	private UltraMission ultraMission = new UltraMission();
+
+	public class Trivia
+	{
+		public bool presentedInMainMenu;
+	}
+
+	public class UltraMission
+	{
+		public ChallengeStatus status;
+		public bool freeStuff;
+	}
+
+	public UltraMission GetUltraMission()
+	{
+		return ultraMission;
+	}
+
+	public bool FreeStuffIsMission()
+	{
+		return ultraMission.freeStuff;
+	}
+
+	public bool CurrentSceneNeedsWorldReset()
+	{
+		return completed;
+	}
+
 	public override void SaveAndClearRuntimeStatistics(bool clear, bool negateFromSave)
 	{
 	}

@@ -6,6 +6,15 @@ public class RuntimeStatisticsBase
 {
     public GAMESTATE GameState;
 
+    public RunValueCleanerStatus cleanerStatus = RunValueCleanerStatus.None;
+
+    public enum RunValueCleanerStatus
+    {
+        None,
+        Ongoing,
+        Done
+    }
+
     /// <summary>
     /// With value left at its default of 1, a call adds one to the stat.
     /// </summary>

@@ -340,7 +340,9 @@ namespace Prirarix.Base
 		GooglePlayLogin,
 		FacebookLogin,
 		ShowAd,
-		InAppBilling
+		InAppBilling,
+		Config,
+		Misc
 	}
 
 	public enum ITEMACTION : byte

@@ -375,7 +375,9 @@ namespace Prirarix.Base
 		[Token(Token = "0x4002E6A")]
 		MenuWithoutHome = 7,
 		[Token(Token = "0x4002E6B")]
-		RestartMission = 8
+		RestartMission = 8,
+		None = 9,
+		RunEnding = 10
 	}
 	// Namespace: Prirarix.Base
 	[Token(Token = "0x20004E5")]

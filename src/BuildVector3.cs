@@ -1,0 +1,6 @@
+public static class BuildVector3
+{
+	public static void init()
+	{
+	}
+}

@@ -1,0 +1,5 @@
+public enum ChallengeStatus
+{
+	None,
+	Completed
+}

@@ -1,0 +1,4 @@
+public static class ConfigureAds
+{
+	public static string appNameHighPrior = "adsBundledHighPriority";
+}

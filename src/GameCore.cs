@@ -1,0 +1,17 @@
+using System.Collections;
+using Prirarix.Base;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class GameCore
+{
+	public static IEnumerator CheckMainMenu()
+	{
+		while (!SceneManager.GetSceneByName(Keyword.MENU_SCENE).isLoaded)
+			yield return null;
+		Debug.Log("Main menu loaded");
+		MainBase._instance.loadMenu();
+		GUIManager.instance.ShowPanel(GUIPANEL.UiCanvas_Home);
+		LoadingBase._instance.LoadDone(LoadingBase.LoadProgress.MainMenuActivated);
+	}
+}

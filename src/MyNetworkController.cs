@@ -1,0 +1,10 @@
+public static class MyNetworkController
+{
+	public enum RelayModes
+	{
+		Deactivated,
+		Activated
+	}
+
+	public static RelayModes relayMode = RelayModes.Deactivated;
+}

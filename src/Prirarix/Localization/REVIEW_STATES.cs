@@ -1,0 +1,8 @@
+namespace Prirarix.Localization
+{
+	public enum REVIEW_STATES
+	{
+		None,
+		Done
+	}
+}

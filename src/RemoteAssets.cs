@@ -1,0 +1,4 @@
+public static class RemoteAssets
+{
+	public static bool assetFromBundles;
+}

@@ -1,0 +1,9 @@
+public class RemoteConfigManager
+{
+	public static readonly RemoteConfigManager instance = new RemoteConfigManager();
+
+	public string getClientConfigNoTimeout()
+	{
+		return LocalStorage.ReadString("clientConfig") ?? "{}";
+	}
+}

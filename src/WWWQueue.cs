@@ -1,0 +1,6 @@
+public static class WWWQueue
+{
+	public static void Release(JobQueueJobs.MethodCall.Dcallback callback)
+	{
+	}
+}
