@@ -1,4 +1,3 @@
-using Prirarix.Game;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Unity.Mediation;
-using WSA;
-using WSA.Data;
-using WSA.UI;
 using Screen = UnityEngine.Device.Screen;
 
 public class AnalyticHelper

@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Cinemachine;
 using Firebase;
-using FTailsModels;
 using Prirarix.Base;
-using Prirarix.Components;
-using Prirarix.GameAreaCodeFiles.Characters.New;
 using Prirarix.Localization;
-using TransactionModels;
 using UnityEngine;
 using Random = UnityEngine.Random;
 using Debug = UnityEngine.Debug;
 using System.Runtime.InteropServices;
-using Cappuccino.Components;
-using Cappuccino.Components.WarGames;
 
 /// <summary>
 /// One object that survives scene loads and holds the event-tracking client. Most hooks carry

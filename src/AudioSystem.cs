@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using Il2CppDummyDll;
 using Prirarix.Base;
 using MEC;
 using UnityEngine;
 using UnityEngine.Audio;
 
+[Token(Token = "0x2000043")]
 public class AudioSystem : MonoBehaviour {
     [SerializeField] private AudioSource musicSource;
     [SerializeField] private Transform effectSourcesParent;

@@ -4,12 +4,8 @@ using System.Collections;
 using I2.Loc;
 using System;
 using System.Text;
-using DP.Base;
 using System.Collections.Generic;
 using Prirarix;
-using DP.IAP;
-using Prirarix.AnalyticsV2;
-using Purchasing;
 using UnityEngine.SceneManagement;
 
 

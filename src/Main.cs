@@ -129,9 +129,9 @@ public sealed class Main : MainBase {
 
     private IEnumerator LevelLoading_StartCoroutine(bool loadLevelAfterAnims) {
 
-        if (GUIManager.instance.currentPanel == Enums.PANEL.PAUSE) {
-            GUIManager.instance.ShowPanel(Enums.PANEL.GAME);
-            while (GUIManager.instance.currentPanel != Enums.PANEL.GAME) {
+        if (GUIManager.instance.currentPanel == GUIPANEL.UiCanvas_PauseMenu) {
+            GUIManager.instance.ShowPanel(GUIPANEL.UiCanvas_GamePlay);
+            while (GUIManager.instance.currentPanel != GUIPANEL.UiCanvas_GamePlay) {
                 yield return null;
             }
         }

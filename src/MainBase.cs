@@ -7,7 +7,6 @@ using Prirarix.Database;
 using System.Threading;
 using UnityEngine.SceneManagement;
 using System.Runtime.InteropServices;
-using com.unity3d.mediation;
 using UnityEngine.UI;
 using UnityEngine.Rendering.Universal;
 using System.Text;

@@ -1,5 +1,4 @@
 using System;
-using Prirarix.Misc;
 using UnityEngine;
 
 public class NotificationItem : MonoBehaviour

@@ -6,7 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using Prirarix.Base;
 #if !UNITY_WEBGL || UNITY_EDITOR
-using Prirarix.IO;
 #endif
 using System.Runtime.InteropServices.ComTypes;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Unity.Services.Core;
-using Unity.Services.Core.Environments;
 using Unity.Services.Mediation;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using GameLoader;
 using Prirarix;
 using Prirarix.Database;
 using Prirarix.UserDataHandling;

@@ -2,6 +2,10 @@ using Il2CppDummyDll;
 
 namespace NotificationSamples
 {
+	public interface IGameNotificationsPlatform
+	{
+	}
+
 	/// <summary>
 	/// Adds the concrete notification type on top of the non-generic base.
 	/// </summary>

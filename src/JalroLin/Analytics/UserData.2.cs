@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using JsonUtility = SeldeDex.JsonUtility;
-using Version = ObriVik.Utilities.Version;
 
 namespace JalroLin.Analytics
 {

@@ -46,6 +46,9 @@ namespace JalroLin.Analytics
         public int cohortYearNumber;
 
         public string startVersion;
+        public string storeId;
+        public string advertisingId;
+        public string sourceUserId;
 
         internal bool IsValid()
         {

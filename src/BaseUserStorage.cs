@@ -1,0 +1,4 @@
+public class BaseUserStorage
+{
+	public bool IsBypassTrackingChecked = true;
+}

@@ -1,0 +1,6 @@
+namespace JalroLin.Analytics
+{
+	public class AnalyticsAPISettings
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace JalroLin.Analytics
+{
+	public class AppsflyerCallbacks : MonoBehaviour
+	{
+	}
+}

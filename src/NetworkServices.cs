@@ -1,0 +1,9 @@
+public class NetworkServices
+{
+	public static readonly NetworkServices instance = new NetworkServices();
+
+	public void CheckCrossPromoTrackingOptions()
+	{
+		Analytics.Instance.CheckCrossPromoTrackingOptions();
+	}
+}

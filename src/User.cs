@@ -1,0 +1,4 @@
+public static class User
+{
+	public static long userId = -1L;
+}
