@@ -41,7 +41,7 @@ public class FeatureOnOff : FeatureOnOffAssetBase
     [Tooltip("Play ghost ongoing on other thread in multiplayer game in this device")]
     public bool ghostLocalPlaybackTest = false;
     [Header("Testing Modes")]
-    public Enums.GameMode TestingGameMode = Enums.GameMode.None;
+    public Enums.GameMode TestingGameMode = Enums.GameMode.Default;
 
     public Enums.Site TestingSite = Enums.Site.None;
 
