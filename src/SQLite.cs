@@ -71,6 +71,11 @@ public class SQLite
 	/// </summary>
 	public object myLock = new object();
 	
+	public SQLite(string filename)
+	{
+		open(filename);
+	}
+
 	public bool isOpen {
 		get {
 			return _conn != IntPtr.Zero;
@@ -124,7 +129,7 @@ public class SQLite
     [PreserveSig]
 	public static extern Int64 sqlite3_column_int64(IntPtr stmHandle, int iCol);
 	
-	[DllImport("sqlite3", CallingConvention=CallingConvention.Cdecl)]
+	[DllImport("sqlite3", EntryPoint="sqlite3_column_int", CallingConvention=CallingConvention.Cdecl)]
     [PreserveSig]
 	public static extern int sqlite3_column_int32(IntPtr stmHandle, int iCol);
 	
@@ -453,5 +458,79 @@ public class SQLite
 			}
 		}
 		return ret;
+	}
+
+	[ThreadStatic] private static IntPtr doneStmt;
+
+	// A statement that reached DONE stays DONE until finalized (no automatic re-run on a further step).
+	public static int step(IntPtr stmHandle)
+	{
+		if(stmHandle == doneStmt)
+			return SQLITE_DONE;
+		int rc = sqlite3_step(stmHandle);
+		if(rc == SQLITE_DONE)
+			doneStmt = stmHandle;
+		return rc;
+	}
+
+	public static int finalize(IntPtr stmHandle)
+	{
+		if(stmHandle == doneStmt)
+			doneStmt = IntPtr.Zero;
+		return sqlite3_finalize(stmHandle);
+	}
+
+	public bool prepareStatement(string statement, out IntPtr stmHandle)
+	{
+		stmHandle = IntPtr.Zero;
+		if(statement == null)
+			return false;
+		return sqlite3_prepare_v2(_conn, statement, Encoding.UTF8.GetByteCount(statement), out stmHandle, IntPtr.Zero) == SQLITE_OK;
+	}
+
+	// Job values: index is 1-based for reads and binds alike (columns are 0-based natively).
+	public static short getInt16(IntPtr stmHandle, int index) { return (short)sqlite3_column_int32(stmHandle, index - 1); }
+	public static int getInt32(IntPtr stmHandle, int index) { return sqlite3_column_int32(stmHandle, index - 1); }
+	public static long getInt64(IntPtr stmHandle, int index) { return sqlite3_column_int64(stmHandle, index - 1); }
+	public static float getFloat(IntPtr stmHandle, int index) { return (float)sqlite3_column_double(stmHandle, index - 1); }
+	public static double getDouble(IntPtr stmHandle, int index) { return sqlite3_column_double(stmHandle, index - 1); }
+
+	public static string getStringFromJNI(IntPtr stmHandle, int index)
+	{
+		IntPtr strPtr = sqlite3_column_text(stmHandle, index - 1);
+		if(strPtr == IntPtr.Zero)
+			return null;
+		int byteCount = sqlite3_column_bytes(stmHandle, index - 1);
+		byte[] managedString = new byte[byteCount];
+		Marshal.Copy(strPtr, managedString, 0, byteCount);
+		return Encoding.UTF8.GetString(managedString, 0, byteCount);
+	}
+
+	public static byte[] getByteArray(IntPtr stmHandle, int index)
+	{
+		if(sqlite3_column_type(stmHandle, index - 1) == SQLITE_NULL)
+			return null;
+		IntPtr dataPtr = sqlite3_column_blob(stmHandle, index - 1);
+		byte[] bytes = new byte[sqlite3_column_bytes(stmHandle, index - 1)];
+		if(bytes.Length > 0)
+			Marshal.Copy(dataPtr, bytes, 0, bytes.Length);
+		return bytes;
+	}
+
+	public static int bindInt16(IntPtr stmHandle, int index, short val) { return sqlite3_bind_int(stmHandle, index, val); }
+	public static int bindInt32(IntPtr stmHandle, int index, int val) { return sqlite3_bind_int(stmHandle, index, val); }
+	public static int bindInt64(IntPtr stmHandle, int index, long val) { return sqlite3_bind_int64(stmHandle, index, val); }
+	public static int bindFloat(IntPtr stmHandle, int index, float val) { return sqlite3_bind_double(stmHandle, index, val); }
+	public static int bindDouble(IntPtr stmHandle, int index, double val) { return sqlite3_bind_double(stmHandle, index, val); }
+
+	// A null array or string binds NULL.
+	public static int bindBytes(IntPtr stmHandle, int index, byte[] val)
+	{
+		return sqlite3_bind_blob(stmHandle, index, val, val == null ? 0 : val.Length, new IntPtr(SQLITE_TRANSIENT));
+	}
+
+	public static int bindString(IntPtr stmHandle, int index, string val)
+	{
+		return sqlite3_bind_text(stmHandle, index, val, val == null ? 0 : Encoding.UTF8.GetByteCount(val), new IntPtr(SQLITE_TRANSIENT));
 	}
 }

@@ -11,5 +11,13 @@ namespace Prirarix.Database
         public string name;
         public string password;
         public long accountId;
+
+        public long id_accounts;
+        public long _id = GameConstants.AUTOINCREMENT;
+        public string key;
+        public string val;
+        public long numval;
+        public string valString;
+        public bool inDatabase;
     }
 }

@@ -7,7 +7,6 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.Networking;
 
-using StatementType = Mono.Data.Sqlite.SqliteStatement.StatementType;
 
 namespace Prirarix.Database
 {
@@ -36,10 +35,15 @@ namespace Prirarix.Database
         /// otherwise.
         /// </summary>
         public byte _applied = 0;
+
+        public int numdata;
+        public long timestamp;
     }
 
     public class ReadClientConfig : DatabaseBase.Job
     {
+        public ReadClientConfig() { read = READ; }
+
         public const string statement = "SELECT rowid, version, id, name, data FROM ClientConfig;";
         public List<ClientConfig> listData;
 
@@ -129,12 +133,19 @@ namespace Prirarix.Database
         /// </summary>
         public byte _changed = 0;
 
+        public bool inDatabase;
+        public long timestamp;
+        public long timestamp_database;
+        public long dbindex;
+
         public readonly static string tableKeyValDevice = "keyValDevice";
         public readonly static string tableKeyValUser = "keyValUser";
     }
 
     public class ReadKeyValue : DatabaseBase.Job
     {
+        public ReadKeyValue() { read = READ; }
+
         string statement;
 
         public List<KeyValue> listData;

@@ -62,21 +62,31 @@ namespace Prirarix.Database
 
 		[Token(Token = "0x6001BD5")]
 		[Address(RVA = "0xA04730", Offset = "0xA04730", VA = "0xA04730", Slot = "4")]
+		public CountGhostData()
+		{
+			read = READ;
+		}
+
 		public override string getStatement()
 		{
-			return null;
+			return statementStart + extraWhereClause + statementEnd;
 		}
 
 		[Token(Token = "0x6001BD6")]
 		[Address(RVA = "0xA04798", Offset = "0xA04798", VA = "0xA04798", Slot = "5")]
 		protected override void _readValues()
 		{
+			while (parser.Read())
+				spots.Add(new SpotCount(parser.GetInt32(0), parser.GetInt32(1)));
 		}
 
 		[Token(Token = "0x6001BD7")]
 		[Address(RVA = "0xA04830", Offset = "0xA04830", VA = "0xA04830", Slot = "6")]
 		protected override void _writeValues()
 		{
+			spots = new List<SpotCount>();
+			cmd.BindParameterValue(0, locationId);
+			cmd.BindParameterValue(1, raceId);
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace Prirarix.Database
 		[Address(RVA = "0xA05C68", Offset = "0xA05C68", VA = "0xA05C68", Slot = "4")]
 		public override string getStatement()
 		{
-			return null;
+			return statement;
 		}
 
 		[Token(Token = "0x6001BCA")]
@@ -37,6 +37,16 @@ namespace Prirarix.Database
 		[Address(RVA = "0xA05CB0", Offset = "0xA05CB0", VA = "0xA05CB0", Slot = "6")]
 		protected override void _writeValues()
 		{
+			cmd.BindParameterValue(0, ghostData.multiplayerVersion);
+			cmd.BindParameterValue(1, ghostData.arenaId);
+			cmd.BindParameterValue(2, ghostData.qualifierId);
+			cmd.BindParameterValue(3, ghostData.spot);
+			cmd.BindParameterValue(4, ghostData.timestamp);
+			cmd.BindParameterValue(5, ghostData.score);
+			cmd.BindParameterValue(6, ghostData.distance);
+			cmd.BindParameterValue(7, ghostData.characterId);
+			cmd.BindParameterValue(8, ghostData.runId);
+			cmd.BindParameterValue(9, ghostData.rawData != null ? ghostData.rawData.data : null);
 		}
 	}
 }

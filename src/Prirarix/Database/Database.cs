@@ -6,14 +6,10 @@ using System.Data;
 using UnityEngine;
 using UnityEngine.Networking;
 
-using Mono.Data.Sqlite;
-using StatementType = Mono.Data.Sqlite.SqliteStatement.StatementType;
 
 using Cysharp.Threading.Tasks;
 
-using Prirarix.Map;
 using Prirarix.Base;
-using Client;
 
 namespace Prirarix.Database
 {
@@ -27,7 +23,7 @@ namespace Prirarix.Database
         /// OngoingVersion reports this value. It equals the version set by the last update step
         /// (3).
         /// </summary>
-        public const int DatabaseVersion = 3;
+        public const int DatabaseVersion = 4;
         public static Database instance;
 
         /// <summary>
@@ -155,6 +151,57 @@ namespace Prirarix.Database
             return new Job[] { create };
         }
 
+        DatabaseBase.Job[] UpdateToVersion4( out int versionUpdatingTo )
+        {
+            var create = new Job
+            {
+                sql = "CREATE TABLE IF NOT EXISTS GhostData (" +
+                "multiplayerVersion int, " +
+                "arenaId     int, " +
+                "qualifierId int, " +
+                "spot        int, " +
+                "timestamp   int, " +
+                "score       int, " +
+                "distance    int, " +
+                "characterId int, " +
+                "runId       int, " +
+                "rawData     BLOB " +
+                ");",
+            };
+            versionUpdatingTo = 4;
+            return new Job[] { create };
+        }
+
+        public Database()
+        {
+            // Awake starts the worker thread that runs the queued jobs.
+            runThread = true;
+            threadResetEvent = new System.Threading.ManualResetEvent( false );
+            dbThread = new System.Threading.Thread( threadFunc );
+        }
+
+        protected override void createStartupTables()
+        {
+            int version = 0;
+            while( version < OngoingVersion() )
+            {
+                DatabaseBase.Job[] jobs;
+                if( version == 0 )
+                    jobs = updateToVersion1( out version );
+                else if( version == 1 )
+                    jobs = UpdateToVersion2( out version );
+                else if( version == 2 )
+                    jobs = UpdateToVersion3( out version );
+                else
+                    jobs = UpdateToVersion4( out version );
+                foreach( DatabaseBase.Job job in jobs )
+                    executeAsync( job );
+            }
+            Job stamp = executeJustOnce();
+            stamp.onDone = ( job ) => { dbReady = job.done == (byte)JobDoneBase.Done; startupDone = true; };
+            executeAsync( stamp );
+        }
+
         protected override void init()
         {
             base.init();
@@ -165,6 +212,7 @@ namespace Prirarix.Database
 
         void Start()
         {
+            init();
         }
 
         protected override int OngoingVersion() { return DatabaseVersion; }

@@ -65,7 +65,7 @@ namespace Prirarix.Database
 
         public delegate void OnDoneDelegate(Job job);
 
-		public abstract partial class Job
+		public partial class Job
         {
             public short id = 0;
 			protected const bool READ = true;
@@ -97,13 +97,13 @@ namespace Prirarix.Database
             public byte onDoneThreaded = 0x0;
 			public OnDoneDelegate		onDone = null;
 			
-			public abstract string getStatement ();
+			public virtual string getStatement () { return sql; }
 			
 			/// <summary>
 			/// have to override these two, to add read/write values for each type of job
 			/// </summary>
-            protected abstract void _readValues();
-            protected abstract void _writeValues();
+            protected virtual void _readValues() { }
+            protected virtual void _writeValues() { }
 
 			/// <summary>
 			/// this is only called by the database, do not call this directly
@@ -112,6 +112,7 @@ namespace Prirarix.Database
 			{
 				this.ptr = ptr;
 				this.c = 0;
+				this.rowPending = true;
 				_readValues();
 			}
 			
@@ -208,6 +209,48 @@ namespace Prirarix.Database
 			{
 				SQLite.bindString(ptr, ++c, value);
 			}
+
+			public string sql;
+			private bool rowPending;
+
+			public void check(bool ok, bool setDone)
+			{
+				if (ok)
+					return;
+				errors = 0x1;
+				if (setDone)
+					done = (byte)JobDoneBase.DatabaseNotOpen;
+			}
+
+			// Row reader and binder by 0-based column / parameter index, on the statement being run.
+			protected Job parser { get { return this; } }
+			protected Job cmd { get { return this; } }
+
+			public bool Read()
+			{
+				if (rowPending)
+				{
+					rowPending = false;
+					return true;
+				}
+				return SQLite.step(ptr) == SQLite.SQLITE_ROW;
+			}
+
+			public int GetInt32(int i) { return SQLite.getInt32(ptr, i + 1); }
+			public long GetInt64(int i) { return SQLite.getInt64(ptr, i + 1); }
+			public string GetString(int i) { return SQLite.getStringFromJNI(ptr, i + 1); }
+			public byte[] GetBytes(int i) { return SQLite.getByteArray(ptr, i + 1); }
+
+			public string GetString(int i, out bool isNull)
+			{
+				isNull = SQLite.sqlite3_column_type(ptr, i) == SQLite.SQLITE_NULL;
+				return GetString(i);
+			}
+
+			public void BindParameterValue(int i, int value) { SQLite.bindInt32(ptr, i + 1, value); }
+			public void BindParameterValue(int i, long value) { SQLite.bindInt64(ptr, i + 1, value); }
+			public void BindParameterValue(int i, string value) { SQLite.bindString(ptr, i + 1, value); }
+			public void BindParameterValue(int i, byte[] value) { SQLite.bindBytes(ptr, i + 1, value); }
 		}
 		
 		public class JobReadInt:Job
@@ -342,7 +385,10 @@ namespace Prirarix.Database
             }
         }
 
-        protected abstract void init();
+        protected virtual void init()
+        {
+            openDatabase();
+        }
 
         // --------------- Settings -----------------------
 
@@ -510,7 +556,14 @@ namespace Prirarix.Database
             return 0;
         }
 
-		protected abstract bool openDatabase();
+		protected virtual bool openDatabase()
+		{
+			if (db.isOpen)
+				return true;
+			startupError = 1;
+			ShowError(1);
+			return false;
+		}
 		
 		
 		void Update()
@@ -814,7 +867,7 @@ namespace Prirarix.Database
 
         public bool executeNonSelect(string statement)
         {
-            if (!db.opened())
+            if (!db.isOpen)
             {
                 if (DebugFlags.DATABASE)
                     Debug.Log("DATABASE executeNonSelect failed, because database was closed. " + statement);
@@ -826,7 +879,7 @@ namespace Prirarix.Database
 
         public bool executeNonSelect(Job job, bool setDone = false)
         {
-            if (!db.opened())
+            if (!db.isOpen)
             {
                 System.String logStatement = null;
                 if (DebugFlags.DATABASE)
@@ -839,7 +892,7 @@ namespace Prirarix.Database
             }
 
             bool res;
-            lock (db._lockObject)
+            lock (db.myLock)
                 res = executeNonSelect_noLock(job);
             return res;
         }
@@ -898,7 +951,7 @@ namespace Prirarix.Database
 
             // Any result other than DONE counts as failure, including ROW. A statement that
             // returns rows therefore fails here and must be queued as a read job.
-            if ((rc = SQLite.step(prep)) != (int)SQLite.DbResultCode.DONE)
+            if ((rc = SQLite.step(prep)) != (int)SQLite.SQLITE_DONE)
 			{
 				
 				Debug.LogError ("DATABASE executeNonSelect (step) FAILED (res was " + rc + "): " + job.instanceID + ":" + job.getStatement());
@@ -916,7 +969,7 @@ namespace Prirarix.Database
             job.done = (byte)JobDoneBase.Done;
             // On success, returnRowid becomes the connection's last insert rowid, whatever the job
             // set it to before.
-            job.returnRowid = SQLite.getLastInsertRowid();
+            job.returnRowid = SQLite.sqlite3_last_insert_rowid(db._conn);
             if (DebugFlags.DATABASE)
                 Debug.Log("DATABASE executeNonSelect: Done: " + job.instanceID + ":" + job.getStatement());
 			
@@ -938,7 +991,7 @@ namespace Prirarix.Database
 
 			bool res;
 			
-            lock (db._lockObject)
+            lock (db.myLock)
                 res = executeSelect_noLock(job);
 			return res;
 		}
@@ -990,7 +1043,7 @@ namespace Prirarix.Database
             int rc;
             // readValues runs once per result row. Jobs that collect several rows, such as
             // DestroyAllTables, must append on each call instead of overwriting.
-            while ((rc = SQLite.step(ptr)) == (int)SQLite.DbResultCode.ROW)
+            while ((rc = SQLite.step(ptr)) == (int)SQLite.SQLITE_ROW)
 			{
                 if (DebugFlags.EXECUTION)
                     Debug.Log("DATABASE executeSelect (step): " + curStep);
@@ -1018,7 +1071,7 @@ namespace Prirarix.Database
 
             // The loop ends on the first non-ROW code. Anything other than DONE means the
             // statement stopped early, so the rows already read may be partial.
-            if (rc != (int)SQLite.DbResultCode.DONE)
+            if (rc != (int)SQLite.SQLITE_DONE)
 			{
 				Debug.LogError ("DATABASE select (step) FAILED (res was " + rc + "): " + job.instanceID + ":" + job.getStatement());
                 SQLite.finalize(ptr);
@@ -1295,6 +1348,159 @@ namespace Prirarix.Database
         {
             Debug.Log (TABLE_KEYVALUES + ": Returned: " + ((DatabaseBase.Job)job).returnRowid);
 
+        }
+
+        public const string TABLE_ACCOUNTS = "Accounts";
+        public const string TABLE_CLIENT_CONFIG = "ClientConfig";
+        public static readonly string TABLE_KEYVALUES = KeyValue.tableKeyValDevice;
+
+        protected OnDoneDelegate onDoneThreaded = null;
+        [System.NonSerialized]
+        public bool dbReady = false;
+        protected bool startNextJobTypeAllowed = true;
+        [System.NonSerialized]
+        public ControllerData controllerData = null;
+        private System.Diagnostics.Stopwatch operationTimer = System.Diagnostics.Stopwatch.StartNew();
+
+        public class ControllerData
+        {
+            public long userID;
+            public AccountData accountData;
+        }
+
+        protected RuntimePlatform targetPlatform
+        {
+            get { return Application.platform; }
+        }
+
+        protected long timeOperationEnd()
+        {
+            long millis = operationTimer.ElapsedMilliseconds;
+            operationTimer.Restart();
+            return millis;
+        }
+
+        /// <summary>
+        /// Queues the jobs that build the schema; the game's database overrides it.
+        /// </summary>
+        protected virtual void createStartupTables()
+        {
+        }
+
+        /// <summary>
+        /// A database template (data) is copied only over a new, empty file.
+        /// </summary>
+        protected void copyOrCreateEmptyDb(byte[] data)
+        {
+            if (data != null && new FileInfo(filepath).Length == 0)
+            {
+                lock (db.myLock)
+                {
+                    db.close();
+                    File.WriteAllBytes(filepath, data);
+                    db.open(filepath);
+                }
+            }
+            createStartupTables();
+        }
+
+        /// <summary>
+        /// Stamps the schema version into the database file.
+        /// </summary>
+        protected Job executeJustOnce()
+        {
+            return new JobWriteDummy() { statement = "PRAGMA user_version = " + OngoingVersion() };
+        }
+
+        protected Job createCachetable() { return createLegacyTable("cache"); }
+        protected Job createServertable() { return createLegacyTable("server"); }
+        protected Job createMatchtable() { return createLegacyTable("match"); }
+
+        private Job createLegacyTable(string name)
+        {
+            return new JobWriteDummy() { statement = "CREATE TABLE IF NOT EXISTS " + name + " (_id INTEGER PRIMARY KEY, key TEXT, val TEXT, numval INTEGER, valString TEXT, timestamp INTEGER)" };
+        }
+
+        public Job createKeyvalue(int key, string value, long userID)
+        {
+            JobAction job = new JobAction()
+            {
+                statement = "INSERT OR REPLACE INTO " + TABLE_KEYVALUES + " (hash, key, value) VALUES (?, ?, ?)"
+            };
+            string keyString = key.ToString();
+            job.writeAction = () => { job.writeInt32(keyString.GetHashCode() ^ value.GetHashCode()); job.writeString(keyString); job.writeString(value); };
+            job.onDone = JobDone_CreateKeyValue;
+            return job;
+        }
+
+        /// <summary>
+        /// Runs at once; returns dbindex when the row was written, 0 otherwise.
+        /// </summary>
+        public long UpdateKeyvalue(string value, long userID, long dbindex, int key)
+        {
+            JobAction job = new JobAction()
+            {
+                statement = "UPDATE " + TABLE_KEYVALUES + " SET hash = ?, value = ? WHERE key = ?"
+            };
+            string keyString = key.ToString();
+            job.writeAction = () => { job.writeInt32(keyString.GetHashCode() ^ value.GetHashCode()); job.writeString(value); job.writeString(keyString); };
+            return executeNonSelect(job, true) ? dbindex : 0;
+        }
+
+        public class JobReadClientconfig : Job
+        {
+            public string statement = null;
+            public List<ClientConfig> listClientconfig = new List<ClientConfig>();
+
+            public JobReadClientconfig()
+            {
+                read = READ;
+            }
+
+            public override string getStatement()
+            {
+                return statement;
+            }
+
+            protected override void _readValues()
+            {
+                ClientConfig cc = new ClientConfig();
+                cc.rowid = readInt64();
+                cc.name = readString();
+                cc.data = readString();
+                cc.numdata = readInt32();
+                readString();
+                cc.timestamp = readInt64();
+                listClientconfig.Add(cc);
+            }
+        }
+
+        public class JobReadAccount : Job
+        {
+            public string statement = null;
+            public List<AccountData> listAccounts = new List<AccountData>();
+
+            public JobReadAccount()
+            {
+                read = READ;
+            }
+
+            public override string getStatement()
+            {
+                return statement;
+            }
+
+            protected override void _readValues()
+            {
+                AccountData ad = new AccountData();
+                ad._id = readInt64();
+                ad.key = readString();
+                ad.val = readString();
+                ad.numval = readInt64();
+                ad.valString = readString();
+                ad.inDatabase = true;
+                listAccounts.Add(ad);
+            }
         }
 	}
 }

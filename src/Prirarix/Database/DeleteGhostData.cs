@@ -59,9 +59,25 @@ namespace Prirarix.Database
 
 		[Token(Token = "0x6001BCD")]
 		[Address(RVA = "0xA735B0", Offset = "0xA735B0", VA = "0xA735B0", Slot = "4")]
+		private DeleteGhostData(DeleteGhostData.Type type, long rowid)
+		{
+			this.type = type;
+			this.rowid = rowid;
+		}
+
 		public override string getStatement()
 		{
-			return null;
+			switch (type)
+			{
+			case Type.DeleteOne:
+				return statementDeleteOne;
+			case Type.DeleteOneRunId:
+				return statementDeleteOneRunId;
+			case Type.DeleteAll:
+				return statementDeleteAll;
+			default:
+				return statementDeleteSeeds;
+			}
 		}
 
 		[Token(Token = "0x6001BCE")]
@@ -74,6 +90,10 @@ namespace Prirarix.Database
 		[Address(RVA = "0xA7363C", Offset = "0xA7363C", VA = "0xA7363C", Slot = "6")]
 		protected override void _writeValues()
 		{
+			if (type == Type.DeleteAll)
+				cmd.BindParameterValue(0, (int)rowid);
+			else if (type != Type.DeleteSeeds)
+				cmd.BindParameterValue(0, rowid);
 		}
 
 		/// <summary>
@@ -83,28 +103,28 @@ namespace Prirarix.Database
 		[Address(RVA = "0xA736BC", Offset = "0xA736BC", VA = "0xA736BC")]
 		public static DeleteGhostData DeleteAllExceptVersion(short excludeVersion)
 		{
-			return null;
+			return new DeleteGhostData(Type.DeleteAll, excludeVersion);
 		}
 
 		[Token(Token = "0x6001BD2")]
 		[Address(RVA = "0xA73738", Offset = "0xA73738", VA = "0xA73738")]
 		public static DeleteGhostData DeleteOne(long rowid)
 		{
-			return null;
+			return new DeleteGhostData(Type.DeleteOne, rowid);
 		}
 
 		[Token(Token = "0x6001BD3")]
 		[Address(RVA = "0xA737AC", Offset = "0xA737AC", VA = "0xA737AC")]
 		public static DeleteGhostData DeleteOneRunId(long runId)
 		{
-			return null;
+			return new DeleteGhostData(Type.DeleteOneRunId, runId);
 		}
 
 		[Token(Token = "0x6001BD4")]
 		[Address(RVA = "0xA73820", Offset = "0xA73820", VA = "0xA73820")]
 		public static DeleteGhostData DeleteSeeds()
 		{
-			return null;
+			return new DeleteGhostData(Type.DeleteSeeds, 0);
 		}
 	}
 }

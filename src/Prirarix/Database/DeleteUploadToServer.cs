@@ -24,7 +24,7 @@ namespace Prirarix.Database
 		[Address(RVA = "0xA73894", Offset = "0xA73894", VA = "0xA73894", Slot = "4")]
 		public override string getStatement()
 		{
-			return null;
+			return statement;
 		}
 
 		[Token(Token = "0x6001BC0")]
@@ -37,6 +37,7 @@ namespace Prirarix.Database
 		[Address(RVA = "0xA738DC", Offset = "0xA738DC", VA = "0xA738DC", Slot = "6")]
 		protected override void _writeValues()
 		{
+			cmd.BindParameterValue(0, rowid);
 		}
 	}
 }

@@ -23,21 +23,29 @@ namespace Prirarix.Database
 
 		[Token(Token = "0x6001BDF")]
 		[Address(RVA = "0xA76588", Offset = "0xA76588", VA = "0xA76588", Slot = "4")]
+		public DumpGhostDatas()
+		{
+			read = READ;
+		}
+
 		public override string getStatement()
 		{
-			return null;
+			return statement;
 		}
 
 		[Token(Token = "0x6001BE0")]
 		[Address(RVA = "0xA765CC", Offset = "0xA765CC", VA = "0xA765CC", Slot = "5")]
 		protected override void _readValues()
 		{
+			while (parser.Read())
+				ghostDatas.Add(ReadGhostData.ReadRow(this));
 		}
 
 		[Token(Token = "0x6001BE1")]
 		[Address(RVA = "0xA76708", Offset = "0xA76708", VA = "0xA76708", Slot = "6")]
 		protected override void _writeValues()
 		{
+			ghostDatas = new List<ReadGhostData.GhostData>();
 		}
 	}
 }

@@ -73,21 +73,34 @@ namespace Prirarix.Database
 
 		[Token(Token = "0x6001BDA")]
 		[Address(RVA = "0xCEBF40", Offset = "0xCEBF40", VA = "0xCEBF40", Slot = "4")]
+		public ListGhostData()
+		{
+			read = READ;
+		}
+
 		public override string getStatement()
 		{
-			return null;
+			return statement + maxCount + ";";
 		}
 
 		[Token(Token = "0x6001BDB")]
 		[Address(RVA = "0xCEBFB8", Offset = "0xCEBFB8", VA = "0xCEBFB8", Slot = "5")]
 		protected override void _readValues()
 		{
+			while (parser.Read())
+				results.Add(new GhostDataSmallInfo(parser.GetInt64(0), parser.GetInt32(1)));
 		}
 
 		[Token(Token = "0x6001BDC")]
 		[Address(RVA = "0xCEC050", Offset = "0xCEC050", VA = "0xCEC050", Slot = "6")]
 		protected override void _writeValues()
 		{
+			results = new List<GhostDataSmallInfo>();
+			cmd.BindParameterValue(0, arenaId);
+			cmd.BindParameterValue(1, spot);
+			cmd.BindParameterValue(2, qualifierId);
+			cmd.BindParameterValue(3, minDistance);
+			cmd.BindParameterValue(4, maxDistance);
 		}
 	}
 }

@@ -4,9 +4,7 @@ using System.Text;
 
 using UnityEngine;
 
-using StatementType = Mono.Data.Sqlite.SqliteStatement.StatementType;
 
-using Prirarix.Map;
 using Prirarix.Base;
 
 namespace Prirarix.Database
@@ -16,6 +14,8 @@ namespace Prirarix.Database
     /// </summary>
     public class ReadAccounts : DatabaseBase.Job
     {
+        public ReadAccounts() { read = READ; }
+
         public const string statement = "SELECT rowid, name, password, accountId FROM Accounts;";
         public List<AccountData> listData;
 
@@ -89,6 +89,8 @@ namespace Prirarix.Database
     /// </summary>
     public class ReadSaveData : DatabaseBase.Job
     {
+        public ReadSaveData() { read = READ; }
+
         public const string statement = "SELECT version, timestamp, generationCount, rawData, hash FROM SaveData WHERE accountId = ?;";
         public int version;
         public int timestamp;

@@ -80,21 +80,49 @@ namespace Prirarix.Database
 
 		[Token(Token = "0x6001BC3")]
 		[Address(RVA = "0xA2F62C", Offset = "0xA2F62C", VA = "0xA2F62C", Slot = "4")]
+		public ReadGhostData()
+		{
+			read = READ;
+		}
+
 		public override string getStatement()
 		{
-			return null;
+			return statement;
 		}
 
 		[Token(Token = "0x6001BC4")]
 		[Address(RVA = "0xA2F670", Offset = "0xA2F670", VA = "0xA2F670", Slot = "5")]
 		protected override void _readValues()
 		{
+			if (parser.Read())
+				ghostData = ReadRow(this);
 		}
 
 		[Token(Token = "0x6001BC5")]
 		[Address(RVA = "0xA2F794", Offset = "0xA2F794", VA = "0xA2F794", Slot = "6")]
 		protected override void _writeValues()
 		{
+			cmd.BindParameterValue(0, rowid);
+		}
+
+		/// <summary>
+		/// Reads the current row in the column order of statement.
+		/// </summary>
+		public static GhostData ReadRow(DatabaseBase.Job job)
+		{
+			return new GhostData
+			{
+				multiplayerVersion = job.GetInt32(0),
+				arenaId = job.GetInt32(1),
+				qualifierId = job.GetInt32(2),
+				spot = job.GetInt32(3),
+				timestamp = job.GetInt32(4),
+				score = job.GetInt32(5),
+				distance = job.GetInt32(6),
+				characterId = job.GetInt32(7),
+				runId = job.GetInt64(8),
+				rawData = new HugeByteArray { data = job.GetBytes(9) }
+			};
 		}
 	}
 }

@@ -2,11 +2,7 @@ using UnityEngine;
 
 using Cysharp.Threading.Tasks;
 
-using Client;
 using Prirarix.Base;
-using Prirarix.Map;
-using Mono.Data.Sqlite;
-using StatementType = Mono.Data.Sqlite.SqliteStatement.StatementType;
 
 namespace Prirarix.Database
 {
@@ -15,6 +11,8 @@ namespace Prirarix.Database
     /// </summary>
     public class ReadUploadToServer : DatabaseBase.Job
     {
+        public ReadUploadToServer() { read = READ; }
+
         public const string statement = "SELECT rowid, rawData, extraText FROM UploadToServer WHERE dataType = ? LIMIT 1;";
         public int dataType;
 
