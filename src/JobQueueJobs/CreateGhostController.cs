@@ -1,7 +1,5 @@
 using UnityEngine;
-using Database.BGM;
-using JobQueue;
-using Database;
+using static JobQueue;
 using Prirarix.Database;
 
 namespace JobQueueJobs
@@ -27,7 +25,7 @@ namespace JobQueueJobs
         {
         }
 
-        public override UPDATE_STATUS Update(JobQueue.JobQueue jobQueue)
+        public override UPDATE_STATUS Update(JobQueue jobQueue)
         {
             return default(UPDATE_STATUS);
         }

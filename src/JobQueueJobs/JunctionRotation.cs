@@ -1,4 +1,4 @@
-using JobQueue;
+using static JobQueue;
 using Prirarix.Base;
 using UnityEngine;
 
@@ -29,7 +29,7 @@ namespace JobQueueJobs
 		{
 		}
 
-		public override UPDATE_STATUS Update(JobQueue.JobQueue jobQueue)
+		public override UPDATE_STATUS Update(JobQueue jobQueue)
 		{
 			return default(UPDATE_STATUS);
 		}

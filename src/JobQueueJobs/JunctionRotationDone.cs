@@ -1,4 +1,4 @@
-using JobQueue;
+using static JobQueue;
 using UnityEngine;
 
 namespace JobQueueJobs
@@ -19,7 +19,7 @@ namespace JobQueueJobs
 
 		}
 
-		public override UPDATE_STATUS Update(JobQueue.JobQueue jobQueue)
+		public override UPDATE_STATUS Update(JobQueue jobQueue)
 		{
 			return default(UPDATE_STATUS);
 		}

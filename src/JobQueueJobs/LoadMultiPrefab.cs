@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using JobQueue;
-using Database;
+using static JobQueue;
 using Prirarix.Collections;
 
 namespace JobQueueJobs
