@@ -24,6 +24,33 @@ namespace Prirarix.GhostData
 		public MetaData metaData;
 
 		/// <summary>
+		/// Spot the ghost ran from (metaData.spot).
+		/// </summary>
+		public int index;
+
+		public GhostPositionEntry[] positions = new GhostPositionEntry[0];
+
+		/// <summary>
+		/// Reads a buffer made by GhostDataRecorder.Serialize: a 4-byte metadata length, the metadata
+		/// (its first byte is the ghost data version), then the events.
+		/// </summary>
+		public GhostDataReader(byte[] data, bool isLocalPlaybackTest = false)
+		{
+			byteData = new Network.ByteData(data);
+			if(!byteData.OnRead(sizeof(int) + 1))
+				return;
+			int metaDataLength = ReadInt32(0);
+			byteData.CurrentPos = sizeof(int);
+			ghostDataVersion = ReadInt8(byteData.CurrentPos);
+			if(!metaData.Deserialize(byteData, ghostDataVersion))
+				return;
+			index = metaData.spot;
+			byteData.CurrentPos = sizeof(int) + metaDataLength;
+			DeserializeEvents(isLocalPlaybackTest);
+			valid = 1;
+		}
+
+		/// <summary>
 		/// Requires both the parser's own flag and a buffer that has been read past position 0.
 		/// </summary>
 		public bool IsValid()
@@ -585,6 +612,12 @@ namespace Prirarix.GhostData
 		};
 		public void UseDummyKnockoutData(byte[] data)
 		{}
+
+		public struct GhostPositionEntry
+		{
+			public Vector3 pos;
+			public int timestampMicros;
+		}
 		/// <summary>
 		/// One decoded record: its type plus the int read at its start. It holds no payload, so
 		/// payload fields must be read from the buffer again.
@@ -594,6 +627,7 @@ namespace Prirarix.GhostData
 			public EventType eventType;
 			public int timestampMicros;
 			public int offset;
+			public System.Action<GhostPlaybackController> eventCallback;
 		}
 	}
 }

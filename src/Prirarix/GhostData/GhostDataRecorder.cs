@@ -273,13 +273,13 @@ namespace Prirarix.GhostData
 		{
 			if (this.WriteEventAndTimestamp(EventType.KNOCKOUT_POS3_ANIMID_VEL3, timestamp))
 			{
-				this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(data.position.x * 10f))), 1);
-				this.byteData.Put(this.currentIndex + 5, unchecked((byte)((int)(data.position.y * 10f))), 1);
-				this.byteData.Put(this.currentIndex + 6, unchecked((byte)((int)(data.position.z * 100f))), 2);
+				this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(data.pos.x * 10f))), 1);
+				this.byteData.Put(this.currentIndex + 5, unchecked((byte)((int)(data.pos.y * 10f))), 1);
+				this.byteData.Put(this.currentIndex + 6, unchecked((byte)((int)(data.pos.z * 100f))), 2);
 				this.byteData.Put(this.currentIndex + 8, unchecked((byte)data.animationId), 1);
-				this.byteData.Put(this.currentIndex + 9, unchecked((byte)((int)(data.initialVelocity.x * 10f))), 1);
-				this.byteData.Put(this.currentIndex + 10, unchecked((byte)((int)(data.initialVelocity.y * 10f))), 1);
-				this.byteData.Put(this.currentIndex + 11, unchecked((byte)((int)(data.initialVelocity.z * 100f))), 2);
+				this.byteData.Put(this.currentIndex + 9, unchecked((byte)((int)(data.velocity.x * 10f))), 1);
+				this.byteData.Put(this.currentIndex + 10, unchecked((byte)((int)(data.velocity.y * 10f))), 1);
+				this.byteData.Put(this.currentIndex + 11, unchecked((byte)((int)(data.velocity.z * 100f))), 2);
 				int num = this.currentIndex + 4 + 9 + 4 - 1;
 				this.currentIndex = num;
 			}
@@ -831,5 +831,41 @@ namespace Prirarix.GhostData
 		public Transform transform;
 
 		private int currentIndex;
+
+		public const int BufferSize = 32768;
+
+		[NonSerialized]
+		public bool isPlayer;
+
+		[NonSerialized]
+		public bool isGhost;
+
+		[NonSerialized]
+		public bool recordAsGhost;
+
+		[NonSerialized]
+		public float lastRecordedTime;
+
+		public GhostDataRecorder()
+		{
+			this.byteData = new ByteData(new byte[BufferSize]);
+		}
+
+		/// <summary>
+		/// Starts a new recording: clears the buffer position and the event state.
+		/// </summary>
+		public void Init()
+		{
+			this.currentIndex = 0;
+			this.firstEventTimestamp = 0;
+			this.lastEvent = EventType.None;
+			this.finishlineEventRecorded = false;
+			this.lastRecordedTime = 0f;
+		}
+
+		public bool IsGhost()
+		{
+			return this.isGhost;
+		}
 	}
 }

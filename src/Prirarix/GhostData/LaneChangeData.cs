@@ -22,9 +22,15 @@ namespace Prirarix.GhostData
             reqLane = lane;
         }
 
+        public LaneChangeData(sbyte internalEvent, float from, float to)
+        {
+            posX = from;
+            reqLane = internalEvent;
+        }
+
         public override string ToString()
         {
-            return null;
+            return $"LaneChangeData(posX: {posX}, reqLane: {reqLane})";
         }
     }
 }

@@ -21,6 +21,11 @@ namespace Prirarix.GhostData
 		public int timestamp;
 		public long runId;
 
+		public sbyte version;
+		public int trackId;
+		public sbyte characterType;
+		public string userId;
+
 		/// <summary>
 		/// Sizes both fixed buffers, so changing it changes the struct layout. Fixed buffer element
 		/// access is not bounds-checked, so valid indices are 0 to 8.
@@ -72,30 +77,102 @@ namespace Prirarix.GhostData
 			this.playerId = playerId;
 		}
 
+    /// <summary>
+    /// Reads the version byte and the layout of that version (V1 31 bytes, V2 61, V3 = V2 plus
+    /// trackId, characterType and userId) from byteData.pos. False for an unknown version or too
+    /// few bytes.
+    /// </summary>
     public bool Deserialize(ByteData byteData, sbyte ghostDataVersion)
     {
-      bool a;
-      a = default(bool);
-      return a;
+      if (ghostDataVersion < 1 || ghostDataVersion > 3 || !byteData.OnRead(1 + (ghostDataVersion == 1 ? DataLengthV1 : DataLengthV2)))
+        return false;
+      version = byteData.readInt8();
+      if (ghostDataVersion == 1)
+        ReadV1(byteData);
+      else if (ghostDataVersion == 2)
+        ReadV2(byteData);
+      else
+      {
+        if (!byteData.OnRead(DataLengthV2 + 7))
+          return false;
+        ReadV3(byteData);
+      }
+      return true;
     }
 
-    private void ReadV1(ByteData byteData) { }
+    private void ReadV1(ByteData byteData)
+    {
+      multiplayerVersion = byteData.readInt16();
+      multiplayerRaceId = byteData.readInt16();
+      locationId = (byte)byteData.readInt8();
+      spot = byteData.readInt16();
+      characterId = (Enums.Character)byteData.readInt32();
+      runDurationMillis = byteData.readInt32();
+      runLength = byteData.readInt32();
+      score = byteData.readInt32();
+      playerId = byteData.readInt64();
+    }
 
-    private void ReadV2(ByteData byteData) { }
+    private void ReadV2(ByteData byteData)
+    {
+      ReadV1(byteData);
+      timestamp = byteData.readInt32();
+      runId = byteData.readInt64();
+      for (int i = 0; i < CustomizationSlotCount; i++)
+        customizationSlotChoices[i] = byteData.readInt8();
+      for (int i = 0; i < CustomizationSlotCount; i++)
+        customizationSlotColors[i] = byteData.readInt8();
+    }
 
-    private void ReadV3(ByteData byteData) { }
+    private void ReadV3(ByteData byteData)
+    {
+      ReadV2(byteData);
+      trackId = byteData.readInt32();
+      characterType = byteData.readInt8();
+      short userIdLength = byteData.readInt16();
+      userId = byteData.OnRead(userIdLength) ? byteData.readString(userIdLength) : null;
+    }
 
+    /// <summary>
+    /// Writes the version byte and the V3 layout at offset.
+    /// </summary>
     public void Serialize(ByteData byteData, int offset)
     {
+      byteData.pos = offset;
+      byteData.writeInt8(version);
+      byteData.writeInt16(multiplayerVersion);
+      byteData.writeInt16(multiplayerRaceId);
+      byteData.writeInt8((sbyte)locationId);
+      byteData.writeInt16(spot);
+      byteData.writeInt32((int)characterId);
+      byteData.writeInt32(runDurationMillis);
+      byteData.writeInt32(runLength);
+      byteData.writeInt32(score);
+      byteData.writeInt64(playerId);
+      byteData.writeInt32(timestamp);
+      byteData.writeInt64(runId);
+      for (int i = 0; i < CustomizationSlotCount; i++)
+        byteData.writeInt8(customizationSlotChoices[i]);
+      for (int i = 0; i < CustomizationSlotCount; i++)
+        byteData.writeInt8(customizationSlotColors[i]);
+      byteData.writeInt32(trackId);
+      byteData.writeInt8(characterType);
+      byte[] userIdBytes = System.Text.Encoding.UTF8.GetBytes(userId ?? "");
+      byteData.writeInt16((short)userIdBytes.Length);
+      byteData.writeByteArray(userIdBytes);
     }
 
+    /// <summary>
+    /// Skips the room of the version byte and the fixed part, to be filled by Serialize later.
+    /// </summary>
     public void ReserveBytes(ByteData byteData)
     {
+      byteData.pos += 1 + DataLengthLatest;
     }
 
     public override string ToString()
     {
-      return null;
+      return $"MetaData(version: {version}, multiplayerVersion: {multiplayerVersion}, raceId: {multiplayerRaceId}, locationId: {locationId}, spot: {spot}, characterId: {characterId}, runDurationMillis: {runDurationMillis}, runLength: {runLength}, score: {score}, playerId: {playerId}, timestamp: {timestamp}, runId: {runId}, trackId: {trackId}, characterType: {characterType}, userId: {userId})";
     }
   }
 }
