@@ -612,12 +612,6 @@ namespace Prirarix.GhostData
 		};
 		public void UseDummyKnockoutData(byte[] data)
 		{}
-
-		public struct GhostPositionEntry
-		{
-			public Vector3 pos;
-			public int timestampMicros;
-		}
 		/// <summary>
 		/// One decoded record: its type plus the int read at its start. It holds no payload, so
 		/// payload fields must be read from the buffer again.
