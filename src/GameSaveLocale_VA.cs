@@ -14,6 +14,13 @@ public class GameSaveLocale_V1
 [System.Serializable]
 public class GameSaveLocale_V2
 {
-    public List<MissionSaveData_V2> AllMission;
+    public List<MissionSaveData_V2> AllMission = new List<MissionSaveData_V2>();
     public int Coin;
+    public bool isFirstTimePlaying = true;
+    /// <summary>
+    /// Milliseconds, summed at each save.
+    /// </summary>
+    public double TotalPlayTime;
+    [System.NonSerialized]
+    public System.DateTime LastTimeEnterGame = System.DateTime.UtcNow;
 }

@@ -13,6 +13,7 @@ public class MissionListing : ScriptableObject
     public string[] ObjectiveIDs_Star3;
     
     public string UnlockedBy;
+    public UnlockMethod UnlockMethod;
     public string ImageName;
     public string TitleKey;
     public string DescriptionKey;

@@ -25,7 +25,7 @@ public class PlayerData : MonoBehaviour
     public GameSaveLocale_V2 GameSave;
     public MissionListing CurrentMissionConfig;
     public MissionListing ChosenMission;
-    public MissionSaveData RecentPlayedMisison;
+    public MissionSaveData_V2 RecentPlayedMisison;
     public int RecentCoinFromPlaying=0;
 
     void Awake()
@@ -62,14 +62,14 @@ public class PlayerData : MonoBehaviour
     public IEnumerator SyncMissionData()
     {
         // Check if given Mission in savedata Exist in the MissionList and Remove it
-        var invalidMissionID = GameSave.Missions.Where(o => MissionInfo.AllMissionByID.ContainsKey(o.Mission.ID) == false).ToList();
-        // The IDs are collected into a list first, because removing from GameSave.Missions while
+        var invalidMissionID = GameSave.AllMission.Where(o => MissionInfo.AllMissionByID.ContainsKey(o.Mission.ID) == false).ToList();
+        // The IDs are collected into a list first, because removing from GameSave.AllMission while
         // the Where query is still enumerating it would throw InvalidOperationException.
-        invalidMissionID.ForEach(info => GameSave.Missions.Remove(info));
+        invalidMissionID.ForEach(info => GameSave.AllMission.Remove(info));
 
         // If there is any mission that reward not claimed -> Claim it now
         // This function is to claim rewardfor lesson mode(which auto claim when finish mission);
-        var unclaim = GameSave.Missions.Where(o => o.Mission.IsFinished() && o.RewardClaim == false);
+        var unclaim = GameSave.AllMission.Where(o => o.Mission.IsFinished() && o.RewardClaim == false);
         // Coins from this pass are added silently, with no popup.
         int coin = 0;
         foreach (var info in unclaim)
@@ -78,10 +78,10 @@ public class PlayerData : MonoBehaviour
             coin += info.Mission.Reward.Coin;
         }
 
-        GameSave.Coins += coin;
+        GameSave.Coin += coin;
         // If not equal then there are missions that not exist in the mission collection -> Change detect
         // Find all missions in savedata
-        var allMission = GameSave.Missions.Select(o => o.Mission.ID).ToList();
+        var allMission = GameSave.AllMission.Select(o => o.Mission.ID).ToList();
         // Find Missions that in mission collection but not in savedata
         var difference = Resources.LoadAll<MissionListing>("MissionListings").Where(o => allMission.Contains(o.ID) == false && !string.IsNullOrEmpty(o.ID)).ToList();
         //Remove non-campaign mission in the list
@@ -107,7 +107,7 @@ public class PlayerData : MonoBehaviour
                 data.IsUnlock=(mission.UnlockMethod == UnlockMethod.CampaignLessonOne ||
                     mission.UnlockMethod == UnlockMethod.CampaignLessonTwo ||
                     mission.UnlockMethod == UnlockMethod.CampaignLessonThree);
-                GameSave.Missions.Add(data);
+                GameSave.AllMission.Add(data);
             }
         }
         yield return null;
@@ -115,7 +115,7 @@ public class PlayerData : MonoBehaviour
         
         // If there're any mission that rewarded as coin to Claim now
         // Calculate the coin to be given
-        var missionUnclaim = GameSave.Missions.Where(o => o.IsFinished() && (o.RewardClaim==false && o.Mission.Reward.Type == RewardType.Coin));
+        var missionUnclaim = GameSave.AllMission.Where(o => o.IsFinished() && (o.RewardClaim==false && o.Mission.Reward.Type == RewardType.Coin));
         // The query is lazy, so the sum must be taken before the missions are marked claimed.
         // Marking them first would make it enumerate nothing and sum 0.
         int CoinForFinishedMissions = missionUnclaim.Sum(st => st.Mission.Reward.Coin);
@@ -131,7 +131,7 @@ public class PlayerData : MonoBehaviour
         {
             popup.Show(CoinForFinishedMissions);
         }
-        GameSave.Coins += CoinForFinishedMissions;
+        GameSave.Coin += CoinForFinishedMissions;
 
         // A single file write covers both claim passes and any missions added.
         SaveGame();
@@ -148,7 +148,7 @@ public class PlayerData : MonoBehaviour
         {
             return (MissionSaveData_V2)Instance.RecentPlayedMisison;
         }
-        return Instance.GameSave.Missions.First(mis => mis.Mission.ID == ID);
+        return Instance.GameSave.AllMission.First(mis => mis.Mission.ID == ID);
     }
     private void SaveGame(GameSaveLocale_V2 data)
     {
@@ -171,9 +171,9 @@ public class PlayerData : MonoBehaviour
     {
         // A missing ID gives -1, and the next line then throws ArgumentOutOfRangeException. A star
         // of 0 means not cleared and changes only RecentPlayedMisison.
-        int indexInGameSave = GameSave.Missions.FindIndex(o => o.Mission.ID == ID);
+        int indexInGameSave = GameSave.AllMission.FindIndex(o => o.Mission.ID == ID);
 
-        var data = GameSave.Missions[indexInGameSave];
+        var data = GameSave.AllMission[indexInGameSave];
         // If that mission is clear
         if (star != 0)
         {
@@ -215,23 +215,23 @@ public class PlayerData : MonoBehaviour
     /// </summary>
     public void UpdateAndSaveMissionState()
     {
-        int indexInGameSave = GameSave.Missions.FindIndex(o => o.Mission.ID == RecentPlayedMisison.Mission.ID);
-        GameSave.Missions[indexInGameSave] = (MissionSaveData_V2)RecentPlayedMisison;
+        int indexInGameSave = GameSave.AllMission.FindIndex(o => o.Mission.ID == RecentPlayedMisison.Mission.ID);
+        GameSave.AllMission[indexInGameSave] = (MissionSaveData_V2)RecentPlayedMisison;
         if (CurrentMissionConfig != null && ChosenMission == null)
         {
             // Unlock next misison
             // if current mission is not the first
             string CurrentMissionId = CurrentMissionConfig.ID;
-            int index = GameSave.Missions.FindIndex(o => o.Mission.ID == CurrentMissionId);
+            int index = GameSave.AllMission.FindIndex(o => o.Mission.ID == CurrentMissionId);
             if (index < 0) { Debug.LogError($"Can't find Mission ID {CurrentMissionId} on SaveData"); }
             else
             {
                 if (RecentPlayedMisison.Mission.ID ==CurrentMissionId &&
-                        GameSave.Missions.Count > index + 1 &&GameSave.Missions[index].IsFinished(RecentPlayedMisison.GetStar()))
+                        GameSave.AllMission.Count > index + 1 &&GameSave.AllMission[index].IsFinished(RecentPlayedMisison.GetStar()))
                 {
                     int indexOfNextMission = index + 1;
                     // Check the unlock type and Set up the Next Mission For Unlock
-                    var SavedNextMission = GameSave.Missions[indexOfNextMission];
+                    var SavedNextMission = GameSave.AllMission[indexOfNextMission];
                     var CurrentMission = MissionInfo.AllMissionByID[CurrentMissionId];
                     bool IsCurrentMissionIsLessonMode =
                         (CurrentMission.UnlockMethod == UnlockMethod.CampaignLessonTwo)
@@ -251,7 +251,7 @@ public class PlayerData : MonoBehaviour
                         SavedNextMission.IsUnlock = true;
                     }
                     
-                    GameSave.Coins += RecentCoinFromPlaying;
+                    GameSave.Coin += RecentCoinFromPlaying;
                 }
             }
         }
@@ -262,7 +262,7 @@ public class PlayerData : MonoBehaviour
     public void UpdateAndSaveCoin()
     {
         // At last, update data
-        GameSave.Coins += RecentCoinFromPlaying;
+        GameSave.Coin += RecentCoinFromPlaying;
         // Reset the coin count
         RecentCoinFromPlaying = 0;
     }

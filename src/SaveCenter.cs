@@ -1,7 +1,5 @@
 using DraraRel.Assets.Common_Scripts;
-using DraraRel.Assets.Game_Scripts;
 using UnityEngine;
-using UnityEngine.TextCore;
 
 /// <summary>
 /// This class has no state or behaviour, and both of its Unity callbacks are empty.

@@ -62,7 +62,7 @@ public enum MissionState
 /// Unity serializes these fields by name, so renaming one loses its stored value.
 /// </summary>
 [Serializable]
-public class MissionSaveData_V2
+public partial class MissionSaveData_V2
 {
     public string ID;
     public MissionState state;

@@ -1,5 +1,3 @@
-using MiniJSON;
-using SimpleDI;
 
 namespace Network
 {

@@ -1,7 +1,3 @@
-using Content;
-using Network.Backend;
-using Network.BackendTypes;
-using StaticTypeConverter;
 
 namespace Network
 {

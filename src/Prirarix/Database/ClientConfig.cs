@@ -1,11 +1,9 @@
-using Cysharp.Threading.Tasks;
 
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
 
 using UnityEngine;
-using UnityEngine.Networking;
 
 
 namespace Prirarix.Database

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Data;
 
 using UnityEngine;
-using UnityEngine.Networking;
 
 
-using Cysharp.Threading.Tasks;
 
 using Prirarix.Base;
 

@@ -847,6 +847,13 @@ namespace Prirarix.UserDataHandling
         CustomNom_Color_Gloves,
         // Token: 0x040028A0 RID: 10400
         CustomNom_Color_Shoes,
+        FullSolve_RoundOne,
+        FullSolve_RoundTwo,
+        GarbageSolve_RoundOne,
+        GarbageSolve_RoundTwo,
+        GarbageSolve_RoundThree,
+        GarbageSolve_RoundFour,
+        GarbageSolve_RoundFive,
         // Token: 0x040028A1 RID: 10401
         MAX
     }
