@@ -275,7 +275,7 @@ public class BasicRunnerController : MovementController
 
     public override Enums.MOVEMENTSTATE MovementState
     {
-        get { return default; }
+        get { return movementSM.GetCurrentState(); }
         protected set { }
     }
 
@@ -303,6 +303,10 @@ public class BasicRunnerController : MovementController
     /// </summary>
     [System.NonSerialized] BasicRunnerStateMachine movementSM;
 
+    [System.NonSerialized] public float speedFactor;
+
+    public RunState Run => (RunState) movementSM.GetState(Enums.MOVEMENTSTATE.Running);
+
     /// <summary>
     /// Handle to the MEC routine so it can be addressed later. A default handle refers to no
     /// routine.
@@ -313,7 +317,7 @@ public class BasicRunnerController : MovementController
     /// Counts zipline rides, wall running and the finished run as airborne, not just jumps, drops
     /// and glides, so anything that keys off this flag treats those states as off the ground too.
     /// </summary>
-    public bool IsInAir => inZipline || JumpInProgress || DropInProgress || GlideInProgress || MovementState == Enums.MOVEMENTSTATE.Wallrunning || goalReached;
+    public bool IsInAir => inZipline || JumpInProgress || DropInProgress || GlideInProgress || MovementState == Enums.MOVEMENTSTATE.WallRun || goalReached;
 
     /// <summary>
     /// A slide needs an active run and a speed factor above 0.01, so it never starts while stopped
@@ -322,9 +326,9 @@ public class BasicRunnerController : MovementController
     /// request does not block it by itself.
     /// </summary>
     public bool CanSlideNow => Run.IsRunning && speedFactor > 0.01f &&
-                               !JumpInProgress && !dropDownRequested && !WallRunInProgress && !LandingInProgress && !GlideInProgress && !inZipline && !goalReached;
+                               !JumpInProgress && !dropDownRequested && MovementState != Enums.MOVEMENTSTATE.WallRun && !jumpIsLanding && !GlideInProgress && !inZipline && !goalReached;
 
-    public BasicRunnerState CurrentBasicRunnerState() { return default; }
+    public BasicRunnerState CurrentBasicRunnerState() { return movementSM.CurrentState; }
 
     protected override void Awake()
     {
@@ -333,7 +337,7 @@ public class BasicRunnerController : MovementController
 
     protected override void Start()
     {
-        
+        InitStates();
     }
 
     private void OnEnable()
@@ -353,12 +357,14 @@ public class BasicRunnerController : MovementController
 
     protected override void Update()
     {
-        
+        ControllerUpdate();
     }
 
     protected override void ControllerUpdate()
     {
-        
+        movementSM.CurrentState.Tick();
+        if (Run.IsRunning)
+            transform.position += Vector3.forward * (Settings.MovementSpeed * speedFactor * Time.deltaTime);
     }
 
     protected override void ControllerLateCheck()
@@ -368,7 +374,7 @@ public class BasicRunnerController : MovementController
 
     protected override void LateUpdate()
     {
-        
+        movementSM.CurrentState.LateTick();
     }
 
     //sets the sensible values of the parameters of the controller
@@ -379,7 +385,8 @@ public class BasicRunnerController : MovementController
 
     public override void InitStates()
     {
-        
+        movementSM = new BasicRunnerStateMachine();
+        movementSM.Initialize(Enums.MOVEMENTSTATE.Idle, this);
     }
 
     //optional initialization after spawning
@@ -410,10 +417,12 @@ public class BasicRunnerController : MovementController
 
 	public override void MoveRight(float swipeDistance)
     {
+        ChangeLane(CurrentLane + 1);
     }
 
 	public override void MoveLeft(float swipeDistance)
     {
+        ChangeLane(CurrentLane - 1);
     }
 
     public void ForceJump(float jumpModifier)
@@ -426,10 +435,13 @@ public class BasicRunnerController : MovementController
 
     public override void Jump(float swipeDistance)
     {
+        movementSM.CurrentState.RequestJump();
     }
 
     public override void Slide(float swipeDistance)
     {
+        if (CanSlideNow)
+            movementSM.CurrentState.RequestSlide();
     }
 
     public override bool Hold()
@@ -443,7 +455,10 @@ public class BasicRunnerController : MovementController
 
     public void ChangeLane(int requestedLane)
     {
-        
+        if (requestedLane < LevelController.MinLane || requestedLane > LevelController.MaxLane)
+            return;
+        RequestedLane = requestedLane;
+        movementSM.CurrentState.RequestLaneChange();
     }
 
     private void LaneChangeUpdate()
@@ -542,12 +557,15 @@ public class BasicRunnerController : MovementController
     //movement
     protected override void EnterRamp(RaycastHit hit)
     {
-        
+        rampCollider = hit.collider;
+        rampDirection = Vector3.ProjectOnPlane(Vector3.forward, hit.normal).normalized;
+        rampEnterPosZ = transform.position.z;
+        movementSM.OnRamp(true);
     }
 
 	public override void ExitRamp(bool stayAtTop)
 	{
-        
+        movementSM.OnRamp(false);
 	}
 
 	public override void LiftingStateHit(RaycastHit hit)
@@ -683,12 +701,19 @@ public class BasicRunnerController : MovementController
 
     public override Vector3 GetMovementStateEnterPosition()
     {
-        return default;
+        return movementSM.CurrentState.stateEnterPos;
     }
 
     public override void ChangeMovementState(Enums.MOVEMENTSTATE nextState)
     {
-        
+        movementSM.CurrentState.OnStateExit();
+        movementSM.SetCurrentState(nextState);
+        movementSM.CurrentState.OnStateEnter();
+    }
+
+    public void RequestStateFinish()
+    {
+        ChangeMovementState(IsOnRamp ? Enums.MOVEMENTSTATE.RampWalk : Enums.MOVEMENTSTATE.Running);
     }
 
     private void ResetJumpCount()

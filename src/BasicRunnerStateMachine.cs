@@ -10,6 +10,34 @@ public abstract class BasicRunnerState
     protected BasicRunnerController movementController;
     protected GhostPlaybackController ghostController;
     protected Enums.MOVEMENTSTATE id;
+    protected BasicRunnerStateMachine machine;
+
+    // The live table passes the runner in both slots; only a GhostPlaybackController counts as ghost.
+    protected BasicRunnerState(Enums.MOVEMENTSTATE id, BasicRunnerController movementController, MonoBehaviour ghost)
+    {
+        this.id = id;
+        this.movementController = movementController;
+        ghostController = ghost as GhostPlaybackController;
+        isGhost = movementController == null;
+    }
+
+    public void SetMachine(BasicRunnerStateMachine machine)
+    {
+        this.machine = machine;
+    }
+
+    protected Transform Body => movementController != null ? movementController.transform : ghostController.transform;
+
+    protected BasicRunnerController.BasicRunnerSettings RunnerSettings =>
+        movementController != null ? movementController.Settings : ghostController.Settings;
+
+    protected Animator RunnerAnimator => movementController != null ? movementController.GetAnimator() : null;
+
+    // Lane indices run from LevelController.MinLane with the middle lane at 1.
+    protected static float LaneX(int lane)
+    {
+        return LevelController.GetLaneXPos((Enums.LANE) (lane - 1));
+    }
 
     public abstract void OnStateEnter();
     public abstract void Tick();
@@ -105,6 +133,7 @@ public abstract class BasicRunnerState
 public class BasicRunnerStateMachine
 {
     public BasicRunnerState CurrentState { get; private set; }
+    private BasicRunnerState previousState;
 
     protected BasicRunnerState[] states;
 
@@ -114,20 +143,23 @@ public class BasicRunnerStateMachine
         // 0..N-1 without gaps. Any value not assigned below stays null.
         states = new BasicRunnerState[System.Enum.GetValues(typeof(Enums.MOVEMENTSTATE)).Length];
 
-        states[(int) Enums.MOVEMENTSTATE.IDLE] =
-            new IdleState(Enums.MOVEMENTSTATE.IDLE, movementController, movementController);
-        states[(int) Enums.MOVEMENTSTATE.RUN] =
-            new RunState(Enums.MOVEMENTSTATE.RUN, movementController, movementController);
-        states[(int) Enums.MOVEMENTSTATE.LANECHANGE] =
-            new LaneChangeState(Enums.MOVEMENTSTATE.LANECHANGE, movementController, movementController);
-        states[(int) Enums.MOVEMENTSTATE.SLIDE] =
-            new SlideState(Enums.MOVEMENTSTATE.SLIDE, movementController, movementController);
-        states[(int) Enums.MOVEMENTSTATE.JUMP] =
-            new JumpState(Enums.MOVEMENTSTATE.JUMP, movementController, movementController);
-        states[(int) Enums.MOVEMENTSTATE.RAMPWALK] =
-            new RampWalkState(Enums.MOVEMENTSTATE.RAMPWALK, movementController, movementController);
-        states[(int) Enums.MOVEMENTSTATE.DEAD] = new DeadState(Enums.MOVEMENTSTATE.DEAD, movementController, movementController);
-        states[(int) Enums.MOVEMENTSTATE.LIFTBOUNCE] = new BounceLandState(Enums.MOVEMENTSTATE.LIFTBOUNCE, movementController, movementController);
+        states[(int) Enums.MOVEMENTSTATE.Idle] =
+            new IdleState(Enums.MOVEMENTSTATE.Idle, movementController, movementController);
+        states[(int) Enums.MOVEMENTSTATE.Running] =
+            new RunState(Enums.MOVEMENTSTATE.Running, movementController, movementController);
+        states[(int) Enums.MOVEMENTSTATE.LaneChange] =
+            new LaneChangeState(Enums.MOVEMENTSTATE.LaneChange, movementController, movementController);
+        states[(int) Enums.MOVEMENTSTATE.Sliding] =
+            new SlideState(Enums.MOVEMENTSTATE.Sliding, movementController, movementController);
+        states[(int) Enums.MOVEMENTSTATE.Jumping] =
+            new JumpState(Enums.MOVEMENTSTATE.Jumping, movementController, movementController);
+        states[(int) Enums.MOVEMENTSTATE.RampWalk] =
+            new RampWalkState(Enums.MOVEMENTSTATE.RampWalk, movementController, movementController);
+        states[(int) Enums.MOVEMENTSTATE.Dead] = new DeadState(Enums.MOVEMENTSTATE.Dead, movementController, movementController);
+        states[(int) Enums.MOVEMENTSTATE.BounceLand] = new BounceLandState(Enums.MOVEMENTSTATE.BounceLand, movementController, movementController);
+
+        foreach (var state in states)
+            state?.SetMachine(this);
 
         // The starting state is entered at once, so the controller must be ready to use before
         // Initialize runs.
@@ -143,20 +175,32 @@ public class BasicRunnerStateMachine
     {
         states = new BasicRunnerState[System.Enum.GetValues(typeof(Enums.MOVEMENTSTATE)).Length];
 
-        states[(int) Enums.MOVEMENTSTATE.IDLE] = new IdleState(Enums.MOVEMENTSTATE.IDLE, null, ghostPlaybackController);
-        states[(int) Enums.MOVEMENTSTATE.RUN] = new RunState(Enums.MOVEMENTSTATE.RUN, null, ghostPlaybackController);
-        states[(int) Enums.MOVEMENTSTATE.LANECHANGE] =
-            new LaneChangeState(Enums.MOVEMENTSTATE.LANECHANGE, null, ghostPlaybackController);
-        states[(int) Enums.MOVEMENTSTATE.SLIDE] = new SlideState(Enums.MOVEMENTSTATE.SLIDE, null, ghostPlaybackController);
-        states[(int) Enums.MOVEMENTSTATE.JUMP] = new JumpState(Enums.MOVEMENTSTATE.JUMP, null, ghostPlaybackController);
-        states[(int) Enums.MOVEMENTSTATE.RAMPWALK] =
-            new RampWalkState(Enums.MOVEMENTSTATE.RAMPWALK, null, ghostPlaybackController);
-        states[(int) Enums.MOVEMENTSTATE.DEAD] = new DeadState(Enums.MOVEMENTSTATE.DEAD, null, ghostPlaybackController);
-        states[(int) Enums.MOVEMENTSTATE.LIFTBOUNCE] = new BounceLandState(Enums.MOVEMENTSTATE.LIFTBOUNCE, null, ghostPlaybackController);
+        states[(int) Enums.MOVEMENTSTATE.Idle] = new IdleState(Enums.MOVEMENTSTATE.Idle, null, ghostPlaybackController);
+        states[(int) Enums.MOVEMENTSTATE.Running] = new RunState(Enums.MOVEMENTSTATE.Running, null, ghostPlaybackController);
+        states[(int) Enums.MOVEMENTSTATE.LaneChange] =
+            new LaneChangeState(Enums.MOVEMENTSTATE.LaneChange, null, ghostPlaybackController);
+        states[(int) Enums.MOVEMENTSTATE.Sliding] = new SlideState(Enums.MOVEMENTSTATE.Sliding, null, ghostPlaybackController);
+        states[(int) Enums.MOVEMENTSTATE.Jumping] = new JumpState(Enums.MOVEMENTSTATE.Jumping, null, ghostPlaybackController);
+        states[(int) Enums.MOVEMENTSTATE.RampWalk] =
+            new RampWalkState(Enums.MOVEMENTSTATE.RampWalk, null, ghostPlaybackController);
+        states[(int) Enums.MOVEMENTSTATE.Dead] = new DeadState(Enums.MOVEMENTSTATE.Dead, null, ghostPlaybackController);
+        states[(int) Enums.MOVEMENTSTATE.BounceLand] = new BounceLandState(Enums.MOVEMENTSTATE.BounceLand, null, ghostPlaybackController);
         
         
+        foreach (var state in states)
+            state?.SetMachine(this);
         CurrentState = states[(int) startingState];
         CurrentState.OnStateEnter();
+    }
+
+    public BasicRunnerState GetPreviousState()
+    {
+        return previousState;
+    }
+
+    public BasicRunnerState GetState(Enums.MOVEMENTSTATE enumKey)
+    {
+        return states[(int) enumKey];
     }
 
     public Enums.MOVEMENTSTATE GetCurrentState()
@@ -170,6 +214,7 @@ public class BasicRunnerStateMachine
     /// </summary>
     public void SetCurrentState(Enums.MOVEMENTSTATE enumKey)
     {
+        previousState = CurrentState;
         CurrentState = states[(int) enumKey];
     }
 

@@ -35,7 +35,7 @@ public class BounceLandState : BasicRunnerState
         {
             Settings = ghostController.PlaybackSettings;
             animator = ghostController.PlaybackAnimator;
-            ghostController.SetLayersWeight(Enums.MOVEMENTSTATE.LIFTBOUNCE);
+            ghostController.SetLayersWeight(Enums.MOVEMENTSTATE.BounceLand);
             ghostController.PlaybackAnimator.CrossFadeInFixedTime(Enums.AnimIDs.konsta_bounce, 0.05f);
         }
         else
@@ -172,7 +172,7 @@ public class BounceLandState : BasicRunnerState
         if (movementController != null)
         {
             // Leaves the state alone if death has already taken over.
-            if(movementController.currentPlayerState != Enums.MOVEMENTSTATE.DEAD)
+            if(movementController.currentPlayerState != Enums.MOVEMENTSTATE.Dead)
                 movementController.RequestStateFinish();
         }
     }
@@ -182,7 +182,7 @@ public class BounceLandState : BasicRunnerState
         AudioListener.pause = true;
         Settings = ghostController.PlaybackSettings;
         animator = ghostController.PlaybackAnimator;
-        ghostController.SetLayersWeight(Enums.MOVEMENTSTATE.LIFTBOUNCE);
+        ghostController.SetLayersWeight(Enums.MOVEMENTSTATE.BounceLand);
         ghostController.PlaybackAnimator.CrossFadeInFixedTime(Enums.AnimIDs.konsta_bounce, 0.05f);
         InProgress = true;
         ghostController.HandleTrailEffect(true);

@@ -36,7 +36,7 @@ public class LevelController : MonoBehaviour
 		private set { }
 	}
 	public static float LayerHeight => default;
-	public static float LaneWidth => default;
+	public static float LaneWidth => ResLoad.instance.GeneralConfigs.LaneWidth;
 	public Transform StartingPosition;
 	
 	//The parent container whose Z value is updated when running
@@ -419,7 +419,7 @@ public class LevelController : MonoBehaviour
 	public MEC.CoroutineHandle FlyObjectToPos(Transform obj, Vector3 targetPos, float duration, float arcHeight, bool checkLandingPos, float bounceReduction, int maxBounces, bool disableObjects, bool unscaledDeltaTime) { return default; }
 
 	public static int MinLane => 0;
-	public static int MaxLane => default;
+	public static int MaxLane => 2;
 
 	//This will convert the lane index from the other end of the road if your new index is out of bounds on this one. If < minLane then add numLanes, if >= minLane then  minus numLanes.
 	public static int GetWorldLane(int laneIndex, int laneCount) { return default; }
@@ -430,7 +430,7 @@ public class LevelController : MonoBehaviour
 	public static bool IsLaneOutOfBounds(int lane) { return default; }
 
 	// integer version
-	public static float GetLaneXPos(Enums.LANE lane, byte objectWidth = 1) { return default; }
+	public static float GetLaneXPos(Enums.LANE lane, byte objectWidth = 1) { return ((sbyte)lane + (objectWidth - 1) * 0.5f) * LaneWidth; }
 
 
 	//old

@@ -280,7 +280,7 @@ public class LikesSystem : MonoBehaviour
 	{
 		// An action is one-off only while the player is running and its type is not an ongoing
 		// action.
-		return this.currentMovementState == Enums.MOVEMENTSTATE.RUNNING && !this.LikesAsset.IsOnGoingAction(actionType);
+		return this.currentMovementState == Enums.MOVEMENTSTATE.Running && !this.LikesAsset.IsOnGoingAction(actionType);
 	}
 
 	// Token: 0x06000C5E RID: 3166 RVA: 0x000D7B4C File Offset: 0x000D5D4C

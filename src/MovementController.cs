@@ -498,7 +498,7 @@ public abstract class MovementController : MovingObject
 	
     public void Continue()
     {
-		ChangeMovementState(Enums.MOVEMENTSTATE.RUN);
+		ChangeMovementState(Enums.MOVEMENTSTATE.Running);
     }
 
     public void CheckRampMovement(RaycastHit hit)
@@ -630,7 +630,7 @@ public abstract class MovementController : MovingObject
 	/// Either a front death or a wall death having been entered counts as dead.
 	/// </summary>
 	public bool IsDead =>
-		EnteredStates.Contains(Enums.MOVEMENTSTATE.DIE_FRONT) || EnteredStates.Contains(Enums.MOVEMENTSTATE.DIE_WALL);
+		EnteredStates.Contains(Enums.MOVEMENTSTATE.Dead) || EnteredStates.Contains(Enums.MOVEMENTSTATE.Dead);
 
 	public override StringBuilder GetStateDebug([Optional]StringBuilder sb)
 	{

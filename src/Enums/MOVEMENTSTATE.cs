@@ -38,6 +38,9 @@ namespace Enums
         BounceLand,
         [Il2CppDummyDll.Token(Token = "0x4002296")]
         H1Jump,
+        Idle,
+        LaneChange,
+        RampWalk,
         /// <summary>
         /// COUNT is 16, the number of states. This holds only while new states go before it and
         /// none gets an explicit value.
