@@ -24,6 +24,8 @@ public class BasicRunnerController : MovementController
         public AnimationCurve JumpCurve;
 
         public float JumpHeight;
+        public float jumpMixingSpeed;
+        public int jumpAnimationCount;
         
         public float DoubleJumpDistance;
 
@@ -183,6 +185,18 @@ public class BasicRunnerController : MovementController
         [Header("Boost")]
         public float colBoostBasicDistanceZ;
         public float colBoostBasicDuration;
+
+        [Header("Death")]
+        public int animationIDDeath;
+        public float animationDeathLength;
+        public float deathIdleDelay;
+
+        [Header("Bounce Land")]
+        public Vector2 LiftDetectCollapsAnimPreset;
+        public float liftCollideYOffsetMinima;
+        public float liftCollideYOffsetMaxima;
+        public float liftCollideYOffsetThreshold;
+        public float liftCollideYOffsetMagnitude;
     }
 
     /// <summary>
@@ -304,6 +318,9 @@ public class BasicRunnerController : MovementController
     [System.NonSerialized] BasicRunnerStateMachine movementSM;
 
     [System.NonSerialized] public float speedFactor;
+    [System.NonSerialized] public float recordedDash;
+
+    public Transform CapsuleTransform => StandCollider.transform;
 
     public RunState Run => (RunState) movementSM.GetState(Enums.MOVEMENTSTATE.Running);
 
@@ -441,7 +458,7 @@ public class BasicRunnerController : MovementController
     public override void Slide(float swipeDistance)
     {
         if (CanSlideNow)
-            movementSM.CurrentState.RequestSlide();
+            RequestSlide();
     }
 
     public override bool Hold()
@@ -681,7 +698,7 @@ public class BasicRunnerController : MovementController
 
     public void RequestSlide()
     {
-        
+        movementSM.CurrentState.RequestSlide();
     }
 
     private void RequestQuickLandRoll()
@@ -708,6 +725,7 @@ public class BasicRunnerController : MovementController
     {
         movementSM.CurrentState.OnStateExit();
         movementSM.SetCurrentState(nextState);
+        EnteredStates.Add(nextState);
         movementSM.CurrentState.OnStateEnter();
     }
 

@@ -31,7 +31,7 @@ public abstract class BasicRunnerState
     protected BasicRunnerController.BasicRunnerSettings RunnerSettings =>
         movementController != null ? movementController.Settings : ghostController.Settings;
 
-    protected Animator RunnerAnimator => movementController != null ? movementController.GetAnimator() : null;
+    protected Animator RunnerAnimator => Body.GetComponentInChildren<Animator>(true);
 
     // Lane indices run from LevelController.MinLane with the middle lane at 1.
     protected static float LaneX(int lane)

@@ -11,15 +11,19 @@ public class BounceLandState : BasicRunnerState
     private BasicRunnerController.BasicRunnerSettings Settings;
 
     public override bool InProgress { get; protected set; }
-    public static readonly int liftBounceID = Enums.AnimIDs.konsta_bounce;
+    public static readonly int liftBounceID = Animator.StringToHash("konsta_bounce");
     private float bounceLandProgress = 0;
     private float bounceHitAnimLength;
 
     private Vector3 Movement = Vector3.zero;
 
+    public BounceLandState(Enums.MOVEMENTSTATE id, BasicRunnerController movementController, MonoBehaviour ghost) : base(id, movementController, ghost)
+    {
+    }
+
     public override void OnStateEnter()
     {
-        movementController.CancelSlide();
+        movementController.StopSlide();
 
         // Reset on every entry so that re-entering replays the arc from the start.
         bounceLandProgress = 0;
@@ -27,16 +31,15 @@ public class BounceLandState : BasicRunnerState
         if (movementController != null)
         {
             Settings = movementController.Settings;
-            animator = movementController.Animator;
-            movementController.Animator.CrossFadeInFixedTime(Enums.AnimIDs.konsta_bounce, 0.05f);
-            movementController.sfxRouter.PlaySFX(Enums.SFXType.Lift);
+            animator = RunnerAnimator;
+            animator.CrossFadeInFixedTime(liftBounceID, 0.05f);
+            LevelController.instance.PlayCharacterSoundLooping(Prirarix.Base.AudioEffectLoopingClips.SFX_Roto_Loop, true);
         }
         else if (ghostController != null)
         {
-            Settings = ghostController.PlaybackSettings;
-            animator = ghostController.PlaybackAnimator;
-            ghostController.SetLayersWeight(Enums.MOVEMENTSTATE.BounceLand);
-            ghostController.PlaybackAnimator.CrossFadeInFixedTime(Enums.AnimIDs.konsta_bounce, 0.05f);
+            Settings = ghostController.Settings;
+            animator = RunnerAnimator;
+            animator.CrossFadeInFixedTime(liftBounceID, 0.05f);
         }
         else
         {
@@ -44,7 +47,6 @@ public class BounceLandState : BasicRunnerState
         }
         
         InProgress = true;
-        ghostController.HandleTrailEffect(true);
 
         // Pauses every listener-bound sound until OnStateExit or PlaybackOnStateExit sets it back.
         AudioListener.pause = true;
@@ -57,15 +59,15 @@ public class BounceLandState : BasicRunnerState
         // Mathf.Sign returns +1 for zero, so equal lanes still push toward +right. Only
         // currentPlayerLane % 100 is compared, so lane 102 counts as 2.
         if (movementController != null)
-            Movement = movementController.CharacterController.transform.right *
-                       (Mathf.Sign(movementController.targetedLane 
-                                   - (movementController.currentPlayerLane % 100)) * 8 
+            Movement = movementController.transform.right *
+                       (Mathf.Sign(movementController.RequestedLane 
+                                   - (movementController.CurrentLane % 100)) * 8 
                                    * movementController.recordedDash);
         else
         {
-            Movement = ghostController.PlaybackController.transform.right *
-                       (Mathf.Sign(ghostController.targetedLane 
-                                   - (ghostController.currentPlayerLane % 100)) * 8 
+            Movement = ghostController.transform.right *
+                       (Mathf.Sign(ghostController.requestedLane 
+                                   - (ghostController.currentLane % 100)) * 8 
                                    * ghostController.mulDash);
         }
 
@@ -110,11 +112,11 @@ public class BounceLandState : BasicRunnerState
         {
             // Movement is in units per frame at 60 fps. Scaling by deltaTime·60 keeps the distance
             // covered per second the same at other frame rates.
-            movementController.CharacterController.Move(Movement * (Time.deltaTime * 60));
+            movementController.transform.position += Movement * (Time.deltaTime * 60);
         }
         else if (Movement.sqrMagnitude > 0 && ghostController != null)
         {
-            ghostController.PlaybackController.Move(Movement * (Time.deltaTime * 60));
+            ghostController.transform.position += Movement * (Time.deltaTime * 60);
         }
         
 
@@ -145,11 +147,10 @@ public class BounceLandState : BasicRunnerState
     {
         if (movementController != null)
         {
-            movementController.sfxRouter.StopSFX(Enums.SFXType.Lift);
+            LevelController.instance.StopCharacterSoundLooping(Prirarix.Base.AudioEffectLoopingClips.SFX_Roto_Loop, true);
         }
         else
         {
-            ghostController.HandleTrailEffect(false);
         }
         
         InProgress = false;
@@ -161,18 +162,17 @@ public class BounceLandState : BasicRunnerState
         if (bounceLandProgress >= 0.755f)
         {
             EndLanding();
-            movementController.RequestJumpInput();
+            movementController.Jump(0f);
         }
     }
 
     private void EndLanding()
     {
-        ghostController.HandleTrailEffect(false);
 
         if (movementController != null)
         {
             // Leaves the state alone if death has already taken over.
-            if(movementController.currentPlayerState != Enums.MOVEMENTSTATE.Dead)
+            if(movementController.MovementState != Enums.MOVEMENTSTATE.Dead)
                 movementController.RequestStateFinish();
         }
     }
@@ -180,18 +180,15 @@ public class BounceLandState : BasicRunnerState
     public override void PlaybackOnStateEnter()
     {
         AudioListener.pause = true;
-        Settings = ghostController.PlaybackSettings;
-        animator = ghostController.PlaybackAnimator;
-        ghostController.SetLayersWeight(Enums.MOVEMENTSTATE.BounceLand);
-        ghostController.PlaybackAnimator.CrossFadeInFixedTime(Enums.AnimIDs.konsta_bounce, 0.05f);
+        Settings = ghostController.Settings;
+        animator = RunnerAnimator;
+        animator.CrossFadeInFixedTime(liftBounceID, 0.05f);
         InProgress = true;
-        ghostController.HandleTrailEffect(true);
         bounceLandProgress = 0;
     }
 
     public override void PlaybackOnStateExit()
     {
-        ghostController.HandleTrailEffect(false);
         InProgress = false;
         AudioListener.pause = false;
     }
@@ -204,9 +201,9 @@ public class BounceLandState : BasicRunnerState
     {
         bounceLandProgress += deltatime;
 
-        Movement = ghostController.PlaybackController.transform.right *
-                   (Mathf.Sign(ghostController.targetedLane -
-                               (ghostController.currentPlayerLane % 100)) * 8 * ghostController.mulDash);
+        Movement = ghostController.transform.right *
+                   (Mathf.Sign(ghostController.requestedLane -
+                               (ghostController.currentLane % 100)) * 8 * ghostController.mulDash);
 
         if (bounceLandProgress >= Settings.LiftDetectCollapsAnimPreset.x &&
             bounceLandProgress <= Settings.LiftDetectCollapsAnimPreset.y)
@@ -241,7 +238,7 @@ public class BounceLandState : BasicRunnerState
 
         if (Movement.sqrMagnitude > 0)
         {
-            ghostController.PlaybackController.Move(Movement * (Time.deltaTime * 60));
+            ghostController.transform.position += Movement * (Time.deltaTime * 60);
         }
     }
 }

@@ -8,11 +8,15 @@ public class DeadState : BasicRunnerState
     private float deathTime;
     private bool popupShowed;
 
+    public DeadState(Enums.MOVEMENTSTATE id, BasicRunnerController movementController, MonoBehaviour ghost) : base(id, movementController, ghost)
+    {
+    }
+
     public override void OnStateEnter()
     {
-        movementController.sfxRouter.StopSFX(Enums.SFXType.Lift);
+        LevelController.instance.StopCharacterSoundLooping(Prirarix.Base.AudioEffectLoopingClips.SFX_Roto_Loop, true);
 
-        animator = movementController.Animator;
+        animator = RunnerAnimator;
         // A negative ID means no death clip is played.
         if (movementController.Settings.animationIDDeath >= 0)
         {
@@ -22,16 +26,7 @@ public class DeadState : BasicRunnerState
         deathTimeElapsed = 0.0f;
         // Total wait before the ad or continue step is the death clip length plus the idle delay.
         deathTime = movementController.Settings.animationDeathLength + movementController.Settings.deathIdleDelay;
-        TutorialManager.Instance?.SetPause(true);
-
-
-        var multiplier = GameManager.Instance.PlayerObstacleMultiplier;
-        // A multiplier of 1 maps to DeathStage1, 2 to Stage2, and 3 or more to Stage3. This relies
-        // on the three stages being consecutive enum values and on the multiplier being at least
-        // 1.
-        var index = Mathf.Min(multiplier - 1, 2);
-        var sfx = (Enums.SFXType) ((int) Enums.SFXType.DeathStage1 + index);
-        movementController.sfxRouter.PlaySFX(sfx);
+        LevelController.instance.PlayCollisionSound(true);
     }
 
     public override void Tick()
@@ -41,43 +36,28 @@ public class DeadState : BasicRunnerState
         // popupShowed makes this block fire once per death.
         if (deathTimeElapsed > deathTime && popupShowed == false)
         {
-            if (movementController.Billboard == null)
-            {
-                popupShowed = true;
-                TutorialManager.Instance?.SetPause(false);
-            }
-            else
-            {
-                // With a billboard, the ad opens 0.1 s after deathTime.
-                float adDelay = 0.1f;
-                if (deathTimeElapsed > deathTime + adDelay)
-                {
-                    popupShowed = true;
-                    movementController.Billboard.OpenAd();
-                    TutorialManager.Instance?.SetPause(false);
-                }
-            }
+            // The continue offer (save me) opens once the death clip and idle delay are over.
+            popupShowed = true;
+            LevelController.instance.SaveMeStart();
         }
     }
 
     public override void OnStateExit()
     {
-        TutorialManager.Instance?.SetPause(false);
-
-        // If the state is left before the wait ends, RetryLogic is skipped.
+        // If the state is left before the wait ends, the run is not continued.
         if (!popupShowed)
             return;
 
         popupShowed = false;
 
-        GameManager.Instance.RetryLogic();
+        movementController.RunContinued();
     }
 
     public override void PlaybackOnStateEnter()
     {
         // Marked as shown so the replay never reaches the ad logic.
         popupShowed = true;
-        ghostController.PlaybackAnimator.CrossFadeInFixedTime(Enums.AnimIDs.Death, 0.1f);
+        RunnerAnimator.CrossFadeInFixedTime(MovementController.DeathId, 0.1f);
     }
 
     public override void SimulatePlayback(float deltatime)

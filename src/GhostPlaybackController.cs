@@ -48,6 +48,7 @@ public class GhostPlaybackController : CharacterController
     [NonSerialized] public byte hidden;
     [NonSerialized] public int hiddenCooldown;
     public float finalPosZ { get; private set; }
+    public Transform CapsuleTransform => transform;
     public int finalTime { get; private set; }
     public float CurrentMovementSpeed => currentMovementSpeed;
     public float CurrentSpeedMultipliers => speedMultiplier * jumpModifier;
@@ -82,6 +83,7 @@ public class GhostPlaybackController : CharacterController
     [NonSerialized] private float speedUpModifierChangeDuration;
     [NonSerialized] private AnimationCurve speedUpModifierCurve;
     [NonSerialized] public float yMoveSpeed;
+    [NonSerialized] public float mulDash;
     [NonSerialized] private float slideElapsed;
     [NonSerialized] private Vector3 rampDirection;
     [NonSerialized] public Vector3 currentZiplineStartPos;

@@ -5,11 +5,20 @@ public partial class JumpState : BasicRunnerState
 {
 	public override bool InProgress { get; protected set; }
 
+	public JumpState(Enums.MOVEMENTSTATE id, BasicRunnerController movementController, MonoBehaviour ghost) : base(id, movementController, ghost)
+	{
+		this.Settings = this.RunnerSettings;
+		this.animator = this.RunnerAnimator;
+		this.transform = this.Body;
+		this.JumpId = MovementController.JumpId;
+	}
+
 	private void SetJumpMovementSettings(float height, float distance, AnimationCurve curve)
 	{
 		this.jumpHeight = height;
 		this.jumpDistance = distance;
 		this.jumpCurve = curve;
+		this.jumpDuration = distance / this.Settings.MovementSpeed;
 	}
 
 	public override void OnStateEnter()
@@ -63,17 +72,17 @@ public partial class JumpState : BasicRunnerState
 		// neither does.
 		if (this.wallRunSideJump)
 		{
-			this.player.Controller.SlopeFilterVelocity = Vector3.zero;
-			this.SetJumpMovementSettings(this.Settings.wallRunJumpHeight, this.Settings.wallRunJumpDistance, this.Settings.wallRunJumpCurve);
+			this.movementController.Movement = Vector3.zero;
+			this.SetJumpMovementSettings(this.Settings.WallRunSideJumpHeight, this.Settings.WallRunSideJumpDistance, this.Settings.WallRunSideJumpCurve);
 			return;
 		}
-		if (this.machine.GetPreviousState() is DoubleJumpState)
+		if (this.machine.GetPreviousState() is JumpState)
 		{
-			this.SetJumpMovementSettings(this.Settings.doubleJumpHeight, this.Settings.doubleJumpDistance, this.Settings.doubleJumpCurve);
+			this.SetJumpMovementSettings(this.Settings.DoubleJumpHeight, this.Settings.DoubleJumpDistance, this.Settings.DoubleJumpCurve);
 			this.SetDoubleJump();
 			return;
 		}
-		this.SetJumpMovementSettings(this.Settings.jumpHeight, this.Settings.jumpDistance, this.Settings.jumpCurve);
+		this.SetJumpMovementSettings(this.Settings.JumpHeight, this.Settings.JumpDistance, this.Settings.JumpCurve);
 	}
 
 	/// <summary>
@@ -82,15 +91,15 @@ public partial class JumpState : BasicRunnerState
 	/// </summary>
 	private void SetDoubleJump()
 	{
-		if (this.player.movement.currentSwipeIndicator == MovementManager.SwipeIndicator.Up)
+		if (this.movementController.MainController.lastSwipeType == Enums.SWIPETYPE.Up)
 		{
 			this.wallJumpDirection = 0f;
 		}
-		else if (this.player.movement.currentSwipeIndicator == MovementManager.SwipeIndicator.Left)
+		else if (this.movementController.MainController.lastSwipeType == Enums.SWIPETYPE.Left)
 		{
 			this.wallJumpDirection = -1f;
 		}
-		else if (this.player.movement.currentSwipeIndicator == MovementManager.SwipeIndicator.Right)
+		else if (this.movementController.MainController.lastSwipeType == Enums.SWIPETYPE.Right)
 		{
 			this.wallJumpDirection = 1f;
 		}
@@ -99,7 +108,7 @@ public partial class JumpState : BasicRunnerState
 			this.wallJumpDirection = 0f;
 		}
 		// The swipe is consumed here so it is not read again.
-		this.player.movement.currentSwipeIndicator = MovementManager.SwipeIndicator.Default;
+		this.movementController.MainController.lastSwipeType = Enums.SWIPETYPE.None;
 	}
 
 	private void SetAnimationIndex()
@@ -144,7 +153,7 @@ public partial class JumpState : BasicRunnerState
 
 	private void ReturnFromJumpState()
 	{
-		this.player.machine.OnStateFinished();
+		this.movementController.RequestStateFinish();
 	}
 
 	private bool LinecastUp()
@@ -184,7 +193,7 @@ public partial class JumpState : BasicRunnerState
 	/// </summary>
 	public override void PlaybackOnStateEnter()
 	{
-		this.SetJumpMovementSettings(this.Settings.jumpHeight, this.Settings.jumpDistance, this.Settings.jumpCurve);
+		this.SetJumpMovementSettings(this.Settings.JumpHeight, this.Settings.JumpDistance, this.Settings.JumpCurve);
 		this.InitValues();
 		this.jumpProgress = 0f;
 		this.jumpCurrentHeight = 0f;
@@ -220,6 +229,16 @@ public partial class JumpState : BasicRunnerState
 	public void ClearStatePhaseFlag(JumpState.InternalStatePhase flag)
 	{
 		this.currentPhaseFlags &= ~flag;
+	}
+
+	private void WallRunSideJump()
+	{
+		this.wallRunSideJump = false;
+	}
+
+	private void ClearJumpBlockage(bool recordEvent, bool playback)
+	{
+		this.currentJumpBlocked = false;
 	}
 
 	private void ClearAllFlags()

@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
-using Modules.Sounds;
 using UnityEngine;
 
 [RequireComponent(typeof(SphereCollider))]
@@ -134,6 +134,30 @@ public abstract class MovementController : MovingObject
 
 	[NonSerialized]
 	public bool EndTriggerHit;
+	[NonSerialized]
+	public bool StartTriggerHit;
+	[NonSerialized]
+	public bool HoleHitted;
+	[NonSerialized]
+	public bool NeedHoverboard;
+	[NonSerialized]
+	public float DistanceOnTile;
+	[NonSerialized]
+	protected (Collider collider, Vector3 origin) IsGroundedCast;
+	[NonSerialized]
+	public int goToSub;
+	[NonSerialized]
+	private float lastHoleHit;
+	[NonSerialized]
+	private float lastRampSync;
+	[NonSerialized]
+	private double lastRampRuningTimeSync;
+	[NonSerialized]
+	public List<Enums.MOVEMENTSTATE> EnteredStates = new List<Enums.MOVEMENTSTATE>();
+
+	public bool IsJumping => MovementState == Enums.MOVEMENTSTATE.Jumping;
+
+	public bool IsSliding => MovementState == Enums.MOVEMENTSTATE.Sliding;
 	#endregion
 	
 	public abstract Enums.MOVEMENTSTATE MovementState { get; protected set; }
@@ -213,7 +237,7 @@ public abstract class MovementController : MovingObject
 
 		SetForwardRotation();
 
-		EasyPools.EasyPool.SetupPool(VFXs.impactGFX,Manager.VFXPoolSize);
+		LevelController.instance.CreateEffectPool(ResLoad.EffectPrefabs.Effect_Character_Obstacle_Collision_01, Manager.VFXPoolSize, null, 0);
 
 		TransitionSettings = movementSettings;
 	}
@@ -223,7 +247,7 @@ public abstract class MovementController : MovingObject
 
 		if (NeedHoverboard)
 		{
-			OnHover(AbilityManager.GetInstance().gameObject);
+			MyAnimator.SetLayerWeight(3, 1);
 		}
 		else
 		{
@@ -271,12 +295,12 @@ public abstract class MovementController : MovingObject
 	{
 		// The shake gets the signed lane offset from CurrentLane, for example 1 when moving from
 		// lane 1 to lane 2.
-		CameraShake.GetInstance().NotifyLaneSwitch(lane - CurrentLane);
+		SmartFollower.LaneSwap(lane - CurrentLane);
 	}
 	
 	public virtual void AdjustCameraToCurrentLane()
 	{
-		CameraShake.GetInstance().NotifyLaneSwitch(0);
+		SmartFollower.LaneSwap(0);
 	}
 
 	public virtual void SetHighJumpStatus(bool enabled)
@@ -306,6 +330,11 @@ public abstract class MovementController : MovingObject
 		
 	}
 
+	protected virtual void LaneChange(int lane, float transitionDuration)
+	{
+		transform.position = new Vector3(LevelController.GetLaneXPos((Enums.LANE) (lane - 1)), transform.position.y, transform.position.z);
+	}
+
 	public virtual void WarpToLane(int targetLane, float transitionDuration = 0f)
 	{
 		// Warping to the current lane does nothing, and neither the lane change nor the camera is
@@ -322,7 +351,6 @@ public abstract class MovementController : MovingObject
 
 	protected override void OnEnter(RaycastHit hit)
 	{
-		base.OnEnter(hit);
 		// TriggerStart, Hole and TriggerEnd are handled only on enter and never on stay.
 		switch (hit.transform.gameObject.tag)
 		{
@@ -354,7 +382,6 @@ public abstract class MovementController : MovingObject
 	
 	protected override void OnStay(RaycastHit hit)
 	{
-		base.OnStay(hit);
 		switch (hit.transform.gameObject.tag)
 		{
 			case "Ramp":
@@ -490,7 +517,7 @@ public abstract class MovementController : MovingObject
 				print("-----------------------------------------------------------");
 			}
 			
-			ForceAnimController.GetInstance().TriggerHitBossObstacle(hitObject);
+			FrontCollisionRegistered();
 			
 			break;
 		}
@@ -509,7 +536,6 @@ public abstract class MovementController : MovingObject
         if (hit.transform.parent.GetComponent<ObjectSpawnData>() != null) isRampMovementPredefined = hit.transform.parent.GetComponent<ObjectSpawnData>().CheckPreDefinedRampevent();
         if (!isRampMovementPredefined) return;
 
-        Manager.GetInstance().HoverboardsRainManager.Zoom();
         // Zoom runs on every predefined-ramp hit, but the analytics event is sent at most once per
         // 10 seconds.
         if (!(Time.time - lastRampSync > 10f)) return;

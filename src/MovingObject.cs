@@ -53,6 +53,8 @@ public abstract class MovingObject : MonoBehaviour
 
     private BaseMovementSettings BaseSettings;
 
+    protected BaseMovementSettings MySettings => BaseSettings;
+
     [System.NonSerialized] [Header("Current State of the Character")]
     public Enums.CONTROLSTATE controlState;
 
@@ -175,7 +177,7 @@ public abstract class MovingObject : MonoBehaviour
         SpeedUpModifier = 1;
         SpeedBoostModifier = 1;
 
-        controlState = Enums.CONTROLSTATE.Start;
+        controlState = Enums.CONTROLSTATE.NoControl;
 
         CollidedOnThisFrame = -1;
 
@@ -203,7 +205,7 @@ public abstract class MovingObject : MonoBehaviour
 
         switch (controlState)
         {
-            case (Enums.CONTROLSTATE.Start):
+            case (Enums.CONTROLSTATE.NoControl):
                 break;
             case (Enums.CONTROLSTATE.Intro):
                 break;
@@ -214,7 +216,7 @@ public abstract class MovingObject : MonoBehaviour
             case (Enums.CONTROLSTATE.Turn):
                 break;
                 
-            case Enums.CONTROLSTATE.Fall:
+            case Enums.CONTROLSTATE.DeclineControl:
                 if (ghostDataRecorder.IsGhost())
                 {
                     break;
@@ -225,7 +227,7 @@ public abstract class MovingObject : MonoBehaviour
             case Enums.CONTROLSTATE.NoForwardForce:
             case Enums.CONTROLSTATE.LeftOver:
             case Enums.CONTROLSTATE.Platform:
-            case Enums.CONTROLSTATE.Run:
+            case Enums.CONTROLSTATE.FullControl:
             case Enums.CONTROLSTATE.Glide:
             case Enums.CONTROLSTATE.Boost:
             case Enums.CONTROLSTATE.Zipline:
@@ -282,7 +284,7 @@ public abstract class MovingObject : MonoBehaviour
     public void ResetState()
     {
         // Start state stops DoMovement from translating until another state is set.
-        controlState = Enums.CONTROLSTATE.Start;
+        controlState = Enums.CONTROLSTATE.NoControl;
         SpeedUpModifier = 1;
         SpeedBoostModifier = 1;
     }
@@ -307,7 +309,7 @@ public abstract class MovingObject : MonoBehaviour
     {
         switch (controlState)
         {
-            case (Enums.CONTROLSTATE.Start):
+            case (Enums.CONTROLSTATE.NoControl):
                 break;
             default:
                 MyTransform.Translate(Movement);
@@ -336,7 +338,7 @@ public abstract class MovingObject : MonoBehaviour
     {
         switch (controlState)
         {
-            case Enums.CONTROLSTATE.Start:
+            case Enums.CONTROLSTATE.NoControl:
             case Enums.CONTROLSTATE.Teleport:
                 CheckSurrounding();
                 if (Physics.SphereCast(MyTransform.position, CharacterWidth, Movement, out RaycastHit hitInfo,
@@ -350,8 +352,8 @@ public abstract class MovingObject : MonoBehaviour
                 }
 
                 break;
-            case Enums.CONTROLSTATE.Run:
-            case Enums.CONTROLSTATE.Fall:
+            case Enums.CONTROLSTATE.FullControl:
+            case Enums.CONTROLSTATE.DeclineControl:
                 CheckSurrounding();
                 if (ActiveCollider != null)
                 {
@@ -386,14 +388,14 @@ public abstract class MovingObject : MonoBehaviour
     {
         switch (controlState)
         {
-            case Enums.CONTROLSTATE.Start:
+            case Enums.CONTROLSTATE.NoControl:
             case Enums.CONTROLSTATE.Teleport:
             case Enums.CONTROLSTATE.Turn:
-            case Enums.CONTROLSTATE.Fall:
+            case Enums.CONTROLSTATE.DeclineControl:
                 CheckWallHit();
                 break;
 
-            case Enums.CONTROLSTATE.Run:
+            case Enums.CONTROLSTATE.FullControl:
             case Enums.CONTROLSTATE.Glide:
             case Enums.CONTROLSTATE.Boost:
             case Enums.CONTROLSTATE.NoForwardForce:
@@ -409,8 +411,8 @@ public abstract class MovingObject : MonoBehaviour
                     {
                         switch (controlState)
                         {
-                            case Enums.CONTROLSTATE.Run:
-                            case Enums.CONTROLSTATE.Fall:
+                            case Enums.CONTROLSTATE.FullControl:
+                            case Enums.CONTROLSTATE.DeclineControl:
                                 // Only reacts when not moving upward. HitsSortHelper[0] indexes
                                 // HitsUnsorted, so a CheckWallHit override must fill both
                                 // consistently.
@@ -428,10 +430,10 @@ public abstract class MovingObject : MonoBehaviour
                                     else
                                     {
                                         OnStay(hit);
-                                        controlState = Enums.CONTROLSTATE.Fall;
+                                        controlState = Enums.CONTROLSTATE.DeclineControl;
 
                                         Movement = dir * Movement.magnitude;
-                                        controlState = Enums.CONTROLSTATE.Run;
+                                        controlState = Enums.CONTROLSTATE.FullControl;
                                     }
                                 }
 
@@ -461,10 +463,10 @@ public abstract class MovingObject : MonoBehaviour
     {
         switch (controlState)
         {
-            case (Enums.CONTROLSTATE.Run):
+            case (Enums.CONTROLSTATE.FullControl):
             case (Enums.CONTROLSTATE.Glide):
             case (Enums.CONTROLSTATE.Boost):
-            case (Enums.CONTROLSTATE.Fall):
+            case (Enums.CONTROLSTATE.DeclineControl):
                 SurroundMask = Layer.GetLayerMask(Layer.LayerIndex.Ground);
                 // The capsule runs from position + (3.5 + width) up top to position + (0.5 -
                 // width) below, radius 1. With CharacterWidth 0.4 that is 3.9 and 0.1 above the

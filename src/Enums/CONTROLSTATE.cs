@@ -31,6 +31,15 @@ namespace Enums
 		/// Equals 0x8 | 0x10, that is, DeclineControl plus RiseControl.
 		/// </summary>
 		[Token(Token = "0x4002285")]
-		AnimationControl = 0x18
+		AnimationControl = 0x18,
+		Intro = 0x80,
+		Teleport = 0x100,
+		Turn = 0x200,
+		NoForwardForce = 0x400,
+		LeftOver = 0x800,
+		Platform = 0x1000,
+		Glide = 0x2000,
+		Boost = 0x4000,
+		Zipline = 0x8000
 	}
 }
