@@ -63,7 +63,7 @@ public class BossController : MonoBehaviour
         Vector3 vector = base.transform.root.transform.position - this.MC.WorldPosition;
         this.MC.AddToWorldPositon(vector);
         base.transform.Translate(vector, Space.World);
-        this.currentLane = Enums.LANE.MID;
+        this.currentLane = Enums.LANE.Middle;
     }
 
     public void WakeUp()
@@ -228,7 +228,7 @@ public class BossController : MonoBehaviour
         }
         if (this.currentState == BossState.Dodge && this.onDodging)
         {
-            if (this.layerToDodge == Enums.LAYER.LEFT && this.bossInfo.Phase1.AttackType == BossBehavior.BossAttackType.PROJECTILE)
+            if (this.layerToDodge == Enums.LANE.Left && this.bossInfo.Phase1.AttackType == BossBehavior.BossAttackType.PROJECTILE)
             {
                 this.timelapse += Time.deltaTime;
                 // num runs from 0 to 2 over timeToDoge seconds, and t rises to 1 and falls back.
@@ -255,7 +255,7 @@ public class BossController : MonoBehaviour
         this.BossModel.SetActive(status);
     }
 
-    public void OverrideHigherLayerDodge(Enums.LAYER layer)
+    public void OverrideHigherLayerDodge(Enums.LANE layer)
     {
         // Only acts during a dodge and only when the layer actually changes.
         if (!this.onDodging || layer == this.layerToDodge)
@@ -300,7 +300,7 @@ public class BossController : MonoBehaviour
             {
                 if (array[j].collider.CompareTag("Respawn"))
                 {
-                    this.layerToDodge = Enums.LAYER.LEFT;
+                    this.layerToDodge = Enums.LANE.Left;
                     flag = true;
                     this.onDodging = true;
                     this.animator.SetBool("Dodging", true);
@@ -342,7 +342,7 @@ public class BossController : MonoBehaviour
             {
                 if (array[j].collider.CompareTag("Respawn"))
                 {
-                    this.layerToDodge = Enums.LAYER.RIGHT;
+                    this.layerToDodge = Enums.LANE.Right;
                     flag = true;
                     this.onDodging = true;
                     this.animator.SetBool("Dodging", true);
@@ -365,29 +365,29 @@ public class BossController : MonoBehaviour
         }
     }
 
-    public Enums.LAYER GetBackLayerDodge()
+    public Enums.LANE GetBackLayerDodge()
     {
         if (Random.value > 0.5f)
         {
-            return Enums.LAYER.RIGHT;
+            return Enums.LANE.Right;
         }
-        return Enums.LAYER.LEFT;
+        return Enums.LANE.Left;
     }
 
     /// <summary>
     /// Only a purely +x direction returns RIGHT. Any y or z component shrinks x below 1 after
     /// normalising, so (1,1,0) gives LEFT.
     /// </summary>
-    public Enums.LAYER GetSideLayerDodge(Vector3 direction)
+    public Enums.LANE GetSideLayerDodge(Vector3 direction)
     {
         direction.Normalize();
         direction.y = 0f;
         direction.z = 0f;
         if (direction == Vector3.right)
         {
-            return Enums.LAYER.RIGHT;
+            return Enums.LANE.Right;
         }
-        return Enums.LAYER.LEFT;
+        return Enums.LANE.Left;
     }
 
     /// <summary>
@@ -414,7 +414,7 @@ public class BossController : MonoBehaviour
                     // element before being copied out.
                     array[i].point = point;
                     hit = array[i];
-                    this.layerToDodge = Enums.LAYER.MID;
+                    this.layerToDodge = Enums.LANE.Middle;
                     return true;
                 }
             }
@@ -465,7 +465,7 @@ public class BossController : MonoBehaviour
 
     private float heightToDodge;
 
-    private Enums.LAYER layerToDodge;
+    private Enums.LANE layerToDodge;
 
     private float originHeight;
 

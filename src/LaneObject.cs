@@ -60,7 +60,7 @@ public class LaneObject : MonoBehaviour
 	/// <summary>
 	/// Height class used by CalculateColliderSize to stretch the collider upward.
 	/// </summary>
-	public Enums.LaneObjectHeight LaneObjectHeight = Enums.LaneObjectHeight.H4;
+	public Enums.LaneObjectHeight LaneObjectHeight = Enums.LaneObjectHeight.Ignore;
 
 	public byte LaneObjectWidth = 5;
 
@@ -68,7 +68,7 @@ public class LaneObject : MonoBehaviour
 	/// Only NONE lets the height class change the collider size. Any hole size keeps the measured
 	/// size as it is.
 	/// </summary>
-	public Enums.HOLESIZE HoleSize = Enums.HOLESIZE.NONE;
+	public Enums.HOLESIZE HoleSize = Enums.HOLESIZE.NoHole;
 
 	public bool CustomShape = false;
 
@@ -110,7 +110,7 @@ public class LaneObject : MonoBehaviour
 	public byte isExtraCollectable;
 
 	[Header("Effect")]
-	public Enums.EffectType ObstacleEffectType = Enums.EffectType.TypeMaxNum;
+	public Enums.EffectType ObstacleEffectType = Enums.EffectType.None;
 
 	public ResLoad.EffectPrefabs ParticleEffect;
 
@@ -142,16 +142,16 @@ public class LaneObject : MonoBehaviour
 
 	private float InteractDistance;
 
-	private Enums.ObstaclePropertFlags propertyFlags = Enums.ObstaclePropertFlags.NON;
+	private Enums.ObstaclePropertFlags propertyFlags = Enums.ObstaclePropertFlags.None;
 
 	[NonSerialized]
 	public bool GroupParent;
 
 	[NonSerialized]
-	public Enums.GroupCurve groupCurve = Enums.GroupCurve.NONE;
+	public Enums.GroupCurve groupCurve = Enums.GroupCurve.None;
 
 	[NonSerialized]
-	public Enums.POWERUPSPAWNGROUP spawnGroup = Enums.POWERUPSPAWNGROUP.NON;
+	public Enums.POWERUPSPAWNGROUP spawnGroup = Enums.POWERUPSPAWNGROUP.None;
 
 	[NonSerialized]
 	public CoroutineHandle flyOffCoroutineHandle;
@@ -273,7 +273,7 @@ public class LaneObject : MonoBehaviour
 		// the collider as measured.
 		outSize = colSize;
 		outCenter = colCenter;
-		if (holeSize == Enums.HOLESIZE.NONE)
+		if (holeSize == Enums.HOLESIZE.NoHole)
 		{
 			float height = GetHeight(obstacleHeight);
 			// The override applies only when the class height is positive and taller than the

@@ -22,7 +22,7 @@ public class LaneObjectInfoAsset : ScriptableObject
     //********************************************************************
     public LaneObjectAssetType GetLaneObjectAssetType(LaneObjectType laneObjectType)
     {
-        // The first matching entry wins; a type with no entry gives LaneObjectAssetType.none.
+        // The first matching entry wins; a type with no entry gives LaneObjectAssetType.None.
         foreach (var item in infos)
         {
             if (item.LaneObjectType == laneObjectType)
@@ -30,7 +30,7 @@ public class LaneObjectInfoAsset : ScriptableObject
                 return item.LaneObjectAssetType;
             }
         }
-        return LaneObjectAssetType.none;
+        return LaneObjectAssetType.None;
     }
 
     //********************************************************************

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using MEC;
 using HighlightPlus;
-using BasicRunnerController;
+using static BasicRunnerController;
 
 public class RotoNPC : MonoBehaviour
 {

@@ -24,6 +24,7 @@ namespace Enums
 		// Token: 0x04002273 RID: 8819
 		Drop_Down_Death,
 		// Token: 0x04002274 RID: 8820
-		Col_Boost_Basic
+		Col_Boost_Basic,
+		SlowDown
 	}
 }

@@ -22,13 +22,13 @@ public sealed class CopyActivationPositionSkill : BaseSkill
         SkillData data = default;
         if (findSourceFromCaller)
         {
-            data.unitId = true;
+            data |= SkillData.Source;
         }
         
         // With modifyOriginal the destination is the source, so the caller's target is not read.
         if (findTargetFromCaller && !modifyOriginal)
         {
-            data.target = true;
+            data |= SkillData.TargetInstance;
         }
 
         return data;
@@ -41,12 +41,12 @@ public sealed class CopyActivationPositionSkill : BaseSkill
         // provideCopy reports the spawned copy as both copyTransform and instance.
         if (provideCopy)
         {
-            data.copyTransform = true;
-            data.instance = true;
+            data |= SkillData.ActivationPosition;
+            data |= SkillData.Instance;
         }
         else if (modifyOriginal && (findSourceFromCaller || findTargetFromCaller))
         {
-            data.target = true;
+            data |= SkillData.TargetInstance;
         }
 
         return data;

@@ -11,7 +11,7 @@ public sealed class CreateInstanceSkill : BaseSkill
     public GameObject EffectPrefab;
 
     public override SkillData SkillDataRequired() => default;
-    public override SkillData SkillDataProvided() => new () { instance = true };
+    public override SkillData SkillDataProvided() => SkillData.Instance;
     /// <summary>
     /// No activation object. The spawned transform goes into skillDataProvided.instance instead.
     /// </summary>
