@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using Prirarix.Base;
 using System.Collections.Generic;
-using Game.Ai;
-using Game.Player;
 public class Block : MonoBehaviour
 {
     private void Awake()

@@ -8,6 +8,10 @@ using System.Collections.Generic;
 [Il2CppDummyDll.TokenAttribute(Token = "0x20001DD")]
 public class DroppingState : BasicRunnerState
 {
+    public DroppingState(Enums.MOVEMENTSTATE id, BasicRunnerController movementController, UnityEngine.MonoBehaviour ghost) : base(id, movementController, ghost)
+    {
+    }
+
     [Il2CppDummyDll.TokenAttribute(Token = "0x170000D9")]
     public override bool InProgress
     {
@@ -252,6 +256,10 @@ public class DroppingState : BasicRunnerState
 [Il2CppDummyDll.TokenAttribute(Token = "0x20001DF")]
 public class FreeFallingState : BasicRunnerState
 {
+    public FreeFallingState(Enums.MOVEMENTSTATE id, BasicRunnerController movementController, UnityEngine.MonoBehaviour ghost) : base(id, movementController, ghost)
+    {
+    }
+
     [Il2CppDummyDll.TokenAttribute(Token = "0x4000FD7")]
     [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x37")]
     private bool dropFromLifting;
@@ -370,6 +378,10 @@ public class FreeFallingState : BasicRunnerState
 [Il2CppDummyDll.TokenAttribute(Token = "0x20001E1")]
 public class H1JumpState : BasicRunnerState
 {
+    public H1JumpState(Enums.MOVEMENTSTATE id, BasicRunnerController movementController, UnityEngine.MonoBehaviour ghost) : base(id, movementController, ghost)
+    {
+    }
+
     [Il2CppDummyDll.TokenAttribute(Token = "0x170000DC")]
     public override bool InProgress
     {

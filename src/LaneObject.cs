@@ -1,14 +1,10 @@
 using Cinemachine;
 using DG.Tweening;
 using MEC;
-using Mosframe;
-using OPS.AntiCheat.Field;
-using OPS.AntiCheat.Time;
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
-using static Block.Road;
 
 /// <summary>
 /// A lane obstacle or collectable placed on a Block. It carries its type, size, effect and pooling

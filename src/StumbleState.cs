@@ -7,6 +7,10 @@ using UnityEngine;
 /// </summary>
 public class StumbleState : BasicRunnerState
 {
+    public StumbleState(Enums.MOVEMENTSTATE id, BasicRunnerController movementController, UnityEngine.MonoBehaviour ghost) : base(id, movementController, ghost)
+    {
+    }
+
 	public override bool InProgress { [CompilerGenerated] get; [CompilerGenerated] protected set; }
 
 	private static readonly int StumbleId;

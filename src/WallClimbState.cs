@@ -7,6 +7,10 @@ using UnityEngine;
 /// </summary>
 public class WallClimbState : BasicRunnerState
 {
+    public WallClimbState(Enums.MOVEMENTSTATE id, BasicRunnerController movementController, UnityEngine.MonoBehaviour ghost) : base(id, movementController, ghost)
+    {
+    }
+
 	public static readonly int ClimbCollideId;
 
 	public static readonly int ClimbingId;
