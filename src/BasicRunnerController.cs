@@ -186,6 +186,11 @@ public class BasicRunnerController : MovementController
         public float colBoostBasicDistanceZ;
         public float colBoostBasicDuration;
 
+        [Header("Ghost")]
+        public float alteratorRandomRange;
+        public byte hiddenLevel;
+        public int cloakFramesLimit;
+
         [Header("Death")]
         public int animationIDDeath;
         public float animationDeathLength;

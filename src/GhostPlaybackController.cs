@@ -84,6 +84,7 @@ public class GhostPlaybackController : CharacterController
     [NonSerialized] private AnimationCurve speedUpModifierCurve;
     [NonSerialized] public float yMoveSpeed;
     [NonSerialized] public float mulDash;
+    public static int CountOfCloakedGhosts;
     [NonSerialized] private float slideElapsed;
     [NonSerialized] private Vector3 rampDirection;
     [NonSerialized] public Vector3 currentZiplineStartPos;
@@ -116,10 +117,8 @@ public class GhostPlaybackController : CharacterController
 
     public void Init(GhostDataReader ghostDataReader, Enums.Character characterType, Enums.AccessoryType accessoryType, bool isMainChar, int cycle, long runId)
     {
-        var matchManager = MatchManager.Instance;
-
         MyDataReader = ghostDataReader;
-        mainCharacter = matchManager.Character;
+        mainCharacter = LevelController.instance.MainCharacterController;
         this.isMainChar = isMainChar;
         this.cycle = cycle;
         this.runId = runId;
@@ -127,20 +126,16 @@ public class GhostPlaybackController : CharacterController
         transform.position = GetStartPos(cycle, ghostDataReader.index);
         currentLane = 1;
 
-        movementSM = GetComponent<BasicRunnerStateMachine>();
+        Settings = mainCharacter.BasicRunner.Settings;
 
-        movementSM.OnMovement(0.0f, true, false, false, false, 0.0f, false, false, null);
-        movementSM.OnLaneChange(0f);
-
-        Settings = GameClientSettings.Instance.BasicRunnerSettings;
-        // The match's jump height replaces the one in the basic runner settings.
-        Settings.jumpSettings.height = GameClientSettings.Instance.ModularMatchSettings.jumpHeight;
+        movementSM = new BasicRunnerStateMachine();
+        movementSM.InitializeGhost(Enums.MOVEMENTSTATE.Running, this);
 
         jumpProgress = -1.0f;
         movementStateFlags = MovementStateFlags.None;
 
-        speedUpModifierChangeDuration = Settings.speedSettings.speedUpDurationChangeDuration;
-        speedUpModifierCurve = Settings.speedSettings.speedUpDurationChangeCurve;
+        speedUpModifierChangeDuration = Settings.RunAccelerationDuration;
+        speedUpModifierCurve = Settings.RunAccelerationCurve;
 
         // This caches the start position set above, which SimulatePlayback later writes back to
         // the transform.
@@ -178,7 +173,7 @@ public class GhostPlaybackController : CharacterController
         if(!isMainChar)
         {
             gameObject.SetActive(true);
-            movementSM.Activate();
+            movementSM.CurrentState.PlaybackOnStateEnter();
         }
         else
         {
@@ -210,7 +205,7 @@ public class GhostPlaybackController : CharacterController
     public int GetFirstEventTimestamp()
     {
         // This throws when no events were recorded.
-        return MyDataReader.events[0].timestampTicks;
+        return MyDataReader.events[0].timestampMicros;
     }
 
     public void ReadFinalPosZ()
@@ -249,7 +244,7 @@ public class GhostPlaybackController : CharacterController
         if(isLocalPlaybackTest)
         {
             // Outside local playback tests this method does nothing.
-            if (MatchManager.Instance.LocalPlayerReady)
+            if (LevelController.instance.RunStarted)
             {
                 SimulatePlayback(Time.deltaTime);
                 return;
@@ -334,7 +329,7 @@ public class GhostPlaybackController : CharacterController
             {
                 staminaSlowdownProgress = 1.0f;
             }
-            currentMovementSpeed = speedMultiplier * Settings.speedSettings.baseSpeed;
+            currentMovementSpeed = speedMultiplier * Settings.MovementSpeed;
         }
     }
 
@@ -348,7 +343,7 @@ public class GhostPlaybackController : CharacterController
         // speedMultiplier appears twice, so the speed scales with its square. Example: baseSpeed
         // 10, speedMultiplier 1, random factor 1, speedBoostModifier 1, boostProgress 0.5,
         // SpeedUpModifier 1.4 gives 10 * 1 * 1 * (0.5 * 0.4 + 1) = 12.
-        float speedValue = Settings.speedSettings.baseSpeed * speedMultiplier * (((Random.Range(1f - Settings.speedSettings.alteratorRandomRange, 1f + Settings.speedSettings.alteratorRandomRange) * speedMultiplier) * speedBoostModifier) * (boostProgress * (SpeedUpModifier - 1f) + 1f));
+        float speedValue = Settings.MovementSpeed * speedMultiplier * (((Random.Range(1f - Settings.alteratorRandomRange, 1f + Settings.alteratorRandomRange) * speedMultiplier) * speedBoostModifier) * (boostProgress * (SpeedUpModifier - 1f) + 1f));
 
         // The blend weight scales with staminaSlowdownProgress, so moveSpeedMult holds still while
         // that progress is 0. Lerp clamps the weight to 1, so a frame of 0.05 s or longer snaps
@@ -360,7 +355,7 @@ public class GhostPlaybackController : CharacterController
             boostSlowDownElapsed += deltaTime;
             // The same timer is also advanced in SimulateBoostReversion during the same frame, and
             // expiry resets all movement flags to None.
-            if (boostSlowDownElapsed >= Settings.boostSettings.collisionDuration)
+            if (boostSlowDownElapsed >= Settings.colBoostBasicDuration)
             {
                 movementStateFlags = MovementStateFlags.None;
                 boostSlowDownElapsed = 0f;
@@ -373,8 +368,8 @@ public class GhostPlaybackController : CharacterController
         // Each call adds deltaTime * 4.9 * collisionDuration, so the reversion ends after about
         // 0.204 s of accumulated time whatever collisionDuration is (when it is above zero).
         // Reaching the limit clears every flag, not just BoostCollision.
-        boostSlowDownElapsed += deltaTime * 50f * Settings.boostSettings.collisionDuration * 0.098f;
-        if (boostSlowDownElapsed >= Settings.boostSettings.collisionDuration)
+        boostSlowDownElapsed += deltaTime * 50f * Settings.colBoostBasicDuration * 0.098f;
+        if (boostSlowDownElapsed >= Settings.colBoostBasicDuration)
         {
             movementStateFlags = MovementStateFlags.None;
             boostSlowDownElapsed = 0f;
@@ -390,7 +385,7 @@ public class GhostPlaybackController : CharacterController
             movementStateFlags |= MovementStateFlags.Finishline;
             finishlineEventIsPlaying = false;
 
-            currentMovementSpeed = speedMultiplier * Settings.speedSettings.baseSpeed;
+            currentMovementSpeed = speedMultiplier * Settings.MovementSpeed;
             movementStateFlags &= ~(MovementStateFlags.Jump | MovementStateFlags.Slide | MovementStateFlags.LaneChange);
 
             finishlineReached = true;
@@ -472,7 +467,8 @@ public class GhostPlaybackController : CharacterController
     {
         movementStateFlags |= MovementStateFlags.Dead;
 
-        movementSM.Die((int)collisionAnimType);
+        movementSM.SetCurrentState(Enums.MOVEMENTSTATE.Dead);
+        movementSM.CurrentState.PlaybackOnStateEnter();
     }
 
     public void UpdateDead()
@@ -486,11 +482,11 @@ public class GhostPlaybackController : CharacterController
     public void SetHidden(bool hide, bool playerPassed) {
         if(hide)
         {
-            hidden = Settings.hiddenGhostSettings.hiddenLevel;
-            hiddenCooldown = Settings.hiddenGhostSettings.cloakFramesLimit;
+            hidden = Settings.hiddenLevel;
+            hiddenCooldown = Settings.cloakFramesLimit;
             EnableMovementStateFlag(GhostPlaybackController.MovementStateFlags.Slide);
 
-            ++MatchManager.Instance.CountOfCloakedGhosts;
+            ++CountOfCloakedGhosts;
             return;
         }
         else
@@ -510,7 +506,7 @@ public class GhostPlaybackController : CharacterController
             }
 
             ClearMovementStateFlag(GhostPlaybackController.MovementStateFlags.Slide);
-            --MatchManager.Instance.CountOfCloakedGhosts;
+            --CountOfCloakedGhosts;
         }
     }
 }
