@@ -1,5 +1,5 @@
 using Prirarix.UserDataHandling;
-using ResLoad;
+using static ResLoad;
 using System;
 using UnityEngine;
 

@@ -37,6 +37,48 @@ public abstract class ActionBase
 	{
 	}
 
+	protected ActionBase()
+	{
+		this.id = ActionBase.getId();
+		this.data = new object[0];
+	}
+
+	/// <summary>
+	/// Called by each subclass reset before it sets its own values.
+	/// </summary>
+	public void reset()
+	{
+		this.resetBase();
+	}
+
+	/// <summary>
+	/// One step per frame: the custom action replaces the default when it returns true. Once done,
+	/// the done callback runs once, custom first in the same way.
+	/// </summary>
+	public void Run()
+	{
+		if (this.customAction == null || !this.customAction(this))
+			this.defaultAction();
+		if (this.done && !this.onDoneCalled)
+		{
+			this.onDoneCalled = true;
+			if (this.customDone == null || !this.customDone(this))
+				this.defaultDone();
+		}
+	}
+
+	/// <summary>
+	/// Runs once per use, before the action goes back to its pool.
+	/// </summary>
+	public void Clean()
+	{
+		if (this.onCleanCalled)
+			return;
+		this.onCleanCalled = true;
+		if (this.customClean == null || !this.customClean(this))
+			this.defaultClean();
+	}
+
 	private static int m_id;
 
 	public ActionBase.CustomAction customAction;

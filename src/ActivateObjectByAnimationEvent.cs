@@ -1,5 +1,4 @@
 using UnityEngine;
-using Firebase.Firestore;
 
 public class ActivateObjectByAnimationEvent : MonoBehaviour
 {

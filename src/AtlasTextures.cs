@@ -1,4 +1,3 @@
-using PelriNia.GlobalDefines;
 using UnityEngine;
 
 public class AtlasTextures : JobQueue.JobBase

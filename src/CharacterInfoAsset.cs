@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Prirarix.Base;
 using Prirarix.UserDataHandling;
-using ResLoad;
+using static ResLoad;
 using Enums;
 
 public class CharacterInfoAsset : ScriptableObject

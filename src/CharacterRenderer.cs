@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PelriNia.GlobalDefines;
 using UnityEngine;
 using UnityEngine.Profiling;
 using UnityEngine.Rendering;

@@ -1,7 +1,4 @@
-using Dalrevo;
-using Framework.Ai;
 using Prirarix.Base;
-using Mediation;
 using System.Collections.Generic;
 using System;
 using UnityEngine;

@@ -6,4 +6,18 @@ public class CustomContextMenuAttribute : PropertyAttribute
 	/// Stores a method name as text, so renaming that method won't update this value.
 	/// </summary>
 	public string customMethod;
+
+	public string menuItem;
+
+	public CustomContextMenuAttribute(string menuItem, string customMethod)
+	{
+		this.menuItem = menuItem;
+		this.customMethod = customMethod;
+	}
+
+	// Editor window size and mode: an editor-only drawer reads them, none here.
+	public CustomContextMenuAttribute(string menuItem, int width, int height, int mode)
+	{
+		this.menuItem = menuItem;
+	}
 }

@@ -7,7 +7,7 @@ using System.Threading;
 
 using Prirarix.Base;
 using Network;
-using Networking;
+using static Networking;
 
 
 /// <summary>

@@ -1,10 +1,8 @@
 using System;
 using Prirarix.Base;
 using Prirarix.UserDataHandling;
-using OdinSerializer;
-using Sirenix.OdinInspector;
 using UnityEngine;
-using static Enums;
+using Enums;
 using static Loc;
 using static ResLoad;
 using static SiteTemplate;

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using Prirarix.Base;
-using ResLoad;
+using static ResLoad;
 
 public class GlobalTypeInfoAsset : ScriptableObject
 {

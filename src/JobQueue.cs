@@ -29,6 +29,8 @@ public class JobQueue
 
     public static JobQueue inst = new JobQueue();
 
+    public Job activeJob;
+
     private Stack<JobQueueJobs.MethodCall> poolMethodCall = new Stack<JobQueueJobs.MethodCall>();
 
     private System.Diagnostics.Stopwatch frameTimer = new System.Diagnostics.Stopwatch();

@@ -24,6 +24,7 @@ public class MeshCombiner : MonoBehaviour
 
 	private void Awake()
 	{
+		this.jobQueue = new JobQueue();
 		this._Awake();
 	}
 
@@ -41,7 +42,8 @@ public class MeshCombiner : MonoBehaviour
 		// Each call takes the next id from the counter, so ids run 0, 1, 2 in call order on this
 		// combiner.
 		groupList.Id = this.CombineGroupIdCounter++;
-		this.jobQueue.Add(new Job(new Job.JobFunc(MeshCombiner.ThreadFunc_Combine), groupList));
+		groupList.meshCombiner = this;
+		this.jobQueue.AddJob(new Job(new Job.JobFunc(MeshCombiner.ThreadFunc_Combine), groupList));
 	}
 
 	/// <summary>
@@ -194,8 +196,35 @@ public class MeshCombiner : MonoBehaviour
 		return meshCombineOutput;
 	}
 
+	/// <summary>
+	/// Main thread: the output's arrays become a Mesh, shown by a new child of the output's parent
+	/// (the vertices are already in that parent's space) with the group's material.
+	/// </summary>
 	public static void InstantiateMeshOutput(MeshCombiner.MeshCombineOutput output, MeshCombiner.CombineGroup group)
 	{
+		Mesh mesh = new Mesh();
+		mesh.vertices = output.Verts;
+		mesh.normals = output.Normals;
+		if (output.Tangents != null)
+		{
+			mesh.tangents = output.Tangents;
+		}
+		if (output.Colors != null)
+		{
+			mesh.colors32 = output.Colors;
+		}
+		mesh.uv = output.Uv1;
+		mesh.uv2 = output.Uv2;
+		mesh.uv3 = output.Uv3;
+		mesh.uv4 = output.Uv4;
+		mesh.uv5 = output.Uv5;
+		mesh.triangles = output.Tris;
+		mesh.bounds = output.boundsCalculator.GetBounds();
+		output.GeneratedMesh = mesh;
+		GameObject gameObject = new GameObject("CombinedMesh");
+		gameObject.transform.SetParent(output.ParentTransform, false);
+		gameObject.AddComponent<MeshFilter>().sharedMesh = mesh;
+		gameObject.AddComponent<MeshRenderer>().sharedMaterial = group.Material;
 	}
 
 	/// <summary>
@@ -250,7 +279,7 @@ public class MeshCombiner : MonoBehaviour
 				Vector2 defaultUv = combineGroupList.meshCombiner.GetDefaultUv_Threaded(meshCombineOutput, listIndex);
 				int vertexCount = 0;
 				int triCount = 0;
-				meshCombineOutput.boundsCalculator.Init();
+				meshCombineOutput.boundsCalculator.ResetBounds();
 				// vertexCount and triCount are running offsets into the shared output arrays, so
 				// each mesh is written right after the previous one.
 				for (int j = 0; j < meshCombineOutput.ListMeshIndexesToCombine.Count; j++)
@@ -266,7 +295,7 @@ public class MeshCombiner : MonoBehaviour
 						// Missing normals, or a normal array shorter than the vertex count, give
 						// zero normals for that mesh.
 						array2[k + vertexCount] = (hasNormals ? matrix.MultiplyVector(meshData.Normals[k]).normalized : Vector3.zero);
-						meshCombineOutput.boundsCalculator.Include(vector);
+						meshCombineOutput.boundsCalculator.AddPoint(vector);
 					}
 					// Color and tangent arrays exist when any mesh in this output has them. Meshes
 					// lacking them are filled with transparent black or (1,0,0,1).
@@ -470,6 +499,11 @@ public class MeshCombiner : MonoBehaviour
 
 	public class CombineGroupList
 	{
+		public CombineGroupList()
+		{
+			this.listGroups = new List<MeshCombiner.CombineGroup>();
+		}
+
 		public bool flagCheck(MeshCombiner.CombineFlags flag)
 		{
 			return (this.flags & flag) != MeshCombiner.CombineFlags.None;

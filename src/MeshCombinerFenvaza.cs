@@ -1,4 +1,3 @@
-using Helper;
 using UnityEngine;
 
 // Token: 0x020001C4 RID: 452
@@ -26,7 +25,7 @@ public class MeshCombinerFenvaza : MeshCombiner
 		// 65535 is the largest vertex count addressable with 16-bit indices. Every path returns
 		// true. The base call is reached only when the output is empty and vertsNext is exactly
 		// 65535.
-		if (output.vertCount + vertsNext > 65535)
+		if (output.VertexCount + vertsNext > 65535)
 		{
 			return true;
 		}

@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 using Prirarix.Base;
-using Prirarix.Base.Sound;
-using Prirarix.Base.ObjectPool;
+using static Prirarix.Base.ObjectPool;
 
 public partial class ObjectGlobalInfoBase : MonoBehaviour
 {
@@ -162,6 +161,11 @@ public partial class ObjectGlobalInfoBase : MonoBehaviour
 
 		// Remove reference to item reference.
 		objectPoolItemReference = null;
+	}
+
+	protected void LOGERROR(string message)
+	{
+		Debug.LogError(name + ": " + message);
 	}
 
     /// <summary>

@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 using Enums;
-using Sirenix.OdinInspector;
-using ResLoad;
+using static ResLoad;
 using Prirarix.UserDataHandling;
 
 [Serializable]

@@ -168,6 +168,15 @@ public partial class RuntimeTextureAtlaser : MonoBehaviour
 
     public partial class AtlasedTexture
     {
+        public AtlasedTexture(Texture texture, RuntimeTextureAtlaser.RuntimeTextureAtlas atlas, int pixelOffsetX, int pixelOffsetY, int atlasId)
+        {
+            this.texture = texture;
+            this.atlas = atlas;
+            this.pixelOffsetX = pixelOffsetX;
+            this.pixelOffsetY = pixelOffsetY;
+            this.atlasId = atlasId;
+        }
+
         public bool IsValid()
         {
             return this.texture != null && this.atlas != null;
@@ -199,6 +208,28 @@ public partial class RuntimeTextureAtlaser : MonoBehaviour
 
     public partial class RuntimeTextureAtlas
     {
+        /// <summary>
+        /// One column per pixel of the atlaser's width; the output texture is left null when that
+        /// size is not usable.
+        /// </summary>
+        public RuntimeTextureAtlas(RuntimeTextureAtlaser textureAtlaser)
+        {
+            this.textureAtlaser = textureAtlaser;
+            this.atlasWidth = textureAtlaser.atlasWidth;
+            this.atlasHeight = textureAtlaser.atlasHeight;
+            this.cols = this.atlasWidth;
+            this.rows = this.atlasHeight;
+            this.borderTop = new ushort[Math.Max(this.cols, 0)];
+            this.borderRight = new ushort[Math.Max(this.rows, 0)];
+            this.atlasedTextures = new List<RuntimeTextureAtlaser.AtlasedTexture>();
+            this.materials = new List<Material>();
+            this.atlasId = RuntimeTextureAtlas.atlasIdCounter++;
+            if (this.atlasWidth > 0 && this.atlasHeight > 0 && this.atlasWidth <= RuntimeTextureAtlaser.maxAtlasWidth && this.atlasHeight <= RuntimeTextureAtlaser.maxAtlasHeight)
+            {
+                this.outputTexture = new RenderTexture(this.atlasWidth, this.atlasHeight, 0);
+            }
+        }
+
         public void ModifyUvs(Vector2[] uvs, RuntimeTextureAtlaser.AtlasedTexture atlasedTexture)
         {
             // These are the atlaser's configured sizes, not this atlas's fields, so they must

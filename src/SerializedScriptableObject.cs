@@ -29,6 +29,8 @@ public abstract class SerializedScriptableObject : ScriptableObject
     public bool RecordChanges;
     [HideInInspector]
     public int Changed;
+    [HideInInspector]
+    public bool UseJsonSerializer;
 
     /* Override to do save migrations */
     public virtual short SerializedVersion()

@@ -20,5 +20,16 @@ namespace Bezier
         public Vector3 position;
         public Vector3 handle1;
         public Vector3 handle2;
+
+        public enum ControlMode
+        {
+            Linear,
+            Handles,
+        }
+
+        // A point without handles makes its spans straight; otherwise its out handle is the tangent.
+        public ControlMode controlMode => handleStyle == HandleStyle.None ? ControlMode.Linear : ControlMode.Handles;
+
+        public Vector3 tangent => handle2;
     }
 }

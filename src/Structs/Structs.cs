@@ -1,5 +1,5 @@
 using Prirarix.Base;
-using ResLoad;
+using static ResLoad;
 using Prirarix.UserDataHandling;
 
 namespace Structs

@@ -1,6 +1,4 @@
-using TeamUtility.IO;
 using UnityEngine;
-using Sirenix.OdinInspector;
 
 namespace Prirarix.Base
 {

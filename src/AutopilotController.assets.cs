@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public partial class AutopilotController : MonoBehaviour
+{
+	/// <summary>
+	/// Skill of a bot's autopilot; the values are set in the bot assets.
+	/// </summary>
+	public enum AutopilotSkillLevel
+	{
+	}
+}

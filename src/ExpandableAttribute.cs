@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Inspector marker: shows the referenced ScriptableObject's fields inline.
+/// </summary>
+public class ExpandableAttribute : PropertyAttribute
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Render settings of a level layout, assigned in the Inspector.
+/// </summary>
+public class RenderSettingsAsset : ScriptableObject
+{
+}
