@@ -27,6 +27,22 @@ public class AccessoriesAsset : ScriptableObject
         /// </summary>
         public Enums.AccessoryMechanicFlags AccessoryMechanics;
         public Enums.AccessoryAppearanceFlags AppearanceFlags;
+
+        public IntValues IntoPoolTimerSaveValue;
+        public int HoursToGoIntoPool;
+    }
+
+    /// <summary>
+    /// The entry of that type; a default entry when the asset has none.
+    /// </summary>
+    public Accessory FindAccessory(Enums.AccessoryType accessoryType)
+    {
+        for (int i = 0; i < Accessories.Length; i++)
+        {
+            if (Accessories[i].AccessoryType == accessoryType)
+                return Accessories[i];
+        }
+        return default(Accessory);
     }
 
     public IntValueFlag GetAccessoryUnlockSaveValue(Enums.AccessoryType accessoryType)

@@ -23,10 +23,10 @@ public class CharacterInfoAsset : ScriptableObject
 	/// </summary>
 	public IntValueFlag GetCharacterUnlockSaveValue(Character character) { return Characters[(int)character].UnlockSaveValue; }
 	public string GetCharacterName(Character character) { return Characters[(int)character].CharacterName.AsString(); }
-	public Sprite GetCharacterIcon(Character character) { return Characters[(int)character].characterIcon.AsSprite(); }
-	public AsyncLoad GetCharacterIconAsync(Character character) { return Characters[(int)character].characterIcon.AsAsyncSprite(); }
+	public Sprite GetCharacterIcon(Character character) { return GetImage(Characters[(int)character].characterIcon); }
+	public AsyncLoad GetCharacterIconAsync(Character character) { return GetImageAsync(Characters[(int)character].characterIcon); }
 	public Images GetCharacterImage(Character character) { return Characters[(int)character].characterIcon; }
-	public Sprite GetCharacterLockedIcon(Character character) { return Characters[(int)character].characterIconHidden.AsSprite(); }
+	public Sprite GetCharacterLockedIcon(Character character) { return GetImage(Characters[(int)character].characterIconHidden); }
 	/// <summary>
 	/// Unlock type, pool timer, pool hours and price are all taken from defaultAccessory, not
 	/// stored separately per character.
@@ -64,7 +64,7 @@ public class CharacterInfoAsset : ScriptableObject
 	/// </summary>
 	public bool IsCopy(Character character)
 	{
-		bool isCopy = Characters[(int)character].CopyValuesFrom != Character._unset;
+		bool isCopy = Characters[(int)character].CopyValuesFrom != Character.None;
 		return isCopy;
 	}
 

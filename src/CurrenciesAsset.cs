@@ -146,7 +146,7 @@ public class CurrenciesAsset : ScriptableObject
             return chest.ClosedImage;
         }
 
-        return ResLoad.Images.NULL;
+        return ResLoad.Images.None;
     }
 
     public Sprite GetChestClosedImage(GLOBALTYPE chestType)
@@ -158,7 +158,7 @@ public class CurrenciesAsset : ScriptableObject
             if (chest.ChestType != chestType)
                 continue;
 
-            return ResLoad.Instance.GetExternalSprite(chest.ClosedImage);
+            return ResLoad.GetImage(chest.ClosedImage);
         }
 
         return null;
@@ -173,7 +173,7 @@ public class CurrenciesAsset : ScriptableObject
             if (chest.ChestType != chestType)
                 continue;
 
-            return ResLoad.Instance.GetExternalSprite(chest.OpenImage);
+            return ResLoad.GetImage(chest.OpenImage);
         }
 
         return null;
@@ -471,7 +471,7 @@ public class CurrenciesAsset : ScriptableObject
     public bool IsChest(GLOBALTYPE type)
     {
         // Fixed to these two types and independent of the Chests array.
-        return type == GLOBALTYPE.SILVERCHEST || type == GLOBALTYPE.GOLDCHEST;
+        return type == GLOBALTYPE.Chest_Better || type == GLOBALTYPE.Chest_Best;
     }
 
     /// <summary>
@@ -485,12 +485,12 @@ public class CurrenciesAsset : ScriptableObject
 
         // The plain Unity platform reads the Android table, but its default uses the standalone
         // settings estimates under the code DE.
-        if (Log.Instance.adIntegrationPlatform == Ad.IntegrationPlatform.Unity)
+        if (!Application.isMobilePlatform)
         {
             infos = androidRevenueInfos;
             defaultInfo = new CountryRevenueInfo('D', 'E', Settings.MonetizationRevenueEstimateStanadlone_subs, Settings.MonetizationRevenueEstimateStanadlone_ad);
         }
-        else if(Log.Instance.adIntegrationPlatform == Ad.IntegrationPlatform.UnityAndroid)
+        else if(Application.platform == RuntimePlatform.Android)
         {
             infos = androidRevenueInfos;
             defaultInfo = Settings.RevenueEstimateAndroid;

@@ -48,7 +48,7 @@ public class GeneralAssetsSettings : ScriptableObject
 	{
 		// Joined with no separator, so the entry at menuPanelsBundleIndex must end with a path
 		// separator.
-		return BundleResourcesPaths[menuPanelsBundleIndex] + ServiceLocator.GetGUIDefinitions.getNameByIndex(panel) + ".prefab";
+		return BundleResourcesPaths[menuPanelsBundleIndex] + panel.ToString() + ".prefab";
 	}
 	#endregion
 

@@ -27,6 +27,27 @@ public class MovementPattern : ScriptableObject
 	[SerializeField]
 	private BezierCurveData[] BezierCurveArray;
 
+	public Vector3 drivingDirectionStart;
+	public Vector3 drivingDirectionEnd;
+	public Vector2[] points;
+	public Vector2[] sizes;
+
+	// The path in a frame with forward = z and right = x: position, sideways offset and step forward at t.
+	public Vector3 evalPositionV(float t)
+	{
+		return GetPointAlongPath(t, Vector3.forward, Vector3.right);
+	}
+
+	public float evalOffsetV(float t)
+	{
+		return evalPositionV(t).x;
+	}
+
+	public float evalStepSizeV(float t)
+	{
+		return evalPositionV(t).z;
+	}
+
 	public Vector3 GetPointAlongPath(float distance, Vector3 forwardDirection, Vector3 rightDirection)
 	{
 		return default;

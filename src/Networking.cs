@@ -4,7 +4,7 @@ using Network;
 /// <summary>
 /// Pool of ByteData readers over byte arrays.
 /// </summary>
-public static class Networking
+public static partial class Networking
 {
 	private static readonly Stack<ByteData> pool = new Stack<ByteData>();
 

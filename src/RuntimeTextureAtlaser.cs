@@ -226,7 +226,7 @@ public partial class RuntimeTextureAtlaser : MonoBehaviour
             this.atlasId = RuntimeTextureAtlas.atlasIdCounter++;
             if (this.atlasWidth > 0 && this.atlasHeight > 0 && this.atlasWidth <= RuntimeTextureAtlaser.maxAtlasWidth && this.atlasHeight <= RuntimeTextureAtlaser.maxAtlasHeight)
             {
-                this.outputTexture = new RenderTexture(this.atlasWidth, this.atlasHeight, 0);
+                this.outputTexture = new RenderTexture(this.atlasWidth, this.atlasHeight, 0, RenderTextureFormat.ARGB32);
             }
         }
 

@@ -11,6 +11,10 @@ using UnityEngine.UI;
 public class Settings : SettingsBase
 {
 	public static Settings instance { get; private set; }
+	public static float MonetizationRevenueEstimateStanadlone_subs;
+	public static float MonetizationRevenueEstimateStanadlone_ad;
+	public static CurrenciesAsset.CountryRevenueInfo RevenueEstimateAndroid;
+	public static CurrenciesAsset.CountryRevenueInfo RevenueEstimateIos;
 	public FeatureOnOff features
 	{
 		get
