@@ -14,6 +14,17 @@ public class MeshCombinerFenvaza : MeshCombiner
 		return false;
 	}
 
+	/// <summary>
+	/// Combines every mesh below this object, grouped by material.
+	/// </summary>
+	public void Combine()
+	{
+		MeshCombiner.CombineGroupList groupList = new MeshCombiner.CombineGroupList();
+		groupList.Parent = base.transform;
+		MeshCombiner.AddMeshesToCombineList(groupList, base.transform);
+		base.CombineMeshes(groupList);
+	}
+
 	// Token: 0x06000C65 RID: 3173 RVA: 0x000D7CA8 File Offset: 0x000D5EA8
 	public override void HandleMeshFilter(MeshFilter meshFilter, MeshCombiner.CombineGroupList groupList)
 	{

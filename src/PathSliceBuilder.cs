@@ -10,6 +10,12 @@ public class PathSliceBuilder : MonoBehaviour
 	public const int CountRows = 5;
 	public const int CountCols = 3;
 
+	public static class SetOfLane
+	{
+		// Two vehicles per row of the grid, so row indexes wrap every CountRows rows.
+		public const int VEHICLE_COUNT_IN_PATH = CountRows * 2;
+	}
+
 	/// <summary>
 	/// NonSerialized fields are neither saved with the scene nor shown in the Inspector.
 	/// </summary>
