@@ -246,6 +246,32 @@ public abstract partial class DataHandlerBase : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Writes the user data to the database (and hands it to the server when asked); on quit the
+	/// session is closed first.
+	/// </summary>
+	public void savePlayerData(bool applicationQuit, bool sendToServer, bool closeSession, bool saveToDatabase, bool executeAsync, bool logSave)
+	{
+		this.OnPreSavePlayerData();
+		if (closeSession)
+		{
+			this.CloseSession(applicationQuit);
+		}
+		if (!saveToDatabase || this.userDataBase == null)
+		{
+			return;
+		}
+		Prirarix.Database.UpdateSaveData job = this.userDataBase.SaveToDatabase(this.GetUserDataVersion(), this.GetSecondsSinceEpoch(), null, executeAsync);
+		if (logSave)
+		{
+			UnityEngine.Debug.Log("[KOU] player data saved" + (job == null ? " (nothing written)" : ""));
+		}
+		if (sendToServer && job != null)
+		{
+			this.savePlayerData_sendToServer(job.version, job.rawData, job.timestamp);
+		}
+	}
+
 	protected virtual void OnPreSavePlayerData()
 	{
 	}

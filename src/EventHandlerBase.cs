@@ -3,6 +3,7 @@ using UnityEngine;
 using Prirarix.Input;
 using Prirarix.Base;
 using Key = System.Int32;
+using Prirarix_ID = Prirarix.Input.ID;
 
 /// <summary>
 /// Central event router. Awake publishes the instance through _instance, so the most recently woken

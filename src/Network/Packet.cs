@@ -13,14 +13,21 @@ namespace Network
 		public int m_len;
 		public bool m_valid;
 
+		protected Packet()
+		{
+		}
+
+		protected Packet( short id )
+		{
+			m_id = id;
+		}
+
 		/// <summary>
 		/// Returns short, so lengths above 32767 cannot be represented.
 		/// </summary>
 		public short getStringLen( string s )
 		{
-			short a;
-			a = default( short );
-			return a;
+			return (short)System.Text.Encoding.UTF8.GetByteCount( s );
 		}
 	}
 }

@@ -7,10 +7,10 @@ namespace Network
 		{
 			// Read in wire order: two 32-bit ints, then the code and rewards strings. Reordering
 			// these reads breaks decoding.
-			this.result = (int)data.read_int32();
-			this.waitSeconds = (int)data.read_int32();
-			this.code = data.read_string();
-			this.rewards = data.read_string();
+			this.result = (int)data.readInt32();
+			this.waitSeconds = (int)data.readInt32();
+			this.code = data.readString(this.codeLen = data.readInt16());
+			this.rewards = data.readString(this.rewardsLen = data.readInt16());
 		}
 
 		public PacketClaimPromoCode(short id) : base(id)

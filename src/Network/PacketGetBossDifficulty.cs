@@ -9,43 +9,43 @@ namespace Network
 	{
 		public PacketBossPassed(short id, int len, ByteData data) : base(id)
 		{
-			this.stageNumber = (int)data.read_int32();
-			this.passed = data.read_int16();
+			this.stageNumber = (int)data.readInt32();
+			this.passed = data.readInt16();
 			// The weights and values share one category order: block, combo, blocker, extra,
 			// special, striped, bomb, bee, star, special combination, match, then damage 1 to 4.
 			// Both runs must keep that order.
-			this.blockWeight = data.read_float();
-			this.comboWeight = data.read_float();
-			this.blockerWeight = data.read_float();
-			this.extraWeight = data.read_float();
-			this.specialWeight = data.read_float();
-			this.stripedWeight = data.read_float();
-			this.bombWeight = data.read_float();
-			this.beeWeight = data.read_float();
-			this.starWeight = data.read_float();
-			this.specialCombinationWeight = data.read_float();
-			this.matchWeight = data.read_float();
-			this.damage1Weight = data.read_float();
-			this.damage2Weight = data.read_float();
-			this.damage3Weight = data.read_float();
-			this.damage4Weight = data.read_float();
+			this.blockWeight = data.readFloat();
+			this.comboWeight = data.readFloat();
+			this.blockerWeight = data.readFloat();
+			this.extraWeight = data.readFloat();
+			this.specialWeight = data.readFloat();
+			this.stripedWeight = data.readFloat();
+			this.bombWeight = data.readFloat();
+			this.beeWeight = data.readFloat();
+			this.starWeight = data.readFloat();
+			this.specialCombinationWeight = data.readFloat();
+			this.matchWeight = data.readFloat();
+			this.damage1Weight = data.readFloat();
+			this.damage2Weight = data.readFloat();
+			this.damage3Weight = data.readFloat();
+			this.damage4Weight = data.readFloat();
 			// The doubles begin only after all fifteen floats. The whole payload is 4 + 2 + 15×4 +
 			// 15×8 = 186 bytes.
-			this.blockValue = data.read_double();
-			this.comboValue = data.read_double();
-			this.blockerValue = data.read_double();
-			this.extraValue = data.read_double();
-			this.specialValue = data.read_double();
-			this.stripedValue = data.read_double();
-			this.bombValue = data.read_double();
-			this.beeValue = data.read_double();
-			this.starValue = data.read_double();
-			this.specialCombinationValue = data.read_double();
-			this.matchValue = data.read_double();
-			this.damage1Value = data.read_double();
-			this.damage2Value = data.read_double();
-			this.damage3Value = data.read_double();
-			this.damage4Value = data.read_double();
+			this.blockValue = data.readDouble();
+			this.comboValue = data.readDouble();
+			this.blockerValue = data.readDouble();
+			this.extraValue = data.readDouble();
+			this.specialValue = data.readDouble();
+			this.stripedValue = data.readDouble();
+			this.bombValue = data.readDouble();
+			this.beeValue = data.readDouble();
+			this.starValue = data.readDouble();
+			this.specialCombinationValue = data.readDouble();
+			this.matchValue = data.readDouble();
+			this.damage1Value = data.readDouble();
+			this.damage2Value = data.readDouble();
+			this.damage3Value = data.readDouble();
+			this.damage4Value = data.readDouble();
 		}
 
 		public PacketBossPassed(short id) : base(id)

@@ -9,17 +9,17 @@ namespace Network
 	{
 		public PacketGetBossDifficultyReply(short id, int len, ByteData data) : base(id)
 		{
-			this.stageNumber = (int)data.read_int32();
-			this.handleStatus = data.read_sbyte();
+			this.stageNumber = (int)data.readInt32();
+			this.handleStatus = data.readInt8();
 			// Each group is a 16-bit passed count, a 16-bit total, and a double average. The
 			// payload is 4+1+2×(2+2+8)+8 = 37 bytes.
-			this.lowCountPassed = data.read_int16();
-			this.lowCountTotal = data.read_int16();
-			this.lowAvgPower = data.read_double();
-			this.highCountPassed = data.read_int16();
-			this.highCountTotal = data.read_int16();
-			this.highAvgPower = data.read_double();
-			this.currentPower = data.read_double();
+			this.lowCountPassed = data.readInt16();
+			this.lowCountTotal = data.readInt16();
+			this.lowAvgPower = data.readDouble();
+			this.highCountPassed = data.readInt16();
+			this.highCountTotal = data.readInt16();
+			this.highAvgPower = data.readDouble();
+			this.currentPower = data.readDouble();
 		}
 
 		public PacketGetBossDifficultyReply(short id) : base(id)

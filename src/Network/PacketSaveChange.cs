@@ -13,9 +13,9 @@ namespace Network
 			{
 				this.changes[i] = new PacketSaveChange.ValueChange
 				{
-					value = data.read_int64(),
-					settingIndex = data.read_int16(),
-					settingType = data.read_sbyte()
+					value = data.readInt64(),
+					settingIndex = data.readInt16(),
+					settingType = data.readInt8()
 				};
 			}
 		}
@@ -30,12 +30,12 @@ namespace Network
 		{
 			// The id goes first. It is followed by five slots of 8+2+1 = 11 bytes each, 55 bytes
 			// in all.
-			bd.write_int16(this.id);
+			bd.writeInt16(this.m_id);
 			for (int i = 0; i < 5; i++)
 			{
-				bd.write_int64(this.changes[i].value);
-				bd.write_int16(this.changes[i].settingIndex);
-				bd.write_sbyte((sbyte)this.changes[i].settingType);
+				bd.writeInt64(this.changes[i].value);
+				bd.writeInt16(this.changes[i].settingIndex);
+				bd.writeInt8((sbyte)this.changes[i].settingType);
 			}
 		}
 

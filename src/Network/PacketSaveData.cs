@@ -9,15 +9,15 @@ namespace Network
 	{
 		public PacketSaveData(short id, int len, ByteData data) : base(id)
 		{
-			this.intsLen = data.read_int16();
-			this.ints = data.read_bytes();
-			this.longsLen = data.read_int16();
-			this.longs = data.read_bytes();
-			this.floatsLen = data.read_int16();
-			this.floats = data.read_bytes();
-			this.doublesLen = data.read_int16();
-			this.doubles = data.read_bytes();
-			this.countMissions = data.read_int16();
+			this.intsLen = data.readInt16();
+			this.ints = data.readByteArray(this.intsLen);
+			this.longsLen = data.readInt16();
+			this.longs = data.readByteArray(this.longsLen);
+			this.floatsLen = data.readInt16();
+			this.floats = data.readByteArray(this.floatsLen);
+			this.doublesLen = data.readInt16();
+			this.doubles = data.readByteArray(this.doublesLen);
+			this.countMissions = data.readInt16();
 			// The array size comes from the 16-bit count just read. A count of zero gives an empty
 			// array and the loop reads nothing.
 			this.missions = new PacketSaveData.Mission[(int)this.countMissions];
@@ -28,14 +28,14 @@ namespace Network
 				// and claimed sbytes.
 				this.missions[num] = new PacketSaveData.Mission
 				{
-					progress = (int)data.read_int32(),
-					completed = data.read_sbyte(),
-					claimed = data.read_sbyte()
+					progress = (int)data.readInt32(),
+					completed = data.readInt8(),
+					claimed = data.readInt8()
 				};
 				num++;
 			}
 
-			this.countItems = data.read_int16();
+			this.countItems = data.readInt16();
 			this.items = new PacketSaveData.Item[(int)this.countItems];
 			int num2 = 0;
 			while ((short)num2 < this.countItems)
@@ -44,14 +44,14 @@ namespace Network
 				// order.
 				this.items[num2] = new PacketSaveData.Item
 				{
-					amount = data.read_double(),
-					cost = data.read_int64(),
-					vendorType = data.read_sbyte(),
-					globalType = data.read_int16(),
-					realMoney = data.read_sbyte(),
-					isAvailable = data.read_sbyte(),
-					menuImage = data.read_int16(),
-					goldSeconds = (int)data.read_int32()
+					amount = data.readDouble(),
+					cost = data.readInt64(),
+					vendorType = data.readInt8(),
+					globalType = data.readInt16(),
+					realMoney = data.readInt8(),
+					isAvailable = data.readInt8(),
+					menuImage = data.readInt16(),
+					goldSeconds = (int)data.readInt32()
 				};
 				num2++;
 			}

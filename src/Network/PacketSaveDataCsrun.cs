@@ -6,22 +6,22 @@ namespace Network
 		public PacketSaveDataCsrun(short id, int len, ByteData data) : base(id)
 		{
 			// The version is read first, ahead of every block.
-			this.version = data.read_int16();
+			this.version = data.readInt16();
 			// Each length is read just before its byte block, and the block order must match the
 			// sender's.
-			this.intsLen = data.read_int16();
-			this.ints = data.read_bytes();
-			this.longsLen = data.read_int16();
-			this.longs = data.read_bytes();
-			this.charactersLen = data.read_int16();
-			this.characters = data.read_bytes();
-			this.vehiclesLen = data.read_int16();
-			this.vehicles = data.read_bytes();
-			this.mysteryBoxesLen = data.read_int16();
-			this.mysteryBoxes = data.read_bytes();
+			this.intsLen = data.readInt16();
+			this.ints = data.readByteArray(this.intsLen);
+			this.longsLen = data.readInt16();
+			this.longs = data.readByteArray(this.longsLen);
+			this.charactersLen = data.readInt16();
+			this.characters = data.readByteArray(this.charactersLen);
+			this.vehiclesLen = data.readInt16();
+			this.vehicles = data.readByteArray(this.vehiclesLen);
+			this.mysteryBoxesLen = data.readInt16();
+			this.mysteryBoxes = data.readByteArray(this.mysteryBoxesLen);
 			// Unlike the other block lengths, this one is 32 bits, taking four bytes on the wire.
-			this.extraLen = (int)data.read_int32();
-			this.extra = data.read_bytes();
+			this.extraLen = (int)data.readInt32();
+			this.extra = data.readByteArray(this.extraLen);
 		}
 
 		public PacketSaveDataCsrun(short id) : base(id)

@@ -6,7 +6,7 @@ namespace Network
 		public PacketSaveDataItems(short id, int len, ByteData data) : base(id)
 		{
 			// The item count is one signed byte, so a single packet holds at most 127 items.
-			this.numItems = data.read_sbyte();
+			this.numItems = data.readInt8();
 			this.items = new PacketSaveDataItems.Item[(int)this.numItems];
 			int num = 0;
 			while ((sbyte)num < this.numItems)
@@ -15,14 +15,14 @@ namespace Network
 				// must change together.
 				this.items[num] = new PacketSaveDataItems.Item
 				{
-					amount = data.read_double(),
-					cost = data.read_int64(),
-					vendorType = data.read_sbyte(),
-					globalType = data.read_int16(),
-					realMoney = data.read_sbyte(),
-					isAvailable = data.read_sbyte(),
-					menuImage = data.read_int16(),
-					goldSeconds = (int)data.read_int32()
+					amount = data.readDouble(),
+					cost = data.readInt64(),
+					vendorType = data.readInt8(),
+					globalType = data.readInt16(),
+					realMoney = data.readInt8(),
+					isAvailable = data.readInt8(),
+					menuImage = data.readInt16(),
+					goldSeconds = (int)data.readInt32()
 				};
 				num++;
 			}

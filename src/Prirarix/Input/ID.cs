@@ -317,6 +317,21 @@ public enum ID : int
 	Button_Cheat_WinMission = 0x8E,
 	[Il2CppDummyDll.TokenAttribute(Token = "0x4002A95")]
 	Button_Cheat_ClearAllMisison = 0x8F,
+	UI_BLOCK_INPUT_SET = 0x90,
+	OPEN_VILLAGE_POPUP = 0x91,
+	CLOSE_VILLAGE_POPUP = 0x92,
+	OPEN_VILLAGE_MENU = 0x93,
+	UI_OPEN_CHARACTER_POPUP = 0x94,
+	GATE_WINDOW_OPENED = 0x95,
+	GATE_WINDOW_CLOSED = 0x96,
+	UI_DROPDOWN_OPENED = 0x97,
+	UI_DROPDOWN_CLOSED = 0x98,
+	UI_DROPDOWN_OPEN_MEMORY = 0x99,
+	DROP_DOWN_SCROLL_CANCEL = 0x9A,
+	UI_OK = 0x9B,
+	UI_CANCEL = 0x9C,
+	UI_YES = 0x9D,
+	UI_NO = 0x9E,
 	/// <summary>
 	/// LAST is one past the highest member (0x8F). Add new members before it and raise LAST to
 	/// match, so a range bounded by LAST still reaches them. For example, an array sized by LAST
@@ -324,5 +339,5 @@ public enum ID : int
 	/// the numbering has gaps.
 	/// </summary>
 	[Il2CppDummyDll.TokenAttribute(Token = "0x4002A96")]
-	LAST = 0x90
+	LAST = 0x9F
 }
