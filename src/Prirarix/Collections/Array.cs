@@ -22,12 +22,15 @@ namespace Prirarix.Collections
 		[Token(Token = "0x6001C00")]
 		public void Set(int index, T value)
 		{
+			if (Values == null || index >= Values.Length)
+				System.Array.Resize(ref Values, Math.Max(index + 1, Math.Max(StartCapacity, Values == null ? 4 : Values.Length * 2)));
+			Values[index] = value;
 		}
 
 		[Token(Token = "0x6001C01")]
 		public T Get(int index)
 		{
-			return null;
+			return Values != null && index >= 0 && index < Values.Length ? Values[index] : null;
 		}
 
 		/// <summary>
@@ -39,11 +42,12 @@ namespace Prirarix.Collections
 			[Token(Token = "0x6001C02")]
 			get
 			{
-				return null;
+				return Get(index);
 			}
 			[Token(Token = "0x6001C03")]
 			set
 			{
+				Set(index, value);
 			}
 		}
 	}

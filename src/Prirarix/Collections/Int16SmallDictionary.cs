@@ -1,3 +1,4 @@
+using System;
 using Il2CppDummyDll;
 using UnityEngine;
 
@@ -16,8 +17,7 @@ namespace Prirarix.Collections
 			[Token(Token = "0x6001BEB")]
 			get
 			{
-				int result = default(int);
-				return result;
+				return _Count;
 			}
 		}
 
@@ -27,8 +27,7 @@ namespace Prirarix.Collections
 			[Token(Token = "0x6001BEC")]
 			get
 			{
-				int result = default(int);
-				return result;
+				return Keys == null ? 0 : Keys.Length;
 			}
 		}
 
@@ -51,24 +50,38 @@ namespace Prirarix.Collections
 		[Token(Token = "0x6001BEE")]
 		public void Add(short key, T value)
 		{
+			if (Keys == null || _Count == Keys.Length)
+			{
+				int capacity = Keys == null ? Math.Max(StartCapacity, 4) : Keys.Length * 2;
+				Array.Resize(ref Keys, capacity);
+				Array.Resize(ref Values, capacity);
+			}
+			Keys[_Count] = key;
+			Values[_Count] = value;
+			_Count++;
 		}
 
 		[Token(Token = "0x6001BEF")]
 		public void AddOverride(short key, T value)
 		{
+			int index = IndexOf(key);
+			if (index >= 0)
+				Values[index] = value;
+			else
+				Add(key, value);
 		}
 
 		[Token(Token = "0x6001BF0")]
 		public T Get(short key)
 		{
-			return null;
+			int index = IndexOf(key);
+			return index >= 0 ? Values[index] : null;
 		}
 
 		[Token(Token = "0x6001BF1")]
 		public bool Contains(short key)
 		{
-			bool result = default(bool);
-			return result;
+			return IndexOf(key) >= 0;
 		}
 
 		/// <summary>
@@ -78,14 +91,13 @@ namespace Prirarix.Collections
 		[Token(Token = "0x6001BF2")]
 		public T GetFromIndex(int index)
 		{
-			return null;
+			return Values[index];
 		}
 
 		[Token(Token = "0x6001BF3")]
 		public short GetKeyFromIndex(int index)
 		{
-			short result = default(short);
-			return result;
+			return Keys[index];
 		}
 
 		/// <summary>
@@ -94,8 +106,26 @@ namespace Prirarix.Collections
 		[Token(Token = "0x6001BF4")]
 		public int Remove(short key, short nullKey = 0)
 		{
-			int result = default(int);
-			return result;
+			int index = IndexOf(key);
+			if (index < 0)
+				return -1;
+			_Count--;
+			Keys[index] = Keys[_Count];
+			Values[index] = Values[_Count];
+			Keys[_Count] = nullKey;
+			Values[_Count] = null;
+			return index;
+		}
+	
+		/// <summary>
+		/// Removing moves the last entry into the freed slot; the index returned is that slot (-1: no key).
+		/// </summary>
+		private int IndexOf(short key)
+		{
+			for (int i = 0; i < _Count; i++)
+				if (Keys[i] == key)
+					return i;
+			return -1;
 		}
 	}
 }

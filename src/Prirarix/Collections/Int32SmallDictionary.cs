@@ -1,3 +1,4 @@
+using System;
 using Il2CppDummyDll;
 using UnityEngine;
 
@@ -16,8 +17,7 @@ namespace Prirarix.Collections
 			[Token(Token = "0x6001BF5")]
 			get
 			{
-				int result = default(int);
-				return result;
+				return _Count;
 			}
 		}
 
@@ -27,8 +27,7 @@ namespace Prirarix.Collections
 			[Token(Token = "0x6001BF6")]
 			get
 			{
-				int result = default(int);
-				return result;
+				return Keys == null ? 0 : Keys.Length;
 			}
 		}
 
@@ -51,30 +50,44 @@ namespace Prirarix.Collections
 		[Token(Token = "0x6001BF8")]
 		public void Add(int key, T value)
 		{
+			if (Keys == null || _Count == Keys.Length)
+			{
+				int capacity = Keys == null ? Math.Max(StartCapacity, 4) : Keys.Length * 2;
+				Array.Resize(ref Keys, capacity);
+				Array.Resize(ref Values, capacity);
+			}
+			Keys[_Count] = key;
+			Values[_Count] = value;
+			_Count++;
 		}
 
 		[Token(Token = "0x6001BF9")]
 		public void AddOverride(int key, T value)
 		{
+			int index = IndexOf(key);
+			if (index >= 0)
+				Values[index] = value;
+			else
+				Add(key, value);
 		}
 
 		[Token(Token = "0x6001BFA")]
 		public T Get(int key)
 		{
-			return null;
+			int index = IndexOf(key);
+			return index >= 0 ? Values[index] : null;
 		}
 
 		[Token(Token = "0x6001BFB")]
 		public bool Contains(int key)
 		{
-			bool result = default(bool);
-			return result;
+			return IndexOf(key) >= 0;
 		}
 
 		[Token(Token = "0x6001BFC")]
 		public T GetFromIndex(int index)
 		{
-			return null;
+			return Values[index];
 		}
 
 		/// <summary>
@@ -83,8 +96,7 @@ namespace Prirarix.Collections
 		[Token(Token = "0x6001BFD")]
 		public int GetKeyFromIndex(int index)
 		{
-			int result = default(int);
-			return result;
+			return Keys[index];
 		}
 
 		/// <summary>
@@ -93,8 +105,26 @@ namespace Prirarix.Collections
 		[Token(Token = "0x6001BFE")]
 		public int Remove(int key, int nullKey = 0)
 		{
-			int result = default(int);
-			return result;
+			int index = IndexOf(key);
+			if (index < 0)
+				return -1;
+			_Count--;
+			Keys[index] = Keys[_Count];
+			Values[index] = Values[_Count];
+			Keys[_Count] = nullKey;
+			Values[_Count] = null;
+			return index;
+		}
+	
+		/// <summary>
+		/// Removing moves the last entry into the freed slot; the index returned is that slot (-1: no key).
+		/// </summary>
+		private int IndexOf(int key)
+		{
+			for (int i = 0; i < _Count; i++)
+				if (Keys[i] == key)
+					return i;
+			return -1;
 		}
 	}
 }
