@@ -68,6 +68,7 @@ public class AudioSystem : MonoBehaviour {
 
     void Awake()
     {
+        instance = this;
     }
 
     void Start()
@@ -82,8 +83,7 @@ public class AudioSystem : MonoBehaviour {
 
     public void overrideInstance(AudioSystem inst)
     {
-
-
+        instance = inst;
     }
 
 

@@ -7,4 +7,10 @@ using UnityEngine.EventSystems;
 public class DummyEventSystemBase : EventSystem
 {
     public DummyInputModuleBase dummyInputModule;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        MainBase.DummyEventSystemInstance = this;
+    }
 }

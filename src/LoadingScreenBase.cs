@@ -40,6 +40,26 @@ public class LoadingScreenBase : MonoBehaviour
 	{
 	}
 
+	protected virtual void Update()
+	{
+		if (!darkenLerpEnabled || !darkenLerpImage)
+			return;
+		float dt = Time.unscaledDeltaTime;
+		Color c = darkenLerpImage.color;
+		c = new Color(
+			Mathf.MoveTowards(c.r, darkenLerpColorTo.r, Mathf.Abs(darkenLerpValuePerSecond.x) * dt),
+			Mathf.MoveTowards(c.g, darkenLerpColorTo.g, Mathf.Abs(darkenLerpValuePerSecond.y) * dt),
+			Mathf.MoveTowards(c.b, darkenLerpColorTo.b, Mathf.Abs(darkenLerpValuePerSecond.z) * dt),
+			Mathf.MoveTowards(c.a, darkenLerpColorTo.a, Mathf.Abs(darkenLerpValuePerSecond.w) * dt));
+		darkenLerpImage.color = c;
+		if (c == darkenLerpColorTo)
+		{
+			darkenLerpEnabled = false;
+			if (darkenHideWhenDone)
+				darkenLerpImage.gameObject.SetActive(false);
+		}
+	}
+
 	protected virtual void GetLongTransparentLoadingScreenDebug(StringBuilder sb)
 	{
 		// 1000 turns seconds into milliseconds, so the threshold below is 200.

@@ -26,9 +26,18 @@ public class LocAsset : ScriptableObject
 
 	public void AddText(string[] data)
 	{
+		// data[0] is the key, then one text per language in LANGCODE order from EN.
+		for (int i = 1; i < data.Length; i++)
+			AddTextPerLang((LocManager.LANGCODE)i, data[0], data[i]);
 	}
 
 	private void AddTextPerLang(LocManager.LANGCODE code, string key, string value)
 	{
+		if (code == LocManager.LANGCODE.EN)
+		{
+			if (EN_Text == null)
+				EN_Text = new List<LocPair>();
+			EN_Text.Add(new LocPair(key, value));
+		}
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.Networking;
 
@@ -24,6 +25,19 @@ public class LocManager : MonoBehaviour
         {
             return _instance;
         }
+    }
+
+    private void Awake()
+    {
+        _instance = this;
+        locAsset = ScriptableObject.CreateInstance<LocAsset>();
+        TextAsset data = Resources.Load<TextAsset>("Localization/LocTexts");
+        foreach (KeyValuePair<string, string> pair in JsonConvert.DeserializeObject<Dictionary<string, string>>(data.text))
+            locAsset.AddText(new string[] { pair.Key, pair.Value });
+        AllText = new Dictionary<LANGCODE, Dictionary<string, string>>();
+        AllText[LANGCODE.EN] = new Dictionary<string, string>();
+        ParseData(AllText[LANGCODE.EN], locAsset.EN_Text);
+        SetDefaultlang(CurrentLang);
     }
 
     private void Start()

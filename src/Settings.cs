@@ -15,12 +15,15 @@ public class Settings : SettingsBase
 	{
 		get
 		{
-			return null;
+			return featuresAsset;
 		}
 	}
 
 	protected override void Awake()
 	{
+		instance = this;
+		_instance = this;
+		featuresAsset = featuresAssetBase as FeatureOnOff;
 	}
 
 	private void Start()
