@@ -37,6 +37,9 @@ public sealed class AsyncLoad
         }
     }
     public int frameDone;
+    public bool stuckOnWakeup;
+    public string playerPrefKey;
+    public GameObject InstantiatedObject;
 
     public void Start(AssetBundle assetBundle)
     {

@@ -90,7 +90,7 @@ namespace ResLoadJobs
                 instance.localScale = scale;
             if (onDone != null)
                 onDone(this);
-            return UPDATE_STATUS.FINISHED;
+            return UPDATE_STATUS.Done;
         }
     }
 }

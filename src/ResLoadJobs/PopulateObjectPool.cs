@@ -54,7 +54,7 @@ namespace ResLoadJobs
             {
                 var o = AssetLoader.GetAsset(loadPrefab);
                 if (o == null)
-                    return UPDATE_STATUS.IN_PROCESS;
+                    return UPDATE_STATUS.AsyncLoad;
 
                 if (o is GameObject)
                     effectPrefab = ((GameObject)o).transform;
@@ -69,7 +69,7 @@ namespace ResLoadJobs
                 effectItem = GameObject.Instantiate(effectPrefab, defaultParent);
                 pool.Add(effectItem, prefabPath, id, resourcesIndex);
             }
-            return UPDATE_STATUS.FINISHED;
+            return UPDATE_STATUS.Done;
         }
     }
 }

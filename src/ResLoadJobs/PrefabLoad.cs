@@ -41,12 +41,12 @@ namespace ResLoadJobs
         /// </summary>
         public override UPDATE_STATUS Update(JobQueue jobQueue)
         {
-            if (asyncLoad.aSyncOperation == null)
-                return UPDATE_STATUS.IN_PROCESS;
+            if (asyncLoad.request == null && asyncLoad.asset == null)
+                return UPDATE_STATUS.AsyncLoad;
 
             Object o = AssetLoader.GetAsset(asyncLoad);
             if (o == null)
-                return UPDATE_STATUS.IN_PROCESS;
+                return UPDATE_STATUS.AsyncLoad;
 
             jobStep = JOB_STEP.LOADING;
 
@@ -76,7 +76,7 @@ namespace ResLoadJobs
                 targetRef.localScale = localScale;
             }
            
-            return UPDATE_STATUS.FINISHED;
+            return UPDATE_STATUS.Done;
         }
     }
 }

@@ -44,7 +44,7 @@ namespace ResLoadJobs
             }
             else
             {
-                return UPDATE_STATUS.IN_PROCESS;
+                return UPDATE_STATUS.AsyncLoad;
             }
             // The Image is only resized here; no sprite is assigned to it.
             if (image != null)
@@ -54,7 +54,7 @@ namespace ResLoadJobs
             // Activated only after success, so the object stays hidden while loading.
             if (enableGameObject != null)
                 enableGameObject.SetActive(true);
-            return UPDATE_STATUS.FINISHED;
+            return UPDATE_STATUS.Done;
         }
     }
 
@@ -93,7 +93,7 @@ namespace ResLoadJobs
             Texture texture = AssetLoader.GetAsset(asyncLoad) as Texture;
             if (texture == null)
             {
-                return UPDATE_STATUS.IN_PROCESS;
+                return UPDATE_STATUS.AsyncLoad;
             }
 
             jobStep = JOB_STEP.LOADING;
@@ -101,7 +101,7 @@ namespace ResLoadJobs
             targetMaterial.SetTexture(textureNameId, texture);
             if (enableGameObject != null)
                 enableGameObject.SetActive(true);
-            return UPDATE_STATUS.FINISHED;
+            return UPDATE_STATUS.Done;
         }
     }
 }

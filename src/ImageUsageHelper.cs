@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ImageUsageHelper : MonoBehaviour
+{
+	public void SetImageButton(Sprite sprite)
+	{
+		GetComponent<Image>().sprite = sprite;
+	}
+}
