@@ -68,7 +68,7 @@ public class AdsController : MonoBehaviour
         {
             case AdPlacement.AD_SWITCH_SECTION:
             case AdPlacement.AD_INVITE_NEED_HELP:
-            case AdPlacement.AD_SHOP_BUY:
+            case AdPlacement.free_shop_item:
                 // Runs before the ad shows, so the count is not yet raised. Of these three
                 // placements, only AD_SHOP_BUY can send an event.
                 SendAdjustAnalytics();
@@ -76,7 +76,7 @@ public class AdsController : MonoBehaviour
                 break;
             case AdPlacement.AD_RUN_AWAY:
             case AdPlacement.AD_REVIVE_AMMO:
-            case AdPlacement.AD_REVIVE_TIME:
+            case AdPlacement.continue_run:
             case AdPlacement.AD_GET_GOLD_GEM:
                 // The caller's callback is passed as the skip handler; counting and analytics run
                 // in ShowRewardedAd's reward handler. Placements not listed show nothing and call
@@ -107,8 +107,8 @@ public class AdsController : MonoBehaviour
         switch (currentAdPlacement)
         {
             case AdPlacement.AD_REVIVE_AMMO:
-            case AdPlacement.AD_REVIVE_TIME:
-            case AdPlacement.AD_SHOP_BUY:
+            case AdPlacement.continue_run:
+            case AdPlacement.free_shop_item:
                 // Case values are one below the milestone in the event name, so 4 sends
                 // ADS_FIVE_WATCHED. Each milestone is sent only when the count equals that exact
                 // value.

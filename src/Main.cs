@@ -286,7 +286,7 @@ public sealed class Main : MainBase {
             case AdPlacement.Offers_Play_Mission:
                 
                 break;
-            case AdPlacement.Characters_TryCharacterButton:
+            case AdPlacement.single_run_character:
                 if (RuntimeStatistics.instance.CurrentSceneNeedsWorldReset() && MainBase.instance.useAdvertising) {
                     MainBase.instance.LoadLoadingLevel("LevelLoading");
                 }

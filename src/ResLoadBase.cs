@@ -23,6 +23,7 @@ public abstract class ResLoadBase : MonoBehaviour
 
 	protected virtual void Awake()
 	{
+		_instance = this;
 	}
 
 	public static ResLoadBase _instance;

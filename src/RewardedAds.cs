@@ -64,7 +64,7 @@ public class RewardedAds
         if (ad == null)
         {
             Debug.Log("No Ad is existed");
-            onFailedCallback?.Invoke(AdsController.AdError.Unknown);
+            onFailedCallback?.Invoke(AdsController.AdError.E_AdUnknowFailed);
             
             return;
         }
@@ -72,7 +72,7 @@ public class RewardedAds
         if (!ad.AdState.Equals(AdState.Loaded))
         {
             Debug.Log("Ad is not loaded");
-            onFailedCallback?.Invoke(AdsController.AdError.NotLoad);
+            onFailedCallback?.Invoke(AdsController.AdError.E_AdLoadFailed);
 
             return;
         }
@@ -91,7 +91,7 @@ public class RewardedAds
         {
             Debug.Log("Ad show fail: " + e.Message);
             
-            onFailedCallback?.Invoke(AdsController.AdError.ShowFailed);
+            onFailedCallback?.Invoke(AdsController.AdError.E_AdShowFailed);
         }
     }
 

@@ -44,6 +44,26 @@ namespace Prirarix.Base {
 		// Token: 0x04002E8C RID: 11916
 		forcedAd_closeMultiplayer_interstitial,
 		// Token: 0x04002E8D RID: 11917
-		out_of_tokens
+		out_of_tokens,
+		Game_Over,
+		Gameplay_ObstacleRespawn,
+		Offers_Play_Mission,
+		PlayMissionDoor,
+		CashOutButton,
+		Ferrari_Waiting,
+		Gameplay_FreeStuff,
+		Gameplay_RunSabotaged,
+		Gameplay_MoneyPileBoost_EarnBoost,
+		MoneyExchanger,
+		Catto_TadBag,
+		Boost_PersistentWorld_BundleAds,
+		TreasureChest_Button,
+		ChestTreasure,
+		InfiniteRun_Recovery,
+		AD_SWITCH_SECTION,
+		AD_INVITE_NEED_HELP,
+		AD_RUN_AWAY,
+		AD_REVIVE_AMMO,
+		AD_GET_GOLD_GEM
 	}
 }
