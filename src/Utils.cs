@@ -3,6 +3,19 @@ using UnityEngine.UI;
 
 public class Utils
 {
+    public static bool IsVerticalFormatRot
+    {
+        get { return Screen.height > Screen.width; }
+    }
+
+    public static T Swap<T>(ref T a, ref T b, out T previousA)
+    {
+        previousA = a;
+        a = b;
+        b = previousA;
+        return b;
+    }
+
     /// <summary>
     /// Replaces only alpha and keeps r, g and b.
     /// </summary>
