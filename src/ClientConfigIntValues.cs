@@ -7,15 +7,20 @@ public class ClientConfigIntValues
     public int[] values;
 
     /// <summary>
-    /// MAX is 3, one past the last real entry.
+    /// MAX is 5, one past the last real entry.
     /// </summary>
     public enum IntValues
     {
         None,
         BitValues1,
         Unused2,
+        BundleAds,
+        GraphicsLevel,
         MAX,
     }
+
+    public int BundleAds { get { return getInt(IntValues.BundleAds); } }
+    public int GraphicsLevel { get { return getInt(IntValues.GraphicsLevel); } }
 
     /// <summary>
     /// The first flag is at bit 1 (value 2), so bit 0 is unused. For example, adsDisabled is 1
