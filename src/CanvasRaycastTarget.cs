@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Collections;
 
 [AddComponentMenu("UI/Canvas Raycast Target")]
 public class CanvasRaycastTarget : Graphic

@@ -11,6 +11,33 @@ public abstract class GUIPanel : GUIPanelBase
 {
 	protected override void close_handleDestroyBackground(bool destroyBackground)
 	{
+		destroyBackgroundOnClose = destroyBackground;
+		if (destroyBackground)
+		{
+			GUIPanels.instance.DestroyBackground();
+		}
+	}
+
+	public override void init(object[] args, AsyncLoad[] linkedLoads)
+	{
+	}
+
+	public override void show()
+	{
+	}
+
+	protected override void closing()
+	{
+	}
+
+	protected override void destroyed()
+	{
+	}
+
+	// The close has finished: the panel leaves the manager and is destroyed.
+	protected void exit()
+	{
+		GUIManager.instance.DestroyPanel(this);
 	}
 
 	protected GUIPanel()
@@ -20,7 +47,7 @@ public abstract class GUIPanel : GUIPanelBase
 	/// <summary>
 	/// A newly added panel uses the clear background unless the Inspector or code picks another.
 	/// </summary>
-	public Enums.GUIBACKGROUND panelBackground = Enums.GUIBACKGROUND.Background_Clear;
+	public Enums.GUIBACKGROUND panelBackground = Enums.GUIBACKGROUND.None;
 
 	public bool manualBackgroundClose;
 

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Prirarix.Base;
 using MEC;
-using Prirarix.Parser;
-using BaseBuildingSystem;
 using TMPro;
 using UnityEngine.UI;
-using JobQueue;
 using static PlayerData;
 using Firebase.Firestore;
 using Firebase.Functions;
@@ -21,6 +18,8 @@ public class GUIPanels : GUIPanelsBase
 
 	protected override void Awake()
 	{
+		instance = this;
+		base.Awake();
 	}
 
 	private void Start()
@@ -47,16 +46,29 @@ public class GUIPanels : GUIPanelsBase
 
 	protected override void LoadAndShowPanelAsync_HandlePanelInteraction(GUIPanelBase panelBasePrefab, PanelInteraction interaction)
 	{
+		if (interaction == PanelInteraction.HideOthersWhileVisible || interaction == PanelInteraction.HideOthersAndSwitchToScreenSpace)
+		{
+			foreach (GUIPanelBase panel in openPanels)
+			{
+				panel.gameObject.SetActive(false);
+			}
+		}
 	}
 
 	protected override CoroutineHandle LoadAndShowPanelAsync_InstanceCreated(GUIPanelBase panelBaseInstance)
 	{
-		return default(CoroutineHandle);
+		return Timing.RunCoroutine(CreateBackgroundForPanel(panelBaseInstance));
 	}
 
 	private IEnumerator<float> CreateBackgroundForPanel(GUIPanelBase panelBaseInstance)
 	{
-		return null;
+		GUIPanel panel = panelBaseInstance as GUIPanel;
+		if (panel != null && panel.panelBackground != Enums.GUIBACKGROUND.None)
+		{
+			SetupBackground(panel.panelBackground);
+			currentPanelBackground.lastPanelToUse = panel.panelType;
+		}
+		yield break;
 	}
 
 	protected override void PanelInstantiated_PanelShown(GUIPanelBase panelBase)
@@ -69,11 +81,17 @@ public class GUIPanels : GUIPanelsBase
 
 	public void SetupBackground(Enums.GUIBACKGROUND background, Transform readyInstance = null)
 	{
+		if (currentPanelBackground.background != background || readyInstance != null)
+		{
+			DestroyBackground();
+			currentPanelBackground.background = background;
+			currentPanelBackground.instance = readyInstance;
+		}
 	}
 
 	public Enums.GUIBACKGROUND GetCurrentBackground()
 	{
-		return Enums.GUIBACKGROUND.Background_Clear;
+		return currentPanelBackground.background;
 	}
 
 	/// <summary>
@@ -98,10 +116,22 @@ public class GUIPanels : GUIPanelsBase
 
 	public void DestroyBackground()
 	{
+		if (currentPanelBackground.instance != null)
+		{
+			Destroy(currentPanelBackground.instance.gameObject);
+		}
+		currentPanelBackground = default(GUIPanels.BackgroundPanel);
 	}
 
 	protected override void ClosePanelImpl_HandlePanelInteraction(GUIPanelBase panelToClose)
 	{
+		if (panelToClose.panelInteraction == PanelInteraction.HideOthersWhileVisible || panelToClose.panelInteraction == PanelInteraction.HideOthersAndSwitchToScreenSpace)
+		{
+			foreach (GUIPanelBase panel in openPanels)
+			{
+				panel.gameObject.SetActive(true);
+			}
+		}
 	}
 
 	protected override void CloseAllGUIPanels_HandlePanelInteraction(GUIPanelBase panelBase)
@@ -110,6 +140,11 @@ public class GUIPanels : GUIPanelsBase
 
 	public override void DestroyPanel(GUIPanelBase panelBase)
 	{
+		if (panelBase != null && currentPanelBackground.lastPanelToUse == panelBase.panelType && panelBase is GUIPanel panel && !panel.manualBackgroundClose)
+		{
+			DestroyBackground();
+		}
+		base.DestroyPanel(panelBase);
 	}
 
 	public GUIPanels()

@@ -9,6 +9,10 @@ public class InputFlagsUiElement : UnityEngine.MonoBehaviour
 {
 	[Token(Token = "0x4000429")][FieldOffset(Offset = "0x18")] [AttributeAttribute(Name = "EnumMaskAttribute", RVA = "0x64C8C8", Offset = "0x64C8C8")]
 	public Prirarix.Base.InputFlags inputFlags;
+
+	protected void Start()
+	{
+	}
 }
 
 /// <summary>
@@ -301,10 +305,10 @@ public class MissionButton : UnityEngine.MonoBehaviour
 public enum MissionObjectiveType
 {
 	/// <summary>
-	/// COUNT is 8, the number of values before it with NONE included, so it marks the end of the
+	/// COUNT is 9, the number of values before it with NONE included, so it marks the end of the
 	/// list rather than a real objective. New kinds go before it and it must stay last.
 	/// </summary>
-	[Token(Token = "0x40015E9")] NONE = 0, [Token(Token = "0x40015EA")] COIN_COLLECTING = 1, [Token(Token = "0x40015EB")] DISTANCE_RUN = 2, [Token(Token = "0x40015EC")] ENEMY_HIT = 3, [Token(Token = "0x40015ED")] BOSS_DEFEATED = 4, [Token(Token = "0x40015EE")] WALLRUN = 5, [Token(Token = "0x40015EF")] ZIPLINE = 6, [Token(Token = "0x40015F0")] JUMPPAD = 7, [Token(Token = "0x40015F1")] COUNT = 8
+	[Token(Token = "0x40015E9")] NONE = 0, [Token(Token = "0x40015EA")] COIN_COLLECTING = 1, [Token(Token = "0x40015EB")] DISTANCE_RUN = 2, [Token(Token = "0x40015EC")] ENEMY_HIT = 3, [Token(Token = "0x40015ED")] BOSS_DEFEATED = 4, [Token(Token = "0x40015EE")] WALLRUN = 5, [Token(Token = "0x40015EF")] ZIPLINE = 6, [Token(Token = "0x40015F0")] JUMPPAD = 7, DASH_AIR = 8, [Token(Token = "0x40015F1")] COUNT = 9
 }
 
 /// <summary>

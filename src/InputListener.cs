@@ -1,5 +1,6 @@
+using System;
+using System.Globalization;
 using UnityEngine;
-using Solroto.Transitions;
 using Prirarix.Input;
 using Prirarix.Base;
 using UnityEngine.EventSystems;
@@ -92,9 +93,29 @@ public class InputListener : InputFlagsUiElement, IPointerClickHandler, IEventSy
 		// otherwise.
 		Transform t = target.transform.GetChild(0);
 		myRectTransform = this.gameObject.GetComponent<RectTransform>();
+
+		// A press arrives before pointerPress is set; its release comes next, then the click.
+		if (eventData.pointerPress == null) { buttonPressed = true; return; }
+		if (buttonPressed) { buttonPressed = false; return; }
+
+		Component comp = target.GetComponent(componentName);
+		if (comp == null) { comp = t.GetComponent(componentName); }
+		MethodInfo method = comp.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+		method.Invoke(comp, getParams(method.GetParameters()));
 	}
 
 	object[] getParams(System.Reflection.ParameterInfo[] param) {
-		return null;
+		object[] ret = new object[param.Length];
+		for (int i = 0; i < param.Length; i++) {
+			Type type = param[i].ParameterType;
+			if (type == typeof(string)) { ret[i] = arg1; }
+			else if (type == typeof(ID)) { ret[i] = arg2; }
+			else if (type == typeof(InputListener)) { ret[i] = this; }
+			else if (type.IsEnum && !string.IsNullOrEmpty(arg1)) { ret[i] = Enum.Parse(type, arg1); }
+			else if (type.IsPrimitive && !string.IsNullOrEmpty(arg1)) { ret[i] = Convert.ChangeType(arg1, type, CultureInfo.InvariantCulture); }
+			else if (param[i].HasDefaultValue) { ret[i] = param[i].DefaultValue; }
+			else { ret[i] = type.IsValueType ? Activator.CreateInstance(type) : null; }
+		}
+		return ret;
 	}
 }

@@ -53,7 +53,7 @@ public abstract class MissionBase
     /// </summary>
     public void setMissionTypeToSpecificTargetWithIndex(int index)
     {
-        this.MissionTargetType = Enums.MissionTargetType.Specific;
+        this.MissionTargetType = Enums.MissionTargetType.SpecificTarget;
         this.specificTargetIndex = index;
     }
 

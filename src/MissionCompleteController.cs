@@ -82,7 +82,7 @@ public class MissionCompleteController : MonoBehaviour
         CompleteText.alpha = 0;
         // Needs PlayerData.Instance and a mission to play, otherwise this throws
         // NullReferenceException.
-        MissionTitleText.text = PlayerData.Instance.GetMissionToPlay().MissionName;
+        MissionTitleText.text = LocManager.GetText(PlayerData.Instance.GetMissionToPlay().TitleKey);
     }
     public void Animate(int coin, int starCount)
     {

@@ -145,41 +145,41 @@ public class MissionCounterUI : MonoBehaviour
         
         switch (type)
         {
-            case MissionObjectiveType.Defeat_Enemy:
+            case MissionObjectiveType.ENEMY_HIT:
                 EnemyDefeatIcon.SetActive(true);
                 Detail.text = "Target Enemy";
                 break;
             
-            case MissionObjectiveType.Defeat_Boss:
+            case MissionObjectiveType.BOSS_DEFEATED:
                 BossDefeatIcon.SetActive(true);
                 Detail.text = "Boss Defeat";
                 break;
             
-            case MissionObjectiveType.Collect_Coin:
+            case MissionObjectiveType.COIN_COLLECTING:
                 CoinIcon.SetActive(true);
                 Detail.text = $"Collect {target} Coins";
                 break;
             
-            case MissionObjectiveType.Run_Distance:
+            case MissionObjectiveType.DISTANCE_RUN:
                 RunDistanceIcon.SetActive(true);
                 Detail.text = $"Distance {target} M";
                 break;
             
-            case MissionObjectiveType.WallRun:
+            case MissionObjectiveType.WALLRUN:
                 WallrunIcon.SetActive(true);
                 Detail.text = "Wall Run";
                 break;
             
-            case MissionObjectiveType.Dash_Air:
+            case MissionObjectiveType.DASH_AIR:
                 Detail.text = $"Dash In Air {target} Times";
                 break;
             
-            case MissionObjectiveType.Use_Zipline:
+            case MissionObjectiveType.ZIPLINE:
                 ZiplineIcon.SetActive(true);
                 Detail.text = $"Use Zipline {target} Times";
                 break;
             
-            case MissionObjectiveType.Use_Jumppad:
+            case MissionObjectiveType.JUMPPAD:
                 JumppadIcon.SetActive(true);
                 Detail.text = $"Use Jump Pad {target} Times";
                 break;

@@ -48,7 +48,7 @@ public class MissionFailController : MonoBehaviour
         omnom_fade_in = 0.5f;
         fail_text_drop_down = 0.35f;
         coin_count_up = 0.5f;
-        MissionTitleText.text = PlayerData.Instance.GetMissionToPlay().MissionName;
+        MissionTitleText.text = LocManager.GetText(PlayerData.Instance.GetMissionToPlay().TitleKey);
     }
     public void Animate(int coin)
     {

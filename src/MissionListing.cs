@@ -17,6 +17,8 @@ public class MissionListing : ScriptableObject
     public string TitleKey;
     public string DescriptionKey;
     public int RewardQuantity;
+    // Item given instead of RewardQuantity coins when above 0.
+    public int unlock_item;
     
     public string BlockGroupID;
     public string BGM_Name;

@@ -32,7 +32,7 @@ public class MissionTracker : MonoBehaviour
         Star3_Objective = Instantiate(star3);
         
         InitDetail();
-        UpdateProgress(0f, MissionObjectiveType.None);
+        UpdateProgress(0f, MissionObjectiveType.NONE);
     }
 
     public void InitDetail()
@@ -72,7 +72,7 @@ public class MissionTracker : MonoBehaviour
     
     public void UpdateProgress(float count, MissionObjectiveType type)
     {
-        if (type == MissionObjectiveType.None)
+        if (type == MissionObjectiveType.NONE)
             return;
         
         if (UI == null)

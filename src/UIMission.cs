@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using BG.Database;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
@@ -71,7 +70,7 @@ public class UIMission : MonoBehaviour
         }
 
         // Shows the raw title key followed by its localized text.
-        Title.text = string.Format("{0} {1}", ConfigData.title, Database.Instance.GetLocalization(ConfigData.title));
+        Title.text = string.Format("{0} {1}", ConfigData.TitleKey, LocManager.GetText(ConfigData.TitleKey));
         
         // Hidden first. Only ON_GOING turns it back on, so UNLOCKED sets reward text that stays
         // hidden here.
@@ -79,7 +78,7 @@ public class UIMission : MonoBehaviour
       
         switch (SaveData.state)
         {
-            case MissionSaveData.State.LOCKED:
+            case MissionState.LOCKED:
 
                 LockIcon.SetActive(true);
                 CheckIcon.SetActive(false);
@@ -90,7 +89,8 @@ public class UIMission : MonoBehaviour
                 
                 break;
             
-            case MissionSaveData.State.ON_GOING:
+            case MissionState.UNLOCKED:
+            case MissionState.INPROGRESS:
                 
                 LockIcon.SetActive(false);
                 CheckIcon.SetActive(false);
@@ -105,12 +105,13 @@ public class UIMission : MonoBehaviour
                 }
                 else
                 {
-                    RewardTxt.text = GUILib.GetNumberConvert(ConfigData.reward_omnom);
+                    RewardTxt.text = GUILib.GetNumberConvert(ConfigData.RewardQuantity);
                 }
                 
                 break;
             
-            case MissionSaveData.State.UNLOCKED:
+            case MissionState.CLEARED:
+            case MissionState.CLAIMED:
                 
                 LockIcon.SetActive(false);
                 CheckIcon.SetActive(true);
@@ -124,7 +125,7 @@ public class UIMission : MonoBehaviour
                 }
                 else
                 {
-                    RewardTxt.text = GUILib.GetNumberConvert(ConfigData.reward_omnom);
+                    RewardTxt.text = GUILib.GetNumberConvert(ConfigData.RewardQuantity);
                 }
                 
                 break;
@@ -134,13 +135,13 @@ public class UIMission : MonoBehaviour
         }
 
         // Stars are hidden once the mission is UNLOCKED.
-        StarsGroup.SetActive(SaveData.state != MissionSaveData.State.UNLOCKED);
+        StarsGroup.SetActive(SaveData.state != MissionState.CLEARED && SaveData.state != MissionState.CLAIMED);
         
-        switch (SaveData.star_state)
+        switch (SaveData.CurrentStar)
         {
             // Unearned stars are white at alpha 45/255, about 0.18. Claim is enabled only once at
             // least one star is earned.
-            case MissionSaveData.StarState.NONE:
+            case 0:
 
                 var _neutral = new Color(1f, 1, 1, 45f / 255);
                 Star1.GetComponent<Image>().color = _neutral;
@@ -150,7 +151,7 @@ public class UIMission : MonoBehaviour
                 ClaimBtn.interactable = false;
                 break;
             
-            case MissionSaveData.StarState.ONE:
+            case 1:
 
                 var _neutral1 = new Color(1f, 1, 1, 45f / 255);
                 Star1.GetComponent<Image>().color = Color.white;
@@ -161,7 +162,7 @@ public class UIMission : MonoBehaviour
 
                 break;
             
-            case MissionSaveData.StarState.TWO:
+            case 2:
 
                 var _neutral2 = new Color(1f, 1, 1, 45f / 255);
                 Star1.GetComponent<Image>().color = Color.white;
@@ -171,7 +172,7 @@ public class UIMission : MonoBehaviour
 
                 break;
 
-            case MissionSaveData.StarState.THREE:
+            case 3:
 
                 Star1.GetComponent<Image>().color = Color.white;
                 Star2.GetComponent<Image>().color = Color.white;
@@ -217,13 +218,13 @@ public class UIMission : MonoBehaviour
     }
     
     /// <summary>
-    /// With mission_count 1, Star1 is shown without animation. With 3, all stars pop at 1x, 2x and
+    /// With CurrentStar 1, Star1 is shown without animation. With 3, all stars pop at 1x, 2x and
     /// 3x time_star_delay. Any other value pops only Star1. The callback is only invoked for 3,
     /// when Star3's fade completes.
     /// </summary>
     private IEnumerator _cou_animateStar(Action callback)
     {
-        switch (SaveData.mission_count)
+        switch (SaveData.CurrentStar)
         {
             case 1:
                 

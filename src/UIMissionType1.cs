@@ -1,4 +1,3 @@
-using BG.Database;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

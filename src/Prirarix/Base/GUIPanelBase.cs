@@ -1,5 +1,4 @@
 using System;
-using TeamUtility.IO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,0 +1,7 @@
+public class StageItemData
+{
+	public enum Type
+	{
+		Mission,
+	}
+}
