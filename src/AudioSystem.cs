@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using Il2CppDummyDll;
 using Prirarix.Base;
 using MEC;
 using UnityEngine;
 using UnityEngine.Audio;
 
+[Token(Token = "0x2000043")]
 public class AudioSystem : MonoBehaviour {
     [SerializeField] private AudioSource musicSource;
     [SerializeField] private Transform effectSourcesParent;
@@ -66,6 +68,7 @@ public class AudioSystem : MonoBehaviour {
 
     void Awake()
     {
+        instance = this;
     }
 
     void Start()
@@ -80,8 +83,7 @@ public class AudioSystem : MonoBehaviour {
 
     public void overrideInstance(AudioSystem inst)
     {
-
-
+        instance = inst;
     }
 
 

@@ -13,10 +13,13 @@ public class MissionListing : ScriptableObject
     public string[] ObjectiveIDs_Star3;
     
     public string UnlockedBy;
+    public UnlockMethod UnlockMethod;
     public string ImageName;
     public string TitleKey;
     public string DescriptionKey;
     public int RewardQuantity;
+    // Item given instead of RewardQuantity coins when above 0.
+    public int unlock_item;
     
     public string BlockGroupID;
     public string BGM_Name;

@@ -11,16 +11,23 @@ using UnityEngine.UI;
 public class Settings : SettingsBase
 {
 	public static Settings instance { get; private set; }
+	public static float MonetizationRevenueEstimateStanadlone_subs;
+	public static float MonetizationRevenueEstimateStanadlone_ad;
+	public static CurrenciesAsset.CountryRevenueInfo RevenueEstimateAndroid;
+	public static CurrenciesAsset.CountryRevenueInfo RevenueEstimateIos;
 	public FeatureOnOff features
 	{
 		get
 		{
-			return null;
+			return featuresAsset;
 		}
 	}
 
 	protected override void Awake()
 	{
+		instance = this;
+		_instance = this;
+		featuresAsset = featuresAssetBase as FeatureOnOff;
 	}
 
 	private void Start()
