@@ -79,7 +79,8 @@ public class JobQueue
     /// <summary>
     /// Runs the queued jobs in order, once per frame, within maxSeconds (at most MaxSecondsPerFrame).
     /// A job's dependencies run before it. Done removes the job, CallAgain calls it again while
-    /// time is left; YieldFrame, AsyncLoad (and InQueue) leave it for the next frame and go on.
+    /// time is left, YieldFrame ends the frame's work (order is kept), AsyncLoad (and InQueue) leave
+    /// the job for the next frame and go on to the next one.
     /// </summary>
     public void Update(float maxSeconds)
     {
@@ -108,6 +109,8 @@ public class JobQueue
                 ListJobs.RemoveAt(ListJobsIndex);
                 job.Release();
             }
+            else if (status == JobBase.UPDATE_STATUS.YieldFrame)
+                break;
             else if (status != JobBase.UPDATE_STATUS.CallAgain)
                 ListJobsIndex++;
             if (!timeLeft)
