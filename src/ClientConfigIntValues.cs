@@ -38,23 +38,31 @@ public class ClientConfigIntValues
 
     public void reset()
     {
+        values = new int[(int)IntValues.MAX];
     }
 
+    /// <summary>
+    /// A value never set reads 0.
+    /// </summary>
     public int getInt(IntValues iv)
     {
-        return default;
+        return values != null && (int)iv < values.Length ? values[(int)iv] : 0;
     }
 
     public bool getIntFlag(BitValues1 flag)
     {
-        return default;
+        return (getInt(IntValues.BitValues1) & (int)flag) != 0;
     }
 
     public void ensureCapacity(int max)
     {
+        if (values == null || values.Length < max)
+            Array.Resize(ref values, max);
     }
 
     public void setInt(int index, int value)
     {
+        ensureCapacity(index + 1);
+        values[index] = value;
     }
 }
