@@ -570,6 +570,8 @@ namespace Prirarix.Database
 		{
             if (runThread)
             {
+                // The worker adds to jobsDone under this lock.
+                lock (jobsDone)
                 if (jobsDone.Count > 0)
                 {
                     for (int i = 0; i < jobsDone.Count; i++)
