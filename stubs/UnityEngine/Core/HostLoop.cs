@@ -25,6 +25,7 @@ namespace UnityEngine
 
         public static void Step(int frames)
         {
+            Application.s_MainThread = Environment.CurrentManagedThreadId;
             for (int i = 0; i < frames && !s_Quit; i++) Frame();
         }
         static void Frame()
@@ -82,7 +83,12 @@ namespace UnityEngine
         {
             while (!co.m_Done)
             {
-                if (co.m_Stack.Count == 0) { Finish(co); return; }
+                if (co.m_Stack.Count == 0)
+                {
+                    Finish(co);
+                    foreach (var x in s_Coroutines.ToArray()) if (!x.m_Done && x.m_Wait == (object)co) Advance(x);
+                    return;
+                }
                 var e = co.m_Stack.Peek();
                 bool moved;
                 try { moved = e.MoveNext(); }
