@@ -9,13 +9,12 @@ namespace UnityEngine
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public int cullingMask { get; set; } = -1;
         public float depth { get; set; }
         public RenderTexture targetTexture { get; set; }
 
-        public int pixelWidth => Screen.width;
-        public int pixelHeight => Screen.height;
+        public int pixelWidth => targetTexture != null ? targetTexture.width : Screen.width;
+        public int pixelHeight => targetTexture != null ? targetTexture.height : Screen.height;
         public float aspect => (float)pixelWidth / pixelHeight;
 
         public static Camera main

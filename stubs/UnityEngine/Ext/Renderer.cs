@@ -1,35 +1,30 @@
 // Stand-in for UnityEngine (headless): Renderer family and MeshFilter (materials, mesh and bounds kept; nothing drawn).
-using System;
-
 namespace UnityEngine
 {
     public partial class Renderer : Component
     {
         Material[] shared = new Material[0];
-        bool[] instanced = new bool[0];
+        [NoCopy] readonly System.Collections.Generic.HashSet<Material> owned = new System.Collections.Generic.HashSet<Material>();
 
         public bool enabled { get; set; } = true;
         public string sortingLayerName { get; set; } = "Default";
         public int sortingOrder { get; set; }
         public Matrix4x4 localToWorldMatrix => transform.localToWorldMatrix;
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
 
         public Material sharedMaterial
         {
             get => shared.Length > 0 ? shared[0] : null;
             set
             {
-                var m = shared.Length == 0 ? new Material[1] : (Material[])shared.Clone();
-                var own = shared.Length == 0 ? new bool[1] : (bool[])instanced.Clone();
-                m[0] = value; own[0] = false;
-                shared = m; instanced = own;
+                if (shared.Length == 0) shared = new Material[1];
+                shared[0] = value;
             }
         }
 
         public Material[] sharedMaterials
         {
             get => (Material[])shared.Clone();
-            set { shared = value == null ? new Material[0] : (Material[])value.Clone(); instanced = new bool[shared.Length]; }
+            set => shared = value == null ? new Material[0] : (Material[])value.Clone();
         }
 
         public Material material
@@ -46,14 +41,12 @@ namespace UnityEngine
 
         Material Instance(int i)
         {
-            if (!instanced[i] && shared[i] != null)
+            if (shared[i] != null && !owned.Contains(shared[i]))
             {
-                var m = (Material[])shared.Clone();
-                var own = (bool[])instanced.Clone();
-                m[i] = Object.Instantiate(shared[i]);
-                m[i].name = shared[i].name + " (Instance)";
-                own[i] = true;
-                shared = m; instanced = own;
+                Material copy = Object.Instantiate(shared[i]);
+                copy.name = shared[i].name + " (Instance)";
+                owned.Add(copy);
+                shared[i] = copy;
             }
             return shared[i];
         }
@@ -74,8 +67,6 @@ namespace UnityEngine
     public partial class SkinnedMeshRenderer : Renderer
     {
         public Mesh sharedMesh { get; set; }
-        public Transform rootBone { get; set; }
-        public Transform[] bones { get; set; } = new Transform[0];
         internal override Bounds LocalShape => sharedMesh != null ? sharedMesh.bounds : default;
     }
 
@@ -83,7 +74,7 @@ namespace UnityEngine
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        internal override Bounds LocalShape => default;
+        internal override Bounds LocalShape => sprite != null ? sprite.bounds : default;
     }
 
     public sealed partial class ParticleSystemRenderer : Renderer
@@ -92,28 +83,13 @@ namespace UnityEngine
 
     public sealed partial class TrailRenderer : Renderer
     {
-        public float time { get; set; } = 5f;
         public bool emitting { get; set; } = true;
         public void Clear() { }
     }
 
-    public sealed partial class LineRenderer : Renderer
-    {
-        Vector3[] points = new Vector3[0];
-
-        public int positionCount
-        {
-            get => points.Length;
-            set => Array.Resize(ref points, Math.Max(0, value));
-        }
-
-        public void SetPosition(int index, Vector3 position) => points[index] = position;
-        public Vector3 GetPosition(int index) => points[index];
-    }
-
     public sealed partial class MeshFilter : Component
     {
-        Mesh own;
+        [NoCopy] Mesh own;
 
         public Mesh sharedMesh { get; set; }
 
