@@ -51,6 +51,12 @@ public class CoinUIController : MonoBehaviour
         }
     }
 
+    // Shows the saved coin count at once.
+    public void updateUIManual()
+    {
+        CoinText.text = PlayerData.Save.Coins.ToString();
+    }
+
     // Update is called once per frame
     void Update()
     {

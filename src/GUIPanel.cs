@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using MEC;
 using Prirarix.Base;
 using UnityEngine;
 
@@ -32,6 +34,22 @@ public abstract class GUIPanel : GUIPanelBase
 
 	protected override void destroyed()
 	{
+	}
+
+	public GUIPanels Manager
+	{
+		get { return GUIManager.instance; }
+	}
+
+	// Runs setter with ease(t) for t from 0 to 1 over duration seconds.
+	protected static IEnumerator<float> DoEaseValue(float duration, Func<float, float> ease, Action<float> setter)
+	{
+		for (float t = 0f; t < duration; t += Timing.DeltaTime)
+		{
+			setter(ease(t / duration));
+			yield return Timing.WaitForOneFrame;
+		}
+		setter(ease(1f));
 	}
 
 	// The close has finished: the panel leaves the manager and is destroyed.

@@ -6,8 +6,6 @@ using MEC;
 using TMPro;
 using UnityEngine.UI;
 using static PlayerData;
-using Firebase.Firestore;
-using Firebase.Functions;
 
 public class GUIPanels : GUIPanelsBase
 {

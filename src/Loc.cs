@@ -10,6 +10,12 @@ public class Loc
 	/// </summary>
 	public static Loc instance;
 
+	// Text styles that Localize wraps a text in.
+	public enum Tags
+	{
+		font_3_white,
+	}
+
 	private string allTranslations;
 
 	private string allTranslationsOverride;

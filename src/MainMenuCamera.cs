@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using Prirarix.Base;
-using Prirarix.Game;
-using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using MEC;
-using JobQueue;
+using static JobQueue;
 using System.Collections.Generic;
 using static PlayerData;
 using Prirarix.Base;

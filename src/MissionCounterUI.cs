@@ -30,6 +30,9 @@ public class MissionCounterUI : MonoBehaviour
     
     public Slider ProgressBar;
     public TMP_Text MissionTitle;
+    // Where a collected mission item flies to, and the points it flies through.
+    public GameObject MissionFlyUI;
+    public GameObject flyPointGroup;
     
     private int starEnabled;
     private float ProgressShowTime;

@@ -576,6 +576,7 @@ void Update ()
         Effect_Landing_Cloud, 
         Particle_Emoji,
         Effect_Fall_Down, 
+        ButtonBeat,
         MAX
     }
 

@@ -1,6 +1,5 @@
 using System;
 using Prirarix.UserDataHandling;
-using Sirenix.OdinInspector;
 using UnityEngine;
 
 /// <summary>

@@ -1,11 +1,8 @@
 using Cinemachine;
 using Prirarix;
 using Prirarix.Base;
-using Prirarix.GUI;
 using Prirarix.Input;
-using Prirarix.Misc;
 using Prirarix.UserDataHandling;
-using Prirarix.VFX;
 using Structs;
 using TMPro;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Prirarix.Base;
-using Prirarix.GUI;
 using TMPro;
 using UnityEngine;
 

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Prirarix;
 using Prirarix.Base;
-using Prirarix.GUI;
-using Prirarix.Misc;
 using Structs;
 using TMPro;
 using UnityEngine;

@@ -1,7 +1,5 @@
 using Prirarix;
 using Prirarix.Base;
-using Prirarix.GUI;
-using Prirarix.Misc;
 using Structs;
 using TMPro;
 using UnityEngine;

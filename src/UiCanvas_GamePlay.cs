@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using MEC;
 using Pooling;
+using Prirarix.Base;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -230,7 +231,7 @@ public class UiCanvas_GamePlay : GUIPanel
         if (distanceIncreased)
         {
             this.freeRunDistance = (int)(distanceRan * 0.001f);
-            this.FreerunDistanceText.text = string.Format(Loc.GetText(Loc.ID.TET_GAMEPLAY_RUNCOUNTERFREERUNPANEL),
+            this.FreerunDistanceText.text = string.Format(LocManager.GetText("TET_GAMEPLAY_RUNCOUNTERFREERUNPANEL"),
                 this.freeRunDistance.ToString("0").AddColor(this.DistanceBar.color));
         }
     }
@@ -319,7 +320,7 @@ public class UiCanvas_GamePlay : GUIPanel
 
         // The race clock is stopped before the summary gets raceTime.
         MusicPlayerSingleton.Instance.CurrentPlayer.overallRacingTime.Stop();
-        this.Manager.PushPanel(Enums.GUIPanels.RaceSummaryPanel, new AsyncLoad[0],
+        this.Manager.PushPanel(GUIPANEL.UiCanvas_GameOver, new AsyncLoad[0],
             new object[] { finalPos, newRecord, raceTime });
         this.FlashPanel.gameObject.SetActive(false);
     }
@@ -359,8 +360,8 @@ public class UiCanvas_GamePlay : GUIPanel
         yield return null;
         // The summary is pushed only after this panel has closed, so the two never stand open
         // together.
-        yield return this.Manager.WaitClosePanel((int)this.panelId);
-        this.Manager.PushPanel(Enums.GUIPanels.RaceSummaryPanel, new AsyncLoad[0],
+        yield return this.Manager.WaitClosePanel((int)this.id);
+        this.Manager.PushPanel(GUIPANEL.UiCanvas_GameOver, new AsyncLoad[0],
             new object[] { finalPos, newRecord, raceTime });
     }
 
@@ -622,8 +623,8 @@ public class UiCanvas_GamePlay : GUIPanel
             {
                 this.RewardPopUp.GetChild(0).GetChild(0).GetComponent<TextMeshProUGUI>().text = string.Format(
                     "{0} -> {1}",
-                    Loc.GetText(JobHandler.currentPlayer.previousStaminaLevel.levelName)
-                        .Localize(Loc.Tags.font_3_white), Loc.GetText(JobHandler.currentPlayer.staminaLevel.levelName)
+                    LocManager.GetText(JobHandler.currentPlayer.previousStaminaLevel.levelName)
+                        .Localize(Loc.Tags.font_3_white), LocManager.GetText(JobHandler.currentPlayer.staminaLevel.levelName)
                         .Localize(Loc.Tags.font_3_white));
                 this.RewardPopUp.GetChild(0).GetChild(2).gameObject.SetActive(false);
                 this.RewardPopUp.GetChild(0).GetChild(1).gameObject.SetActive(false);

@@ -1,4 +1,4 @@
-using ResLoad;
+using static ResLoad;
 using UnityEngine;
 using UnityEngine.UI;
 using Prirarix.Base;

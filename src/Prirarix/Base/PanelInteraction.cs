@@ -1,5 +1,4 @@
 using Prirarix.Input;
-using Prirarix.Tweener;
 using UnityEngine;
 
 namespace Prirarix.Base

@@ -1,15 +1,7 @@
-using HyperBrawl;
 using Prirarix.Database;
-using Prirarix.Debug;
-using Prirarix.GameDatabase.Enums;
-using Prirarix.Graphics.Walls;
 using System;
-using UI.InventoryAndShop;
-using UI.MainMenu.Modal;
-using UI.MissionArea;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.UIElements;
 
 namespace Prirarix.Input
 {
@@ -68,7 +60,7 @@ namespace Prirarix.Input
                 // below runs either way.
                 if (UIFunctionalityHelper.showingMenu == false)
                 {
-                    Debug.DebugLog("InMenuClickDown");
+                    Debug.Log("InMenuClickDown");
                     ModalSwiper.ConfirmModalBegin();
                 }
                 // do it for both the began and the hold inputs because in extremely rare circumstances
@@ -81,7 +73,7 @@ namespace Prirarix.Input
                 // regardless.
                 if (UIFunctionalityHelper.showingMenu == false)
                 {
-                    Debug.DebugLog("InMenuClickUp");
+                    Debug.Log("InMenuClickUp");
                     HandleButtonReleaseAction(info);
                 }
                 if (ModalSwiper.isFocused)
@@ -100,7 +92,7 @@ namespace Prirarix.Input
                 // print their enum name.
                 if (phase == TouchPhase.Began) eventString = "ClickDown";
                 else if (phase == TouchPhase.Ended) eventString = "ClickUp";
-                Debug.DebugLog("InGameTouch event: " + eventString);
+                Debug.Log("InGameTouch event: " + eventString);
             }
 
             // Swipes are checked only on touch start, while the mission interface shows and

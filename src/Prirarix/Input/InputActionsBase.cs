@@ -8,6 +8,7 @@ namespace Prirarix.Input
 	{
 		protected virtual void Awake()
 		{
+			instance = this;
 		}
 
 		/// <summary>

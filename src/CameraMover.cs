@@ -1,0 +1,4 @@
+public static class CameraMover
+{
+	public static MobileCamera mobileCameraScript;
+}

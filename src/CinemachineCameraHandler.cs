@@ -1,0 +1,5 @@
+public static class CinemachineCameraHandler
+{
+	public static bool mainCinemachineCameraActive;
+	public static MobileCamera mobileCameraScript;
+}

@@ -1,0 +1,10 @@
+namespace Enums
+{
+	public enum ContentPreLoad
+	{
+		None,
+		TicketIndicator,
+		CandyJump,
+		LowerMinigameHint,
+	}
+}

@@ -1,0 +1,8 @@
+namespace Enums
+{
+	public enum ContentToSpawn
+	{
+		None,
+		TicketPopup_Prod,
+	}
+}

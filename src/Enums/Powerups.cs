@@ -1,0 +1,9 @@
+namespace Enums
+{
+	public enum Powerups
+	{
+		None,
+		StaminaOvercharge,
+		FakeCoin,
+	}
+}

@@ -1,0 +1,4 @@
+// A runner whose race comes from the server rather than from local input.
+public class JobHTTPPlayer : JobPlayer
+{
+}

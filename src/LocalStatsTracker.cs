@@ -1,0 +1,7 @@
+using System;
+
+public static class LocalStatsTracker
+{
+	// Called when the local runner reaches first place.
+	public static Action ReportFirstPlace;
+}

@@ -1,0 +1,8 @@
+namespace Prirarix
+{
+	public static class GameData
+	{
+		// Time.time when the current scene opened.
+		public static float TimeOfSceneOpened;
+	}
+}
