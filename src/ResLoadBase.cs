@@ -6,7 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using Prirarix.Base;
 #if !UNITY_WEBGL || UNITY_EDITOR
-using Prirarix.IO;
 #endif
 using System.Runtime.InteropServices.ComTypes;
 using UnityEngine;
@@ -24,6 +23,7 @@ public abstract class ResLoadBase : MonoBehaviour
 
 	protected virtual void Awake()
 	{
+		_instance = this;
 	}
 
 	public static ResLoadBase _instance;
