@@ -10,8 +10,8 @@ namespace UnityEngine
         public static bool developerConsoleVisible { get; set; }
         internal static void Write(LogType type, string text, string stack)
         {
-            string prefix = type switch { LogType.Log => "", LogType.Warning => "Warning: ", LogType.Assert => "Assert: ", _ => "Error: " };
-            string line = (prefix + text).Replace("\r", "").Replace("\n", " | ");
+            string prefix = type switch { LogType.Log => "", LogType.Warning => "Warning: ", LogType.Assert => "Assert: ", LogType.Exception => "Exception: ", _ => "Error: " };
+            string line = (prefix + text + (type == LogType.Exception && stack != null ? " | " + stack.Trim() : "")).Replace("\r", "").Replace("\n", " | ");
             lock (typeof(Debug)) Console.Out.WriteLine(line);
             Application.Raise(text, stack ?? "", type);
         }
@@ -25,7 +25,7 @@ namespace UnityEngine
         public static void LogError(object message) => Write(LogType.Error, S(message), null);
         public static void LogError(object message, Object context) => LogError(message);
         public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-        public static void LogException(Exception exception) => Write(LogType.Exception, exception.GetType().FullName + ": " + exception.Message + " | " + exception.StackTrace?.Trim().Replace("\n", " <"), exception.StackTrace);
+        public static void LogException(Exception exception) => Write(LogType.Exception, exception.GetType().FullName + ": " + exception.Message, exception.StackTrace);
         public static void LogException(Exception exception, Object context) => LogException(exception);
         public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", null); }
         public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, S(message), null); }

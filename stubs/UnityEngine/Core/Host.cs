@@ -88,9 +88,10 @@ namespace UnityEngine
             if (Object.IsNull(g)) return null;
             if (type == typeof(Transform)) return g.transform;
             if (type == typeof(RectTransform)) return ToRect(g);
+            if (type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type)) { Debug.LogError($"AddComponent: {type.Name} can't be added"); return null; }
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var req in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-                    if (req != null && g.GetComponent(req) == null) AddComponent(g, req);
+                    if (req != null && !req.IsAbstract && g.GetComponent(req) == null) AddComponent(g, req);
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(g, c);
             Refresh(c);

@@ -14,7 +14,7 @@ namespace UnityEngine
         static partial void PhysicsStep();
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         static readonly List<AsyncOperation> s_Ops = new List<AsyncOperation>();
-        sealed class InvokeEntry { public MonoBehaviour mb; public string name; public double time; public float rate; }
+        sealed partial class InvokeEntry { public MonoBehaviour mb; public string name; public double time; public float rate; }
         static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         static bool s_InFrame;
         internal static bool s_Quit;

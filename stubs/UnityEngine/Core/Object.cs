@@ -63,5 +63,5 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)]
-    internal sealed class NoCopyAttribute : Attribute { }
+    internal sealed partial class NoCopyAttribute : Attribute { }
 }

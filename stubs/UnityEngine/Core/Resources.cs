@@ -8,7 +8,7 @@ namespace UnityEngine
     public partial class ResourceRequest : AsyncOperation
     {
         internal Object m_Asset;
-        public Object asset => m_Asset;
+        public Object asset { get { Complete(); return m_Asset; } }
     }
 
     public partial class Resources

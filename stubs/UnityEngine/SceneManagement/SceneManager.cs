@@ -30,7 +30,7 @@ namespace UnityEngine.SceneManagement
 
     public partial class SceneManager
     {
-        internal sealed class Data { public int handle, buildIndex; public string name; public bool loaded; }
+        internal sealed partial class Data { public int handle, buildIndex; public string name; public bool loaded; }
         internal static readonly List<(string name, Action build)> s_Defs = new List<(string, Action)>();
         internal static readonly List<Data> s_Loaded = new List<Data>();
         internal static int s_Active, s_NextHandle;
