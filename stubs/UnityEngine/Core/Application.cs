@@ -30,7 +30,6 @@ namespace UnityEngine
         [ThreadStatic] static bool s_InLog;
         internal static int s_MainThread = Environment.CurrentManagedThreadId;
         internal static void RaiseQuitting() => quitting?.Invoke();
-        internal static void RaiseLowMemory() => lowMemory?.Invoke();
         internal static void ResetAll() { logMessageReceived = null; logMessageReceivedThreaded = null; lowMemory = null; quitting = null; targetFrameRate = -1; }
 
         public static string persistentDataPath

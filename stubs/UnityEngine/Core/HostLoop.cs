@@ -16,7 +16,6 @@ namespace UnityEngine
         static readonly List<AsyncOperation> s_Ops = new List<AsyncOperation>();
         sealed partial class InvokeEntry { public MonoBehaviour mb; public string name; public double time; public float rate; }
         static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
-        static bool s_InFrame;
         internal static bool s_Quit;
         public static int FrameCount => Time.frameCount;
 
@@ -31,7 +30,6 @@ namespace UnityEngine
         static void Frame()
         {
             Time.Advance();
-            s_InFrame = true;
             Input.BeginFrame();
             foreach (var op in s_Ops.ToArray()) op.Tick();
             RunStarts();
@@ -53,7 +51,6 @@ namespace UnityEngine
             foreach (var b in s_Behaviours.ToArray()) if (b.m_OnEnabled && b.m_Started) Call(b, "LateUpdate");
             Resume(c => c.m_Wait is WaitForEndOfFrame);
             FlushDestroyQueue();
-            s_InFrame = false;
         }
         static void RunStarts()
         {
@@ -224,7 +221,6 @@ namespace UnityEngine
             foreach (var so in s_Scriptables.ToList()) DestroyNow(so);
             s_Objects.Clear(); s_Behaviours.Clear(); s_Scriptables.Clear(); s_Pending.Clear(); s_Suspend = 0; s_Building = 0;
             s_Coroutines.Clear(); s_Invokes.Clear(); s_Ops.Clear(); s_DestroyQueue.Clear();
-            s_Quit = false; s_QuitDone = false; s_InFrame = false;
             SceneManager.ResetAll(); Resources.ResetAll(); Time.Reset(); Input.ResetAll(); Random.InitState(0); Application.ResetAll(); PlayerPrefs.ResetAll();
         }
     }
