@@ -25,6 +25,7 @@ namespace UnityEngine
         public static void Step(int frames)
         {
             Application.s_MainThread = Environment.CurrentManagedThreadId;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(s_Context);
             for (int i = 0; i < frames && !s_Quit; i++) Frame();
         }
         static void Frame()
@@ -47,6 +48,7 @@ namespace UnityEngine
             }
             foreach (var b in s_Behaviours.ToArray()) if (b.m_OnEnabled && b.m_Started) Call(b, "Update");
             RunInvokes();
+            s_Context.Drain();
             Resume(Ready);
             foreach (var b in s_Behaviours.ToArray()) if (b.m_OnEnabled && b.m_Started) Call(b, "LateUpdate");
             Resume(c => c.m_Wait is WaitForEndOfFrame);
@@ -220,7 +222,7 @@ namespace UnityEngine
             foreach (var g in s_Objects.Where(g => !g.m_Destroyed && g.transform.m_Parent == null).ToList()) DestroyNow(g);
             foreach (var so in s_Scriptables.ToList()) DestroyNow(so);
             s_Objects.Clear(); s_Behaviours.Clear(); s_Scriptables.Clear(); s_Pending.Clear(); s_Suspend = 0; s_Building = 0;
-            s_Coroutines.Clear(); s_Invokes.Clear(); s_Ops.Clear(); s_DestroyQueue.Clear();
+            s_Coroutines.Clear(); s_Invokes.Clear(); s_Ops.Clear(); s_DestroyQueue.Clear(); s_Context.queue.Clear();
             SceneManager.ResetAll(); Resources.ResetAll(); Time.Reset(); Input.ResetAll(); Random.InitState(0); Application.ResetAll(); PlayerPrefs.ResetAll();
         }
     }
