@@ -79,7 +79,8 @@ public class JobQueue
     /// <summary>
     /// Runs the queued jobs in order, once per frame, within maxSeconds (at most MaxSecondsPerFrame).
     /// A job's dependencies run before it. Done removes the job, CallAgain calls it again while
-    /// time is left, YieldFrame ends the frame's work, AsyncLoad (and InQueue) move on to the next job.
+    /// time is left, YieldFrame ends the frame's work (order is kept), AsyncLoad (and InQueue) leave
+    /// the job for the next frame and go on to the next one.
     /// </summary>
     public void Update(float maxSeconds)
     {
