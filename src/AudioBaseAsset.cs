@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Prirarix.Base;
 using UnityEngine;
 
@@ -8,4 +9,12 @@ using UnityEngine;
 public class AudioBaseAsset : ScriptableObject
 {
     public AudioEffectClips[] effectClips;
+    public List<ClipReplacement> audioClipReplacements = new List<ClipReplacement>();
+
+    [System.Serializable]
+    public class ClipReplacement
+    {
+        public int srcClip;
+        public List<string> replacements = new List<string>();
+    }
 }

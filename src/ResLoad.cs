@@ -191,7 +191,7 @@ void Update ()
     public MissionListing FindMissionConfigByID(string id) {
         for(int i = 0; i < allMissionConfig.Length; i++) {
             var missionConfig = allMissionConfig[i];
-            if(missionConfig.cfg.ID == id) {
+            if(missionConfig.ID == id) {
                 return missionConfig;
             }
         }
@@ -201,17 +201,17 @@ void Update ()
 
     public Sprite _getLoadedImage(LoadedImages imageName) {
         switch(imageName) {
-        case LoadedImages.GreenIndicator:		return spritesLinkerAsset.MainSpritesArray[SpriteArrays.Sprites.Indicator_Correct];
-        case LoadedImages.YellowIndicator:		return spritesLinkerAsset.MainSpritesArray[SpriteArrays.Sprites.Indicator_Neutral];
+        case LoadedImages.GreenIndicator:		return spritesLinkerAsset.LoadedImages[(int)Images.Icon_Checkmark];
+        case LoadedImages.YellowIndicator:		return spritesLinkerAsset.LoadedImages[(int)Images.Icon_QuestionMarks_Yellow];
         default:			
             Debug.LogWarning("Unknown loaded image passed " + imageName);
-            return spritesLinkerAsset.MainSpritesArray[SpriteArrays.Sprites.Object_Empty]; // To reduce console spam and because some passed in differ per platforms
+            return spritesLinkerAsset.LoadedImages[(int)Images.None]; // To reduce console spam and because some passed in differ per platforms
         }
     }
 
     public static Sprite GetImage(Images imageName) {
         if (instance == null) return null;
-        var result = instance.spritesLinkerAsset.MainSpritesArray[(SpriteArrays.Sprites)imageName];
+        var result = instance.spritesLinkerAsset.LoadedImages[(int)imageName];
 #if UNITY_EDITOR
         if (result == null)
             Debug.LogWarning("Asset not found -> " + imageName.ToString());
@@ -219,6 +219,18 @@ void Update ()
         return result;
     }
     
+    public class GlobalTypeItems {
+        public Sprite Sprite;
+    }
+
+    public static GlobalTypeItems ItemAssetsForGlobalType(Prirarix.Base.GLOBALTYPE globalType) {
+        foreach (var info in instance.globalTypeInfoAsset.infos) {
+            if (info.myGlobalType == globalType)
+                return new GlobalTypeItems { Sprite = GetImage(info.image) };
+        }
+        return null;
+    }
+
     public static Sprite GetImageWithGlobalType(Prirarix.Base.GLOBALTYPE globalType) {
         var itemGroup = ItemAssetsForGlobalType(globalType);
         
@@ -235,7 +247,7 @@ void Update ()
     
     public static AsyncLoad GetImageAsync(Images image) {
         if (instance == null) return null;
-        return instance.runtimeTextureAtlaser.GetAsync(image);
+        return new AsyncLoad { asset = GetImage(image) };
     }
     
     IEnumerator ResourceLoadAudioEffectFiles(Prirarix.Base.AudioEffectClips[] audioFiles) {
@@ -299,7 +311,7 @@ void Update ()
     }
 
     public AudioClip getAudioMusicClip(Prirarix.Base.BackgroundMusic type) {
-        int clip = type == Prirarix.Base.BackgroundMusic.Main_Menu ? 
+        int clip = type == Prirarix.Base.BackgroundMusic.Menu ? 
             (UnityEngine.Random.Range(0, 2) == 0 ? (int)Prirarix.Base.AudioEffectClips.Music_MainMenu_01 : (int)Prirarix.Base.AudioEffectClips.Music_MainMenu_02) : 
             (UnityEngine.Random.Range(0, 3) == 0 ? (int)Prirarix.Base.AudioEffectClips.Music_InGame_01 : 
             (UnityEngine.Random.Range(0, 2) == 0 ? (int)Prirarix.Base.AudioEffectClips.Music_InGame_02 : (int)Prirarix.Base.AudioEffectClips.Music_InGame_03));
@@ -325,8 +337,8 @@ void Update ()
     #region structure
 
     public static Transform GetRandomLaneObject(Site site, LaneObjectType type, bool usesSharedAsset) {
-        var cache = instance.laneObjectInfoAsset.Lookup(site, type);
-        var index = UnityEngine.Random.Range(0, cache.SiteInfos[(short)site].assetCount);
+        var cache = instance.DictSiteToDictLaneObjectPrefab[site];
+        var index = UnityEngine.Random.Range(0, cache.Count);
         return GetLaneObject(site, type, usesSharedAsset, index, null);
     }
 
@@ -338,7 +350,7 @@ void Update ()
 
     public static AsyncLoad GetLaneObjectAsync(Site site, LaneObjectType type, bool usesSharedAsset, int assetIndex, string assetName) {
         return usesSharedAsset ? 
-            instance.runtimeTextureAtlaser.GetAsync(GetLaneObjectCached(site, type, true, assetIndex, assetName)) : 
+            new AsyncLoad { asset = GetLaneObjectCached(site, type, true, assetIndex, assetName) } : 
             ExtensionMethods.LoadAsync(GetLaneObjectPath(site, type, usesSharedAsset, assetIndex, assetName));
     }
 
@@ -366,33 +378,33 @@ void Update ()
     public static string GetLaneObjectPath(Site site, LaneObjectType type, bool usesSharedAsset, int assetIndex, string assetName) {
         switch (type)
         {
-            case LaneObjectType.LaneObject_Collectable_PU: return "PU/Collectables/CollectablePower_" + assetIndex;
-            case LaneObjectType.LaneObject_Collectable_Coin: return "Collectables/Coin_" + assetIndex;
-            case LaneObjectType.LaneObject_Collectable_Token: return "Collectables/Challenge_" + assetIndex;
-            case LaneObjectType.LaneObject_Collectable_Stamp: return "Collectables/Stamp";
-            case LaneObjectType.LaneObject_Collectable_CharacterShard: return "Collectables/VillianShard_" + assetIndex;
-            case LaneObjectType.LaneObject_Obstacle_Small:
+            case LaneObjectType.Collectable_PowerUp: return "PU/Collectables/CollectablePower_" + assetIndex;
+            case LaneObjectType.Collectable_Coin: return "Collectables/Coin_" + assetIndex;
+            case LaneObjectType.Collectable_MissionTargetSpecific: return "Collectables/Challenge_" + assetIndex;
+            case LaneObjectType.Collectable_Stamp: return "Collectables/Stamp";
+            case LaneObjectType.Collectable_CharacterShard: return "Collectables/VillianShard_" + assetIndex;
+            case LaneObjectType.Obstacle_H1:
 #if UNITY_EDITOR
                 if (assetName == null || assetName == "None")
                     Debug.LogError(string.Concat("AssetName is NULL -> ", site, "/", type));
 #endif
                 return string.Concat("Structures/", site, "/Obstacles/" + assetName);
-            case LaneObjectType.LaneObject_Obstacle_Medium:
+            case LaneObjectType.Obstacle_H2:
 #if UNITY_EDITOR
               if (assetName == null || assetName == "None")
                   Debug.LogError(string.Concat("AssetName is NULL -> ", site, "/", type));
 #endif
                 return string.Concat("Structures/", site, "/Obstacles/" + assetName);
-            case LaneObjectType.LaneObject_Obstacle_Large: 
+            case LaneObjectType.Obstacle_H3: 
 #if UNITY_EDITOR
                 if (assetName == null || assetName == "None")
                     Debug.LogError(string.Concat("AssetName is NULL -> ", site, "/", type));
 #endif
                 return string.Concat("Structures/", site, "/Obstacles/", assetName);
-            case LaneObjectType.LaneObject_Prop_Large: return string.Concat("Structures/", site, "/Props/Large/" + assetName);
-            case LaneObjectType.LaneObject_Prop_Small: return string.Concat("Structures/", site, "/Props/Small/" + assetName);
-            case LaneObjectType.LaneObject_HonoluluRush: return "Collectables/HonoluluRush";
-            case LaneObjectType.LaneObject_SeoulOlympics: return "Collectables/SeoulOlympics";
+            case LaneObjectType.Prop_Large: return string.Concat("Structures/", site, "/Props/Large/" + assetName);
+            case LaneObjectType.Prop_Small: return string.Concat("Structures/", site, "/Props/Small/" + assetName);
+            case LaneObjectType.HonoluluRush: return "Collectables/HonoluluRush";
+            case LaneObjectType.SeoulOlympics: return "Collectables/SeoulOlympics";
 #if UNITY_EDITOR
             default:
                 Debug.LogWarning("Need path for lane object " + type);
@@ -479,23 +491,23 @@ void Update ()
     
     public static Enums.LaneObjectAssetType GetLaneObjectAssetType(Enums.LaneObjectType type, bool editMode = false) {
         switch(type) {
-        case Enums.LaneObjectType.LaneObject_Obstacle_Biome:
-            return editMode ? Enums.LaneObjectAssetType.LaneObjectAsset_Site : Enums.LaneObjectAssetType.LaneObjectAsset_Structure;
-        case Enums.LaneObjectType.LaneObject_Collectable_CharacterShard:
-            return Enums.LaneObjectAssetType.LaneObjectAsset_Shard;
-        case Enums.LaneObjectType.LaneObject_Prop_Small:
-        case Enums.LaneObjectType.LaneObject_Prop_Large:
-            return editMode ? Enums.LaneObjectAssetType.LaneObjectAsset_Site : Enums.LaneObjectAssetType.LaneObjectAsset_StructureProp;
+        case Enums.LaneObjectType.Obstacle_Biome:
+            return editMode ? Enums.LaneObjectAssetType.Site : Enums.LaneObjectAssetType.Obstacle;
+        case Enums.LaneObjectType.Collectable_CharacterShard:
+            return Enums.LaneObjectAssetType.Collectable;
+        case Enums.LaneObjectType.Prop_Small:
+        case Enums.LaneObjectType.Prop_Large:
+            return editMode ? Enums.LaneObjectAssetType.Site : Enums.LaneObjectAssetType.Prop;
 
-        case Enums.LaneObjectType.LaneObject_Collectable_PU:
-        case Enums.LaneObjectType.LaneObject_Collectable_Coin:
-        case Enums.LaneObjectType.LaneObject_Collectable_Token:
-        case Enums.LaneObjectType.LaneObject_Collectable_Stamp:
-        case Enums.LaneObjectType.LaneObject_HonoluluRush:
-        case Enums.LaneObjectType.LaneObject_SeoulOlympics:
-            return Enums.LaneObjectAssetType.LaneObjectAsset_Collectable;
+        case Enums.LaneObjectType.Collectable_PowerUp:
+        case Enums.LaneObjectType.Collectable_Coin:
+        case Enums.LaneObjectType.Collectable_MissionTargetSpecific:
+        case Enums.LaneObjectType.Collectable_Stamp:
+        case Enums.LaneObjectType.HonoluluRush:
+        case Enums.LaneObjectType.SeoulOlympics:
+            return Enums.LaneObjectAssetType.Collectable;
         default:
-            return Enums.LaneObjectAssetType.LaneObjectAsset_Unknown;
+            return Enums.LaneObjectAssetType.None;
         }
     }
     
@@ -503,7 +515,7 @@ void Update ()
         string prefabPath = null;
         
         switch(repairableType) {
-        case Enums.RepairableType.Repairable_Charger:
+        case Enums.RepairableType.Charger:
             prefabPath = "RepairableObjects/Repairable_Charger";
             break;
         }
@@ -512,7 +524,7 @@ void Update ()
     }
     
     public static bool IsLaneObjectPowerUp(Enums.LaneObjectType laneObjectType) {
-        return laneObjectType == Enums.LaneObjectType.LaneObject_Collectable_PU;
+        return laneObjectType == Enums.LaneObjectType.Collectable_PowerUp;
     }
 
     public static string GetSiteTemplatePath(Site site) {
@@ -962,27 +974,27 @@ void Update ()
     #region API
 
     public CharacterInfoAsset.CharacterInfo GetCharacterInfo(Enums.Character character) {
-        return characterInfoAsset.characterInfos[character];
+        return characterInfoAsset.Characters[(int)character];
     }
 
     public Enums.Character GetCharacterOriginalType(Enums.Character character) {
-        Enums.Character result;
-        return characterInfoAsset.characterOriginalTypes.TryGetValue(character, out result) ? result : character;
+        Enums.Character result = characterInfoAsset.Characters[(int)character].CopyValuesFrom;
+        return result != Enums.Character.None ? result : character;
     }
 
     public static ResLoad instance { get; private set; }
 
-    public GeneralConfigsAsset generalConfigsAsset { get { return Instance.generalConfigsAsset; } }
+    public GeneralConfigsAsset generalConfigsAsset { get { return instance.GeneralConfigs; } }
     #endregion
 
     public static Enums.Theme GetThemeFromSite(Enums.Site site) {
-        var themeInfoAssets = instance.themeInfoAsset.lookupToSites;
-        return themeInfoAssets[site];
+        var themeInfoAssets = instance.themeInfoAsset;
+        return themeInfoAssets.GetSiteTheme(site);
     }
 
     public Prirarix.Skills.ItemAsset FindItemAsset(Prirarix.Base.GLOBALTYPE globalType)
     {
-        var itemAssets = Instance.ItemAssetsDict;
+        var itemAssets = instance.ItemAssetsDict;
 
         Prirarix.Skills.ItemAsset result;
         foreach (var pair in itemAssets) {

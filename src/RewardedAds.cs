@@ -173,7 +173,7 @@ public class RewardedAds
         Debug.Log("Ad: " + "User Rewarded");
         
         // This class is not a MonoBehaviour, so the coroutine runs on AdsController.
-        AdsController.Instance.StartCoroutine(WaitForRewardCallback(e));
+        AdsController.instance.StartCoroutine(WaitForRewardCallback(e));
     }
     
     /// <summary>

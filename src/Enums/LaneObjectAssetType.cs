@@ -10,6 +10,7 @@ namespace Enums
 		// Token: 0x04002083 RID: 8323
 		Obstacle,
 		// Token: 0x04002084 RID: 8324
-		Prop
+		Prop,
+		Site
 	}
 }

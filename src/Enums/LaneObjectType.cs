@@ -165,8 +165,15 @@ namespace Enums
         BossFight_Obstacle_Flame = 500,
         [Il2CppDummyDll.Token(Token = "0x40020D2")]
         Collectable_BossFightRocket,
+        Collectable_Stamp,
+        Collectable_CharacterShard,
+        Prop_Large,
+        Prop_Small,
+        HonoluluRush,
+        SeoulOlympics,
+        Obstacle_Biome,
         /// <summary>
-        /// COUNT is 502, one past the largest value, but there are only 73 members. An array sized
+        /// COUNT is 509, one past the largest value, but there are only 80 members. An array sized
         /// by COUNT and indexed by this enum has mostly unused slots.
         /// </summary>
         [Il2CppDummyDll.Token(Token = "0x40020D3")]

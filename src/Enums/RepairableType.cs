@@ -33,6 +33,7 @@ namespace Enums {
 		Stage_14_Computer_Generator_and_Wiring,
 		// Token: 0x040022C4 RID: 8900
 		Stage_15_All_Power_Up,
+		Charger,
 		// Token: 0x040022C5 RID: 8901
 		COUNT
 	}

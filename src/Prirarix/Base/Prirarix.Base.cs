@@ -198,7 +198,28 @@ namespace Prirarix.Base
 		[Token(Token = "0x4002E34")]
 		VO_OmNom_scream_02 = 89,
 		[Token(Token = "0x4002E35")]
-		VO_OmNom_scream_03 = 90
+		VO_OmNom_scream_03 = 90,
+		CollectCoin1 = 91,
+		CollectCoin2 = 92,
+		CollectCoin3 = 93,
+		CollectCoin4 = 94,
+		CollectCoin5 = 95,
+		CollectCoin6 = 96,
+		CollectCoin7 = 97,
+		CollectCoin8 = 98,
+		CollectCoin9 = 99,
+		CollectCoin10 = 100,
+		CollectCoin11 = 101,
+		CollectCoin12 = 102,
+		CollectCoin13 = 103,
+		CollectCoin14 = 104,
+		CollectCoin15 = 105,
+		CollectCoin16 = 106,
+		Music_MainMenu_01 = 107,
+		Music_MainMenu_02 = 108,
+		Music_InGame_01 = 109,
+		Music_InGame_02 = 110,
+		Music_InGame_03 = 111
 	}
 	// Namespace: Prirarix.Base
 	[Token(Token = "0x2000502")]

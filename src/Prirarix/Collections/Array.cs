@@ -19,6 +19,21 @@ namespace Prirarix.Collections
 		[FieldOffset(Offset = "0x0")]
 		private T[] Values;
 
+		public Array()
+		{
+		}
+
+		public Array(int capacity)
+		{
+			StartCapacity = capacity;
+			Values = new T[capacity];
+		}
+
+		public int Length
+		{
+			get { return Values == null ? 0 : Values.Length; }
+		}
+
 		[Token(Token = "0x6001C00")]
 		public void Set(int index, T value)
 		{

@@ -120,6 +120,18 @@ namespace Prirarix.Collections
 		/// <summary>
 		/// Removing moves the last entry into the freed slot; the index returned is that slot (-1: no key).
 		/// </summary>
+		public bool TryGetValue(short key, out T value)
+		{
+			value = Get(key);
+			return value != null;
+		}
+
+		public T this[short key]
+		{
+			get { return Get(key); }
+			set { AddOverride(key, value); }
+		}
+
 		private int IndexOf(short key)
 		{
 			for (int i = 0; i < _Count; i++)
