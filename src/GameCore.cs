@@ -9,9 +9,9 @@ public static class GameCore
 	{
 		while (!SceneManager.GetSceneByName(Keyword.MENU_SCENE).isLoaded)
 			yield return null;
-		Debug.Log("Main menu loaded");
 		MainBase._instance.loadMenu();
 		GUIManager.instance.ShowPanel(GUIPANEL.UiCanvas_Home);
+		Debug.Log("Main menu shown: " + MainBase._instance.gameState + ", " + GUIManager.instance.currentPanel);
 		LoadingBase._instance.LoadDone(LoadingBase.LoadProgress.MainMenuActivated);
 	}
 }

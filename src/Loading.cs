@@ -43,6 +43,7 @@ public class Loading : LoadingBase
 		{
 			loadScene.allowSceneActivation = true;
 			LoadDone(LoadProgress.InitSceneLoadDone);
+			Debug.Log("Loading: InitScene activated");
 		}
 	}
 
