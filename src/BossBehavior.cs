@@ -1,6 +1,4 @@
 using UnityEngine;
-using WSA;
-using WSA.Data;
 
 /// <summary>
 /// Base for a single boss state. Subclasses supply Init and the per-frame UpdateInternal.

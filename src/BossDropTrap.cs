@@ -1,6 +1,4 @@
 using UnityEngine;
-using WSA;
-using WSA.Data;
 
 /// <summary>
 /// Boss state for dropping traps, with duration and dropTime as its time fields.

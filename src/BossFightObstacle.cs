@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.GameActors.Players;
 public class BossFightObstacle : MonoBehaviour
 {
     private void Update()

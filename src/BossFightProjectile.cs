@@ -1,4 +1,3 @@
-using Game.Ai;
 using UnityEngine;
 public class BossFightProjectile : MonoBehaviour
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using WSA;
-using WSA.Data;
 
 /// <summary>
 /// Left-moving state with originalX, targetX and chainedState. Movement stays at the base default.

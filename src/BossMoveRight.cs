@@ -1,6 +1,4 @@
 using UnityEngine;
-using WSA;
-using WSA.Data;
 
 /// <summary>
 /// Right-moving counterpart of BossMoveLeft with the same fields. Movement stays at the base

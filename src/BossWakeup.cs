@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using WSA;
-using WSA.Data;
 
 public class BossWakeup : BossBehavior
 {

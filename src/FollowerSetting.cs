@@ -65,7 +65,6 @@ public class FollowerSetting
 	[Tooltip("Exit target setting")]
 	public FollowerSetting.FollowerSettingType transitionTo;
 
-	[HideInInspector]
 	public float distance
 	{
 		get

@@ -444,6 +444,8 @@ public class GeneralConfigsAsset : SerializedScriptableObject
         public MultiplayerController.GhostDataFinderSettings.GhostDataFindMode ghostDataFindMode;
 
         public float deltaNeededToDeadGhostToChangePosition;
+        public float BlockSize;
+        public int CyclicCharacterStartOffset;
     }
 
     [Serializable]

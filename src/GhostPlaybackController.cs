@@ -196,10 +196,12 @@ public class GhostPlaybackController : CharacterController
         // Index 1 is the centre lane offset, and cycle pushes the start back along the track.
         // Example: with BlockSize 10, CyclicCharacterStartOffset 2 and cycle 1, z = 4 - 10 * 3 =
         // -26 before rotation by the starting line.
-        return MatchManager.Instance.Center + MatchManager.Instance.mapTrackGenerator.startingLine.rotation * new Vector3(
-            MatchManager.Instance.GameLogic.laneOffsetX * GameClientSettings.Instance.LaneWidthOffset * (index - 1),
+        Transform startingLine = LevelController.instance.StartingPosition;
+        GeneralConfigsAsset.MultiplayerSettings settings = ResLoad.instance.GeneralConfigs.multiplayerSettings;
+        return startingLine.position + startingLine.rotation * new Vector3(
+            LevelController.LaneWidth * (index - 1),
             0,
-            4.0f - GameClientSettings.Instance.BlockSize * (GameClientSettings.Instance.CyclicCharacterStartOffset * cycle + 1));
+            4.0f - settings.BlockSize * (settings.CyclicCharacterStartOffset * cycle + 1));
     }
 
     public int GetFirstEventTimestamp()
@@ -213,7 +215,7 @@ public class GhostPlaybackController : CharacterController
         // only go up to the start of the last segment to calculate the finish line distance against
         GhostPositionEntry lastPos = MyDataReader.positions[MyDataReader.positions.Length - 15];
         // The projection onto GameLogicController.Z keeps only the distance along the track.
-        finalPosZ = Vector3.Dot(lastPos.pos, GameLogicController.Z);
+        finalPosZ = Vector3.Dot(lastPos.pos, Vector3.forward);
     }
 
     public void SetFinalTime()

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using Cinemachine;
 using Prirarix.GhostData;
-using Pcg;
 using UnityEngine;
 
 public class MainCharacterController : CharacterController

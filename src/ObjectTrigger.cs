@@ -1,8 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Prirarix.Extensions;
-using Prirarix.Gameplay;
+using System.Linq;
 using Prirarix.Input;
 using UnityEngine;
 using UnityEngine.Events;
@@ -112,9 +111,9 @@ public class ObjectTrigger : MonoBehaviour
 
     private bool PlayerDistanceSmallerThan(float dist)
 	{
-		if (Prirarix.Task.instance.bodyCharacter == null) return false;
+		if (LevelController.instance.MainCharacterController == null) return false;
 
-		return Vector3.Distance(Prirarix.Task.instance.bodyCharacter.transform.position, transform.position) < dist;
+		return Vector3.Distance(LevelController.instance.MainCharacterController.transform.position, transform.position) < dist;
 	}
 
 	/// <summary>
@@ -123,10 +122,10 @@ public class ObjectTrigger : MonoBehaviour
 	/// </summary>
 	private bool PlayerDistanceSmallerThan(float dist, bool compareX = true, bool compareY = true, bool compareZ = true)
 	{
-		if (Prirarix.Task.instance.bodyCharacter == null) return false;
+		if (LevelController.instance.MainCharacterController == null) return false;
 
 		Vector3 
-			a = Prirarix.Task.instance.bodyCharacter.transform.position,
+			a = LevelController.instance.MainCharacterController.transform.position,
 			b = transform.position;
 
 		if (compareX == false) a.x = 0;
