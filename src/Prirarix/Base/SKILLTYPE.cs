@@ -11,6 +11,9 @@ namespace Prirarix.Base
         SuperPowers,
         AlwaysActive,
         DocumentationSkill,
+        CopyActivationTransform,
+        InstanceInit,
+        EndSkillExecution,
         /// <summary>
         /// MAX is one past the last skill type, so keep it last.
         /// </summary>

@@ -39,5 +39,35 @@ namespace Prirarix.Skills
 
 			public SkillGroupActivation[] activations;
 		}
+
+		public override SkillActivationBase CreateActivation(SkillGroupActivation skillGroupActivation, byte skillIndex)
+		{
+			return FromPoolAndPlot<ActivateSkillGroupActivation>(skillGroupActivation, skillIndex);
+		}
+
+		/// <summary>
+		/// Starts the group count times, delayBetweenActivations apart; with blockBetweenEach the next one waits
+		/// until the previous one has ended.
+		/// </summary>
+		public override UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
+		{
+			var activation = (ActivateSkillGroupActivation)groupActivation.skillExecutionDatas[skillIndex].skillActivation;
+			if (blockBetweenEach && activation.currentActivation != null && activation.currentActivation.Active)
+				return UPDATE_STATUS.YieldFrame;
+			if (activation.count >= count)
+				return UPDATE_STATUS.Done;
+			if (activation.count > 0 && (activation.elapsed += Time.deltaTime) < delayBetweenActivations)
+				return UPDATE_STATUS.YieldFrame;
+			activation.elapsed = 0f;
+			SkillGroupActivation started = groupActivation.activations.AddSkillGroupExecution(skillGroupId, groupActivation.groupActivationId);
+			if (started.groupIndex != skillGroupId)
+			{
+				started.groupIndex = skillGroupId;
+				started.Activate();
+			}
+			activation.currentActivation = started;
+			activation.count++;
+			return activation.count >= count && !blockBetweenEach ? UPDATE_STATUS.Done : UPDATE_STATUS.YieldFrame;
+		}
 	}
 }

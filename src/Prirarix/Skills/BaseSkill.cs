@@ -125,6 +125,16 @@ public abstract class BaseSkill : ScriptableObject
     /// </summary>
     public virtual SkillActivationBase CreateActivation(SkillGroupActivation skillGroupActivation, byte skillIndex) => null;
 
+    /// <summary>
+    /// A new activation of type T, placed at skillIndex of the group activation.
+    /// </summary>
+    protected T FromPoolAndPlot<T>(SkillGroupActivation skillGroupActivation, byte skillIndex) where T : SkillActivationBase, new()
+    {
+        T activation = new T { skillGroupActivation = skillGroupActivation, skillIndex = skillIndex };
+        skillGroupActivation.skillExecutionDatas[skillIndex].skillActivation = activation;
+        return activation;
+    }
+
     // Called when final skill index is processed and at Update death is detected in SkillExecuter.ProcessAll.
     // So this will execute at the same time as SkillGroupActivation Dispose method is triggered.
     public virtual void SkillExecutionEnded(SkillGroupActivationBase groupActivation, byte skillIndex) {}

@@ -2,12 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.Serialization;
 using Prirarix.Base;
-using Stats;
-using Prirarix.Animals;
-using Prirarix.Battle;
-using Prirarix.Levels;
-using Prirarix.Progression;
-using Prirarix.UI;
 
 using CSSerializeAttributeField = UnityEngine.SerializeField;
 

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Prirarix.Skills;
 
-[SkillMeta(SkillName = "Copy Activation Position", SkillGroup = SKILLGROUP.SKILL, SkillType = SKILLTYPE.CopyActivationTransform)]
+[SkillMeta(SkillName = "Copy Activation Position", SkillGroup = SKILLGROUP.Instance, SkillType = SKILLTYPE.CopyActivationTransform)]
 [CreateAssetMenu(menuName = "Skill Mod/Copy Activation Transform", fileName = "CopyActivationTransform")]
 public sealed class CopyActivationPositionSkill : BaseSkill
 {
@@ -73,14 +73,14 @@ public sealed class CopyActivationPositionSkill : BaseSkill
     {
         ItemAssetActivations activations = groupActivation.activations;
         // Assumes the activation stored at skillIndex came from this skill's CreateActivation.
-        var activation = (Activation) activations.skillDataProvided.activations[skillIndex];
+        var activation = (Activation) groupActivation.skillExecutionDatas[skillIndex].skillActivation;
             
         Transform source;
         Transform destination;
             
         if (findSourceFromCaller)
         {
-            source = GameManager.Instance.GetTransform(activations.skillDataProvided.unitId);
+            source = (activations.sharedSkillData as ISkillData_Source)?.Get()?.transform;
             // A missing or destroyed caller transform ends the skill as Done without copying, so
             // the group still moves on.
             if (!source) return UPDATE_STATUS.Done;
@@ -103,7 +103,7 @@ public sealed class CopyActivationPositionSkill : BaseSkill
         {
             if (findTargetFromCaller)
             {
-                destination = activations.skillDataProvided.target;
+                destination = (activations.sharedSkillData as ISkillData_Instance)?.Instance;
                 if (!destination) return UPDATE_STATUS.Done;
             }
             else

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 namespace Prirarix.Skills;
 
-[SkillMeta(SkillName = "Create Instance", SkillGroup = SKILLGROUP.SKILL, SkillType = SKILLTYPE.InstanceInit)]
+[SkillMeta(SkillName = "Create Instance", SkillGroup = SKILLGROUP.Instance, SkillType = SKILLTYPE.InstanceInit)]
 [CreateAssetMenu(menuName = "Skill Mod/Instance Creation", fileName = "CreateInstanceSkill")]
 public sealed class CreateInstanceSkill : BaseSkill
 {
@@ -21,7 +21,7 @@ public sealed class CreateInstanceSkill : BaseSkill
     {
         ItemAssetActivations activations = groupActivation.activations;
         // The prefab is taken from assetManagerList, indexed by globalType.
-        GameObject prefab = GameManager.Instance.assetManagerList[(int) globalType];
+        GameObject prefab = Resources.Load<GameObject>(ResLoadBase.GetPrefabPath(globalType));
         // Parented to the executer. This overload keeps the prefab's local transform.
         Transform effectTransform = GameObject.Instantiate(prefab, groupActivation.activations.skillExecuter.transform).transform;
         
@@ -45,7 +45,7 @@ public sealed class CreateInstanceSkill : BaseSkill
         }
         
         // Each run spawns a new object and replaces the stored instance.
-        activations.skillDataProvided.instance = effectTransform;
+        if (activations.sharedSkillData is ISkillData_Instance instanceData) instanceData.Instance = effectTransform;
         return UPDATE_STATUS.Done;
     }
 

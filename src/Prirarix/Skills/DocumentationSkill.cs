@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 namespace Prirarix.Skills;
 
-[SkillMeta(SkillName = "Documentation", SkillGroup = SKILLGROUP.ETC, SkillType = SKILLTYPE.Documentation)]
+[SkillMeta(SkillName = "Documentation", SkillGroup = SKILLGROUP.Misc, SkillType = SKILLTYPE.DocumentationSkill)]
 [CreateAssetMenu(menuName = "Skill Mod/Documentation", fileName = "Documentation")]
 public sealed class DocumentationSkill : BaseSkill
 {

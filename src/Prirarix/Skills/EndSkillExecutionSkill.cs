@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Prirarix.Skills;
 
-[SkillMeta(SkillName = "End Skill Execution", SkillGroup = SKILLGROUP.ETC, SkillType = SKILLTYPE.EndSkillExecution)]
+[SkillMeta(SkillName = "End Skill Execution", SkillGroup = SKILLGROUP.Misc, SkillType = SKILLTYPE.EndSkillExecution)]
 [CreateAssetMenu(menuName = "Skill Mod/End Skill Execution", fileName = "EndSkillExecution")]
 public sealed class EndSkillExecutionSkill : BaseSkill
 {

@@ -35,7 +35,7 @@ public sealed class ItemAssetActivations
         
         for (var i = 0; i < itemAsset.SkillGroups.Count; i++)
         {
-            var skills = itemAsset.SkillGroups[i].skills;
+            var skills = itemAsset.SkillGroups[i].Skills;
             for (var n = 0; n < skills.Count; n++)
             {
                 var skill = skills[n];
@@ -331,13 +331,13 @@ public sealed class ItemAssetActivations
 
     public static string GetDebugString(SkillGroupActivationBase groupActivation, byte skillIndex)
     {
-        var skills = groupActivation.skillGroup.itemAsset.SkillGroups[groupActivation.skillGroup.skillGroupIndex].skills;
+        var skills = groupActivation.skillGroup.itemAsset.SkillGroups[groupActivation.skillGroup.skillGroupIndex].Skills;
         return $"SkillType|{skills[skillIndex].skillType.ToString()} GroupIndex|{groupActivation.skillGroup.skillGroupIndex} SkillIndex|{skillIndex}";
     }
     
     public static string GetDebugString(SkillGroupActivationBase groupActivation)
     {
-        var skills = groupActivation.skillGroup.itemAsset.SkillGroups[groupActivation.skillGroup.skillGroupIndex].skills;
+        var skills = groupActivation.skillGroup.itemAsset.SkillGroups[groupActivation.skillGroup.skillGroupIndex].Skills;
         return $"SkillType|{skills[groupActivation.currentSkillIndex].skillType.ToString()} GroupIndex|{groupActivation.skillGroup.skillGroupIndex} SkillIndex|{groupActivation.currentSkillIndex}";
     }
 }

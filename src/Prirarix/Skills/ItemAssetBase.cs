@@ -29,7 +29,7 @@ public class ItemAssetBase : ExtendedStructArrayScriptableObject
     /// asked for.
     /// </summary>
     public ItemStat GetStatValues(STATTYPE statType) => stats[(byte)statType];
-    public float TryGetStatFlatValue(STATTYPE statType, int level = 0) => stats[(byte)statType].value.GetLeveledFlat(level);
+    public float TryGetStatFlatValue(STATTYPE statType, int level = 0) => stats[(byte)statType].value.GetValueAtLevel(level);
 
     /// <summary>
     /// Linear scan from startIndex that returns -1 when no group matches. Calling again with the
@@ -40,7 +40,7 @@ public class ItemAssetBase : ExtendedStructArrayScriptableObject
         var skillGroups = SkillGroups;
         for (int skillGroupIndex = startIndex, count = SkillGroups.Count; skillGroupIndex < count; ++skillGroupIndex)
         {
-            if (skillGroups[skillGroupIndex].actionAssigned == actionType)
+            if (skillGroups[skillGroupIndex].Action == actionType)
             {
                 return skillGroupIndex;
             }

@@ -1,4 +1,3 @@
-using QuestionMark;
 using UnityEngine;
 
 namespace Prirarix.Skills{

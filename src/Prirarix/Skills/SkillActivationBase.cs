@@ -32,6 +32,16 @@ namespace Prirarix.Skills
         public bool CleanupDone => false;
 
         public byte State { set { } get { return 0; } }
+
+        public virtual UnityEngine.Transform ptrTransform => null;
+
+        /// <summary>
+        /// Releases the activation from its group once the group runs the skill anew.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            skillGroupActivation = null;
+        }
     }
 
     /// <summary>

@@ -1,6 +1,3 @@
-using Prirarix.GameEntities;
-using Prirarix.YieldCoroutines;
-using TeamUtility.IO;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Profiling;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Extensions;
 using Prirarix.Base;
 using MEC;
-using Michsky.MUIP;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
 using ThreadPriority = System.Threading.ThreadPriority;
@@ -27,6 +25,10 @@ namespace Prirarix.Skills
         [NonSerialized] public MEC.Timing mec;
         [NonSerialized] public List<ItemAssetActivations> itemAssetActivations;
         [NonSerialized] public bool destroyed = false;
+        public static readonly List<SkillGroupActivationBase> groupActivations = new List<SkillGroupActivationBase>();
+
+        public static SkillGroupActivationBase GetSkillGroupActivation(ushort groupActivationId) =>
+            groupActivationId < groupActivations.Count ? groupActivations[groupActivationId] : null;
 
         protected virtual void Awake() { }
 

@@ -195,7 +195,9 @@ namespace Prirarix.Skills
 
 		public override UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
 		{
-			return UPDATE_STATUS.RETURN_DEBUG;
+			if (conditionalCheck.Check(groupActivation, skillIndex))
+				groupActivation.SkillIndex = (byte)(groupActivation.SkillIndex + countToSkip);
+			return UPDATE_STATUS.Done;
 		}
 	}
 
@@ -210,7 +212,7 @@ namespace Prirarix.Skills
 
 		public override UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
 		{
-			return UPDATE_STATUS.RETURN_DEBUG;
+			return conditionalCheck.Check(groupActivation, skillIndex) ? UPDATE_STATUS.Terminate : UPDATE_STATUS.Done;
 		}
 	}
 
@@ -243,10 +245,10 @@ namespace Prirarix.Skills
 			if((sa.elapsed+=this.Unscaled ? Time.unscaledDeltaTime : Time.deltaTime) >= this.Duration)
 			{
 				sa.elapsed = 0f;
-				return UPDATE_STATUS.SKILL_EXECUTION_ENDED_DEBUG;
+				return UPDATE_STATUS.Done;
 			}
 
-			return UPDATE_STATUS.NONE;
+			return UPDATE_STATUS.YieldFrame;
 		}
 	}
 

@@ -1,6 +1,6 @@
 using Prirarix.Base;
-using Prirarix.Extensions;
 using MEC;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Prirarix.Skills
@@ -90,6 +90,103 @@ namespace Prirarix.Skills
         public override BaseSkill.UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
         {
             return default;
+        }
+    }
+
+    public partial class SkillGroupActivationBase
+    {
+        /// <summary>
+        /// Skill bits are kept in uint masks, so a group runs at most 32 skills.
+        /// </summary>
+        public const int MaxSkillsPerGroup = 32;
+
+        protected SkillGroupActivationBase()
+        {
+            skillExecutionDatas = new SkillExecutionData[MaxSkillsPerGroup];
+        }
+
+        public SkillGroupActivation skillGroup => this as SkillGroupActivation;
+        public byte currentSkillIndex => skillIndex;
+    }
+
+    /// <summary>
+    /// One run of a SkillGroup of an item's activations: which skill is current, which ran and which block.
+    /// </summary>
+    public sealed class SkillGroupActivation : SkillGroupActivationBase
+    {
+        public struct SourceActivation
+        {
+            public SkillActivationBase[] activations;
+        }
+
+        public bool Active;
+        public ItemAssetActivations.ExecutionStatusType executionStatus;
+        public SourceActivation sourceActivation;
+        public uint executed;
+        public int blocked;
+        public SkillGroupActivation next;
+        public readonly ushort[] index = new ushort[1];
+
+        public SkillGroupActivation(ItemAssetActivations itemAssetActivations, ushort callerId)
+        {
+            this.itemAssetActivations = itemAssetActivations;
+            index[0] = callerId;
+            groupActivationId = (ushort)SkillExecuterBase.groupActivations.Count;
+            SkillExecuterBase.groupActivations.Add(this);
+        }
+
+        public ItemAssetActivations activations => itemAssetActivations;
+        public ItemAsset itemAsset => itemAssetActivations.itemAsset;
+        public byte skillGroupIndex => groupIndex;
+        public List<BaseSkill> skills => itemAssetActivations.itemAsset.SkillGroups[groupIndex].Skills;
+        public ref byte SkillIndex => ref skillIndex;
+
+        public void Activate()
+        {
+            callerGroupActivationId = index[0];
+            skillIndex = 0;
+            executed = 0;
+            blocked = 0;
+            executionStatus = ItemAssetActivations.ExecutionStatusType.None;
+            status = BaseSkill.UPDATE_STATUS.YieldFrame;
+            List<BaseSkill> groupSkills = skills;
+            sourceActivation.activations = new SkillActivationBase[groupSkills.Count];
+            for (byte i = 0; i < groupSkills.Count; i++)
+            {
+                skillExecutionDatas[i] = default;
+                sourceActivation.activations[i] = skillExecutionDatas[i].skillActivation = groupSkills[i].CreateActivation(this, i);
+            }
+            Active = true;
+        }
+
+        public void Deactivate()
+        {
+            Active = false;
+        }
+
+        public bool CheckExecutedFlag(byte skillIndex) => (executed & (1u << skillIndex)) != 0;
+
+        public bool IsSkillDoneAtLeastOnce(byte skillIndex) => CheckExecutedFlag(skillIndex);
+
+        public bool IsSkillBlocked(int skillIndex) => (blocked & (1 << skillIndex)) != 0;
+
+        /// <summary>
+        /// The data a skill requires must come from the item activation or from a skill before it.
+        /// </summary>
+        public bool CheckSkillExecutableSourceChecks(int skillIndex)
+        {
+            List<BaseSkill> groupSkills = skills;
+            SkillData provided = itemAssetActivations.skillDataProvided;
+            for (int i = 0; i < skillIndex; i++)
+                provided |= groupSkills[i].SkillDataProvided();
+            return (groupSkills[skillIndex].SkillDataRequired() & ~provided) == SkillData.None;
+        }
+
+        public void ForceEndSkill(byte skillIndex)
+        {
+            skills[skillIndex].SkillExecutionEnded(this, skillIndex);
+            executed |= 1u << skillIndex;
+            blocked &= ~(1 << skillIndex);
         }
     }
 }

@@ -12,4 +12,14 @@ public class SkillMetaAttribute : Attribute
     public string SkillName { get; set; }
     public SKILLGROUP SkillGroup { get; set; }
     public SKILLTYPE SkillType { get; set; }
+    public bool PostProcess { get; set; }
+
+    public SkillMetaAttribute() { }
+
+    public SkillMetaAttribute(string skillName)
+    {
+        SkillName = skillName;
+    }
+
+    public SkillMetaAttribute(int skillId) : this(skillId.ToString()) { }
 }
