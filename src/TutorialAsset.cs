@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Prirarix;
 using Prirarix.Base;
 using Prirarix.UserDataHandling;
@@ -35,7 +36,32 @@ public class TutorialAsset : ScriptableObject
 		public int otherActivePanelsCount;
 		public bool cutoutOnly;
 		public bool forceFullParent;
+		public ViewPortUI.ContainerType containerType;
+		public TutorialTrigger triggerType;
+		public bool triggerBool;
+		public ViewPortUI.ViewPortScreens triggerEnum;
+		public List<string> labels;
+		public List<TutorialTarget> targetEnums;
+		public Enums.SWIPETYPE waitForSwipe;
+		public float sspankRotation;
+		public float swipeRotation;
+		public Vector3 swipeOffset;
+
+		public enum TutorialTrigger
+		{
+			Enum,
+			Page,
+			Event,
+		}
 	}
+	[Serializable]
+	public struct Tutorial
+	{
+		public string name;
+	}
+
+	public Tutorial[] tutorials;
+	public GameObject menuTutorialPrefab;
 
 	public TutorialState[] tutorialStates;
 	public MenuTutorial[] menuTutorials;

@@ -1,10 +1,10 @@
 using Firebase.Analytics;
 using Prirarix;
 using Prirarix.Base;
-using Prirarix.ToolLibrary;
 using Prirarix.UserDataHandling;
 using MEC;
 using UnityEngine;
+using static TutorialAsset;
 
 [DisallowMultipleComponent]
 public class TutorialSystem : MonoBehaviour
@@ -97,7 +97,7 @@ public class TutorialSystem : MonoBehaviour
         tutorialCanvas.gameObject.SetActive(false);
         tutorialCanvas = null;
         waitForSwipe = Enums.SWIPETYPE.None;
-        triggerType = GLOBALTYPE.NONE;
+        triggerType = GLOBALTYPE.None;
         tutorialId = -1;
         waitForTutorialPanel = false;
     }
@@ -106,7 +106,7 @@ public class TutorialSystem : MonoBehaviour
     {
         // Unknown triggers are ignored. A trigger arriving while another is pending replaces it
         // but cannot enable skipping.
-        if (!tutorialCanvas.tutorial.triggerType.Contains(triggerType) || this.triggerType != GLOBALTYPE.NONE)
+        if (!tutorialCanvas.tutorial.triggerType.Contains(triggerType) || this.triggerType != GLOBALTYPE.None)
         {
             allowSkipping = false;
             if (!tutorialCanvas.tutorial.triggerType.Contains(triggerType)) return;
@@ -123,12 +123,12 @@ public class TutorialSystem : MonoBehaviour
     // Done waiting for input. Continue the tutorial as normal.
     public void TriggerTutorialDone(GLOBALTYPE triggerType)
     {
-        // Ignored unless it matches the pending trigger; with nothing pending, GLOBALTYPE.NONE
+        // Ignored unless it matches the pending trigger; with nothing pending, GLOBALTYPE.None
         // matches.
         if (this.triggerType != triggerType) return;
 
         minimumDisplayTimeLeft = 0;
-        this.triggerType = GLOBALTYPE.NONE;
+        this.triggerType = GLOBALTYPE.None;
         // Returns each text's parent to the pool at the same index, so pools must be at least as
         // long as objectText.
         for (int i = 0; i < tutorialCanvas.objectText.Length; i++)
@@ -145,7 +145,7 @@ public class TutorialSystem : MonoBehaviour
     {
         // Return if no tutorial is waiting for input and the minimum display time is over,
         // or if no tutorial is shown
-        if (this.triggerType == GLOBALTYPE.NONE && minimumDisplayTimeLeft <= 0 || tutorialCanvas == null)
+        if (this.triggerType == GLOBALTYPE.None && minimumDisplayTimeLeft <= 0 || tutorialCanvas == null)
         {
             return;
         }
@@ -187,7 +187,7 @@ public class TutorialSystem : MonoBehaviour
     public void TryShowMenuTutorial(IntValueFlag tutorialSaveValue)
     {
         // The first tutorial that qualifies wins; each call handles at most one.
-        for(int i=0;i < tutorialAsset.menuTutorials.Count; i++)
+        for(int i=0;i < tutorialAsset.menuTutorials.Length; i++)
         {
             TutorialAsset.MenuTutorial tutorial = tutorialAsset.menuTutorials[i];
 

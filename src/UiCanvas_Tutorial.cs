@@ -1,4 +1,6 @@
 using static ResLoad;
+using System.Collections.Generic;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Prirarix.Base;
@@ -52,6 +54,63 @@ public class UiCanvas_Tutorial : GUIPanel {
 	public Image PanelDarken;
 
 	public UIPanelAnimatorHelper panelAnimator;
+
+	[Space]
+	public TutorialInfo tutorial = new TutorialInfo();
+	public bool shouldCompleteTutorialAnalytics;
+	public bool allowSkippingNonTrigger;
+	public float triggerToTriggerMinTime;
+	public float swipeMinTime;
+	public RectTransform swipeGesture;
+	public TextMeshProUGUI[] objectText;
+	public Transform[] pools;
+	[System.NonSerialized]
+	public Vector2 triggerGlideEnd;
+	[System.NonSerialized]
+	private Transform[][] menuTargets;
+
+	public class TutorialInfo
+	{
+		public List<GLOBALTYPE> triggerType = new List<GLOBALTYPE>();
+	}
+
+	// Leaves without the tutorial counting as completed.
+	public void CancelTutorials()
+	{
+		shouldCompleteTutorialAnalytics = false;
+		gameObject.SetActive(false);
+	}
+
+	public void SkipTutorial()
+	{
+		shouldCompleteTutorialAnalytics = false;
+		TutorialSystem.GetOrCreateInstance.Done();
+	}
+
+	// A menu trigger is done once none of its targets is still shown.
+	public bool IsMenuTriggerAtIndexComplete(int index)
+	{
+		if (menuTargets == null || index >= menuTargets.Length || menuTargets[index] == null)
+		{
+			return true;
+		}
+		return System.Array.TrueForAll(menuTargets[index], t => t == null || !t.gameObject.activeInHierarchy);
+	}
+
+	// Shows one label per target group, moved onto the group's first target.
+	public void CreateMenuTutorial(Transform[][] targetTransforms, TutorialAsset.MenuTutorial menuTutorial)
+	{
+		menuTargets = targetTransforms;
+		for (int i = 0; i < objectText.Length && i < menuTutorial.labels.Count; i++)
+		{
+			objectText[i].text = LocManager.GetText(menuTutorial.labels[i]);
+			objectText[i].gameObject.SetActive(true);
+			if (targetTransforms[i] != null && targetTransforms[i].Length > 0 && targetTransforms[i][0] != null)
+			{
+				objectText[i].transform.parent.position = targetTransforms[i][0].position;
+			}
+		}
+	}
 
 	public override void init(object[] args, AsyncLoad[] linkedLoads) { }
 	public override void show() { }
