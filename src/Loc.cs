@@ -337,6 +337,15 @@ public class Loc
 		txt_not_enough_tokens,
 		txt_get_free_tokens,
 		txt_customize,
+		coin,
+		chip,
+		ok,
+		trophyRace_trophy,
+		trophyRace_trophyCaptain,
+		trophyRace_holdOn,
+		trophyRace_reward,
+		trophyRace_reward1,
+		trophyRace_noReward,
 		/// <summary>
 		/// LAST names no string. Its value equals the number of entries above it, loc_none
 		/// included, so it can size or bound per-ID arrays.

@@ -49,16 +49,16 @@ public class OfferLayout : MonoBehaviour
         this.shopItem = shopItem;
 
         rewards = new List<Reward>();
-        offerImage.sprite = ResLoad.GetImage(shopItem.image);
+        offerImage.sprite = ResLoad.GetImage(shopItem.itemImages[0]);
 
-        headerText.text = Loc.GetText(shopItem.itemName);
+        headerText.text = LocManager.GetText(shopItem.itemName.ToString());
 
         // Only the first reward is recorded. The check above guarantees there is one.
-        if (shopItem.rewards.Length > 0)
+        if (GetRewards(shopItem).Length > 0)
         {
-            Structs.Reward rewardStruct = shopItem.rewards[0];
+            Reward rewardStruct = GetRewards(shopItem)[0];
 
-            Reward reward = new Reward(rewardStruct.Image, rewardStruct.Id, rewardStruct.Value);
+            Reward reward = new Reward(rewardStruct.itemImage, rewardStruct.itemName, rewardStruct.itemValue);
             rewards.Add(reward);
         }
         setOfferDescription();
@@ -75,9 +75,21 @@ public class OfferLayout : MonoBehaviour
         }
     }
 
+    // The item's rewards: its values with the image and name of the same index.
+    static Reward[] GetRewards(GeneralConfigsAsset.ShopItem shopItem)
+    {
+        Reward[] rewards = new Reward[shopItem.itemValues.Length];
+        for (int i = 0; i < rewards.Length; i++)
+        {
+            rewards[i] = new Reward(i < shopItem.itemImages.Length ? shopItem.itemImages[i] : default(ResLoad.Images),
+                i < shopItem.itemNames.Length ? shopItem.itemNames[i] : default(Loc.ID), shopItem.itemValues[i]);
+        }
+        return rewards;
+    }
+
     bool CheckIfValidValues(GeneralConfigsAsset.ShopItem shopItem)
     {
-        if (shopItem.rewards == null || shopItem.rewards.Length == 0)
+        if (shopItem.itemValues == null || shopItem.itemValues.Length == 0)
         {
             Debug.LogError("SHOP: rewards list is invalid for: " + shopItem.itemName);
             return false;
@@ -107,14 +119,14 @@ public class OfferLayout : MonoBehaviour
 
         // Default structs mean "not offered". A value of 0 counts as absent, and if a kind appears
         // twice, the last one wins.
-        Structs.Reward rewardCoin = new Structs.Reward();
-        Structs.Reward rewardChip = new Structs.Reward();
-        Structs.Reward rewardTrophy = new Structs.Reward();
-        Structs.Reward rewardSpecialTrophy = new Structs.Reward();
+        Reward rewardCoin = new Reward();
+        Reward rewardChip = new Reward();
+        Reward rewardTrophy = new Reward();
+        Reward rewardSpecialTrophy = new Reward();
 
-        foreach (var item in shopItem.rewards)
+        foreach (var item in GetRewards(shopItem))
         {
-            switch (item.Id)
+            switch (item.itemName)
             {
                 case Loc.ID.coin:
                     rewardCoin = item;
@@ -135,38 +147,38 @@ public class OfferLayout : MonoBehaviour
         // The summary order is fixed: chips, coins, trophies, captain trophies, joined by " + ".
         // For example, 500 chips and 2 trophies become "500 <chip name> + 2 <trophy name>", then a
         // newline, then the description.
-        if (rewardChip.Value.ToInt != 0 || rewardCoin.Value.ToInt != 0 || rewardTrophy.Value.ToInt != 0 || rewardSpecialTrophy.Value.ToInt != 0)
+        if (rewardChip.itemValue.Amount != 0 || rewardCoin.itemValue.Amount != 0 || rewardTrophy.itemValue.Amount != 0 || rewardSpecialTrophy.itemValue.Amount != 0)
         {
             string firstPart = string.Empty;
 
-            if (rewardChip.Value.ToInt != 0)
+            if (rewardChip.itemValue.Amount != 0)
             {
-                firstPart += $"{rewardChip.Value.ToInt} {FontAssets.I.Loc.GetText(rewardChip.Id)}";
+                firstPart += $"{rewardChip.itemValue.Amount} {LocManager.GetText(rewardChip.itemName.ToString())}";
             }
-            if (rewardCoin.Value.ToInt != 0)
+            if (rewardCoin.itemValue.Amount != 0)
             {
                 if (firstPart != string.Empty) firstPart += $" + ";
-                firstPart += $"{rewardCoin.Value.ToInt} {FontAssets.I.Loc.GetText(rewardCoin.Id)}";
+                firstPart += $"{rewardCoin.itemValue.Amount} {LocManager.GetText(rewardCoin.itemName.ToString())}";
             }
-            if (rewardTrophy.Value.ToInt != 0)
+            if (rewardTrophy.itemValue.Amount != 0)
             {
                 if (firstPart != string.Empty) firstPart += $" + ";
-                firstPart += $"{rewardTrophy.Value.ToInt} {FontAssets.I.Loc.GetText(rewardTrophy.Id)}";
+                firstPart += $"{rewardTrophy.itemValue.Amount} {LocManager.GetText(rewardTrophy.itemName.ToString())}";
             }
-            if (rewardSpecialTrophy.Value.ToInt != 0)
+            if (rewardSpecialTrophy.itemValue.Amount != 0)
             {
                 if (firstPart != string.Empty) firstPart += $" + ";
-                firstPart += $"{rewardSpecialTrophy.Value.ToInt} {FontAssets.I.Loc.GetText(rewardSpecialTrophy.Id)}";
+                firstPart += $"{rewardSpecialTrophy.itemValue.Amount} {LocManager.GetText(rewardSpecialTrophy.itemName.ToString())}";
             }
 
             firstPart += "\n";
             offerDescription.text += firstPart;
-            offerDescription.text += FontAssets.I.Loc.GetText(shopItem.description);
+            offerDescription.text += LocManager.GetText(shopItem.offerDescription.ToString());
             offerDescription.gameObject.SetActive(true);
         }
         else
         {
-            offerDescriptionSecondPart.text = FontAssets.I.Loc.GetText(shopItem.description);
+            offerDescriptionSecondPart.text = LocManager.GetText(shopItem.offerDescription.ToString());
             offerDescriptionFirstPart.gameObject.SetActive(true);
             offerDescriptionSecondPart.gameObject.SetActive(true);
         }

@@ -33,6 +33,37 @@ public class TrophyRoadAsset : SerializedScriptableObject
         public int rewardCount;
     }
 
+    // The building prefab name of the goal reached at likeCount: premium when the ticket is claimed, unlocked when only unlocked.
+    public string GetTrophyPath(int likeCount, bool ticketClaimed, bool ticketUnlocked)
+    {
+        Goal goal = Array.Find(goals, g => g.requiredLikes == likeCount);
+        return goal.building.ToString() + (ticketClaimed ? "_Premium" : ticketUnlocked ? "_Unlocked" : "");
+    }
+
+    // The basic reward of a goal as an item (image named like the reward, its count), and the goal's likes as the premium milestone.
+    public GoalReward GetReward(int goalIndex)
+    {
+        Goal goal = goals[goalIndex];
+        Enum.TryParse(goal.basicReward.name, out ResLoad.Images image);
+        return new GoalReward
+        {
+            premiumPartTrophyMileStone = goal.requiredLikes,
+            item = new RewardItem { image = image, value = new Structs.Value(Prirarix.Base.GLOBALTYPE.None, goal.basicReward.rewardCount) }
+        };
+    }
+
+    public struct GoalReward
+    {
+        public int premiumPartTrophyMileStone;
+        public RewardItem item;
+    }
+
+    public struct RewardItem
+    {
+        public ResLoad.Images image;
+        public Structs.Value value;
+    }
+
     /// <summary>
     /// Values are set explicitly. Renumbering changes the integer each reward kind maps to.
     /// </summary>

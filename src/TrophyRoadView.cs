@@ -481,7 +481,7 @@ public class TrophyRoadView : MonoBehaviour
             rt.premiumHolder.gameObject.SetActive(true);
             Sprite sprite = ResLoad.GetImage(LoginRewardView.TrophyRewardRoad.key2.GetReward(goalIndex).item.image);
             rt.premiumReward.sprite = sprite;
-            rt.premiumRewardCount.text = LoginRewardView.TrophyRewardRoad.key2.GetReward(goalIndex).item.value.ToInt.ToString();
+            rt.premiumRewardCount.text = LoginRewardView.TrophyRewardRoad.key2.GetReward(goalIndex).item.value.Amount.ToString();
         }
         else
         {
@@ -490,7 +490,7 @@ public class TrophyRoadView : MonoBehaviour
 
         Sprite reward = ResLoad.GetImage(LoginRewardView.TrophyRewardRoad.key1.GetReward(goalIndex).item.image);
         rt.basicReward.sprite = reward;
-        rt.basicRewardCount.text = LoginRewardView.TrophyRewardRoad.key1.GetReward(goalIndex).item.value.ToInt.ToString();
+        rt.basicRewardCount.text = LoginRewardView.TrophyRewardRoad.key1.GetReward(goalIndex).item.value.Amount.ToString();
 
         rt.title.text = likeCount.ToString();
 

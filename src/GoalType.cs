@@ -1,0 +1,5 @@
+public enum GoalType
+{
+	None,
+	TrophyRace,
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+// Which progress tracks the player has the premium pass of (purchases answer unpaid here, so none unless set).
+public class ProgressManager
+{
+	public static ProgressManager I { get; } = new ProgressManager();
+
+	public readonly HashSet<ProgressType> premium = new HashSet<ProgressType>();
+
+	public bool CheckProgressPremium(ProgressType type)
+	{
+		return premium.Contains(type);
+	}
+}
