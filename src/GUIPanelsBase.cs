@@ -12,8 +12,8 @@ using UnityEngine;
 [Token(Token = "0x2000075")]
 public class GUIPanelsBase : MonoBehaviour
 {
-	// Panel prefabs by panelType; ShowPanel instantiates a copy under this object.
-	public GUIPanelBase[] panelPrefabs;
+	// A panel's prefab is the Resources asset PanelPath + its GUIPANEL name; ShowPanel instantiates a copy under this object.
+	public const string PanelPath = "GUIPanels/";
 
 	[NonSerialized]
 	public List<GUIPanelBase> openPanels = new List<GUIPanelBase>();
@@ -35,7 +35,7 @@ public class GUIPanelsBase : MonoBehaviour
 
 	public int ShowPanel(GUIPANEL panelType, object[] args = null, AsyncLoad[] linkedLoads = null)
 	{
-		GUIPanelBase prefab = panelPrefabs == null ? null : Array.Find(panelPrefabs, p => p != null && p.panelType == panelType);
+		GUIPanelBase prefab = Resources.Load<GUIPanelBase>(PanelPath + panelType);
 		if (prefab == null)
 		{
 			Debug.LogError("GUIPanels: no panel prefab for " + panelType);
