@@ -25,7 +25,6 @@ namespace UnityEngine
             if (g.m_Scene != AssetScene) s_Objects.Add(g);
         }
         internal static IEnumerable<GameObject> LiveObjects() => s_Objects.Where(g => !g.m_Destroyed && g.transform.root.m_GameObject.m_Scene != AssetScene).ToList();
-        internal static int RootIndex(Transform t) => s_Objects.Where(g => g.transform.m_Parent == null && g.m_Scene == t.m_GameObject.m_Scene).ToList().IndexOf(t.m_GameObject);
         internal static List<GameObject> Roots(int scene) => s_Objects.Where(g => !g.m_Destroyed && g.transform.m_Parent == null && g.m_Scene == scene).ToList();
 
         internal static void Suspend() => s_Suspend++;
@@ -89,9 +88,10 @@ namespace UnityEngine
             if (Object.IsNull(g)) return null;
             if (type == typeof(Transform)) return g.transform;
             if (type == typeof(RectTransform)) return ToRect(g);
+            if (type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type)) { Debug.LogError($"AddComponent: {type.Name} can't be added"); return null; }
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var req in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-                    if (req != null && g.GetComponent(req) == null) AddComponent(g, req);
+                    if (req != null && !req.IsAbstract && g.GetComponent(req) == null) AddComponent(g, req);
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(g, c);
             Refresh(c);
@@ -292,7 +292,8 @@ namespace UnityEngine
             if (v == null) return null;
             if (v is Object u) return map.TryGetValue(u, out var m) ? m : u;
             Type t = v.GetType();
-            if (t.IsPrimitive || t.IsEnum || v is string || v is Delegate) return v;
+            if (t.IsPrimitive || t.IsEnum || v is string) return v;
+            if (v is Delegate d) return d.Target is Object o && map.TryGetValue(o, out var to) ? Delegate.CreateDelegate(t, to, d.Method) : d;
             if (depth > 10) return null;
             if (v is Array a)
             {

@@ -8,7 +8,7 @@ namespace UnityEngine
     public partial class ResourceRequest : AsyncOperation
     {
         internal Object m_Asset;
-        public Object asset => m_Asset;
+        public Object asset { get { Complete(); return m_Asset; } }
     }
 
     public partial class Resources
@@ -98,7 +98,6 @@ namespace UnityEngine
             Host.AddOp(op);
             return op;
         }
-        public static void UnloadAsset(Object assetToUnload) { foreach (var k in s_Cache.Where(kv => kv.Value == assetToUnload).Select(kv => kv.Key).ToList()) s_Cache.Remove(k); }
     }
 
     public static partial class Host
