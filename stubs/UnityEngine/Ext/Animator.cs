@@ -100,6 +100,11 @@ namespace UnityEngine
         void Enter(string name, int hash, int layer, float normalizedTime)
         {
             if (layer < 0) layer = 0;
+            if (hash == 0 && name == null)
+            {
+                if (states.TryGetValue(layer, out State cur) && !float.IsNegativeInfinity(normalizedTime)) { cur.stamp = Time.time; cur.time = normalizedTime * ClipLength(cur); }
+                return;
+            }
             string shortName = name == null ? null : name.Substring(name.LastIndexOf('.') + 1);
             State s = states.TryGetValue(layer, out State old) && old.fullHash == hash || old != null && old.shortHash == hash ? old : null;
             if (s == null || !float.IsNegativeInfinity(normalizedTime))
@@ -141,30 +146,32 @@ namespace UnityEngine
             floats.Clear(); floatSpeeds.Clear(); ints.Clear(); bools.Clear(); states.Clear(); layerWeights.Clear();
         }
 
+        void OnDisable()
+        {
+            if (!keepAnimatorStateOnDisable) Rebind();
+        }
+
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             if (!states.TryGetValue(layerIndex, out State s)) return default;
             Advance(s);
             float length = ClipLength(s);
-            return new AnimatorStateInfo(s.shortHash, s.fullHash, s.time / length, length, animSpeed);
+            return new AnimatorStateInfo(s.shortHash, s.fullHash, s.time / length, length);
         }
     }
 
     public partial struct AnimatorStateInfo
     {
         readonly int shortHash, fullHash;
-        readonly float normalized, len, spd;
+        readonly float normalized, len;
 
-        internal AnimatorStateInfo(int shortHash, int fullHash, float normalizedTime, float length, float speed)
+        internal AnimatorStateInfo(int shortHash, int fullHash, float normalizedTime, float length)
         {
-            this.shortHash = shortHash; this.fullHash = fullHash; normalized = normalizedTime; len = length; spd = speed;
+            this.shortHash = shortHash; this.fullHash = fullHash; normalized = normalizedTime; len = length;
         }
 
-        public int shortNameHash => shortHash;
-        public int fullPathHash => fullHash;
         public float normalizedTime => normalized;
         public float length => len;
-        public float speed => spd;
         public bool IsName(string name) { int h = Animator.StringToHash(name); return h == shortHash || h == fullHash; }
         public bool IsTag(string tag) => false;
     }

@@ -14,15 +14,13 @@ namespace UnityEngine
 
     public sealed partial class AudioSource : Behaviour
     {
-        float playedFrom = float.NaN, startAt, pausedAt = float.NaN;
+        [NoCopy] float playedFrom = float.NaN, startAt, pausedAt = float.NaN;
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
-        public Audio.AudioMixerGroup outputAudioMixerGroup { get; set; }
 
         float Elapsed => float.IsNaN(playedFrom) ? 0f : ((float.IsNaN(pausedAt) ? Time.unscaledTime : pausedAt) - playedFrom) * Mathf.Abs(pitch);
 
