@@ -1,4 +1,3 @@
-using Helper;
 using UnityEngine;
 
 // Token: 0x020001C4 RID: 452
@@ -15,6 +14,17 @@ public class MeshCombinerFenvaza : MeshCombiner
 		return false;
 	}
 
+	/// <summary>
+	/// Combines every mesh below this object, grouped by material.
+	/// </summary>
+	public void Combine()
+	{
+		MeshCombiner.CombineGroupList groupList = new MeshCombiner.CombineGroupList();
+		groupList.Parent = base.transform;
+		MeshCombiner.AddMeshesToCombineList(groupList, base.transform);
+		base.CombineMeshes(groupList);
+	}
+
 	// Token: 0x06000C65 RID: 3173 RVA: 0x000D7CA8 File Offset: 0x000D5EA8
 	public override void HandleMeshFilter(MeshFilter meshFilter, MeshCombiner.CombineGroupList groupList)
 	{
@@ -26,7 +36,7 @@ public class MeshCombinerFenvaza : MeshCombiner
 		// 65535 is the largest vertex count addressable with 16-bit indices. Every path returns
 		// true. The base call is reached only when the output is empty and vertsNext is exactly
 		// 65535.
-		if (output.vertCount + vertsNext > 65535)
+		if (output.VertexCount + vertsNext > 65535)
 		{
 			return true;
 		}
