@@ -10,6 +10,21 @@ public sealed class AsyncLoad
     // optional
     public string path;
 
+    public AsyncLoad()
+    {
+    }
+
+    // A load of the asset at path, done once the loader sets asset.
+    public AsyncLoad(string path)
+    {
+        this.path = path;
+    }
+
+    public bool IsDone()
+    {
+        return isDone;
+    }
+
     // either / or
     public AssetBundleRequest request;
     public Object asset;

@@ -54,7 +54,7 @@ public class CoinUIController : MonoBehaviour
     // Shows the saved coin count at once.
     public void updateUIManual()
     {
-        CoinText.text = PlayerData.Save.Coins.ToString();
+        CoinText.text = PlayerData.Save.Coin.ToString();
     }
 
     // Update is called once per frame
