@@ -181,6 +181,7 @@ public abstract partial class MainBase : MonoBehaviour
 		}
 		this.CheckCallOnMainThread();
 		this.CheckSlowOutOfOrderJobs();
+		JobQueue.inst.Update(MainBase.maxDeltaTime);
 	}
 
 	public static void FirstUpdate()
