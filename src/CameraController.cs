@@ -174,15 +174,15 @@ public class CameraController : MonoBehaviour
     }
     public void ActivateMainMenuCamera()
     {
-        SetCameraActive(menuCameras.MM_Cam_1, null);
+        SetCameraActive(menuCameras.MainMenuCamera, null);
     }
     public void ActivateMenuCharacterCamera()
     {
-        SetCameraActive(menuCameras.CharacterCam, null);
+        SetCameraActive(menuCameras.MenuCharacterCamera, null);
     }
     public void ActivateMenuMissionCompleteCamera()
     {
-        SetCameraActive(menuCameras.MM_MissionComplete_Cam, null);
+        SetCameraActive(menuCameras.MenuMissionCompleteCamera, null);
     }
 
     public void DisableMenuCameras()
@@ -375,8 +375,8 @@ public class CameraController : MonoBehaviour
         // Power is divided, not multiplied. The hard flag is tested first, so the 1.4 divisor
         // applies only when isHardLevelMission is false. Example: PLAYER_HIT power 5 on a very
         // hard mission gives 5 / 1.4 ≈ 3.57. It is then multiplied by shakeMultiplier.
-        if(LevelController.instance != null)
-            power = power / (LevelController.instance.levelLoader.mtd.isHardLevelMission ? 1.05f : LevelController.instance.levelLoader.mtd.isVeryHardLevelMission ? 1.4f : 1f);
+        if(LevelController.instance != null && LevelController.instance.currentBlock != null)
+            power = power / (LevelController.instance.currentBlock.MyBlockTemplate.BlockDifficulty == Enums.BlockDifficulty.Hard ? 1.05f : LevelController.instance.currentBlock.MyBlockTemplate.BlockDifficulty == Enums.BlockDifficulty.VeryHard ? 1.4f : 1f);
 
         cameraShaker.ShakeOnce(duration * durationMultiplier, power * shakeMultiplier, frequency, sharpness);
 

@@ -65,6 +65,19 @@ public class FollowerSetting
 	[Tooltip("Exit target setting")]
 	public FollowerSetting.FollowerSettingType transitionTo;
 
+	public FollowerSignal[] signals;
+	public FollowerSetting.FollowerSettingType setter;
+	public int priority;
+	public Cinemachine.CinemachineImpulseSource impulseSource;
+	public float fixedDuration;
+
+	public Vector3 position => offset;
+	public Quaternion rotation => Quaternion.Euler(angle);
+	public float fov => cameraFOV;
+	public FollowerSetting transition => transitionTo == FollowerSetting.FollowerSettingType.None ? null : SmartFollower.instance.GetSetting(transitionTo);
+
+	public static implicit operator bool(FollowerSetting setting) => setting != null;
+
 	public float distance
 	{
 		get

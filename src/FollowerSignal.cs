@@ -3,7 +3,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public struct FollowerSignal
+public class FollowerSignal
 {
 	public enum SignalType
 	{
@@ -26,6 +26,8 @@ public struct FollowerSignal
 	/// Stored together with signalAsset; the useCinemachine flag sits beside both.
 	/// </summary>
 	public FollowerSignalData signalData;
+	public Vector3[] points;
+	public Transform transform;
 }
 
 [Serializable]

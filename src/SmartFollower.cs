@@ -27,6 +27,10 @@ public partial class SmartFollower : MonoBehaviour
 
     public FollowerSignal[] signals;
 
+    public float camXPosOffset;
+    public float camYPosOffset;
+    [System.NonSerialized] public int targetLane;
+
     private CinemachineVirtualCamera myCamera;
     private FollowerSetting currentSetting;
     private FollowerInfo currentFollower;
@@ -256,14 +260,14 @@ public partial class SmartFollower : MonoBehaviour
     {
         Target = target;
         // Targets carrying Global get testSetting, any other the dock setting; both are forced.
-        bool isKid = target.GetComponent<Global>() != null;
+        bool isKid = target.GetComponent<MainCharacterController>() != null;
         if (isKid)
         {
             SetSetting(testSetting, isKid, true);
         }
         else
         {
-            SetSetting(FollowerSetting.FollowerSettingType.dock,isKid,true);
+            SetSetting(FollowerSetting.FollowerSettingType.Default,isKid,true);
         }
     }
 
@@ -276,7 +280,7 @@ public partial class SmartFollower : MonoBehaviour
         }
             
         // While a kid setting is active, non-player requests are ignored unless forced.
-        if ((instance.currentSetting.setter == FollowerSetting.FollowerSettingType.kid && !isPlayer) && !force)
+        if ((instance.currentSetting.setter == FollowerSetting.FollowerSettingType.LockToPlayer && !isPlayer) && !force)
             return;
 
         SetSetting(instance.GetSetting(type),force);
@@ -284,7 +288,7 @@ public partial class SmartFollower : MonoBehaviour
 
     public static void SetSignal(FollowerSignal.SignalType type, bool isPlayer)
     {
-        if ((instance.currentSetting.setter == FollowerSetting.FollowerSettingType.kid && !isPlayer))
+        if ((instance.currentSetting.setter == FollowerSetting.FollowerSettingType.LockToPlayer && !isPlayer))
             return;
 
         FollowerSignal signal = instance.GetSignal(type, instance.currentSetting);
@@ -307,7 +311,7 @@ public partial class SmartFollower : MonoBehaviour
 
     public static void LaneSwap(int direction, bool isPlayer = true)
     {
-        if (instance.currentSetting == null || (instance.currentSetting.setter == FollowerSetting.FollowerSettingType.kid && !isPlayer))
+        if (instance.currentSetting == null || (instance.currentSetting.setter == FollowerSetting.FollowerSettingType.LockToPlayer && !isPlayer))
             return;
 
         // direction -1 selects signal 2, 1 selects signal 4.
@@ -316,12 +320,12 @@ public partial class SmartFollower : MonoBehaviour
 
     public static void ResetDefault()
     {
-        SetSetting(instance.GetSetting("dock"));
+        SetSetting(instance.GetSetting(FollowerSetting.FollowerSettingType.Default));
     }
 
     public static void SetSetting(FollowerSetting setting, bool force = false)
     {
-        if (setting == null || setting.type == FollowerSetting.FollowerSettingType.normal)
+        if (setting == null || setting.type == FollowerSetting.FollowerSettingType.None)
             return;
 
         // A setting whose type includes all bits of the current setter is treated as already
@@ -374,6 +378,48 @@ public partial class SmartFollower : MonoBehaviour
         currentSetting = null;
         myCamera.m_Lens.FieldOfView = cam.m_Lens.FieldOfView;
         SetSetting(currentSettingCpy, true);
+    }
+
+    public FollowerSetting GetSetting(FollowerSetting.FollowerSettingType type)
+    {
+        for (int i = 0; i < settings.Length; i++)
+            if (settings[i].type == type)
+                return settings[i];
+        return null;
+    }
+
+    /// <summary>
+    /// The setting's own signal of that type, else the follower's common one.
+    /// </summary>
+    public FollowerSignal GetSignal(FollowerSignal.SignalType type, FollowerSetting setting)
+    {
+        if (setting != null && setting.signals != null)
+            foreach (FollowerSignal signal in setting.signals)
+                if (signal != null && signal.type == type)
+                    return signal;
+        foreach (FollowerSignal signal in signals)
+            if (signal != null && signal.type == type)
+                return signal;
+        return null;
+    }
+
+    /// <summary>
+    /// Moves the camera along the signal's path of the current setting, for the setting's exit time.
+    /// </summary>
+    public void SetSignal(FollowerSignal signal)
+    {
+        int index = currentSetting.signals == null ? -1 : System.Array.IndexOf(currentSetting.signals, signal);
+        if (index < 0 || signal.points == null || signal.points.Length < 2)
+            return;
+        currentSignal = new SignalInfo { index = index, rotationDirection = transform.forward };
+        currentExitTime = signal.signalData.time > 0f ? signal.signalData.time : currentSetting.exitTime;
+        SetState(FollowerState.Path);
+    }
+
+    public void RemoveSignaling()
+    {
+        currentSignal.index = -1;
+        SetState(FollowerState.Follow);
     }
 
     private struct SignalInfo

@@ -24,6 +24,17 @@ namespace Enums
 		Character_Power_Boom_Shake,
 		[Token(Token = "0x40022CE")]
 		Collision_Shake,
+		SCREEN_MOVE,
+		CHARACTER_HIT,
+		PLAYER_GROUND_HIT,
+		BARREL_HIT,
+		OBJECT_BROKEN,
+		ALIEN_DEAD,
+		CHARACTER_DEAD,
+		PLAYER_HIT,
+		PLAYER_DEAD,
+		GOT_ITEM,
+		GOT_POWER_ITEM,
 		[Token(Token = "0x40022CF")]
 		COUNT
 	}
