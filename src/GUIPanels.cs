@@ -73,8 +73,15 @@ public class GUIPanels : GUIPanelsBase
 	{
 	}
 
+	// A close button left unwired calls the panel's closeButton_Clicked.
 	protected override void InstantiateElementPrefab_Instantiated(GUIPanelBase ret)
 	{
+		if (ret.closeButton != null && string.IsNullOrEmpty(ret.closeButton.componentName))
+		{
+			ret.closeButton.target = ret.gameObject;
+			ret.closeButton.componentName = ret.GetType().Name;
+			ret.closeButton.methodName = "closeButton_Clicked";
+		}
 	}
 
 	public void SetupBackground(Enums.GUIBACKGROUND background, Transform readyInstance = null)

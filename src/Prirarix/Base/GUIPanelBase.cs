@@ -48,6 +48,10 @@ namespace Prirarix.Base
 
         public virtual void closeButton_Clicked()
         {
+            if (CloseAction == GUIPanel_CloseAction.Close)
+            {
+                Close(false);
+            }
         }
 
         protected abstract void destroyed();
