@@ -26,38 +26,63 @@ public class LocalizationUIElement : MonoBehaviour
 
 	private void Awake()
 	{
+		textComponent = GetComponent<Text>();
+		textMeshComponent = GetComponent<TextMesh>();
+		textMeshProUIComponent = GetComponent<TextMeshProUGUI>();
+		textMeshProComponent = GetComponent<TextMeshPro>();
+		currentLang = -1;
 	}
 
 	private void Start()
 	{
+		refresh();
 	}
 
+	// A language changed while the element was hidden is picked up when it shows again.
 	private void OnEnable()
 	{
+		refresh(false);
 	}
 
 	public void refresh()
 	{
+		refresh(false);
 	}
 
+	// Sets the text of id in the current language; numbers and unset ids keep their text.
 	public void refresh(bool force)
 	{
+		if (LocManager.Instance == null || isANumber || id == Loc.ID.loc_none)
+		{
+			return;
+		}
+		int lang = (int)LocManager.Instance.CurrentLang;
+		if (force || lang != currentLang)
+		{
+			currentLang = lang;
+			SetText(LocManager.GetText(id.ToString()));
+		}
 	}
 
     public void SetText(string text)
     {
-
+        this.text = text;
     }
 
 	public string text
 	{
 		get
 		{
-			return null;
+			return textString;
 		}
 
 		set
 		{
+			textString = value;
+			if (textComponent != null) textComponent.text = value;
+			if (textMeshComponent != null) textMeshComponent.text = value;
+			if (textMeshProUIComponent != null) textMeshProUIComponent.text = value;
+			if (textMeshProComponent != null) textMeshProComponent.text = value;
 		}
 	}
 
