@@ -6,6 +6,67 @@ public class LikesAsset : SerializedScriptableObject
 {
     public float CrowdDelay;
     public Action[] Actions;
+    public bool ShowLikesByDefault;
+    public EmojiTypeFlags OnlyActionEmojis;
+    public EmojiTypeFlags WholeActionEmojis;
+    public EmojiTypeFlags OnGoingActionEmojis;
+    public float OnlyActionsCheckInterval;
+    public float MinAddedActionTime;
+    public float MaxAddedActionTime;
+    public float ChanceOffset;
+    [Range(0f, 1f)] public float ChanceDouble;
+
+    public bool ShowAsDefault() => ShowLikesByDefault;
+    public float GetLikesShowDelay() => CrowdDelay;
+    public float GetOnlyActionsCheckInterval() => OnlyActionsCheckInterval;
+    public float GetRandomAddeedActionTime() => UnityEngine.Random.Range(MinAddedActionTime, MaxAddedActionTime);
+    public float GetChanceOffset() => ChanceOffset;
+    public float GetChanceDouble() => ChanceDouble;
+
+    public int GetActionIndex(ActionType actionType)
+    {
+        for (int i = 0; i < Actions.Length; i++)
+            if (Actions[i].ActionType == actionType)
+                return i;
+        return -1;
+    }
+
+    /// <summary>
+    /// True when the action rewards emojis and every one of them is in the given group.
+    /// </summary>
+    private bool AllRewardEmojisIn(ActionType actionType, EmojiTypeFlags group)
+    {
+        int index = GetActionIndex(actionType);
+        return index >= 0 && Actions[index].RewardEmojis != EmojiTypeFlags.None && (Actions[index].RewardEmojis & ~group) == EmojiTypeFlags.None;
+    }
+
+    public bool IsAllOnlyActionEmojis(ActionType actionType) => AllRewardEmojisIn(actionType, OnlyActionEmojis);
+    public bool IsAllWholeActionEmojis(ActionType actionType) => AllRewardEmojisIn(actionType, WholeActionEmojis);
+    public bool IsOnGoingActionEmojis(ActionType actionType) => AllRewardEmojisIn(actionType, OnGoingActionEmojis);
+
+    public bool IsPerformableAction(ActionType actionType)
+    {
+        int index = GetActionIndex(actionType);
+        return index >= 0 && Actions[index].Performable;
+    }
+
+    public bool IsOnGoingAction(ActionType actionType)
+    {
+        int index = GetActionIndex(actionType);
+        return index >= 0 && Actions[index].OnGoing;
+    }
+
+    public bool IsPerformedActionsCount(ActionType actionType, int emojiCount)
+    {
+        int index = GetActionIndex(actionType);
+        return index >= 0 && emojiCount >= Actions[index].MinEmojiCount && emojiCount <= Actions[index].MaxEmojiCount;
+    }
+
+    public float GetRandomActionTimer(ActionType actionType)
+    {
+        int index = GetActionIndex(actionType);
+        return index < 0 ? 0f : UnityEngine.Random.Range(Actions[index].MinActionCycle, Actions[index].MaxActionCycle);
+    }
 
     [Serializable]
     public struct Action
@@ -18,6 +79,8 @@ public class LikesAsset : SerializedScriptableObject
         public int MaxEmojiCount;
         public float MinActionCycle;
         public float MaxActionCycle;
+        public bool Performable;
+        public bool OnGoing;
     }
 
     public enum ActionType
