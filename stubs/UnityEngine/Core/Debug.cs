@@ -22,9 +22,11 @@ namespace UnityEngine
         public static void LogWarning(object message) => Write(LogType.Warning, S(message), null);
         public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
+        public static void LogWarningFormat(Object context, string format, params object[] args) => LogWarningFormat(format, args);
         public static void LogError(object message) => Write(LogType.Error, S(message), null);
         public static void LogError(object message, Object context) => LogError(message);
         public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
+        public static void LogErrorFormat(Object context, string format, params object[] args) => LogErrorFormat(format, args);
         public static void LogException(Exception exception) => Write(LogType.Exception, exception.GetType().FullName + ": " + exception.Message, exception.StackTrace);
         public static void LogException(Exception exception, Object context) => LogException(exception);
         public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", null); }
