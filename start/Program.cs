@@ -1,15 +1,106 @@
 // The host's part: what each scene holds, as the scene files would, then the stand-in's frame loop.
 using System;
+using System.Reflection;
+using Prirarix.Base;
+using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 public static class Scenes
 {
+    static T Child<T>(GameObject parent, string name) where T : Component
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
+    }
+
+    // A scene file sets serialized private fields too.
+    static void Set(object target, string field, object value) =>
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+
+    static TMP_Text Label(GameObject parent, string name, string locKey)
+    {
+        var text = Child<TextMeshProUGUI>(parent, name);
+        if (locKey != null) text.gameObject.AddComponent<LocTextUI>().LocalizationKey = locKey;
+        return text;
+    }
+
+    static void CheatPanel(GameObject parent)
+    {
+        var canvas = Child<Canvas>(parent, "Cheats");
+        var cheats = canvas.gameObject.AddComponent<CheatController>();
+        var panel = new GameObject("Panel");
+        panel.transform.SetParent(canvas.transform, false);
+        Set(cheats, "OpenBtn", Child<Button>(canvas.gameObject, "OpenBtn"));
+        Set(cheats, "CloseBtn", Child<Button>(panel, "CloseBtn"));
+        Set(cheats, "UnlimitedEnergyBtn", Child<Toggle>(panel, "UnlimitedEnergyBtn"));
+        Set(cheats, "Panel", panel);
+        Set(Child<CheatDifficulty>(panel, "CheatDifficulty"), "nameTxt", Label(panel, "DifficultyLabel", null));
+        Set(Child<CheatTheme>(panel, "CheatTheme"), "nameTxt", Label(panel, "ThemeLabel", null));
+        panel.SetActive(false);
+    }
+
     public static void Register()
     {
+        Host.RegisterResource("GUIPanels/UiCanvas_Home", () =>
+        {
+            var root = new GameObject("UiCanvas_Home");
+            root.AddComponent<RectTransform>();
+            root.AddComponent<GraphicRaycaster>();
+            root.AddComponent<UiCanvas_Home>().panelType = GUIPANEL.UiCanvas_Home;
+            Label(root, "Title", "txt_play");
+            Label(root, "FreeRunLabel", "txt_free_run");
+            Label(root, "MissionLabel", "txt_mission");
+            Label(root, "SettingsLabel", "txt_settings");
+            return root;
+        });
         Host.RegisterScene("InitLoadingScene", () =>
         {
-            new GameObject("Main").AddComponent<Main>();
+            var main = new GameObject("Main");
+            var error = new GameObject("ErrorMessage");
+            error.transform.SetParent(main.transform, false);
+            var mainComponent = main.AddComponent<Main>();
+            mainComponent.errorMessageHolder = error;
+            mainComponent.errorMsgHeaderText = Child<Text>(error, "Header");
+            mainComponent.errorMsgText = Child<Text>(error, "Message");
+            error.SetActive(false);
+            Child<DummyEventSystemBase>(main, "DummyEventSystem");
+            var loading = Child<Loading>(main, "Loading");
+            var loadingScreen = Child<LoadingScreen>(main, "LoadingScreen");
+            loadingScreen.LoadingCanvas = Child<Canvas>(loadingScreen.gameObject, "LoadingCanvas");
+            loadingScreen.darkenLerpImage = Child<Image>(loadingScreen.LoadingCanvas.gameObject, "Darken");
+            loadingScreen.transparentLoadingScreen = Child<RectTransform>(loadingScreen.LoadingCanvas.gameObject, "TransparentLoadingScreen");
+            loadingScreen.transparentLoadingScreen.gameObject.SetActive(false);
+            CheatPanel(main);
+            var splash = new GameObject("Splash");
+            splash.AddComponent<Canvas>();
+            loading.LoadingSlider = Child<Slider>(splash, "LoadingSlider");
+            new GameObject("Database").AddComponent<Prirarix.Database.Database>();
+            new GameObject("PlayerData").AddComponent<PlayerData>();
+            new GameObject("ResLoad").AddComponent<ResLoad>();
+            new GameObject("Analytics").AddComponent<Analytics>();
+            new GameObject("AdsController").AddComponent<AdsController>();
         });
+        Host.RegisterScene("InitScene", () =>
+        {
+            new GameObject("Settings").AddComponent<Settings>();
+            new GameObject("LocManager").AddComponent<LocManager>();
+            new GameObject("AudioSystem").AddComponent<AudioSystem>();
+            new GameObject("RenderTimeCollector").AddComponent<RenderTimeCollector>();
+            new GameObject("EventSystem").AddComponent<EventSystem>();
+            var canvas = new GameObject("Canvas");
+            canvas.AddComponent<Canvas>();
+            Child<GUIPanels>(canvas, "GUIPanels");
+        });
+        Host.RegisterScene("LoadingScreenScene", () =>
+        {
+            var loadingScreen = new GameObject("LoadingScreen").AddComponent<LoadingScreen>();
+            loadingScreen.LoadingCanvas = loadingScreen.gameObject.AddComponent<Canvas>();
+            loadingScreen.darkenLerpImage = Child<Image>(loadingScreen.gameObject, "Darken");
+        });
+        Host.RegisterScene("1.RUN", () => new GameObject("Run"));
     }
 }
 
