@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Dreamteck.Splines;
 using Network;
-using PathCreation;
 using UnityEngine;
 using UnityEngine.UI;
 

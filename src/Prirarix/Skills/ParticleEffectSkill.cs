@@ -1,10 +1,8 @@
-using Sirenix.OdinInspector;
-using TeamUtility.IO;
 using UnityEngine;
 
 namespace Prirarix.Skills {
     [CreateAssetMenu(fileName = "ParticleEffectSkill", menuName = "ScriptableObjects/GameSkills/ParticleEffectSkill", order = 1)]
-    [SkillMeta(Name = "Particle Effect")]
+    [SkillMeta(SkillName = "Particle Effect")]
     public class ParticleEffectSkill : BaseSkill {
         public GameObject EffectPrefab;
 
@@ -21,7 +19,7 @@ namespace Prirarix.Skills {
 
         public override SkillActivationBase CreateActivation(SkillGroupActivation skillGroupActivation, byte skillIndex)
         {
-            return null;
+            return FromPoolAndPlot<ParticleEffectActivation>(skillGroupActivation, skillIndex);
         }
 
         /// <summary>
@@ -31,12 +29,12 @@ namespace Prirarix.Skills {
         /// </summary>
         public override UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
         {
-            var activation = (ParticleEffectActivation)groupActivation.GetActivationOfSkillIndex(skillIndex);
+            var activation = (ParticleEffectActivation)groupActivation.skillExecutionDatas[skillIndex].skillActivation;
             if(activation.particleSystem == null){
                 // Spawning happens only while no Instance exists, so repeated calls do not create
                 // duplicate effects.
                 if(activation.Instance == null){
-                    var levelLayout = GameManager.instance.levelConfig.GetCurrentLevelLayout;
+                    var levelLayout = LevelController.instance;
                     if(levelLayout != null){
                         activation.Instance = GameObject.Instantiate(EffectPrefab, levelLayout.transform).transform;
                         // Asks for one point within 5 units of the map centre. If none is
@@ -66,7 +64,7 @@ namespace Prirarix.Skills {
                     activation.Finished = true;
                 }
             }
-            return UPDATE_STATUS.UPDATE_NORMALLY;
+            return UPDATE_STATUS.YieldFrame;
         }
 
         /// <summary>
@@ -74,7 +72,7 @@ namespace Prirarix.Skills {
         /// </summary>
         public override void SkillExecutionEnded(SkillGroupActivationBase groupActivation, byte skillIndex)
         {
-            var activation = (ParticleEffectActivation)groupActivation.GetActivationOfSkillIndex(skillIndex);    
+            var activation = (ParticleEffectActivation)groupActivation.skillExecutionDatas[skillIndex].skillActivation;    
             if(activation.particleSystem != null){
                 activation.particleSystem.Stop();
                 activation.particleSystem = null;

@@ -8,6 +8,7 @@ namespace Prirarix.Skills{
     public class SkillActivation : SkillActivationCoroutine, ISkillData_Instance{
         public Transform Instance;
         public int Level;
+        public bool Finished;
 
         Transform ISkillData_Instance.Instance {
             get { return Instance; }

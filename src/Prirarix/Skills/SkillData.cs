@@ -9,8 +9,26 @@ namespace Prirarix.Skills;
 /// 0x800, and new members must take an unused bit so they do not overlap existing ones.
 /// </summary>
 [Il2CppDummyDll.TokenAttribute(Token = "0x20004CC")]
+public struct SkillData
+{
+	public Flag flags;
+	public float MinCooldown, MaxTimeCanStayInUse, MinimumHoldForUseSkill;
+	public bool CanHavePartialUse, ShouldSkillBeCanceledOnResume;
+
+	public static readonly SkillData None = Flag.None, Source = Flag.Source, ActivationPosition = Flag.ActivationPosition,
+		TargetInstance = Flag.TargetInstance, Instance = Flag.Instance;
+
+	public static implicit operator SkillData(Flag flags) => new SkillData { flags = flags };
+	public static SkillData operator |(SkillData a, SkillData b) { a.flags |= b.flags; return a; }
+	public static SkillData operator &(SkillData a, SkillData b) { a.flags &= b.flags; return a; }
+	public static SkillData operator ~(SkillData a) { a.flags = ~a.flags; return a; }
+	public static bool operator ==(SkillData a, SkillData b) => a.flags == b.flags;
+	public static bool operator !=(SkillData a, SkillData b) => a.flags != b.flags;
+	public override bool Equals(object obj) => obj is SkillData other && other == this;
+	public override int GetHashCode() => (int)flags;
+
 [Flags]
-public enum SkillData : int
+public enum Flag : int
 {
 	/// <summary>
 	/// None is 0 and sets no bit. A test such as (value &amp; None) != 0 is never true, and
@@ -40,4 +58,5 @@ public enum SkillData : int
 	Instance_Projectile = 0x200,
 	[Il2CppDummyDll.TokenAttribute(Token = "0x4002CB5")]
 	Instance_ParticleSystem = 0x400
+}
 }

@@ -47,7 +47,7 @@ namespace Prirarix.Skills
         /// </summary>
         public ItemAssetActivations ActivateNewItemAssetSkills(
             ItemAsset itemAsset, ITEMACTION action = ITEMACTION.OnActivate, SkillActivationBase sharedSkillActivationData = null,
-            System.Collections.BitArray skillsEnabled = null, SkillData skillDataProvided = SkillData.None) { return null; }
+            System.Collections.BitArray skillsEnabled = null, SkillData skillDataProvided = default) { return null; }
 
         public virtual void KillAllSkills() { }
 
