@@ -21,6 +21,7 @@ public class Collectable : MonoBehaviour
     /// </summary>
     Transform Transform;
     bool isAtrractedToMagnet;
+    public bool IsAnimating => isAtrractedToMagnet;
     Transform mainCharacterTranform;
 
     public void Awake()

@@ -7,7 +7,9 @@ public static class EventManager
 {
     public enum EventFlag
     {
-        RecordGhostData
+        RecordGhostData,
+        BoostStart,
+        BoostEnd
     }
 
     public static event Action<EventFlag, object> EventDataEmitted;

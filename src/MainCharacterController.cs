@@ -398,4 +398,17 @@ public class MainCharacterController : CharacterController
 
 	[NonSerialized]
 	public GhostDataRecorder ghostDataRecorder;
+
+	public ParticleSystem boostEffect;
+	public GameObject frontTrailPrefabBoost, rearLeftTrailPrefabBoost, rearRightTrailPrefabBoost;
+	public Transform frontTrailObject, rearLeftTrailObject, rearRightTrailObject;
+	[NonSerialized]
+	public TrailRenderer frontTrail, rearLeftTrail, rearRightTrail;
+	[NonSerialized]
+	public float RunSpeed;
+	[NonSerialized]
+	public List<LaneObject> Crushables = new List<LaneObject>();
+	[NonSerialized]
+	public int MultiHitsCounter, PickUpsCounter;
+	private static Collider[] playerColliders;
 }

@@ -35,12 +35,12 @@ public class PlayerSkills : MonoBehaviour
         // through the same path as a pickup.
         if (Input.GetKeyDown(KeyCode.S) && General.IS_TEST)
         {
-            AddSkill(Enums.LaneObjectType.POWERUP_BOOST);
+            AddSkill(Enums.LaneObjectType.Collectable_SpeedBoost);
         }
 
         if (Input.GetKeyDown(KeyCode.D) && General.IS_TEST)
         {
-            AddSkill(Enums.LaneObjectType.POWERUP_MAGNET);
+            AddSkill(Enums.LaneObjectType.Collectable_Magnet);
         }
     }
 
@@ -117,8 +117,8 @@ public class PlayerSkills : MonoBehaviour
         // Regeneration starts on. ConsumeStamina turns it off only when stamina is spent during a
         // boost.
         staminaRegen = true;
-        EventManager.Instance.addListener((int)GameEvents.BOOST_START, BoostStart);
-        EventManager.Instance.addListener((int)GameEvents.BOOST_END, BoostEnd);
+        EventManager.EventDataEmitted += (flag, data) => { if (flag == EventManager.EventFlag.BoostStart) BoostStart(); };
+        EventManager.EventDataEmitted += (flag, data) => { if (flag == EventManager.EventFlag.BoostEnd) BoostEnd(); };
 
         isInitialized = true;
 
@@ -138,7 +138,7 @@ public class PlayerSkills : MonoBehaviour
             return;
         }
 
-        if(type == Enums.LaneObjectType.POWERUP_BOOST)
+        if(type == Enums.LaneObjectType.Collectable_SpeedBoost)
         {
             PowerUpStatus powerUpStatus = PowerUpManager.Instance.GetPowerUpStatusbyType(PowerUpType.SpeedBoost1);
 
@@ -156,7 +156,7 @@ public class PlayerSkills : MonoBehaviour
                 });
             }
         }
-        else if (type == Enums.LaneObjectType.POWERUP_MAGNET)
+        else if (type == Enums.LaneObjectType.Collectable_Magnet)
         {
             PowerUpStatus powerUpStatus = PowerUpManager.Instance.GetPowerUpStatusbyType(PowerUpType.Magnet);
 
@@ -230,13 +230,13 @@ public class PlayerSkills : MonoBehaviour
             if(!RemoteConfigurationHandler.enableMultipleSkillUse)
             {
                 skills.Clear();
-                SelectSkill(Enums.LaneObjectType.NONE);
+                SelectSkill(Enums.LaneObjectType.None);
             }
             else
             {
                 if (skills.Count == 0)
                 {
-                    SelectSkill(Enums.LaneObjectType.NONE);
+                    SelectSkill(Enums.LaneObjectType.None);
                 }
             }
         }
@@ -266,13 +266,13 @@ public class PlayerSkills : MonoBehaviour
         }
         else
         {
-            if(selectedSkill != Enums.LaneObjectType.NONE)
+            if(selectedSkill != Enums.LaneObjectType.None)
             {
                 switch(selectedSkill)
                 {
-                    case Enums.LaneObjectType.POWERUP_BOOST: playerStamina -= General.CONSUME_SPEED_BOOST; break;
-                    case Enums.LaneObjectType.POWERUP_DOUBLE_CANDY: playerStamina -= General.CONSUME_DOUBLE_CANDY; break;
-                    case Enums.LaneObjectType.POWERUP_MAGNET: playerStamina -= General.CONSUME_MAGNET; break;
+                    case Enums.LaneObjectType.Collectable_SpeedBoost: playerStamina -= General.CONSUME_SPEED_BOOST; break;
+                    case Enums.LaneObjectType.Collectable_DoubleCoins: playerStamina -= General.CONSUME_DOUBLE_CANDY; break;
+                    case Enums.LaneObjectType.Collectable_Magnet: playerStamina -= General.CONSUME_MAGNET; break;
                 }
             }
         }
@@ -282,7 +282,7 @@ public class PlayerSkills : MonoBehaviour
         if (playerStamina <= 0)
         {
             skills.Clear();
-            SelectSkill(Enums.LaneObjectType.NONE);
+            SelectSkill(Enums.LaneObjectType.None);
         }
         else
         {
@@ -343,7 +343,7 @@ public class PlayerSkills : MonoBehaviour
         selectedSkill = type;
 
         // Selecting NONE also turns regeneration back on; any other type leaves it as it is.
-        if(type == Enums.LaneObjectType.NONE)
+        if(type == Enums.LaneObjectType.None)
         {
             staminaRegen = true;
         }
@@ -352,7 +352,7 @@ public class PlayerSkills : MonoBehaviour
     public void ClearSkills()
     {
         skills.Clear();
-        SelectSkill(Enums.LaneObjectType.NONE);
+        SelectSkill(Enums.LaneObjectType.None);
     }
 
     private void UseSkill(Enums.LaneObjectType type)
@@ -361,13 +361,13 @@ public class PlayerSkills : MonoBehaviour
         // StopAllSkills read those fields. Types not listed start nothing.
         switch(type)
         {
-            case Enums.LaneObjectType.POWERUP_BOOST:
+            case Enums.LaneObjectType.Collectable_SpeedBoost:
                 speedBoostRoutine = StartCoroutine(SpeedBoost());
                 break;
-            case Enums.LaneObjectType.POWERUP_DOUBLE_CANDY:
+            case Enums.LaneObjectType.Collectable_DoubleCoins:
                 doubleCandyRoutine = StartCoroutine(DoubleCandy());
                 break;
-            case Enums.LaneObjectType.POWERUP_MAGNET:
+            case Enums.LaneObjectType.Collectable_Magnet:
                 magnetRoutine = StartCoroutine(EnableMagnet());
                 break;
         }
@@ -477,17 +477,17 @@ public class PlayerSkills : MonoBehaviour
         if(skills.Contains(type))
         {
             skills.Clear();
-            SelectSkill(Enums.LaneObjectType.NONE);
+            SelectSkill(Enums.LaneObjectType.None);
 
             switch (type)
             {
-                case Enums.LaneObjectType.POWERUP_BOOST:
+                case Enums.LaneObjectType.Collectable_SpeedBoost:
                     speedBoostRoutine = null;
                     break;
-                case Enums.LaneObjectType.POWERUP_DOUBLE_CANDY:
+                case Enums.LaneObjectType.Collectable_DoubleCoins:
                     doubleCandyRoutine = null;
                     break;
-                case Enums.LaneObjectType.POWERUP_MAGNET:
+                case Enums.LaneObjectType.Collectable_Magnet:
                     magnetRoutine = null;
                     break;
             }
@@ -696,7 +696,7 @@ public class PlayerSkills : MonoBehaviour
             {
                 // Every collider on the coin layer is expected to carry a LaneObject.
                 LaneObject laneObj = col.GetComponent<LaneObject>();
-                Collectible collectible = laneObj.GetCollectible();
+                Collectable collectible = laneObj.GetComponent<Collectable>();
                 
                 if(collectible != null && !collectible.IsAnimating)
                 {
