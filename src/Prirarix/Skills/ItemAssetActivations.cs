@@ -76,7 +76,7 @@ public sealed class ItemAssetActivations
             
             // Create new in-case all pool members is at busy state at the moment.
             new_activation:
-            SkillGroupActivation newActivation = new(this, callerId);
+            SkillGroupActivation newActivation = new(this, callerId) { groupIndex = skillGroupIndex };
             skillGroupActivations.Add(newActivation);
             newActivation.Activate();
             return newActivation;

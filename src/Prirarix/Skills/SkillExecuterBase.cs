@@ -30,16 +30,55 @@ namespace Prirarix.Skills
         public static SkillGroupActivationBase GetSkillGroupActivation(ushort groupActivationId) =>
             groupActivationId < groupActivations.Count ? groupActivations[groupActivationId] : null;
 
-        protected virtual void Awake() { }
+        protected virtual void Awake() { itemAssetActivations = new List<ItemAssetActivations>(); }
 
-        protected void Update() { }
+        protected void Update()
+        {
+            for (int i = itemAssetActivations.Count - 1; i >= 0; i--)
+            {
+                if (ProcessItemActivations(i)) KillItemAssetActivation(i);
+            }
+        }
 
-        protected void OnDestroy() { }
+        protected void OnDestroy()
+        {
+            destroyed = true;
+            KillAllSkills();
+        }
         
-        public bool ProcessItemActivations(int index) { return false; }
-        protected void Cleanup(ItemAssetActivations activations) { }
+        /// <summary>
+        /// One step of each active group of the item; true once no group of it is active any more.
+        /// </summary>
+        public bool ProcessItemActivations(int index)
+        {
+            ItemAssetActivations activations = itemAssetActivations[index];
+            bool ongoing = false;
+            for (int n = 0; n < activations.skillGroupActivations.Count; n++)
+            {
+                SkillGroupActivation groupActivation = activations.skillGroupActivations[n];
+                if (!groupActivation.Active) continue;
+                groupActivation.status = activations.Process(groupActivation);
+                ongoing |= groupActivation.Active;
+            }
+            activations.status = ongoing ? BaseSkill.UPDATE_STATUS.YieldFrame : BaseSkill.UPDATE_STATUS.Done;
+            return activations.IsDone;
+        }
 
-        public virtual List<ItemAssetActivations> FindItemAssetActivations(GLOBALTYPE globalType) { return null; }
+        protected void Cleanup(ItemAssetActivations activations)
+        {
+            foreach (SkillGroupActivation groupActivation in activations.skillGroupActivations)
+            {
+                groupActivation.Deactivate();
+                for (byte n = 0; n < groupActivation.skills.Count; n++)
+                {
+                    groupActivation.skills[n].SkillExecutionEnded(groupActivation, n);
+                    groupActivation.skillExecutionDatas[n].skillActivation?.Dispose();
+                }
+            }
+        }
+
+        public virtual List<ItemAssetActivations> FindItemAssetActivations(GLOBALTYPE globalType) =>
+            itemAssetActivations.FindAll(activations => activations.itemAsset.globalType == globalType);
         
         /// <summary>
         /// With no arguments past itemAsset, this uses the OnActivate action, no shared activation
@@ -47,11 +86,32 @@ namespace Prirarix.Skills
         /// </summary>
         public ItemAssetActivations ActivateNewItemAssetSkills(
             ItemAsset itemAsset, ITEMACTION action = ITEMACTION.OnActivate, SkillActivationBase sharedSkillActivationData = null,
-            System.Collections.BitArray skillsEnabled = null, SkillData skillDataProvided = default) { return null; }
+            System.Collections.BitArray skillsEnabled = null, SkillData skillDataProvided = default)
+        {
+            var activations = new ItemAssetActivations
+            {
+                itemAsset = itemAsset, skillExecuter = this as SkillExecuter, skillGroupActivations = new List<SkillGroupActivation>(),
+                sharedSkillData = sharedSkillActivationData, skillsEnabled = skillsEnabled, skillDataProvided = skillDataProvided,
+                status = BaseSkill.UPDATE_STATUS.YieldFrame
+            };
+            for (int index = itemAsset.GetSkillGroupIndex(action, 0); index >= 0; index = itemAsset.GetSkillGroupIndex(action, index + 1))
+            {
+                activations.AddSkillGroupExecution((byte)index);
+            }
+            itemAssetActivations.Add(activations);
+            return activations;
+        }
 
-        public virtual void KillAllSkills() { }
+        public virtual void KillAllSkills()
+        {
+            for (int i = itemAssetActivations.Count - 1; i >= 0; i--) KillItemAssetActivation(i);
+        }
 
-        public virtual void KillItemAssetActivation(int itemAssetActivationsListIndex) { }
+        public virtual void KillItemAssetActivation(int itemAssetActivationsListIndex)
+        {
+            Cleanup(itemAssetActivations[itemAssetActivationsListIndex]);
+            itemAssetActivations.RemoveAt(itemAssetActivationsListIndex);
+        }
 
         /// <summary>
         /// Flags enum, so values combine with bitwise OR. Everything is ~0, every bit set, so it
