@@ -15,17 +15,11 @@ public struct SkillData
 	public float MinCooldown, MaxTimeCanStayInUse, MinimumHoldForUseSkill;
 	public bool CanHavePartialUse, ShouldSkillBeCanceledOnResume;
 
-	public static readonly SkillData None = Flag.None, Source = Flag.Source, ActivationPosition = Flag.ActivationPosition,
+	public static readonly SkillData Source = Flag.Source, ActivationPosition = Flag.ActivationPosition,
 		TargetInstance = Flag.TargetInstance, Instance = Flag.Instance;
 
 	public static implicit operator SkillData(Flag flags) => new SkillData { flags = flags };
 	public static SkillData operator |(SkillData a, SkillData b) { a.flags |= b.flags; return a; }
-	public static SkillData operator &(SkillData a, SkillData b) { a.flags &= b.flags; return a; }
-	public static SkillData operator ~(SkillData a) { a.flags = ~a.flags; return a; }
-	public static bool operator ==(SkillData a, SkillData b) => a.flags == b.flags;
-	public static bool operator !=(SkillData a, SkillData b) => a.flags != b.flags;
-	public override bool Equals(object obj) => obj is SkillData other && other == this;
-	public override int GetHashCode() => (int)flags;
 
 [Flags]
 public enum Flag : int

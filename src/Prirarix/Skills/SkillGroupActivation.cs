@@ -179,7 +179,7 @@ namespace Prirarix.Skills
             SkillData provided = itemAssetActivations.skillDataProvided;
             for (int i = 0; i < skillIndex; i++)
                 provided |= groupSkills[i].SkillDataProvided();
-            return (groupSkills[skillIndex].SkillDataRequired() & ~provided) == SkillData.None;
+            return (groupSkills[skillIndex].SkillDataRequired().flags & ~provided.flags) == 0;
         }
 
         public void ForceEndSkill(byte skillIndex)
