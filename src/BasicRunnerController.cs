@@ -202,6 +202,16 @@ public class BasicRunnerController : MovementController
         public float liftCollideYOffsetMaxima;
         public float liftCollideYOffsetThreshold;
         public float liftCollideYOffsetMagnitude;
+
+        [Header("Roto")]
+        public float xMax;
+        public float yMax;
+        public float zMax;
+        public int zIncrement;
+        public float forwardSpeed;
+        [System.NonSerialized] public string[] stepOffset = new string[0];
+        [System.NonSerialized] public bool isDancing;
+        [System.NonSerialized] public bool playing;
     }
 
     /// <summary>
@@ -326,6 +336,14 @@ public class BasicRunnerController : MovementController
     [System.NonSerialized] public float recordedDash;
 
     public Transform CapsuleTransform => StandCollider.transform;
+
+    public BasicRunnerSettings m_Controller => Settings;
+    public Animator rotoAnimator;
+
+    public void RotoGrabbed(RotoNPC roto)
+    {
+        RotoNPC = roto;
+    }
 
     public RunState Run => (RunState) movementSM.GetState(Enums.MOVEMENTSTATE.Running);
 

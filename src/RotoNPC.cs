@@ -4,6 +4,7 @@ using UnityEngine.AI;
 using MEC;
 using HighlightPlus;
 using static BasicRunnerController;
+using Prirarix.Base;
 
 public class RotoNPC : MonoBehaviour
 {
@@ -85,10 +86,10 @@ public class RotoNPC : MonoBehaviour
     {
         // Every stepOffset entry equal to this object's name is set to null, so none is left after
         // the loop.
-        for (int i = 0; i < playerTransform.GetComponent<BasicRunnerController.BasicRunnerController>().m_Controller.stepOffset.Length; i++) {
-            if (playerTransform.GetComponent<BasicRunnerController.BasicRunnerController>().m_Controller.stepOffset[i] == gameObject.name) 
+        for (int i = 0; i < playerTransform.GetComponent<BasicRunnerController>().m_Controller.stepOffset.Length; i++) {
+            if (playerTransform.GetComponent<BasicRunnerController>().m_Controller.stepOffset[i] == gameObject.name) 
             {
-                playerTransform.GetComponent<BasicRunnerController.BasicRunnerController>().m_Controller.stepOffset[i] = null;
+                playerTransform.GetComponent<BasicRunnerController>().m_Controller.stepOffset[i] = null;
             }
         }
         transform.parent = null;
@@ -110,7 +111,7 @@ public class RotoNPC : MonoBehaviour
         deactivationDistZBehind = Vector3.Distance(playerTransform.position, transform.position);
 
         // Playback scales with the runner's forwardSpeed; DeactivateRoto puts it back to 1.
-        rotoAnimator.speed = playerTransform.GetComponent<BasicRunnerController.BasicRunnerController>().m_Controller.forwardSpeed;
+        rotoAnimator.speed = playerTransform.GetComponent<BasicRunnerController>().m_Controller.forwardSpeed;
         // SafeSpotFinder waits before it reads xIteration and zIteration, so the values assigned
         // below are the ones the search starts from.
         Timing.RunCoroutine(SafeSpotFinder());
@@ -153,15 +154,15 @@ public class RotoNPC : MonoBehaviour
         rotoRootDefaultTransform = rotoMasterBoneTransform.localPosition;
         rotoAnimator.enabled = true;
         transform.parent = playerTransform;
-        rotoAnimator.avatar = playerTransform.GetComponent<BasicRunnerController.BasicRunnerController>().rotoAnimator.avatar;
+        rotoAnimator.avatar = playerTransform.GetComponent<BasicRunnerController>().rotoAnimator.avatar;
         rotoMasterBoneTransform.localRotation = Quaternion.identity;
         
         // Global.rotoBear is set only when the player is not already dancing; the registered roto
         // is never pushed back to the pool by DeactivateRoto.
-        if (!playerTransform.GetComponent<BasicRunnerController.BasicRunnerController>().m_Controller.isDancing)
+        if (!playerTransform.GetComponent<BasicRunnerController>().m_Controller.isDancing)
         {
             playerTransform.GetComponent<Global>()?.GetComponent<Dancing>()?.Dance(true, GetComponent<RotoNPC>());
-            playerTransform.GetComponent<BasicRunnerController.BasicRunnerController>().RotoGrabbed(this);
+            playerTransform.GetComponent<BasicRunnerController>().RotoGrabbed(this);
             Global.rotoBear = this;
             
         }
@@ -173,7 +174,7 @@ public class RotoNPC : MonoBehaviour
     {
         fadeAwaySpeed = fadingMovement;
         Movement = fadeAwaySpeed;
-        settings = playerTransform.GetComponent<BasicRunnerController.BasicRunnerController>().m_Controller;
+        settings = playerTransform.GetComponent<BasicRunnerController>().m_Controller;
     }
 
     public Transform RotoActivation()
@@ -399,7 +400,7 @@ public class RotoNPC : MonoBehaviour
     {
         if (rotoTransform != null)
         {
-            while (playerTransform.GetComponent<BasicRunnerController.BasicRunnerController>().m_Controller.playing && DanceSimulator.DanceHandle == null)
+            while (playerTransform.GetComponent<BasicRunnerController>().m_Controller.playing && DanceSimulator.DanceHandle == null)
             {
                 yield return Timing.WaitUntilTrue(() => playerTransform != null);
                 if (fadeAway == false)
