@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Prirarix;
-using Prirarix.Extensions;
 using Prirarix.Database;
 using ReadGhostData = Prirarix.Database.ReadGhostData;
 
@@ -73,14 +72,14 @@ public partial class Multiplayer : SerializedScriptableObject {
             StoryManager.useDebugRaceIndex = false;
             return debugIndex;
         }
-        return UnityEngine.Random.Range(0, MultiplayerManager.MULTIPLAYER_ARENA_COUNT);
+        return UnityEngine.Random.Range(0, this.Qualifiers[qualifierIndex].arenas.Length);
     }
     public Enums.BlockIdentifier[] GetRandomMultiplayerArena(int qualifierIndex) {
         int index = 0;
         if (this.Qualifiers[qualifierIndex].arenas.Any(element => element.Used == false)) {
             //there's an unused arena, use it
             do {
-                index = UnityEngine.Random.Range(0, MultiplayerManager.MULTIPLAYER_ARENA_COUNT);
+                index = UnityEngine.Random.Range(0, this.Qualifiers[qualifierIndex].arenas.Length);
             } while (this.Qualifiers[qualifierIndex].arenas[index].Used);
         } else {
             var arenas = this.Qualifiers[qualifierIndex].arenas;
@@ -131,16 +130,18 @@ public partial class Multiplayer : SerializedScriptableObject {
     public DatabaseBase.Job[] SeedDataToDatabaseGhosts() {
         var list = new DatabaseBase.Job[seedGhostDatas.Length];
         for (int i = 0; i < seedGhostDatas.Length; ++i) {
-            int q = seedGhostDatas[i].qualifier - (int)Enums.Qualifier.Semifinals;
-            int a = seedGhostDatas[i].arena;
-            var block = this.Qualifiers[q].arenas[a].blocks[seedGhostDatas[i].s];
-            int x = MULTIPLAYER_LANE_COUNT * seedGhostDatas[i].c + seedGhostDatas[i].s;
-            seedGhostDatas[i].packedPixel = (int)block | (x & 0xff);
-            seedGhostDatas[i].isEmpty = false;
-
-            list[i] = DatabaseBase.ghosts[q][a].GetRelativeFilePositionJob();
+            list[i] = new CreateGhostData { ghostData = seedGhostDatas[i] };
         }
         return list;
+    }
+
+    /// <summary>
+    /// Editor context-menu actions; they do nothing outside the editor.
+    /// </summary>
+    private void overrideSeedDataGhostCsv() {
+    }
+
+    private void RecordGhostPlay() {
     }
 
     private void ParseNickPartsFromClipboard() {
