@@ -338,6 +338,29 @@ public class BasicRunnerController : MovementController
     public Transform CapsuleTransform => StandCollider.transform;
 
     public BasicRunnerSettings m_Controller => Settings;
+
+    /// <summary>
+    /// The lane change last released: its direction and the lane it left.
+    /// </summary>
+    public struct LaneChangeRelease
+    {
+        public float direction;
+        public int fromLane;
+    }
+
+    /// <summary>
+    /// The lane change ahead: from the current lane to the requested one.
+    /// </summary>
+    public struct LaneChangeStep
+    {
+        public int CurrentLane;
+        public int TargetLane;
+
+        public int GetStepSize() => TargetLane - CurrentLane;
+    }
+
+    public LaneChangeRelease release => new LaneChangeRelease { direction = laneChangeDirection, fromLane = PreviousLane };
+    public LaneChangeStep nextChange => new LaneChangeStep { CurrentLane = CurrentLane, TargetLane = RequestedLane };
     public Animator rotoAnimator;
 
     public void RotoGrabbed(RotoNPC roto)

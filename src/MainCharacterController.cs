@@ -352,6 +352,12 @@ public class MainCharacterController : CharacterController
 
 	public BasicRunnerController BasicRunner;
 
+	public bool[] maxTrackCollideDistance = { true };
+
+	public PathSliceBuilder pathSliceGeneratorController => PathSliceBuilder.Instance;
+
+	public float Width => BasicRunner.StandCollider.radius * 2f;
+
 	[NonSerialized]
 	public MovementController ActiveController;
 

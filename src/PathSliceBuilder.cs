@@ -70,6 +70,8 @@ public class PathSliceBuilder : MonoBehaviour
 	
 	public static Vector3 WorldPositionFromRowCol(int row, int col, float z) { return default; }
 
+	public PathSlice GetPathSlice(int row) => new PathSlice(this, row);
+
     [NonSerialized] public int noSliceBelowErrorPrinted;
     public static PathSliceBuilder Instance;
 
