@@ -3,8 +3,16 @@ using UnityEngine;
 /// <summary>
 /// Base for a single boss state. Subclasses supply Init and the per-frame UpdateInternal.
 /// </summary>
-public abstract class BossBehavior
+public abstract class BossBehavior : MonoBehaviour
 {
+    public enum BossAttackType
+    {
+        NONE,
+        PROJECTILE
+    }
+
+    public BossState BossState;
+
     protected BossController controller;
     protected Transform transform;
     protected Animator animator;

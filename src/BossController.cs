@@ -130,18 +130,18 @@ public class BossController : MonoBehaviour
         this.ready = false;
         this.animator.SetBool("Dead", true);
         MainGameplayUI.Instance.OnBossKilled();
-        MusicManager.Instance.StopMusic();
-        MusicManager.Instance.PlayVictoryBoss();
+        AudioSystem.instance.stopBackgroundMusic();
+        AudioSystem.instance.playBackgroundMusic(Prirarix.Base.BackgroundMusic.Win_Loop);
         BossEventManager.Instance.OnDeath(this.bossInfo.ID);
         MonoBehaviour.print(this.bossInfo.ID + " " + GameConfigs.LastDoneTask.ID);
         // The boss entry is marked Defeated only when its ID matches LastDoneTask, but
         // LastDoneTask is marked Defeated either way.
         if (this.bossInfo.ID == GameConfigs.LastDoneTask.ID)
         {
-            this.bossInfo.State = BossState.Defeated;
-            GameConfigs.BossInfo.GetBossInfoById(this.bossInfo.ID).State = BossState.Defeated;
+            this.bossInfo.State = BossState.Defeat;
+            GameConfigs.BossInfo.GetBossInfoById(this.bossInfo.ID).State = BossState.Defeat;
         }
-        GameConfigs.LastDoneTask.State = BossState.Defeated;
+        GameConfigs.LastDoneTask.State = BossState.Defeat;
         GameMissionManager.Instance.CheckMission(Enums.MissionType.GameConfigsBoss, "boss_win", new object[0]);
     }
 
@@ -219,7 +219,7 @@ public class BossController : MonoBehaviour
             return;
         }
         // The flag stops the drop trigger from firing again on every following frame.
-        if (this.currentState == BossState.Drop && !this.waitingObstacleDroped)
+        if (this.currentState == BossState.DropObstacle && !this.waitingObstacleDroped)
         {
             this.WrapToLane();
             this.animator.SetTrigger("DropTrap");

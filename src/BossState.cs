@@ -10,6 +10,9 @@ public enum BossState
 	GetHit,
 	Victory,
 	Defeat,
+	Jump,
+	Attack,
+	Dodge,
 	/// <summary>
 	/// Must stay last. Its value, 8, equals the number of states before it.
 	/// </summary>

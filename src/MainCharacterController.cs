@@ -358,6 +358,15 @@ public class MainCharacterController : CharacterController
 
 	public float Width => BasicRunner.StandCollider.radius * 2f;
 
+	public float GetLaneWidth() => LevelController.LaneWidth;
+
+	public Vector3 WorldPosition => transform.position;
+
+	public void AddToWorldPositon(Vector3 offset)
+	{
+		transform.position += offset;
+	}
+
 	[NonSerialized]
 	public MovementController ActiveController;
 
