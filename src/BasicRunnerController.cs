@@ -202,6 +202,16 @@ public class BasicRunnerController : MovementController
         public float liftCollideYOffsetMaxima;
         public float liftCollideYOffsetThreshold;
         public float liftCollideYOffsetMagnitude;
+
+        [Header("Roto")]
+        public float xMax;
+        public float yMax;
+        public float zMax;
+        public int zIncrement;
+        public float forwardSpeed;
+        [System.NonSerialized] public string[] stepOffset = new string[0];
+        [System.NonSerialized] public bool isDancing;
+        [System.NonSerialized] public bool playing;
     }
 
     /// <summary>
@@ -326,6 +336,37 @@ public class BasicRunnerController : MovementController
     [System.NonSerialized] public float recordedDash;
 
     public Transform CapsuleTransform => StandCollider.transform;
+
+    public BasicRunnerSettings m_Controller => Settings;
+
+    /// <summary>
+    /// The lane change last released: its direction and the lane it left.
+    /// </summary>
+    public struct LaneChangeRelease
+    {
+        public float direction;
+        public int fromLane;
+    }
+
+    /// <summary>
+    /// The lane change ahead: from the current lane to the requested one.
+    /// </summary>
+    public struct LaneChangeStep
+    {
+        public int CurrentLane;
+        public int TargetLane;
+
+        public int GetStepSize() => TargetLane - CurrentLane;
+    }
+
+    public LaneChangeRelease release => new LaneChangeRelease { direction = laneChangeDirection, fromLane = PreviousLane };
+    public LaneChangeStep nextChange => new LaneChangeStep { CurrentLane = CurrentLane, TargetLane = RequestedLane };
+    public Animator rotoAnimator;
+
+    public void RotoGrabbed(RotoNPC roto)
+    {
+        RotoNPC = roto;
+    }
 
     public RunState Run => (RunState) movementSM.GetState(Enums.MOVEMENTSTATE.Running);
 

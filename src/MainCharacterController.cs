@@ -352,6 +352,21 @@ public class MainCharacterController : CharacterController
 
 	public BasicRunnerController BasicRunner;
 
+	public bool[] maxTrackCollideDistance = { true };
+
+	public PathSliceBuilder pathSliceGeneratorController => PathSliceBuilder.Instance;
+
+	public float Width => BasicRunner.StandCollider.radius * 2f;
+
+	public float GetLaneWidth() => LevelController.LaneWidth;
+
+	public Vector3 WorldPosition => transform.position;
+
+	public void AddToWorldPositon(Vector3 offset)
+	{
+		transform.position += offset;
+	}
+
 	[NonSerialized]
 	public MovementController ActiveController;
 
