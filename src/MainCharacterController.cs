@@ -352,6 +352,21 @@ public class MainCharacterController : CharacterController
 
 	public BasicRunnerController BasicRunner;
 
+	public bool[] maxTrackCollideDistance = { true };
+
+	public PathSliceBuilder pathSliceGeneratorController => PathSliceBuilder.Instance;
+
+	public float Width => BasicRunner.StandCollider.radius * 2f;
+
+	public float GetLaneWidth() => LevelController.LaneWidth;
+
+	public Vector3 WorldPosition => transform.position;
+
+	public void AddToWorldPositon(Vector3 offset)
+	{
+		transform.position += offset;
+	}
+
 	[NonSerialized]
 	public MovementController ActiveController;
 
@@ -398,4 +413,17 @@ public class MainCharacterController : CharacterController
 
 	[NonSerialized]
 	public GhostDataRecorder ghostDataRecorder;
+
+	public ParticleSystem boostEffect;
+	public GameObject frontTrailPrefabBoost, rearLeftTrailPrefabBoost, rearRightTrailPrefabBoost;
+	public Transform frontTrailObject, rearLeftTrailObject, rearRightTrailObject;
+	[NonSerialized]
+	public TrailRenderer frontTrail, rearLeftTrail, rearRightTrail;
+	[NonSerialized]
+	public float RunSpeed;
+	[NonSerialized]
+	public List<LaneObject> Crushables = new List<LaneObject>();
+	[NonSerialized]
+	public int MultiHitsCounter, PickUpsCounter;
+	private static Collider[] playerColliders;
 }
