@@ -52,6 +52,9 @@ public class Analytics : MonoBehaviour
     public int stars_start;
 
     public const string GuiPanelPrefix = "UiCanvas_";
+    public const string MULTIPLAYER_TOTAL_DONE = "multiplayer_total_done";
+    public const string MULTIPLAYER_WON = "multiplayer_won";
+    public const string MULTIPLAYER_WON_DETAIL = "chapter_{0}_level_{1}_placement_{2}";
     public const int AnalyticsMaxStringLength = 950;
 
     public string GetDeviceId()

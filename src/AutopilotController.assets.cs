@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class AutopilotController : MonoBehaviour
+public partial class AutopilotController
 {
 	/// <summary>
 	/// Skill of a bot's autopilot; the values are set in the bot assets.

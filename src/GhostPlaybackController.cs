@@ -106,6 +106,31 @@ public class GhostPlaybackController : CharacterController
     [NonSerialized] public Transform rotoTransform;
     [NonSerialized] public RotoNPC rotoNPC;
 
+    // Multiplayer race
+    [NonSerialized] public GhostPlayback ghostPlayback;
+    [NonSerialized] private GhostPlaybackVisual visual;
+    [NonSerialized] public float originalForwardSpeed;
+    [NonSerialized] public bool isMultiplayer;
+    [NonSerialized] public bool isMultiplayerFirst;
+    [NonSerialized] public int runningCheckpoints;
+    [NonSerialized] public bool runEnded;
+    [NonSerialized] public float runEndedTime;
+    [NonSerialized] public bool isFallen;
+    [NonSerialized] public int Placement;
+    public GhostPlaybackVisual Visual => visual != null ? visual : (visual = GetComponent<GhostPlaybackVisual>());
+    public PlaybackMecanimBridge playbackMecanimBridge => Visual != null ? Visual.playbackMecanimBridge : null;
+    public GhostPlaybackController playbackBodyMover => this;
+    public float distanceRan => transform.position.z;
+    public bool isPositionFar => transform.position.z < mainCharacter.transform.position.z;
+
+    /// <summary>
+    /// Hooks the body's animator to the visual's bridge.
+    /// </summary>
+    public void CreateAnimationTasks()
+    {
+        playbackMecanimBridge.animator = GetComponentInChildren<Animator>();
+    }
+
     // FPS Stuff
     [NonSerialized] private float avgDeltatime;
 

@@ -2,13 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Prirarix.Utility;
 using Cinemachine;
-using Prirarix.Management;
 using Prirarix.Database;
-using Prirarix.Gameplay;
 using Network;
-using Prirarix.UI;
 using Prirarix;
 
 public partial class MultiplayerController
@@ -121,7 +117,7 @@ public partial class MultiplayerController
             yield return null;
         }
 
-        int amount = PlayerData.instance.multiplayerSettings.characterAmount;
+        int amount = PlayerData.Instance.multiplayerSettings.characterAmount;
 
         playbackControllers = new List<GhostPlaybackController>(amount);
         playbackControllersDead = new List<GhostPlaybackController>(amount);
@@ -134,7 +130,7 @@ public partial class MultiplayerController
         // indexed by it too. opponentCharacters must cover amount plus every skipped entry.
         for (int i = 0; i < amount; i++)
         {
-            if (PlayerData.instance.multiplayerSettings.opponentCharacters[chooseIndex] == PlayerData.instance.savedCharacter)
+            if (PlayerData.Instance.multiplayerSettings.opponentCharacters[chooseIndex] == PlayerData.Instance.savedCharacter)
             {
                 chooseIndex++;
                 i--;
@@ -142,13 +138,13 @@ public partial class MultiplayerController
             }
 
             GameObject character = UnityEngine.Object.Instantiate(Task.instance.characterNoObjectPrefabs[
-                PlayerData.instance.multiplayerSettings.opponentCharacters[chooseIndex]]);
+                PlayerData.Instance.multiplayerSettings.opponentCharacters[chooseIndex]]);
             character.name = "opponent" + i;
             PlayerSpeedyCharacterParts characterParts = character.GetComponent<PlayerSpeedyCharacterParts>();
-            characterParts.OnEvent(Prirarix.Input.ID.Start);
+            characterParts.OnEvent(Prirarix.Input.ID.Button_StartGame);
 
             GameObject presentCharacter = UnityEngine.Object.Instantiate(
-                PlayerData.instance.multiplayerSettings.opponentObject[chooseIndex], characterParts.rootUpperBody);
+                PlayerData.Instance.multiplayerSettings.opponentObject[chooseIndex], characterParts.rootUpperBody);
             characterParts.presentBag = presentCharacter.GetComponent<PlayerSpeedyPresentBag>();
             characterParts.jetpack = presentCharacter.GetComponent<PlayerSpeedyJetpack>();
 
@@ -182,7 +178,7 @@ public partial class MultiplayerController
             }
 
             GhostPlayback playback =
-                PlayerData.instance.multiplayerSettings.opponentGhostPlayback;
+                PlayerData.Instance.multiplayerSettings.opponentGhostPlayback;
             GameObject game = characterParts.gameObject;
             game.transform.position = originalCharacter.transform.position;
 
@@ -320,7 +316,7 @@ public partial class MultiplayerController
             return playback1.distanceRan.CompareTo(playback2.distanceRan);
         });
 
-        PlayerData playerData = PlayerData.instance;
+        PlayerData playerData = PlayerData.Instance;
         // The player's mover must be in the list. IndexOf returns -1 otherwise, and placements[-1]
         // throws.
         int index = placements.IndexOf(playerData.bodyController.playbackBodyMover);
@@ -349,7 +345,7 @@ public partial class MultiplayerController
 
         if (PremiumPlayer.barrierActive)
         {
-            PlayerData.instance.qualificationActive = true;
+            PlayerData.Instance.qualificationActive = true;
         }
     }
 
@@ -367,14 +363,14 @@ public partial class MultiplayerController
         string congratsText;
 
         if (aheadPlayer == 0)
-            congratsText = Localization.instance.GetText("GM_FirstYay");
+            congratsText = LocManager.GetText("GM_FirstYay");
         else
         {
             int placement = placements[aheadPlayer].Placement;
             // Placements beyond the table of moving-load texts get an empty message.
-            congratsText = placement < Task.profilePicturesData.movingLoadTexts.Length ? Localization.instance.GetText(Task.profilePicturesData.movingLoadTexts[placement]) : "";
+            congratsText = placement < Task.profilePicturesData.movingLoadTexts.Length ? LocManager.GetText(Task.profilePicturesData.movingLoadTexts[placement]) : "";
 
-            Elements.instance.placementText.text = Localization.instance.GetDynamicText("GM_PlacementBehind", placement);
+            Elements.instance.placementText.text = string.Format(LocManager.GetText("GM_PlacementBehind"), placement);
         }
 
         // The placement line appears only when the player is not first and at most three opponents
@@ -497,7 +493,7 @@ public partial class MultiplayerController
             timestamp = (long)Ping.instance.Latency;
         }
         
-        yield return Server.instance.GetLocationAndRaceDataCoroutine(locationId, raceId, 
+        yield return Prirarix.Server.instance.GetLocationAndRaceDataCoroutine(locationId, raceId, 
             timestamp, needToGetCount);
     }
 

@@ -111,9 +111,9 @@ public class ObjectTrigger : MonoBehaviour
 
     private bool PlayerDistanceSmallerThan(float dist)
 	{
-		if (LevelController.instance.MainCharacterController == null) return false;
+		if (Prirarix.Task.instance.bodyCharacter == null) return false;
 
-		return Vector3.Distance(LevelController.instance.MainCharacterController.transform.position, transform.position) < dist;
+		return Vector3.Distance(Prirarix.Task.instance.bodyCharacter.transform.position, transform.position) < dist;
 	}
 
 	/// <summary>
@@ -122,10 +122,10 @@ public class ObjectTrigger : MonoBehaviour
 	/// </summary>
 	private bool PlayerDistanceSmallerThan(float dist, bool compareX = true, bool compareY = true, bool compareZ = true)
 	{
-		if (LevelController.instance.MainCharacterController == null) return false;
+		if (Prirarix.Task.instance.bodyCharacter == null) return false;
 
 		Vector3 
-			a = LevelController.instance.MainCharacterController.transform.position,
+			a = Prirarix.Task.instance.bodyCharacter.transform.position,
 			b = transform.position;
 
 		if (compareX == false) a.x = 0;

@@ -27,6 +27,10 @@ public class PlayerData : MonoBehaviour
     public MissionListing ChosenMission;
     public MissionSaveData_V2 RecentPlayedMisison;
     public int RecentCoinFromPlaying=0;
+    [System.NonSerialized] public MultiplayerOpponentSettings multiplayerSettings = new MultiplayerOpponentSettings();
+    [System.NonSerialized] public int savedCharacter;
+    [System.NonSerialized] public GhostPlaybackController bodyController;
+    [System.NonSerialized] public bool qualificationActive;
 
     void Awake()
     {

@@ -1,0 +1,5 @@
+public enum OpponentChoose
+{
+    Ghosts,
+    Bots
+}

@@ -1,0 +1,20 @@
+using System;
+
+/// <summary>
+/// Local latency to the game server. This build has no server to ask, so the latency comes back as 0 at
+/// once.
+/// </summary>
+public partial class Ping
+{
+    public static Ping instance = new Ping();
+
+    public bool HasLocalPing { get; private set; }
+    public long Latency { get; private set; }
+
+    public void GetLocalLatency(object context, string playerId, Action<long> onDone)
+    {
+        Latency = 0;
+        HasLocalPing = true;
+        onDone?.Invoke(Latency);
+    }
+}

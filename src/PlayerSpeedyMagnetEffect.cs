@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A racer's magnet effect.
+/// </summary>
+public partial class PlayerSpeedyMagnetEffect : MonoBehaviour
+{
+}

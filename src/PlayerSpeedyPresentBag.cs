@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The present bag a racer carries.
+/// </summary>
+public partial class PlayerSpeedyPresentBag : MonoBehaviour
+{
+}
