@@ -22,6 +22,10 @@ namespace Firebase
             Options = new AppOptions { ProjectId = Environment.GetEnvironmentVariable("SECURITY_FIREBASE_PROJECT_ID") ?? "security-headless" }
         };
 
-        public static Task<DependencyStatus> CheckAndFixDependenciesAsync() => Task.FromResult(DependencyStatus.Available);
+        public static Task<DependencyStatus> CheckAndFixDependenciesAsync()
+        {
+            UnityEngine.Debug.Log("Firebase: dependencies " + DependencyStatus.Available + " (stand-in, no network)");
+            return Task.FromResult(DependencyStatus.Available);
+        }
     }
 }

@@ -1,25 +1,49 @@
+using System;
 using System.IO;
+using Prirarix.Base;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class BootTests
 {
-    internal static void Start(string input, int frames)
+    // Loads scene 0 as the start does, and runs frames without quitting.
+    internal static void Boot(int frames)
     {
+        Environment.SetEnvironmentVariable("SECURITY_DATA", Path.Combine(Path.GetTempPath(), "security-tests-" + Environment.ProcessId));
         Host.Reset();
         Scenes.Register();
-        Host.Run(new StringReader(input), frames);
+        SceneManager.LoadScene(0);
+        Host.Step(frames);
     }
 
     [Fact]
     public void MainBootSetsItsInstancesAndServices()
     {
-        Start("wait 5\nquit\n", 10);
+        Boot(5);
         Assert.NotNull(Main.instance);
         Assert.Same(Main.instance, MainBase._instance);
         Assert.NotNull(Main.instance.RandomGenerator);
         Assert.IsType<RuntimeStatistics>(Main.instance.RuntimeStatisticsBaseValues);
+    }
+
+    [Fact]
+    public void BootReachesTheMainMenuWithItsPanel()
+    {
+        Boot(120);
+        Assert.Equal(GAMESTATE.MainMenu, MainBase._instance.gameState);
+        Assert.Equal(GUIPANEL.UiCanvas_Home, GUIManager.instance.currentPanel);
+        Assert.False(SceneManager.GetSceneByName("InitLoadingScene").isLoaded);
+        Assert.True(SceneManager.GetSceneByName("InitScene").isLoaded);
+        Assert.Equal("PLAY", GameObject.Find("Title").GetComponent<TMPro.TMP_Text>().text);
+    }
+
+    [Fact]
+    public void LocalisedTextComesFromTheDataFile()
+    {
+        Boot(2);
+        Assert.Equal("Free run", LocManager.GetText("txt_free_run"));
     }
 }
