@@ -1,0 +1,74 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Prirarix.Database;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class DatabaseTests
+{
+    // A start as the start program runs it, on the given data folder (a new one unless again).
+    internal static string Start(string name, bool again = false)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "security-tests-" + Environment.ProcessId + "-" + name);
+        if (!again && Directory.Exists(dir)) Directory.Delete(dir, true);
+        Environment.SetEnvironmentVariable("SECURITY_DATA", dir);
+        Host.Reset();
+        Scenes.Register();
+        SceneManager.LoadScene(0);
+        return dir;
+    }
+
+    // Frames run at once while the store's jobs run on its worker thread.
+    internal static void StepUntil(Func<bool> condition)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!condition())
+        {
+            Assert.True(clock.ElapsedMilliseconds < 10000, "timed out");
+            Thread.Sleep(5);
+            Host.Step(1);
+        }
+    }
+
+    internal static void WaitForStore() => StepUntil(() => Database.instance != null && Database.instance.dbReady);
+
+    internal static T Run<T>(T job) where T : DatabaseBase.Job
+    {
+        Database.instance.executeAsync(job);
+        StepUntil(() => job.done != (byte)DatabaseBase.JobDoneBase.NotDone);
+        return job;
+    }
+
+    [Fact]
+    public void StoreCreatesTheSchemaAndASecondStartReadsItBack()
+    {
+        string dir = Start("store");
+        WaitForStore();
+        Assert.True(File.Exists(Path.Combine(dir, "bs.db")));
+        Assert.True(DatabaseMeta.IsVersionIdentical());
+        var tables = Run(new DatabaseBase.JobReadString { read = true, statement = "SELECT group_concat(name) FROM (SELECT name FROM sqlite_master WHERE type = 'table' ORDER BY name);" });
+        Assert.Equal("Accounts,ClientConfig,GhostData,MissionPat,SaveData,UploadToServer,keyValDevice", tables.value);
+        Run(Database.instance.createKeyvalue((int)Database.KeyValueDevice.Lang, "de", 0));
+
+        Start("store", again: true);
+        WaitForStore();
+        Assert.True(DatabaseMeta.IsVersionIdentical());
+        var lang = Run(new DatabaseBase.JobReadString { read = true, statement = "SELECT value FROM keyValDevice WHERE key = '" + (int)Database.KeyValueDevice.Lang + "';" });
+        Assert.Equal("de", lang.value);
+    }
+
+    [Fact]
+    public void AFailedJobEndsWithItsErrorAndTheNextJobStillRuns()
+    {
+        Start("failed");
+        WaitForStore();
+        var bad = Database.instance.executeAsync("INSERT INTO NoSuchTable VALUES (1);");
+        var good = Run(new DatabaseBase.JobReadInt { read = true, statement = "SELECT COUNT(*) FROM GhostData;" });
+        Assert.Equal((byte)DatabaseBase.JobDoneBase.PrepareFailed, bad.done);
+        Assert.Equal((byte)DatabaseBase.JobDoneBase.Done, good.done);
+        Assert.Equal(0, good.value);
+    }
+}
