@@ -149,6 +149,7 @@ namespace UnityEngine
 
         public static void Run(TextReader input, int maxFrames)
         {
+            Step(0); // the main thread and its SynchronizationContext, before the first scene's Awake
             if (SceneManager.s_Loaded.Count == 0 && SceneManager.s_Defs.Count > 0) SceneManager.LoadNow(0, LoadSceneMode.Single);
             s_Max = maxFrames;
             while (!s_Quit && (maxFrames < 0 || Time.frameCount < maxFrames))
