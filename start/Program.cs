@@ -37,8 +37,11 @@ public static class Scenes
         Set(cheats, "CloseBtn", Child<Button>(panel, "CloseBtn"));
         Set(cheats, "UnlimitedEnergyBtn", Child<Toggle>(panel, "UnlimitedEnergyBtn"));
         Set(cheats, "Panel", panel);
-        Set(Child<CheatDifficulty>(panel, "CheatDifficulty"), "nameTxt", Label(panel, "DifficultyLabel", null));
-        Set(Child<CheatTheme>(panel, "CheatTheme"), "nameTxt", Label(panel, "ThemeLabel", null));
+        // Their Update reads the keys and refreshes the labels every frame: they stay active beside the panel.
+        var difficulty = Child<CheatDifficulty>(canvas.gameObject, "CheatDifficulty");
+        Set(difficulty, "nameTxt", Label(difficulty.gameObject, "DifficultyLabel", null));
+        var theme = Child<CheatTheme>(canvas.gameObject, "CheatTheme");
+        Set(theme, "nameTxt", Label(theme.gameObject, "ThemeLabel", null));
         panel.SetActive(false);
     }
 
