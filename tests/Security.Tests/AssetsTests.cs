@@ -90,3 +90,44 @@ public class AssetsTests
         Assert.Null(atlaser.AddTexture(new Texture2D(300, 8)));
     }
 }
+
+public class ChestRewardTests
+{
+    static CurrenciesAsset.Currency Currency(Prirarix.Base.GLOBALTYPE type, int amount) =>
+        new CurrenciesAsset.Currency { CurrencyType = type, CurrencyAmounts = new[] { new CurrenciesAsset.CurrencyAmount { Propability = 100, Amount = amount } } };
+
+    [Fact]
+    public void ChestRewardsAreThePredefinedThenTheTierRollsAndSkipACappedCurrency()
+    {
+        Host.Reset();
+        var crystal = Prirarix.Base.GLOBALTYPE.Currency_Crystal;
+        var energy = Prirarix.Base.GLOBALTYPE.Currency_Energy;
+        var asset = ScriptableObject.CreateInstance<CurrenciesAsset>();
+        asset.CurrencyTiers = new[] { new CurrenciesAsset.CurrencyTier { Tier = CurrenciesAsset.Tier.Tier_1, Currencies = new[] { Currency(crystal, 10), Currency(energy, 3) } } };
+        asset.Chests = new[] { new CurrenciesAsset.Chest
+        {
+            ChestType = Prirarix.Base.GLOBALTYPE.Chest_Good,
+            ChestPredefinedRewards = new[] { new Structs.Value(crystal, 5) },
+            ChestGuaranteedRewards = new[] { new CurrenciesAsset.ChestGuaranteedReward { CurrencyTier = CurrenciesAsset.Tier.Tier_1, Count = 1 } },
+            ChestRandomRewards = new CurrenciesAsset.ChestRandomReward { RandomMinCount = 1, RandomMaxCount = 1,
+                RandomRewards = new[] { new CurrenciesAsset.RandomReward { CurrencyTier = CurrenciesAsset.Tier.Tier_1, Propability = 1 } } },
+        } };
+        Assert.Null(asset.CreateChestRewards(Prirarix.Base.GLOBALTYPE.Chest_Best));
+        ResourcesManager.Instance.maxAmounts[crystal] = 0;
+        try
+        {
+            bool gotEnergy = false;
+            for (int seed = 0; seed < 20; seed++)
+            {
+                Random.InitState(seed);
+                var rewards = asset.CreateChestRewards(Prirarix.Base.GLOBALTYPE.Chest_Good);
+                Assert.Equal(3, rewards.Length);
+                Assert.Equal(new Structs.Value(crystal, 5), rewards[0]);
+                Assert.All(rewards.Skip(1), r => Assert.NotEqual(crystal, r.Type));
+                gotEnergy |= rewards[1].Type == energy && rewards[1].Amount == 3;
+            }
+            Assert.True(gotEnergy);
+        }
+        finally { ResourcesManager.Instance.maxAmounts.Clear(); }
+    }
+}

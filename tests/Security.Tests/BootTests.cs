@@ -46,4 +46,19 @@ public class BootTests
         Boot(2);
         Assert.Equal("Free run", LocManager.GetText("txt_free_run"));
     }
+
+    [Fact]
+    public void GameFlowGoesFromMenuToTheRunAndBackToTheMenu()
+    {
+        Boot(120);
+        Main.instance.LoadMenuScene(GAMESTATE.RestartMission);
+        Host.Step(30);
+        Assert.Equal(GAMESTATE.Game, MainBase._instance.gameState);
+        Assert.True(SceneManager.GetSceneByName("1.RUN").isLoaded);
+        Main.instance.loadMenu("back");
+        Host.Step(30);
+        Assert.False(SceneManager.GetSceneByName("1.RUN").isLoaded);
+        Assert.Equal(GAMESTATE.MainMenu, MainBase._instance.gameState);
+        Assert.Equal(GUIPANEL.UiCanvas_Home, GUIManager.instance.currentPanel);
+    }
 }
