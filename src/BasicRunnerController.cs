@@ -400,6 +400,7 @@ public class BasicRunnerController : MovementController
 
     protected override void Start()
     {
+        CurrentLane = 1; // the run starts in the middle lane, as the ghost's does
         InitStates();
     }
 
@@ -628,6 +629,7 @@ public class BasicRunnerController : MovementController
 
 	public override void ExitRamp(bool stayAtTop)
 	{
+        IsOnRamp = false; // also when a lane change, jump or slide is under way on the ramp
         movementSM.OnRamp(false);
 	}
 

@@ -18,6 +18,8 @@ public class RampWalkState : BasicRunnerState
     public override void OnStateEnter()
     {
         InProgress = true;
+        if (movementController.IsOnRamp)
+            return; // back from a lane change, jump or slide on the same ramp: keep its start and speed
         stateEnterPos = Body.position;
         decelerationProgress = 0f;
         enterSpeedFactor = movementController.speedFactor;
