@@ -635,6 +635,9 @@ namespace Prirarix.Database
 
 		private void OnDestroy()
 		{
+			runThread = false;
+			threadResetEvent?.Set();
+			if (dbThread?.IsAlive == true) dbThread.Join();
 			db.close ();
 		}
 
