@@ -52,8 +52,27 @@ public static class Scenes
             root.AddComponent<UiCanvas_Home>().panelType = GUIPANEL.UiCanvas_Home;
             Label(root, "Title", "txt_play");
             Label(root, "FreeRunLabel", "txt_free_run");
-            Label(root, "MissionLabel", "txt_mission");
+            // The menu's Mission button asks the panel manager for the missions panel.
+            var mission = Child<InputListener>(root, "MissionButton");
+            mission.target = GUIManager.instance.gameObject;
+            mission.componentName = "GUIPanels";
+            mission.methodName = "ShowPanel";
+            mission.SetArgs("UICanvas_Mission", Prirarix.Input.ID.Button_Menu_Mission);
+            Label(mission.gameObject, "MissionLabel", "txt_mission");
             Label(root, "SettingsLabel", "txt_settings");
+            return root;
+        });
+        Host.RegisterResource("GUIPanels/UICanvas_Mission", () =>
+        {
+            var root = new GameObject("UICanvas_Mission");
+            root.AddComponent<RectTransform>();
+            root.AddComponent<GraphicRaycaster>();
+            var panel = root.AddComponent<UiCanvas_Mission>();
+            panel.panelType = GUIPANEL.UICanvas_Mission;
+            root.AddComponent<Drarofen.AlphaController>();
+            foreach (var field in new[] { "MissionSetObj", "MissionSetButton", "AnchoredObject" })
+                Set(panel, field, Child<RectTransform>(root, field).gameObject);
+            panel.closeButton = Child<InputListener>(root, "CloseButton");
             return root;
         });
         Host.RegisterScene("InitLoadingScene", () =>
@@ -86,6 +105,7 @@ public static class Scenes
         Host.RegisterScene("InitScene", () =>
         {
             new GameObject("Settings").AddComponent<Settings>();
+            new GameObject("GameConfiguration").AddComponent<Drarofen.GameConfiguration>();
             new GameObject("LocManager").AddComponent<LocManager>();
             new GameObject("AudioSystem").AddComponent<AudioSystem>();
             new GameObject("RenderTimeCollector").AddComponent<RenderTimeCollector>();
