@@ -768,6 +768,8 @@ namespace Prirarix.Database
 
                 threadFunc_checkJobs();
             }
+            // Jobs still waiting when runThread is cleared run before the thread ends: OnApplicationQuit waits for them.
+            threadFunc_checkJobs();
 
             if (DebugFlags.DATABASE)
                 Debug.Log("DATABASE thread quit");
