@@ -220,7 +220,6 @@ namespace UnityEngine
         public static void RegisterScene(string name, Action build) => SceneManager.s_Defs.Add((name, build));
         public static void Reset()
         {
-            QuitNow(); s_Quit = s_QuitDone = false; // the app before ends as a quit ends it: OnApplicationQuit, then its objects go
             foreach (var g in s_Objects.Where(g => !g.m_Destroyed && g.transform.m_Parent == null).ToList()) DestroyNow(g);
             foreach (var so in s_Scriptables.ToList()) DestroyNow(so);
             s_Objects.Clear(); s_Behaviours.Clear(); s_Scriptables.Clear(); s_Pending.Clear(); s_Suspend = 0; s_Building = 0;
