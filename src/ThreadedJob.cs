@@ -1,21 +1,14 @@
 using System.Threading;
 
 /// <summary>
-/// Runs ThreadFunction once on a background thread; IsDone turns true when it returns.
+/// Runs ThreadFunction once on a background thread.
 /// </summary>
 public abstract class ThreadedJob
 {
     private Thread thread;
-    private volatile bool isDone;
-
-    public bool IsDone
-    {
-        get { return isDone; }
-    }
 
     public virtual void Start()
     {
-        isDone = false;
         thread = new Thread(Run);
         thread.IsBackground = true;
         thread.Start();
@@ -26,6 +19,5 @@ public abstract class ThreadedJob
     private void Run()
     {
         ThreadFunction();
-        isDone = true;
     }
 }
