@@ -58,16 +58,6 @@ public class JobPlayer
 	{
 		public event Action PowerUpTrigger;
 		public event Action PowerUpRemoved;
-
-		public void Trigger()
-		{
-			PowerUpTrigger?.Invoke();
-		}
-
-		public void Remove()
-		{
-			PowerUpRemoved?.Invoke();
-		}
 	}
 
 	public class PowerUpState
