@@ -7,5 +7,4 @@ public enum UnlockMethod
     CampaignLessonOne,
     CampaignLessonTwo,
     CampaignLessonThree,
-    Campaign,
 }
