@@ -17,7 +17,6 @@ namespace UnityEngine
         public AnimationCurve() { m_Keys = new Keyframe[0]; }
         public Keyframe[] keys { get => (Keyframe[])m_Keys.Clone(); set { m_Keys = (Keyframe[])(value ?? new Keyframe[0]).Clone(); Sort(); } }
         public int length => m_Keys.Length;
-        public Keyframe this[int i] => m_Keys[i];
         void Sort() => Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time));
         public float Evaluate(float t)
         {
@@ -38,6 +37,5 @@ namespace UnityEngine
             float k = t1 == t0 ? 0f : (v1 - v0) / (t1 - t0);
             return new AnimationCurve(new Keyframe(t0, v0, 0f, k), new Keyframe(t1, v1, k, 0f));
         }
-        public static AnimationCurve EaseInOut(float t0, float v0, float t1, float v1) => new AnimationCurve(new Keyframe(t0, v0), new Keyframe(t1, v1));
     }
 }
