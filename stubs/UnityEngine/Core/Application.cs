@@ -45,14 +45,11 @@ namespace UnityEngine
         public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
         public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static bool isEditor => false;
         public static bool isMobilePlatform => false;
         public static bool isPlaying => true;
-        public static bool isFocused => true;
         static Assembly Entry => Assembly.GetEntryAssembly() ?? typeof(Application).Assembly;
         public static string version => Entry.GetName().Version?.ToString(3) ?? "1.0.0";
         public static string productName => Entry.GetCustomAttribute<AssemblyProductAttribute>()?.Product ?? Entry.GetName().Name;
-        public static string identifier => "com." + productName.ToLowerInvariant();
         public static int targetFrameRate { get; set; } = -1;
         public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
         public static void OpenURL(string url) => Debug.Log("OpenURL: " + url);

@@ -18,7 +18,6 @@ namespace UnityEngine
         static string S(object o) => o?.ToString() ?? "Null";
         public static void Log(object message) => Write(LogType.Log, S(message), null);
         public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogWarning(object message) => Write(LogType.Warning, S(message), null);
         public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));

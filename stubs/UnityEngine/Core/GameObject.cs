@@ -54,10 +54,7 @@ namespace UnityEngine
             return null;
         }
         public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
-        public bool TryGetComponent(Type type, out Component component) { component = GetComponent(type); return component != null; }
         public T[] GetComponents<T>() => Comps(typeof(T)).Cast<T>().ToArray();
-        public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(Comps(typeof(T)).Cast<T>()); }
-        public Component[] GetComponents(Type type) => Comps(type).ToArray();
         internal IEnumerable<Component> Comps(Type type) => m_Components.Where(c => !c.m_Destroyed && type.IsInstanceOfType(c)).ToList();
         internal IEnumerable<GameObject> Descendants(bool includeInactive)
         {
@@ -72,9 +69,6 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type, bool includeInactive) => Descendants(includeInactive).Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null);
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) => Descendants(includeInactive).SelectMany(g => g.Comps(typeof(T))).Cast<T>().ToArray();
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(GetComponentsInChildren<T>(includeInactive)); }
-        public void GetComponentsInChildren<T>(List<T> results) => GetComponentsInChildren(false, results);
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => Descendants(includeInactive).SelectMany(g => g.Comps(type)).ToArray();
         internal IEnumerable<GameObject> Ancestors(bool includeInactive)
         {
             for (Transform t = transform; t != null; t = t.m_Parent)
@@ -85,8 +79,6 @@ namespace UnityEngine
         public Component GetComponentInParent(Type type, bool includeInactive = false) => Ancestors(includeInactive).Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null);
 
         public static GameObject Find(string name) => Host.Find(name);
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject FindGameObjectWithTag(string tag) => Host.LiveObjects().FirstOrDefault(g => g.m_Tag == tag && g.activeInHierarchy);
         public static GameObject[] FindGameObjectsWithTag(string tag) => Host.LiveObjects().Where(g => g.m_Tag == tag && g.activeInHierarchy).ToArray();
     }
 }

@@ -17,7 +17,6 @@ namespace UnityEngine
         sealed partial class InvokeEntry { public MonoBehaviour mb; public string name; public double time; public float rate; }
         static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         internal static bool s_Quit;
-        public static int FrameCount => Time.frameCount;
 
         internal static void AddOp(AsyncOperation op) => s_Ops.Add(op);
         internal static void Forget(AsyncOperation op) => s_Ops.Remove(op);

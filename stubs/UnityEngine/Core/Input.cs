@@ -17,7 +17,6 @@ namespace UnityEngine
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public partial struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 rawPosition { get; set; }
         public Vector2 deltaPosition { get; set; }
@@ -63,14 +62,9 @@ namespace UnityEngine
             else s_Touches = new Touch[0];
         }
         public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
-        public static bool GetKey(KeyCode key) => s_Held.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
         public static bool GetMouseButtonDown(int button) => s_Down.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButton(int button) => s_Held.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => s_Up.Contains(KeyCode.Mouse0 + button);
         public static Vector3 mousePosition => s_Mouse;
-        public static int touchCount => s_Touches.Length;
-        public static Touch[] touches => (Touch[])s_Touches.Clone();
-        public static Touch GetTouch(int index) => s_Touches[index];
     }
 }

@@ -66,8 +66,6 @@ namespace UnityEngine
             return o;
         }
 
-        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
         public static ResourceRequest LoadAsync(string path, Type type)
         {
             var rq = new ResourceRequest { m_Frames = 1 };
@@ -75,7 +73,6 @@ namespace UnityEngine
             Host.AddOp(rq);
             return rq;
         }
-        public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
         public static T[] LoadAll<T>(string path) where T : Object => LoadAll(path, typeof(T)).Cast<T>().ToArray();
         public static Object[] LoadAll(string path, Type type)
         {
@@ -91,12 +88,6 @@ namespace UnityEngine
                     if (Load(rel, typeof(TextAsset)) is Object o) r.Add(o);
                 }
             return r.ToArray();
-        }
-        public static AsyncOperation UnloadUnusedAssets()
-        {
-            var op = new AsyncOperation { m_Frames = 1 };
-            Host.AddOp(op);
-            return op;
         }
     }
 

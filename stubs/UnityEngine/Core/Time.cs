@@ -20,7 +20,6 @@ namespace UnityEngine
         public static float unscaledTime => (float)s_Unscaled;
         public static float unscaledDeltaTime => frameCount > 0 ? FrameTime : 0f;
         public static float realtimeSinceStartup => (float)s_Unscaled;
-        public static float fixedTime => (float)s_FixedTime;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
