@@ -12,9 +12,6 @@ namespace UnityEngine
 
     public sealed partial class AnimationEvent
     {
-        public string stringParameter { get; set; }
-        public float floatParameter { get; set; }
-        public int intParameter { get; set; }
     }
 
     public sealed partial class Animation : Behaviour
@@ -23,15 +20,11 @@ namespace UnityEngine
 
         public AnimationClip clip { get; set; }
 
-        public bool isPlaying => isActiveAndEnabled && clip != null && Time.time - started < clip.length;
-
         public bool Play()
         {
             if (clip == null) return false;
             started = Time.time;
             return true;
         }
-
-        public void Stop() => started = float.NegativeInfinity;
     }
 }

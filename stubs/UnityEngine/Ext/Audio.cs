@@ -20,7 +20,6 @@ namespace UnityEngine
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
 
         float Elapsed => float.IsNaN(playedFrom) ? 0f : ((float.IsNaN(pausedAt) ? Time.unscaledTime : pausedAt) - playedFrom) * Mathf.Abs(pitch);
 
@@ -53,18 +52,6 @@ namespace UnityEngine
             pausedAt = float.NaN;
         }
 
-        public void PlayOneShot(AudioClip clip) { }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
-
-        public void Stop() { playedFrom = float.NaN; pausedAt = float.NaN; }
-
-        public void Pause() { if (isPlaying) pausedAt = Time.unscaledTime; }
-
-        public void UnPause()
-        {
-            if (float.IsNaN(pausedAt)) return;
-            playedFrom += Time.unscaledTime - pausedAt;
-            pausedAt = float.NaN;
-        }
     }
 }

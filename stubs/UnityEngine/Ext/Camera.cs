@@ -9,8 +9,6 @@ namespace UnityEngine
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public int cullingMask { get; set; } = -1;
-        public float depth { get; set; }
         public RenderTexture targetTexture { get; set; }
 
         public int pixelWidth => targetTexture != null ? targetTexture.width : Screen.width;
@@ -45,14 +43,6 @@ namespace UnityEngine
             var local = new Vector3((position.x - 0.5f) * 2f * h * aspect, (position.y - 0.5f) * 2f * h, position.z);
             return transform.position + transform.rotation * local;
         }
-
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            Vector3 v = WorldToViewportPoint(position);
-            return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
-        }
-
-        public Vector3 ScreenToWorldPoint(Vector3 position) => ViewportToWorldPoint(ScreenToViewportPoint(position));
 
         public Vector3 ScreenToViewportPoint(Vector3 position) => new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z);
 

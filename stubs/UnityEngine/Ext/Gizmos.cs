@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (headless): Gizmos (colour kept, nothing drawn) and GUIUtility's copy buffer (no system clipboard here).
+// Stand-in for UnityEngine (headless): Gizmos (colour kept, nothing drawn).
 namespace UnityEngine
 {
     public sealed partial class Gizmos
@@ -7,10 +7,5 @@ namespace UnityEngine
         public static void DrawLine(Vector3 from, Vector3 to) { }
         public static void DrawSphere(Vector3 center, float radius) { }
         public static void DrawWireCube(Vector3 center, Vector3 size) { }
-    }
-
-    public partial class GUIUtility
-    {
-        public static string systemCopyBuffer { get; set; } = "";
     }
 }

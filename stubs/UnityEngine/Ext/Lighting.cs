@@ -3,7 +3,6 @@ namespace UnityEngine
 {
     public sealed partial class Light : Behaviour
     {
-        public float intensity { get; set; } = 1f;
         public Color color { get; set; } = Color.white;
     }
 

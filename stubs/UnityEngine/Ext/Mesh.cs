@@ -54,10 +54,7 @@ namespace UnityEngine
             set { subMeshCount = 1; SetTriangles(value, 0); }
         }
 
-        public int[] GetTriangles(int submesh) => subTopology[submesh] == MeshTopology.Triangles ? Copy(subIndices[submesh]) : new int[0];
-
         public void SetTriangles(int[] triangles, int submesh, bool calculateBounds = true) => SetIndices(triangles, MeshTopology.Triangles, submesh, calculateBounds);
-        public void SetTriangles(List<int> triangles, int submesh, bool calculateBounds = true) => SetIndices(triangles.ToArray(), MeshTopology.Triangles, submesh, calculateBounds);
         public void SetIndices(List<int> indices, MeshTopology topology, int submesh, bool calculateBounds = true) => SetIndices(indices.ToArray(), topology, submesh, calculateBounds);
 
         public void SetIndices(int[] indices, MeshTopology topology, int submesh, bool calculateBounds = true)
@@ -80,23 +77,6 @@ namespace UnityEngine
             Vector3 min = verts[0], max = verts[0];
             foreach (Vector3 v in verts) { min = Vector3.Min(min, v); max = Vector3.Max(max, v); }
             bounds = new Bounds((min + max) * 0.5f, max - min);
-        }
-
-        public void RecalculateNormals()
-        {
-            var n = new Vector3[verts.Length];
-            for (int s = 0; s < subIndices.Count; s++)
-            {
-                if (subTopology[s] != MeshTopology.Triangles) continue;
-                int[] t = subIndices[s];
-                for (int i = 0; i + 2 < t.Length; i += 3)
-                {
-                    Vector3 face = Vector3.Cross(verts[t[i + 1]] - verts[t[i]], verts[t[i + 2]] - verts[t[i]]);
-                    n[t[i]] += face; n[t[i + 1]] += face; n[t[i + 2]] += face;
-                }
-            }
-            for (int i = 0; i < n.Length; i++) n[i] = n[i].normalized;
-            norms = n;
         }
 
         internal Mesh Copy()

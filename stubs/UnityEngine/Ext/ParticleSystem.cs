@@ -36,8 +36,6 @@ namespace UnityEngine
             if (withChildren) foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>()) if (p != this) p.Clear(false);
         }
 
-        public void Emit(int count) => particleCount += count;
-
         public partial struct MainModule
         {
             readonly ParticleSystem ps;

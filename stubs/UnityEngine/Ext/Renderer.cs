@@ -83,25 +83,11 @@ namespace UnityEngine
 
     public sealed partial class TrailRenderer : Renderer
     {
-        public bool emitting { get; set; } = true;
         public void Clear() { }
     }
 
     public sealed partial class MeshFilter : Component
     {
-        [NoCopy] Mesh own;
-
         public Mesh sharedMesh { get; set; }
-
-        public Mesh mesh
-        {
-            get
-            {
-                if (sharedMesh == null) return null;
-                if (own != sharedMesh) { own = sharedMesh.Copy(); own.name = sharedMesh.name + " Instance"; sharedMesh = own; }
-                return own;
-            }
-            set => sharedMesh = own = value;
-        }
     }
 }
