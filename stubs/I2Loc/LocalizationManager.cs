@@ -120,17 +120,5 @@ namespace I2.Loc
         }
 
         public static string CurrentLanguageCode => Current?.Code;
-
-        public static string GetTranslation(string Term)
-        {
-            foreach (var s in Sources)
-            {
-                int lang = Current == null ? -1 : s.mLanguages.FindIndex(l => l.Code == Current.Code);
-                if (lang < 0) continue;
-                var t = s.mTerms.Find(x => x.Term == Term);
-                if (t != null && !string.IsNullOrEmpty(t.Languages[lang])) return t.Languages[lang];
-            }
-            return null;
-        }
     }
 }

@@ -11,7 +11,6 @@ namespace MEC
     {
         internal readonly int Key;
         internal CoroutineHandle(int key) { Key = key; }
-        public bool IsValid => Key != 0;
         public bool IsRunning => Timing.IsRunning(this);
     }
 
@@ -75,7 +74,6 @@ namespace MEC
 
         public static float WaitUntilTrue(Func<bool> evaluatorFunc) => Wait(evaluatorFunc);
         public static float WaitUntilFalse(Func<bool> evaluatorFunc) => Wait(() => !evaluatorFunc());
-        public static float WaitUntilDone(CoroutineHandle otherCoroutine) => Wait(() => !IsRunning(otherCoroutine));
 
         static float Wait(Func<bool> until)
         {

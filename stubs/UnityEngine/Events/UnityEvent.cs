@@ -6,8 +6,6 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
-    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
     [Serializable]
     public abstract partial class UnityEventBase
@@ -16,35 +14,18 @@ namespace UnityEngine.Events
         [UnityEngine.NoCopy] readonly List<Delegate> m_Calls = new List<Delegate>();
         protected void Add(Delegate d) { if (d != null) (UnityEngine.Host.s_Building != 0 ? m_Persistent : m_Calls).Add(d); }
         protected void Remove(Delegate d) { m_Calls.RemoveAll(x => x.Equals(d)); m_Persistent.RemoveAll(x => x.Equals(d)); }
-        public void RemoveAllListeners() => m_Calls.Clear();
         protected Delegate[] Calls() { var l = new List<Delegate>(m_Persistent); l.AddRange(m_Calls); return l.ToArray(); }
     }
     [Serializable]
     public partial class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) => Add(call);
-        public void RemoveListener(UnityAction call) => Remove(call);
         public void Invoke() { foreach (UnityAction d in Calls()) try { d(); } catch (Exception e) { Debug.LogException(e); } }
     }
     [Serializable]
     public partial class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) => Add(call);
-        public void RemoveListener(UnityAction<T0> call) => Remove(call);
         public void Invoke(T0 a) { foreach (UnityAction<T0> d in Calls()) try { d(a); } catch (Exception e) { Debug.LogException(e); } }
-    }
-    [Serializable]
-    public partial class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) => Add(call);
-        public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
-        public void Invoke(T0 a, T1 b) { foreach (UnityAction<T0, T1> d in Calls()) try { d(a, b); } catch (Exception e) { Debug.LogException(e); } }
-    }
-    [Serializable]
-    public partial class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2> call) => Add(call);
-        public void RemoveListener(UnityAction<T0, T1, T2> call) => Remove(call);
-        public void Invoke(T0 a, T1 b, T2 c) { foreach (UnityAction<T0, T1, T2> d in Calls()) try { d(a, b, c); } catch (Exception e) { Debug.LogException(e); } }
     }
 }

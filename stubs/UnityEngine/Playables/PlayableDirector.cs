@@ -39,7 +39,6 @@ namespace UnityEngine.Playables
         public double duration => playableAsset != null ? playableAsset.duration : 0d;
 
         public event Action<PlayableDirector> played;
-        public event Action<PlayableDirector> paused;
         public event Action<PlayableDirector> stopped;
 
         public double time
@@ -63,21 +62,6 @@ namespace UnityEngine.Playables
             state = PlayState.Playing;
             if (!playing.Contains(this)) playing.Add(this);
             played?.Invoke(this);
-        }
-
-        public void Pause()
-        {
-            if (state != PlayState.Playing) return;
-            baseTime = time;
-            state = PlayState.Paused;
-            paused?.Invoke(this);
-        }
-
-        public void Resume()
-        {
-            if (state == PlayState.Playing) return;
-            stamp = Time.time;
-            state = PlayState.Playing;
         }
 
         public void Stop()

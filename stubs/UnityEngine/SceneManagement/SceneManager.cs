@@ -15,12 +15,8 @@ namespace UnityEngine.SceneManagement
         public int handle => m_Handle;
         public string name => m_Handle == Host.DontDestroyScene ? "DontDestroyOnLoad" : D?.name;
         public string path => D == null ? "" : "Assets/Scenes/" + D.name + ".unity";
-        public int buildIndex => D?.buildIndex ?? -1;
         public bool isLoaded => m_Handle == Host.DontDestroyScene || (D?.loaded ?? false);
         public bool IsValid() => m_Handle == Host.DontDestroyScene || D != null;
-        public int rootCount => Host.Roots(m_Handle).Count;
-        public GameObject[] GetRootGameObjects() => Host.Roots(m_Handle).ToArray();
-        public void GetRootGameObjects(List<GameObject> roots) { roots.Clear(); roots.AddRange(Host.Roots(m_Handle)); }
         public static bool operator ==(Scene a, Scene b) => a.m_Handle == b.m_Handle;
         public static bool operator !=(Scene a, Scene b) => a.m_Handle != b.m_Handle;
         public bool Equals(Scene o) => m_Handle == o.m_Handle;
@@ -40,7 +36,6 @@ namespace UnityEngine.SceneManagement
         internal static Data Get(int h) => s_Loaded.FirstOrDefault(d => d.handle == h);
         internal static void ResetAll() { s_Loaded.Clear(); s_Defs.Clear(); s_Active = 0; sceneLoaded = null; sceneUnloaded = null; activeSceneChanged = null; }
 
-        public static int sceneCount => s_Loaded.Count;
         public static Scene GetActiveScene() => new Scene(s_Active);
         public static bool SetActiveScene(Scene scene)
         {
@@ -49,9 +44,7 @@ namespace UnityEngine.SceneManagement
             if (old != scene) activeSceneChanged?.Invoke(old, scene);
             return true;
         }
-        public static Scene GetSceneAt(int index) => new Scene(s_Loaded[index].handle);
         public static Scene GetSceneByName(string name) => new Scene(s_Loaded.FirstOrDefault(d => d.name == name || Short(name) == d.name)?.handle ?? 0);
-        public static Scene GetSceneByBuildIndex(int buildIndex) => new Scene(s_Loaded.FirstOrDefault(d => d.buildIndex == buildIndex)?.handle ?? 0);
         static string Short(string n) => System.IO.Path.GetFileNameWithoutExtension(n ?? "");
         static int Index(string name)
         {
@@ -61,7 +54,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static void LoadScene(string sceneName) => LoadScene(Index(sceneName), LoadSceneMode.Single);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadScene(Index(sceneName), mode);
         public static void LoadScene(int sceneBuildIndex) => LoadScene(sceneBuildIndex, LoadSceneMode.Single);
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode)
         {
@@ -70,7 +62,6 @@ namespace UnityEngine.SceneManagement
             op.m_Finish = () => LoadNow(sceneBuildIndex, mode);
             Host.AddOp(op);
         }
-        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(Index(sceneName), LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => LoadSceneAsync(Index(sceneName), mode);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
@@ -82,7 +73,6 @@ namespace UnityEngine.SceneManagement
             return op;
         }
         public static AsyncOperation UnloadSceneAsync(string sceneName) => UnloadSceneAsync(GetSceneByName(sceneName));
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => UnloadSceneAsync(GetSceneByBuildIndex(sceneBuildIndex));
         public static AsyncOperation UnloadSceneAsync(Scene scene)
         {
             if (!scene.IsValid() || !scene.isLoaded || scene.handle == Host.DontDestroyScene || s_Loaded.Count < 2) return null;

@@ -15,18 +15,9 @@ namespace UnityEngine
 
         public Material(Shader shader) { this.shader = shader; }
 
-        public Material(Material source)
-        {
-            shader = source.shader;
-            name = source.name;
-            CopyPropertiesFromMaterial(source);
-        }
-
         public Shader shader { get; set; }
-        public int renderQueue { get; set; } = 2000;
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
         public Vector2 mainTextureOffset
         {
@@ -40,36 +31,16 @@ namespace UnityEngine
         public void SetFloat(int nameID, float value) { floats[nameID] = value; }
         public float GetFloat(string name) { return GetFloat(Shader.PropertyToID(name)); }
         public float GetFloat(int nameID) { return floats.TryGetValue(nameID, out var v) ? v : 0f; }
-        public void SetInt(string name, int value) { SetFloat(name, value); }
-        public void SetInt(int nameID, int value) { SetFloat(nameID, value); }
-        public int GetInt(string name) { return (int)GetFloat(name); }
-        public int GetInt(int nameID) { return (int)GetFloat(nameID); }
         public void SetColor(string name, Color value) { SetColor(Shader.PropertyToID(name), value); }
         public void SetColor(int nameID, Color value) { colors[nameID] = value; }
         public Color GetColor(string name) { return GetColor(Shader.PropertyToID(name)); }
         public Color GetColor(int nameID) { return colors.TryGetValue(nameID, out var v) ? v : default(Color); }
         public void SetVector(string name, Vector4 value) { SetVector(Shader.PropertyToID(name), value); }
         public void SetVector(int nameID, Vector4 value) { vectors[nameID] = value; }
-        public Vector4 GetVector(string name) { return GetVector(Shader.PropertyToID(name)); }
-        public Vector4 GetVector(int nameID) { return vectors.TryGetValue(nameID, out var v) ? v : default(Vector4); }
-        public void SetTexture(string name, Texture value) { SetTexture(Shader.PropertyToID(name), value); }
         public void SetTexture(int nameID, Texture value) { textures[nameID] = value; }
-        public Texture GetTexture(string name) { return GetTexture(Shader.PropertyToID(name)); }
         public Texture GetTexture(int nameID) { return textures.TryGetValue(nameID, out var v) ? v : null; }
 
         public void EnableKeyword(string keyword) { if (!keywords.Contains(keyword)) keywords.Add(keyword); }
         public void DisableKeyword(string keyword) { keywords.Remove(keyword); }
-        public bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
-
-        public void CopyPropertiesFromMaterial(Material mat)
-        {
-            foreach (var p in mat.floats) floats[p.Key] = p.Value;
-            foreach (var p in mat.colors) colors[p.Key] = p.Value;
-            foreach (var p in mat.vectors) vectors[p.Key] = p.Value;
-            foreach (var p in mat.textures) textures[p.Key] = p.Value;
-            keywords.Clear();
-            keywords.AddRange(mat.keywords);
-            renderQueue = mat.renderQueue;
-        }
     }
 }

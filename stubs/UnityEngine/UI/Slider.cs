@@ -14,10 +14,6 @@ namespace UnityEngine.UI
 
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
 
-        public float minValue { get { return m_Min; } set { m_Min = value; Set(m_Value, true); } }
-        public float maxValue { get { return m_Max; } set { m_Max = value; Set(m_Value, true); } }
-        public bool wholeNumbers { get { return m_WholeNumbers; } set { m_WholeNumbers = value; Set(m_Value, true); } }
-
         public virtual float value { get { return m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; } set { Set(value, true); } }
 
         void Set(float input, bool sendCallback)
