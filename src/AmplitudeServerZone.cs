@@ -1,4 +1,3 @@
-using UnityEngine.Serialization;
 
 /// <summary>
 /// Data region for the Amplitude analytics service.

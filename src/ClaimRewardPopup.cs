@@ -1,7 +1,6 @@
 using DraraRel.Assets.Game_Scripts;
 using System;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 
 public class ClaimRewardPopup : MonoBehaviour

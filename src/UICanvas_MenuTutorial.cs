@@ -6,7 +6,6 @@ using Prirarix.UserDataHandling;
 using Structs;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Android;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 

@@ -3,7 +3,6 @@ using Prirarix.Base;
 using Structs;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Android;
 
 public class UICanvas_TrophyReward : GUIPanel
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Prirarix.Base;
 using UnityEngine;
-using UnityEngine.Serialization;
 namespace Prirarix.Skills;
 
 [CreateAssetMenu(menuName = "Prirarix/Skill/Item", fileName = "ItemAsset")]
