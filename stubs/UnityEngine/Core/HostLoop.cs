@@ -194,6 +194,8 @@ namespace UnityEngine
             {
                 if (!t.m_GameObject.m_ActiveSelf) return;
                 sb.Append(' ', depth * 2).Append(t.m_GameObject.name);
+                Vector3 p = t.position;
+                if (p != Vector3.zero) sb.Append(FormattableString.Invariant($" ({p.x:0.##}, {p.y:0.##}, {p.z:0.##})"));
                 foreach (var c in t.m_GameObject.m_Components)
                 {
                     string d = c.m_Destroyed ? null : c.HostDescribe();

@@ -36,10 +36,13 @@ namespace UnityEngine
             }
             else if (type.IsAssignableFrom(typeof(TextAsset)) && FindFile(path) is string file)
                 r = new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
+            else if (IsDataAsset(type) && File.Exists(Path.Combine(Root, path + ".json")))
+                r = Host.ReadAsset(File.ReadAllText(Path.Combine(Root, path + ".json")), type, Path.GetFileName(path));
             else if (type != typeof(TextAsset)) r = Placeholder(path, type);
             if (r != null) s_Cache[key] = r;
             return r;
         }
+        static bool IsDataAsset(Type type) => typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract;
         static string FindFile(string path)
         {
             foreach (var e in s_Ext) { string f = Path.Combine(Root, path + e); if (File.Exists(f)) return f; }
@@ -81,11 +84,11 @@ namespace UnityEngine
             foreach (var k in s_Registered.Keys.Where(k => k == path || k.StartsWith(path + "/")).OrderBy(k => k))
                 if (Load(k, type) is Object o) r.Add(o);
             string dir = Path.Combine(Root, path);
-            if (type.IsAssignableFrom(typeof(TextAsset)) && Directory.Exists(dir))
-                foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => s_Ext.Contains(Path.GetExtension(f))).OrderBy(f => f, StringComparer.Ordinal))
+            if ((type.IsAssignableFrom(typeof(TextAsset)) || IsDataAsset(type)) && Directory.Exists(dir))
+                foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => IsDataAsset(type) ? Path.GetExtension(f) == ".json" : s_Ext.Contains(Path.GetExtension(f))).OrderBy(f => f, StringComparer.Ordinal))
                 {
                     string rel = Norm(Path.GetRelativePath(Root, f)); rel = rel.Substring(0, rel.Length - Path.GetExtension(f).Length);
-                    if (Load(rel, typeof(TextAsset)) is Object o) r.Add(o);
+                    if (Load(rel, IsDataAsset(type) ? type : typeof(TextAsset)) is Object o) r.Add(o);
                 }
             return r.ToArray();
         }
