@@ -395,7 +395,10 @@ public class BasicRunnerController : MovementController
 
     protected override void Awake()
     {
-        
+        base.Awake();
+        MyTransform = transform;
+        SetActiveCollider(StandCollider);
+        CollisionMask = Layer.GetLayerMask(Layer.LayerIndex.Ground);
     }
 
     protected override void Start()
@@ -421,14 +424,16 @@ public class BasicRunnerController : MovementController
 
     protected override void Update()
     {
-        ControllerUpdate();
+        base.Update();
     }
 
     protected override void ControllerUpdate()
     {
         movementSM.CurrentState.Tick();
-        if (Run.IsRunning)
-            transform.position += Vector3.forward * (Settings.MovementSpeed * speedFactor * Time.deltaTime);
+        // The frame's step forward, along which CheckWallHit casts.
+        RaycastMovement = Run.IsRunning ? Vector3.forward * (Settings.MovementSpeed * speedFactor * Time.deltaTime) : Vector3.zero;
+        transform.position += RaycastMovement;
+        CheckRampMovementAndExit();
     }
 
     protected override void ControllerLateCheck()
@@ -592,7 +597,7 @@ public class BasicRunnerController : MovementController
 
     protected override void CheckWallHit()
     {
-        
+        base.CheckWallHit();
     }
 
     private bool CheckWallHitLaneChangeOnRamp(float direction)
@@ -651,7 +656,10 @@ public class BasicRunnerController : MovementController
 	//collision reaction
 	protected override void OnEnter(RaycastHit hit)
     {
-        
+        base.OnEnter(hit);
+        LaneObject laneObject = hit.transform.GetComponentInParent<LaneObject>();
+        if (laneObject != null && !hit.transform.CompareTag("Ramp"))
+            laneObject.ProcessHit(this, hit);
     }
 
     public void EndRunWithMissionCompleted()
@@ -756,7 +764,8 @@ public class BasicRunnerController : MovementController
 
     public override void FrontCollisionRegistered()
     {
-        
+        CameraController.instance.ShakeCamera(Enums.CameraShakeType.PLAYER_DEAD);
+        ChangeMovementState(Enums.MOVEMENTSTATE.Dead);
     }
 
 	public override void H1HeightJump()

@@ -6,6 +6,8 @@ public class Block : MonoBehaviour
 {
     private void Awake()
     {
+        MyTransform = transform;
+        updateLaneObjects = new List<LaneObject>();
     }
 
     private void Start()
@@ -18,6 +20,8 @@ public class Block : MonoBehaviour
     /// </summary>
     public void UpdateManual(float deltaTime)
     {
+        foreach (LaneObject laneObject in updateLaneObjects)
+            laneObject.UpdateManual(deltaTime);
     }
 
     private void OnDestroy()
@@ -29,10 +33,34 @@ public class Block : MonoBehaviour
     /// </summary>
     public static void SetupWithTemplate(JobQueue jobQueue, byte RandomIndex, bool insertAfterCurrent, BlockPromise blockPromise, bool forEditing = false, Enums.Site nextSite = Enums.Site.None)
     {
+        // The block is built in code: its root under the level and a holder for its lane objects.
+        BlockInfo.BlockTemplate template = blockPromise.Template;
+        Block block = new GameObject(template.BlockName).AddComponent<Block>();
+        block.MyTransform.SetParent(LevelController.instance.Level, false);
+        block.LaneObjectsHolder = new GameObject("LaneObjects").transform;
+        block.LaneObjectsHolder.SetParent(block.MyTransform, false);
+        block.SetData(blockPromise);
+        block.MyLaneObjects = new LaneObject[template.LaneObjects.Length];
+        for (int i = 0; i < template.LaneObjects.Length; i++)
+        {
+            BlockInfo.LaneObject laneObject = template.LaneObjects[i];
+            Transform prefab = ResLoad.GetLaneObject(template.Site, laneObject.ObjectType, laneObject.UsesSharedAsset, laneObject.ObjectAssetIndex, laneObject.AssetName);
+            block.SetupLaneObject(forEditing, Instantiate(prefab), laneObject, i, template.Site, RandomIndex, blockPromise.speed);
+        }
     }
 
     public void SetupLaneObject(bool forEditing, Transform objTrans, BlockInfo.LaneObject laneObject, int laneObjectIndex, Enums.Site site, byte randomGenIndex, float speed, bool groupChild = false, int groupChildIndex = 0)
     {
+        objTrans.SetParent(LaneObjectsHolder, false);
+        objTrans.localPosition = laneObject.GetPosition();
+        if (laneObject.CustomPosition)
+        {
+            objTrans.localEulerAngles = laneObject.Rotation;
+            objTrans.localScale = laneObject.Scale;
+        }
+        LaneObject myLaneObject = objTrans.GetComponent<LaneObject>();
+        myLaneObject.Setup(this, laneObjectIndex, laneObject);
+        MyLaneObjects[laneObjectIndex] = myLaneObject;
     }
 
     public static Vector3 PositionLaneObjectChild(float ParentZBounds, float ChildrenZBounds, int groupChildIndex, float ChildObjectExtraOffset, int add)
@@ -42,6 +70,10 @@ public class Block : MonoBehaviour
 
     public void SetData(BlockPromise blockPromise)
     {
+        MyBlockPromise = blockPromise;
+        MyBlockTemplate = blockPromise.Template;
+        blockPromise.Block = this;
+        MyTransform.position = blockPromise.Position;
     }
 
     public void SetTerrainObstacle(int pieceIndex, Enums.LANE lane, bool removeObstacle = false)

@@ -106,7 +106,8 @@ public class BlockInfo : ScriptableObject
         //============================ Utility ============================
         public Vector3 GetPosition()
         {
-            return default(Vector3);
+            // Across the road by lane and width; along it and up as placed in the block.
+            return CustomPosition ? Position : new Vector3(LevelController.GetLaneXPos(Lane, Width), Position.y, Position.z);
         }
 
         public bool IsRandomized()

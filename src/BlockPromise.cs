@@ -84,6 +84,6 @@ public void CreateAlternativeRoute(Enums.MovementDirection direction, float star
 }
 public float Distance()
 {
-	return 0;
+	return Template.BlockLength + extraDistanceAdded;
 }
 }

@@ -282,6 +282,7 @@ public class CameraController : MonoBehaviour
             Debug.LogError("an unidenfitied camera is given : " + targetCamera.name);
         }
 
+        targetCamera.enabled = true;
         // A camera whose object is inactive cannot win on priority, so it is switched on and its
         // follower enabled.
         if (targetCamera.VirtualCameraGameObject.activeInHierarchy == false)

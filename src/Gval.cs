@@ -148,6 +148,6 @@ public static class Gval
 
     public static bool IsCollectable(Enums.LaneObjectType laneObjectType)
     {
-        return default;
+        return laneObjectType.ToString().StartsWith("Collectable_");
     }
 }

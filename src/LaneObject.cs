@@ -200,6 +200,7 @@ public class LaneObject : MonoBehaviour
 
 	private void Awake()
 	{
+		MyTransform = transform;
 	}
 
 	private void Start()
@@ -210,7 +211,15 @@ public class LaneObject : MonoBehaviour
 
 	public void Init(bool canMove = true) { }
 
-	public void Setup(Block block, int index, BlockInfo.LaneObject laneObject, bool isChild = false, LaneObject objectParent = default) { }
+	public void Setup(Block block, int index, BlockInfo.LaneObject laneObject, bool isChild = false, LaneObject objectParent = default)
+	{
+		MyBlock = block;
+		originalBlock = block;
+		MySiblingIndex = index;
+		this.isChild = isChild;
+		MyParentObject = objectParent;
+		InitialLocalPosition = MyTransform.localPosition;
+	}
 
 	public void SyncObstacleWithTimestamp() { }
 
@@ -293,6 +302,15 @@ public class LaneObject : MonoBehaviour
 
 	public void ProcessHit(MovementController charController, RaycastHit hit)
 	{
+		// A collectable is taken (a coin counts for the run); an obstacle stops the runner.
+		if (IsCollectable)
+		{
+			if (ObjectType == Enums.LaneObjectType.Collectable_Coin)
+				LevelController.instance.coinCount++;
+			gameObject.SetActive(false);
+			return;
+		}
+		charController.FrontCollisionRegistered();
 	}
 
 	public void ProcessGhostEventHit()
@@ -355,7 +373,7 @@ public class LaneObject : MonoBehaviour
 	{
 		get
 		{
-			return false;
+			return Gval.IsCollectable(ObjectType);
 		}
 	}
 

@@ -304,11 +304,29 @@ public class LevelController : MonoBehaviour
 	/// </summary>
 	[NonSerialized] public MersenneTwister.MTRandom[] randGens;
 
-	private void Awake() { }
+	private void Awake()
+	{
+		instance = this;
+		CurrentLaneCount = MaxLane - MinLane + 1;
+		ActiveBlocks = new List<BlockPromise>();
+		MyJobQueue = new JobQueue();
+		randGens = new MersenneTwister.MTRandom[(int)RANDOMGENS.COUNT];
+		for (int i = 0; i < randGens.Length; i++)
+			randGens[i] = new MersenneTwister.MTRandom((int)Main.instance.LevelGenerationSeed + i);
+	}
 
-	private void Start() { }
+	private void Start()
+	{
+		SiteTemplate template = Resources.Load<SiteTemplate>(ResLoad.GetSiteTemplatePath(Main.instance.GetRandomStartingSite(Enums.SiteFlags.Any)));
+		InitializeCoroutine = StartCoroutine(Initialize(template));
+	}
 
-	private void Update() { }
+	private void Update()
+	{
+		if (InitializeState < (int)Enums.LevelInitializeState.Done)
+			return;
+		UpdateBlocks(Time.deltaTime);
+	}
 
 	public void EnemyHit() { }
 
@@ -339,13 +357,38 @@ public class LevelController : MonoBehaviour
 
 	public LaneObject[] GetLaneObjectsInRange(float cutOffZ) { return default; }
 
-	public void GetCameraReferences() { }
+	public void GetCameraReferences()
+	{
+		CameraController cameras = CameraController.instance;
+		cameras.SetCameraActive(cameras.BasicRunner_Cam_1, MainCharacterController);
+		cameras.RunningCamera.SetTarget(MainCharacterController.transform);
+		cameras.RunningCamera.SetCamera(cameras.BasicRunner_Cam_1);
+	}
 
 	public void BackgroundFollow() { }
 
 	void UpdateMyJobQueue(float secondsUsed) { }
 
-	private void UpdateBlocks(float deltaTime) { }
+	private void UpdateBlocks(float deltaTime)
+	{
+		// A block the runner has left behind is let go, and a new one is set up ahead in its place.
+		float playerPosZ = MainCharacterController.transform.position.z;
+		while (ActiveBlocks.Count > 1 && ActiveBlocks[0].Position.z + ActiveBlocks[0].Distance() < playerPosZ)
+		{
+			Destroy(ActiveBlocks[0].Block.gameObject);
+			ActiveBlocks.RemoveAt(0);
+		}
+		while (ActiveBlocks.Count < maxBlockCount)
+		{
+			NewBlockQueued(new BlockPromise
+			{
+				Template = CurrentSiteTemplate.GetNextBlock((byte)RANDOMGENS.Default, BlockGenSpeedIncrease),
+				Position = new Vector3(0f, BlockGenYPosition, LastBlockPosZ())
+			});
+		}
+		foreach (BlockPromise blockPromise in ActiveBlocks)
+			blockPromise.Block.UpdateManual(deltaTime);
+	}
 
 	public void CheckBackground(SiteTemplate siteTemplate) { }
 
@@ -397,9 +440,15 @@ public class LevelController : MonoBehaviour
 	public static Transform InstantiateRotoNPC() { return default; }
 
 	public static Transform InstantiatePlayer(Enums.Character character = Enums.Character.None, Enums.AccessoryType accessoryOverride = Enums.AccessoryType.COUNT, bool isSelected = true,
-	Enums.CharacterType characterType = Enums.CharacterType.Player, bool clearPreviousAtlases = false, bool asyncMeshCombine = false, int overrideBodyColorIndex = -1) { return default; }
+	Enums.CharacterType characterType = Enums.CharacterType.Player, bool clearPreviousAtlases = false, bool asyncMeshCombine = false, int overrideBodyColorIndex = -1)
+	{
+		return Instantiate(Resources.Load<Transform>("Characters/" + characterType), instance.StartingPosition.position, instance.StartingPosition.rotation);
+	}
 
-	private void initPlayerInstance() { }
+	private void initPlayerInstance()
+	{
+		MainCharacterController = InstantiatePlayer().GetComponent<MainCharacterController>();
+	}
 
 	//Instantiate ghost playering controllers to attach to the CharacterRenderer. Copies data from the main Character Renderer. Snapshot timeline should already be initialized as well (only relevant to single player runs).
 	public GameObject[] SpawnGhostPlaybackControllers(int amount, bool isMainChar) { return default; }
@@ -467,9 +516,29 @@ public class LevelController : MonoBehaviour
 	/// This is a Unity coroutine, unlike the MEC routines in this class. InitializeCoroutine holds
 	/// its handle for StopCoroutine, and deactivating this GameObject also stops it.
 	/// </summary>
-	private IEnumerator Initialize(SiteTemplate template) { return default; }
+	private IEnumerator Initialize(SiteTemplate template)
+	{
+		SetInitializeState((int)Enums.LevelInitializeState.Started);
+		CurrentSiteTemplate = template;
+		template.CategorizeBlocks();
+		template.LoadBlocksToBeUsed((byte)RANDOMGENS.Default);
+		for (int i = 0; template.GetSiteStartingBlock(i) != null; i++)
+			NewBlockQueued(new BlockPromise { Template = template.GetSiteStartingBlock(i), Position = new Vector3(0f, BlockGenYPosition, LastBlockPosZ()) });
 
-	public void StartRun() { }
+		SetInitializeState((int)Enums.LevelInitializeState.InstantiatingCharacter);
+		initPlayerInstance();
+		GetCameraReferences();
+		// The character's Start runs before the next frame's coroutines.
+		yield return null;
+		SetInitializeState((int)Enums.LevelInitializeState.CharacterInstantiated);
+		SetInitializeState((int)Enums.LevelInitializeState.Done);
+		StartRun();
+	}
+
+	public void StartRun()
+	{
+		StartCoroutine(RunStart());
+	}
 
 	private void StartAutopilotBots() { }
 
@@ -477,16 +546,27 @@ public class LevelController : MonoBehaviour
 
 	private BotPersonalityAsset.Personality[] GetRandomBotPersonalities(int count) { return default; }
 
-	private IEnumerator SingleplayerPrepare() { return default; }
+	private IEnumerator SingleplayerPrepare()
+	{
+		MainCharacterController.ActiveController.ChangeMovementState(Enums.MOVEMENTSTATE.Running);
+		yield break;
+	}
 
 	private IEnumerator MultiplayerPrepare() { return default; }
 
-	private IEnumerator RunStart() { return default; }
+	private IEnumerator RunStart()
+	{
+		yield return SingleplayerPrepare();
+		RunStarted = true;
+	}
 
 	//used when save
 	public void SubstractSaveMeCost() { }
 
-	public void SaveMeStart() { }
+	public void SaveMeStart()
+	{
+		RunEnded(Analytics.GAME_RESULT.died);
+	}
 
 	private IEnumerator _SaveMeStart() { return default; }
 
@@ -550,9 +630,15 @@ public class LevelController : MonoBehaviour
 
 	private void PlayerOutsideOfBounds(Enums.Site site, bool resetBlockGenerationLimit = false, bool changeSite = true) { }
 
-	public static int RandomInt(int minInclusive, int maxInclusive, byte randomGenIndex = (byte)RANDOMGENS.Default) { return default; }
+	public static int RandomInt(int minInclusive, int maxInclusive, byte randomGenIndex = (byte)RANDOMGENS.Default)
+	{
+		return Mathf.Min(minInclusive + (int)(RandomFloat(randomGenIndex) * (maxInclusive - minInclusive + 1)), maxInclusive);
+	}
 
-	public static float RandomFloat(byte randomGenIndex = (byte)RANDOMGENS.Default) { return default; }
+	public static float RandomFloat(byte randomGenIndex = (byte)RANDOMGENS.Default)
+	{
+		return instance.randGens[randomGenIndex].NextFloat();
+	}
 
 	public static int ConvertStuntScoreToCoins(int score) { return default; }
 
@@ -567,7 +653,10 @@ public class LevelController : MonoBehaviour
 
 	public float LastActiveBlockPosZ() { return default; }
 
-	public float LastBlockPosZ() { return default; }
+	public float LastBlockPosZ()
+	{
+		return lastBlockPromise == null ? StartingPosition.position.z : lastBlockPromise.Position.z + lastBlockPromise.Distance();
+	}
 
 	public void UpdateCurrentBlockName() { }
 
@@ -579,7 +668,13 @@ public class LevelController : MonoBehaviour
 	//Condition to check when switching just after the team building blocks
 	public bool WaitingToEnterJunctionNoActiveCheck() { return default; }
 
-	public void NewBlockQueued(BlockPromise blockPromise, Enums.MovementDirection direction = Enums.MovementDirection.Forward) { }
+	public void NewBlockQueued(BlockPromise blockPromise, Enums.MovementDirection direction = Enums.MovementDirection.Forward)
+	{
+		ActiveBlocks.Add(blockPromise);
+		lastBlockPromise = blockPromise;
+		ActivatedBlocksCounter++;
+		Block.SetupWithTemplate(MyJobQueue, (byte)RANDOMGENS.Default, false, blockPromise);
+	}
 
 	public void CheckEnergyCheckpointMissed() { }
 
@@ -589,7 +684,18 @@ public class LevelController : MonoBehaviour
 
 	public int CurrentRunScore() { return default; }
 
-	public void RunEnded(Analytics.GAME_RESULT gameResult) { }
+	public void RunEnded(Analytics.GAME_RESULT gameResult)
+	{
+		if (runEndedCalled)
+			return;
+		RunEnding = true;
+		runEndedCalled = true;
+		runEndedResult = gameResult;
+		PlayerData.Instance.RecentCoinFromPlaying += coinCount;
+		PlayerData.Instance.UpdateAndSaveCoin();
+		PlayerData.Instance.SaveGame();
+		Main.instance.loadMenu("LevelLoading", Prirarix.Base.GAMESTATE.RunEnding);
+	}
 
 	public void SaveGhostDataAsync(Prirarix.GhostData.GhostDataRecorder ghostDataRecorder, int distanceTravelled) { }
 
@@ -617,7 +723,10 @@ public class LevelController : MonoBehaviour
 
 	public void SetSiteDistanceTimer(Enums.Site site, float distanceUsed = 0) { }
 
-	private void SetInitializeState(int value) { }
+	private void SetInitializeState(int value)
+	{
+		InitializeState = value;
+	}
 
 	public Vector3 GetClosestSafespot(Vector3 position) { return default; }
 

@@ -10,6 +10,8 @@ public class MainCharacterController : CharacterController
 {
 	private void Awake()
 	{
+		ActiveController = BasicRunner;
+		BasicRunner.IsPlayerController = true;
 	}
 
 	private void Start()
@@ -18,6 +20,11 @@ public class MainCharacterController : CharacterController
 
 	private void Update()
 	{
+		// A swipe is read from where the pointer went down to where it came up.
+		if (Input.GetMouseButtonDown(0))
+			swipeStartPosition = Input.mousePosition;
+		else if (Input.GetMouseButtonUp(0))
+			HandleSwipeInput(Input.mousePosition.x - swipeStartPosition.x, Input.mousePosition.y - swipeStartPosition.y);
 	}
 
 	public override void SetItemHighJumpEnabled(bool enabled)
@@ -104,7 +111,35 @@ public class MainCharacterController : CharacterController
 
 	public Enums.SWIPETYPE HandleSwipeInput(float distanceX, float distanceY)
 	{
-		return default(Enums.SWIPETYPE);
+		float threshold = ResLoad.instance.GeneralConfigs.swipeSettings.SwipeThreshold;
+		Enums.SWIPETYPE swipeType = Enums.SWIPETYPE.None;
+		if (Mathf.Abs(distanceX) >= Mathf.Abs(distanceY))
+		{
+			if (Mathf.Abs(distanceX) >= threshold)
+				swipeType = distanceX < 0f ? Enums.SWIPETYPE.Left : Enums.SWIPETYPE.Right;
+		}
+		else if (Mathf.Abs(distanceY) >= threshold)
+			swipeType = distanceY > 0f ? Enums.SWIPETYPE.Up : Enums.SWIPETYPE.Down;
+		if (swipeType == Enums.SWIPETYPE.None)
+			return swipeType;
+		// Set before the move, so a jump can read which way it was asked for.
+		lastSwipeType = swipeType;
+		switch (swipeType)
+		{
+			case Enums.SWIPETYPE.Left:
+				ActiveController.MoveLeft(-distanceX);
+				break;
+			case Enums.SWIPETYPE.Right:
+				ActiveController.MoveRight(distanceX);
+				break;
+			case Enums.SWIPETYPE.Up:
+				ActiveController.Jump(distanceY);
+				break;
+			case Enums.SWIPETYPE.Down:
+				ActiveController.Slide(-distanceY);
+				break;
+		}
+		return swipeType;
 	}
 
 	/// <summary>
@@ -407,6 +442,9 @@ public class MainCharacterController : CharacterController
 	private bool isInvulnerable;
 
 	private bool IsHolding;
+
+	[NonSerialized]
+	private Vector3 swipeStartPosition;
 
 	[NonSerialized]
 	public int Step;

@@ -226,6 +226,9 @@ public abstract class MovementController : MovingObject
 	protected override void CheckRampMovementAndExit()
 	{
 		base.CheckRampMovementAndExit();
+		// The ramp is left at its end.
+		if (IsOnRamp && MyTransform.position.z - rampEnterPosZ >= rampCollider.GetComponent<Ramp>().RampLength)
+			ExitRamp(true);
 	}
 
 	public override void InitSettings(BaseMovementSettings settings)

@@ -551,6 +551,17 @@ public abstract class MovingObject : MonoBehaviour
 
     protected virtual void CheckWallHit()
     {
+        // Casts the active collider along this frame's step; what it meets is handed to CheckHit.
+        HitCount = 0;
+        HitsSortHelper.Clear();
+        Bounds bounds = ActiveCollider.bounds;
+        if (Physics.SphereCast(bounds.center - RaycastMovement, CharacterWidth, RaycastMovement, out RaycastHit hit, RaycastMovement.magnitude, CollisionMask))
+        {
+            HitsUnsorted[0] = hit;
+            HitsSortHelper.Add(0);
+            HitCount = 1;
+            CheckHit(hit);
+        }
     }
 
     public void SetActiveCollider(Collider collider)

@@ -106,6 +106,16 @@ public class SiteTemplate : ScriptableObject
 
     public void CategorizeBlocks()
     {
+        StartingBlockIndexes = new List<byte>();
+        AllLevelBlockIndexes = new List<byte>();
+        for (int i = 0; i < LevelBlockInfo.Blocks.Length; i++)
+        {
+            LevelBlockInfo.Blocks[i].MyIndex = i;
+            if (LevelBlockInfo.Blocks[i].BlockType == Enums.BlockType.StartingBlock)
+                StartingBlockIndexes.Add((byte)i);
+            else if (LevelBlockInfo.Blocks[i].BlockType == Enums.BlockType.Default)
+                AllLevelBlockIndexes.Add((byte)i);
+        }
     }
 
     public void ResetRunValues()
@@ -127,10 +137,21 @@ public class SiteTemplate : ScriptableObject
 
     public void LoadBlocksToBeUsed(byte randomIndex, bool allowMovingObstacles = true, bool allowToLoadNone = false)
     {
+        BlocksAvailable = new List<short>();
+        foreach (byte index in AllLevelBlockIndexes)
+            BlocksAvailable.Add(index);
+        shuffleAvailableBlocks(BlocksAvailable, randomIndex);
     }
 
     public static void shuffleAvailableBlocks(List<short> list, byte randomIndex)
     {
+        for (int i = list.Count - 1; i > 0; i--)
+        {
+            int j = LevelController.RandomInt(0, i, randomIndex);
+            short swap = list[i];
+            list[i] = list[j];
+            list[j] = swap;
+        }
     }
 
     public int BlocksAvailableCount()
@@ -151,12 +172,17 @@ public class SiteTemplate : ScriptableObject
 
     public BlockInfo.BlockTemplate GetNextBlock(byte randomIndex, byte speed)
     {
-        return null;
+        // Each block is used once before the available blocks are shuffled again.
+        if (BlocksAvailable.Count == 0)
+            LoadBlocksToBeUsed(randomIndex);
+        short index = BlocksAvailable[0];
+        BlocksAvailable.RemoveAt(0);
+        return LevelBlockInfo.Blocks[index];
     }
 
     public BlockInfo.BlockTemplate GetSiteStartingBlock(int index)
     {
-        return null;
+        return index < StartingBlockIndexes.Count ? LevelBlockInfo.Blocks[StartingBlockIndexes[index]] : null;
     }
 
     public static int GetRandomUsedBlockIndex(BlockInfo blockInfo, byte randomIndex)

@@ -259,6 +259,7 @@ public partial class SmartFollower : MonoBehaviour
     public void SetTarget(Transform target)
     {
         Target = target;
+        targetTransform = CameraController.instance.RunningCameraDolly.transform;
         // Targets carrying Global get testSetting, any other the dock setting; both are forced.
         bool isKid = target.GetComponent<MainCharacterController>() != null;
         if (isKid)

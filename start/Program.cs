@@ -1,6 +1,7 @@
 // The host's part: what each scene holds, as the scene files would, then the stand-in's frame loop.
 using System;
 using System.Reflection;
+using Cinemachine;
 using Prirarix.Base;
 using TMPro;
 using UnityEngine;
@@ -45,8 +46,113 @@ public static class Scenes
         panel.SetActive(false);
     }
 
+    // The runner: its controllers, the stand and slide colliders, a body and an animated model.
+    static GameObject Player()
+    {
+        var player = new GameObject("Player");
+        var character = player.AddComponent<MainCharacterController>();
+        var runner = player.AddComponent<BasicRunnerController>();
+        character.BasicRunner = runner;
+        runner.StandCollider = player.GetComponent<SphereCollider>();
+        runner.StandCollider.center = new Vector3(0f, 1f, 0f);
+        runner.StandCollider.radius = 1f;
+        runner.SlideCollider = player.AddComponent<CapsuleCollider>();
+        runner.SlideCollider.center = new Vector3(0f, 0.5f, 0f);
+        runner.SlideCollider.radius = 0.5f;
+        runner.SlideCollider.direction = 2;
+        runner.SlideCollider.enabled = false;
+        player.AddComponent<Rigidbody>().isKinematic = true;
+        Child<Animator>(player, "Model");
+        runner.ghostDataRecorder = new Prirarix.GhostData.GhostDataRecorder();
+        runner.Settings = new BasicRunnerController.BasicRunnerSettings
+        {
+            MovementSpeed = 8f, RunAccelerationDuration = 0.5f, RunAccelerationCurve = AnimationCurve.Linear(0, 0, 1, 1),
+            LaneChangeDuration = 0.25f, LaneChangeMovementCurve = AnimationCurve.Linear(0, 0, 1, 1),
+            JumpDistance = 8f, JumpHeight = 2.5f, JumpCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0)),
+            SlideDistance = 5f,
+            rampEnterTargetSpeedMultiplier = 0.75f, rampEnterDecelerationDuration = 0.2f, rampEnterDecelerationCurve = AnimationCurve.Linear(0, 0, 1, 1),
+            animationIDDeath = -1, animationDeathLength = 1f, deathIdleDelay = 0.5f,
+        };
+        return player;
+    }
+
+    // A lane object: its type and a box collider on the layer the runner's cast meets.
+    static LaneObject LaneObjectPrefab(string name, Enums.LaneObjectType type, Vector3 center, Vector3 size)
+    {
+        var laneObject = new GameObject(name).AddComponent<LaneObject>();
+        laneObject.ObjectType = type;
+        var box = laneObject.gameObject.AddComponent<BoxCollider>();
+        box.center = center;
+        box.size = size;
+        laneObject.MyCollider = box;
+        laneObject.gameObject.layer = GroundLayer;
+        return laneObject;
+    }
+
+    // A ramp rising 2 over 8 along the lane: its tilted collider carries the Ramp tag.
+    static GameObject RampPrefab()
+    {
+        var ramp = new GameObject("Ramp_01").AddComponent<LaneObject>();
+        ramp.ObjectType = Enums.LaneObjectType.Obstacle_RA;
+        var slope = Child<BoxCollider>(ramp.gameObject, "RampCollider");
+        slope.size = new Vector3(2f, 1f, 8.246f);
+        slope.transform.localPosition = new Vector3(0f, 0.515f, 4.121f);
+        slope.transform.localEulerAngles = new Vector3(-14.036f, 0f, 0f);
+        slope.gameObject.layer = GroundLayer;
+        slope.tag = "Ramp";
+        slope.gameObject.AddComponent<Ramp>().RampLength = 8f;
+        ramp.MyCollider = slope;
+        ramp.RampCollider = slope.transform;
+        return ramp.gameObject;
+    }
+
+    // The run's cameras: the main camera under the brain, the runner's virtual camera and its follower, the menu cameras.
+    static CameraController CameraRig()
+    {
+        var rig = new GameObject("CameraController");
+        var cameras = rig.AddComponent<CameraController>();
+        var mainCamera = cameras.mainCamera = Child<Camera>(rig, "MainCamera");
+        mainCamera.tag = "MainCamera";
+        mainCamera.gameObject.AddComponent<CinemachineBrain>();
+        mainCamera.gameObject.AddComponent<Skybox>();
+        cameras.RunningCameraDolly = Child<TargetFollower>(rig, "RunningCameraDolly");
+        cameras.BasicRunner_Cam_1 = Child<CinemachineVirtualCamera>(rig, "BasicRunner_Cam_1");
+        cameras.RunningCamera = cameras.BasicRunner_Cam_1.gameObject.AddComponent<SmartFollower>();
+        cameras.RunningCamera.testSetting = FollowerSetting.FollowerSettingType.Default;
+        cameras.RunningCamera.settings = new[] { new FollowerSetting { type = FollowerSetting.FollowerSettingType.Default, offset = new Vector3(0f, 3f, -6f), cameraFOV = 60f } };
+        cameras.RunningCamera.signals = new FollowerSignal[0];
+        cameras.menuCameras = Child<MenuCameras>(rig, "MenuCameras");
+        cameras.menuCameras.MainMenuCamera = Child<CinemachineVirtualCamera>(cameras.menuCameras.gameObject, "MenuCam_1");
+        cameras.runBackground = new GameObject("RunBackground");
+        cameras.runBackground.transform.SetParent(rig.transform, false);
+        cameras.spaceBackground = new GameObject("SpaceBackground");
+        cameras.spaceBackground.transform.SetParent(rig.transform, false);
+        return cameras;
+    }
+
+    const int GroundLayer = 8;
+
     public static void Register()
     {
+        Host.NameLayer(GroundLayer, "Ground");
+        Host.RegisterResource("Characters/Player", Player);
+        const string obstacles = "Structures/Highway_RobotFactory/Obstacles/";
+        Host.RegisterResource(obstacles + "Barrier_Low", () => LaneObjectPrefab("Barrier_Low", Enums.LaneObjectType.Obstacle_H1, new Vector3(0f, 0.5f, 0f), new Vector3(2f, 1f, 0.5f)).gameObject);
+        Host.RegisterResource(obstacles + "Barrier_High", () => LaneObjectPrefab("Barrier_High", Enums.LaneObjectType.Obstacle_H2, new Vector3(0f, 2.25f, 0f), new Vector3(2f, 1.5f, 0.5f)).gameObject);
+        Host.RegisterResource(obstacles + "Wall", () => LaneObjectPrefab("Wall", Enums.LaneObjectType.Obstacle_H3, new Vector3(0f, 2f, 0f), new Vector3(2f, 4f, 1f)).gameObject);
+        Host.RegisterResource(obstacles + "Ramp_01", RampPrefab);
+        Host.RegisterResource("Collectables/Coin_0", () => LaneObjectPrefab("Coin", Enums.LaneObjectType.Collectable_Coin, new Vector3(0f, 1f, 0f), new Vector3(0.8f, 0.8f, 0.8f)).gameObject);
+        Host.RegisterResource("GUIPanels/UiCanvas_GameOver", () =>
+        {
+            var root = new GameObject("UiCanvas_GameOver");
+            root.AddComponent<RectTransform>();
+            root.AddComponent<GraphicRaycaster>();
+            var panel = root.AddComponent<UiCanvas_GameOver>();
+            panel.panelType = GUIPANEL.UiCanvas_GameOver;
+            panel.closeButton = Child<InputListener>(root, "GameOverCloseButton");
+            Label(panel.closeButton.gameObject, "GameOverCloseLabel", "txt_close");
+            return root;
+        });
         Host.RegisterResource("GUIPanels/UiCanvas_Home", () =>
         {
             var root = new GameObject("UiCanvas_Home");
@@ -54,7 +160,13 @@ public static class Scenes
             root.AddComponent<GraphicRaycaster>();
             root.AddComponent<UiCanvas_Home>().panelType = GUIPANEL.UiCanvas_Home;
             Label(root, "Title", "txt_play");
-            Label(root, "FreeRunLabel", "txt_free_run");
+            // The free run control asks Main for the run scene, as a restarted mission does.
+            var freeRun = Child<InputListener>(root, "FreeRunButton");
+            freeRun.target = Main.instance.gameObject;
+            freeRun.componentName = "Main";
+            freeRun.methodName = "LoadMenuScene";
+            freeRun.SetArgs("RestartMission", Prirarix.Input.ID.Button_Menu_FreeRun);
+            Label(freeRun.gameObject, "FreeRunLabel", "txt_free_run");
             // The menu's Mission button asks the panel manager for the missions panel.
             var mission = Child<InputListener>(root, "MissionButton");
             mission.target = GUIManager.instance.gameObject;
@@ -101,7 +213,7 @@ public static class Scenes
             loading.LoadingSlider = Child<Slider>(splash, "LoadingSlider");
             new GameObject("Database").AddComponent<Prirarix.Database.Database>();
             new GameObject("PlayerData").AddComponent<PlayerData>();
-            new GameObject("ResLoad").AddComponent<ResLoad>();
+            new GameObject("ResLoad").AddComponent<ResLoad>().GeneralConfigs = Resources.Load<GeneralConfigsAsset>("Configs/GeneralConfigs");
             new GameObject("Analytics").AddComponent<Analytics>();
             new GameObject("AdsController").AddComponent<AdsController>();
         });
@@ -123,7 +235,14 @@ public static class Scenes
             loadingScreen.LoadingCanvas = loadingScreen.gameObject.AddComponent<Canvas>();
             loadingScreen.darkenLerpImage = Child<Image>(loadingScreen.gameObject, "Darken");
         });
-        Host.RegisterScene("1.RUN", () => new GameObject("Run"));
+        Host.RegisterScene("1.RUN", () =>
+        {
+            var level = new GameObject("LevelController").AddComponent<LevelController>();
+            level.Level = Child<Transform>(level.gameObject, "Level");
+            level.StartingPosition = Child<Transform>(level.gameObject, "StartingPosition");
+            level.BlockPool = Child<Transform>(level.gameObject, "BlockPool");
+            level.MainCamera = CameraRig().mainCamera.gameObject;
+        });
     }
 }
 

@@ -14,9 +14,11 @@ public class RunTests
         new GameObject("ResLoad").AddComponent<ResLoad>().GeneralConfigs = ScriptableObject.CreateInstance<GeneralConfigsAsset>();
         ResLoad.instance.GeneralConfigs.LaneWidth = Lane;
         var go = new GameObject("Runner");
+        go.SetActive(false); // its fields are set before Awake, as a scene's are
         new GameObject("Model").AddComponent<Animator>().transform.SetParent(go.transform, false);
         var runner = go.AddComponent<BasicRunnerController>();
-        runner.StandCollider = go.AddComponent<SphereCollider>();
+        runner.ghostDataRecorder = new Prirarix.GhostData.GhostDataRecorder();
+        runner.StandCollider = go.GetComponent<SphereCollider>();
         runner.SlideCollider = go.AddComponent<CapsuleCollider>();
         runner.SlideCollider.enabled = false;
         runner.Settings = new BasicRunnerController.BasicRunnerSettings
@@ -28,6 +30,7 @@ public class RunTests
             rampEnterTargetSpeedMultiplier = 0.5f, rampEnterDecelerationDuration = 0.1f,
             rampEnterDecelerationCurve = AnimationCurve.Linear(0, 0, 1, 1),
         };
+        go.SetActive(true);
         Host.Step(1);
         return runner;
     }

@@ -11,6 +11,7 @@ namespace Prirarix.GhostData
 	/// two bytes in, then the payload from four bytes in. The write position then moves by payload
 	/// length + 7, so a record with no payload takes 7 bytes and one with a 1-byte payload takes 8.
 	/// </summary>
+	[Serializable]
 	public class GhostDataRecorder
 	{
 		public int EventCount

@@ -39,11 +39,11 @@ namespace UnityEngine
             return list;
         }
 
-        internal static bool RayHit(Collider c, Vector3 origin, Vector3 direction, float maxDistance, out RaycastHit hit)
+        internal static bool RayHit(Collider c, Vector3 origin, Vector3 direction, float maxDistance, out RaycastHit hit) => RayHit(c, c.bounds, origin, direction, maxDistance, out hit);
+        static bool RayHit(Collider c, Bounds b, Vector3 origin, Vector3 direction, float maxDistance, out RaycastHit hit)
         {
             hit = default;
             Vector3 dir = direction.normalized;
-            Bounds b = c.bounds;
             if (dir == Vector3.zero) return false;
             float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
             int axis = -1;
@@ -66,11 +66,10 @@ namespace UnityEngine
             return true;
         }
 
-        static bool SphereHit(Collider c, Vector3 origin, float radius, Vector3 direction, float maxDistance, out RaycastHit hit)
+        static bool SphereHit(Collider c, Bounds b, Vector3 origin, float radius, Vector3 direction, float maxDistance, out RaycastHit hit)
         {
             hit = default;
             Vector3 dir = direction.normalized;
-            Bounds b = c.bounds;
             if (dir == Vector3.zero || SqrDistance(b, origin) <= radius * radius) return false;
             float t = 0f;
             for (int i = 0; i < 200 && t <= maxDistance; i++)
@@ -88,6 +87,20 @@ namespace UnityEngine
             return false;
         }
 
+        // A rotated box is cast against in its own frame, so a slope answers with its slanted face and normal.
+        static bool CastHit(Collider c, Vector3 origin, float radius, Vector3 direction, float maxDistance, out RaycastHit hit)
+        {
+            Quaternion q = c.transform.rotation;
+            if (!(c is BoxCollider box) || q.Equals(Quaternion.identity))
+                return radius > 0f ? SphereHit(c, c.bounds, origin, radius, direction, maxDistance, out hit) : RayHit(c, c.bounds, origin, direction, maxDistance, out hit);
+            Quaternion inv = Quaternion.Inverse(q);
+            Vector3 centre = box.transform.TransformPoint(box.center), scale = box.transform.lossyScale;
+            var local = new Bounds(Vector3.zero, new Vector3(Math.Abs(box.size.x * scale.x), Math.Abs(box.size.y * scale.y), Math.Abs(box.size.z * scale.z)));
+            bool found = radius > 0f ? SphereHit(c, local, inv * (origin - centre), radius, inv * direction, maxDistance, out hit) : RayHit(c, local, inv * (origin - centre), inv * direction, maxDistance, out hit);
+            if (found) { hit.point = centre + q * hit.point; hit.normal = q * hit.normal; }
+            return found;
+        }
+
         static float SqrSegmentDistance(Bounds b, Vector3 p0, Vector3 p1)
         {
             float lo = 0f, hi = 1f;
@@ -103,7 +116,7 @@ namespace UnityEngine
         {
             var hits = new List<RaycastHit>();
             foreach (Collider c in Colliders(layerMask, qti))
-                if (radius > 0f ? SphereHit(c, origin, radius, direction, maxDistance, out RaycastHit h) : RayHit(c, origin, direction, maxDistance, out h))
+                if (CastHit(c, origin, radius, direction, maxDistance, out RaycastHit h))
                     hits.Add(h);
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits.ToArray();
