@@ -11,7 +11,6 @@ public class MainCharacterController : CharacterController
 	private void Awake()
 	{
 		ActiveController = BasicRunner;
-		BasicRunner.IsPlayerController = true;
 	}
 
 	private void Start()
