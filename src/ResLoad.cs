@@ -1006,6 +1006,10 @@ void Update ()
 
     IEnumerator FirstLoad() {
         yield return null;
+        ItemAssetsList = new List<Prirarix.Skills.ItemAsset>(Resources.LoadAll<Prirarix.Skills.ItemAsset>("Items"));
+        ItemAssetsDict = new Dictionary<Prirarix.Base.GLOBALTYPE, Prirarix.Skills.ItemAsset>();
+        foreach (var itemAsset in ItemAssetsList)
+            ItemAssetsDict[itemAsset.globalType] = itemAsset;
         GC.Collect();
     }
 

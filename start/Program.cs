@@ -45,6 +45,14 @@ public static class Scenes
         panel.SetActive(false);
     }
 
+    // Main's skill executers; the NoKill one is persistent, so a level's cleanup leaves its skills running.
+    static void SkillExecuters(Main main)
+    {
+        main.skillExecuter = Child<Prirarix.Skills.SkillExecuter>(main.gameObject, "SkillExecuter");
+        main.skillExecuterNoKill = Child<Prirarix.Skills.SkillExecuter>(main.gameObject, "SkillExecuterNoKill");
+        main.skillExecuterNoKill.isPersistent = true;
+    }
+
     public static void Register()
     {
         Host.RegisterResource("GUIPanels/UiCanvas_Home", () =>
@@ -88,6 +96,7 @@ public static class Scenes
             mainComponent.errorMsgHeaderText = Child<Text>(error, "Header");
             mainComponent.errorMsgText = Child<Text>(error, "Message");
             error.SetActive(false);
+            SkillExecuters(mainComponent);
             Child<DummyEventSystemBase>(main, "DummyEventSystem");
             var loading = Child<Loading>(main, "Loading");
             var loadingScreen = Child<LoadingScreen>(main, "LoadingScreen");

@@ -22,9 +22,14 @@ namespace Prirarix.Skills
 			return null;
 		}
 
+		/// <summary>
+		/// Starts itemAsset's OnActivate groups countActivations times on this group's executer.
+		/// </summary>
 		public override UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
 		{
-			return default;
+			for (int i = 0; i < countActivations; i++)
+				groupActivation.activations.skillExecuter.ActivateNewItemAssetSkills(itemAsset);
+			return UPDATE_STATUS.Done;
 		}
 	}
 }

@@ -18,13 +18,33 @@ namespace Prirarix.Skills
 
 		public override SkillActivationBase CreateActivation(SkillGroupActivation skillGroupActivation, byte skillIndex)
 		{
-			return null;
+			return FromPoolAndPlot<WaitSkill.WaitSkillActivation>(skillGroupActivation, skillIndex);
 		}
 
+		/// <summary>
+		/// Done once an open panel of PanelType is closed; the group is ended when none is open before the timeout.
+		/// Popups are not kept apart from their panel, so popupType picks nothing.
+		/// </summary>
 		public override UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
 		{
-			return default;
+			GUIPanelBase panel = GUIManager.instance != null ? GUIManager.instance.openPanels.Find(p => p.panelType == PanelType) : null;
+			if (panel != null)
+			{
+				GUIManager.instance.CloseGuiPanel(panel, true, true);
+				return UPDATE_STATUS.Done;
+			}
+			var wait = (WaitSkill.WaitSkillActivation)groupActivation.skillExecutionDatas[skillIndex].skillActivation;
+			return (wait.elapsed += Time.unscaledDeltaTime) >= TimeoutSeconds ? UPDATE_STATUS.Terminate : UPDATE_STATUS.YieldFrame;
 		}
+	}
+
+	/// <summary>
+	/// Time and frames an automation step has waited.
+	/// </summary>
+	public sealed class AutomationActivation : SkillActivationBase
+	{
+		public float elapsed;
+		public int frames;
 	}
 
 	/// <summary>
@@ -58,12 +78,27 @@ namespace Prirarix.Skills
 
 		public override SkillActivationBase CreateActivation(SkillGroupActivation skillGroupActivation, byte skillIndex)
 		{
-			return null;
+			return FromPoolAndPlot<AutomationActivation>(skillGroupActivation, skillIndex);
 		}
 
+		/// <summary>
+		/// Done once CallbackFlag tells that the phase of MyCheckType has passed and MinWaitTimeFrames have gone;
+		/// past MaxWaitTimeSeconds the error is printed once and the group is ended.
+		/// </summary>
 		public override UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
 		{
-			return default;
+			var wait = (AutomationActivation)groupActivation.skillExecutionDatas[skillIndex].skillActivation;
+			wait.elapsed += Time.unscaledDeltaTime;
+			if (CallbackFlag && ++wait.frames >= MinWaitTimeFrames)
+			{
+				if (PrintOk) Debug.Log("Automation check ok: " + MyCheckType);
+				if (PrintTimeWaited) Debug.Log("Automation check " + MyCheckType + " waited " + wait.elapsed + " s");
+				return UPDATE_STATUS.Done;
+			}
+			if (wait.elapsed < MaxWaitTimeSeconds) return UPDATE_STATUS.YieldFrame;
+			if (!ErrorPrinted) Debug.LogError("Automation check timed out: " + MyCheckType);
+			ErrorPrinted = true;
+			return UPDATE_STATUS.Terminate;
 		}
 	}
 
@@ -76,9 +111,21 @@ namespace Prirarix.Skills
 	{
 		public float Seconds;
 
+		public override SkillActivationBase CreateActivation(SkillGroupActivation skillGroupActivation, byte skillIndex)
+		{
+			return FromPoolAndPlot<AutomationActivation>(skillGroupActivation, skillIndex);
+		}
+
+		/// <summary>
+		/// Counts frames for Seconds, then prints the frames per second.
+		/// </summary>
 		public override UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
 		{
-			return default;
+			var measure = (AutomationActivation)groupActivation.skillExecutionDatas[skillIndex].skillActivation;
+			measure.frames++;
+			if ((measure.elapsed += Time.unscaledDeltaTime) < Seconds) return UPDATE_STATUS.YieldFrame;
+			Debug.Log("Automation framerate: " + (measure.frames / measure.elapsed).ToString("0.0") + " fps");
+			return UPDATE_STATUS.Done;
 		}
 	}
 
@@ -101,12 +148,13 @@ namespace Prirarix.Skills
 
 		public override UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
 		{
-			return default;
+			Debug.Log(GetResults(groupActivation.groupActivationId));
+			return UPDATE_STATUS.Done;
 		}
 
 		private string GetResults(int id)
 		{
-			return null;
+			return "Automation " + id + " done at frame " + Time.frameCount + ", " + Time.realtimeSinceStartup.ToString("0.00") + " s";
 		}
 	}
 }

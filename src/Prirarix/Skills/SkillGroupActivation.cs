@@ -27,9 +27,20 @@ namespace Prirarix.Skills
         public Action action;
         public float value;
 
+        /// <summary>
+        /// Changes the runtime value of the item's stat of statType.
+        /// </summary>
         public override BaseSkill.UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
         {
-            return default;
+            ref float stat = ref groupActivation.itemAsset.stats[(byte)statType].value.runtimeValueFlat;
+            switch (action)
+            {
+                case Action.Increment: stat += value; break;
+                case Action.Set: stat = value; break;
+                case Action.Multiply: stat *= value; break;
+                case Action.Divide: stat /= value; break;
+            }
+            return UPDATE_STATUS.Done;
         }
     }
 
@@ -51,10 +62,37 @@ namespace Prirarix.Skills
 
         public override SkillData SkillDataRequired() { return default; }
 
+        /// <summary>
+        /// The activation's elapsed holds the distance moved so far.
+        /// </summary>
+        public override SkillActivationBase CreateActivation(SkillGroupActivation skillGroupActivation, byte skillIndex)
+        {
+            return FromPoolAndPlot<WaitSkill.WaitSkillActivation>(skillGroupActivation, skillIndex);
+        }
+
+        /// <summary>
+        /// Moves the executer (Forward) or the activation's instance (ForwardInstance) along its forward at speed
+        /// until it has gone maxDistance.
+        /// </summary>
         public override BaseSkill.UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
         {
-            return default;
+            var moved = (WaitSkill.WaitSkillActivation)groupActivation.skillExecutionDatas[skillIndex].skillActivation;
+            Transform target = InstanceSkills.Target(groupActivation, moveType == MoveType.ForwardInstance);
+            if (!target) return UPDATE_STATUS.Done;
+            float step = Mathf.Min(speed * Time.deltaTime, maxDistance - moved.elapsed);
+            target.position += target.forward * step;
+            return (moved.elapsed += step) >= maxDistance ? UPDATE_STATUS.Done : UPDATE_STATUS.YieldFrame;
         }
+    }
+
+    static class InstanceSkills
+    {
+        /// <summary>
+        /// The activation's instance, or the executer's own transform, as CopyActivationPositionSkill falls back to.
+        /// </summary>
+        public static Transform Target(SkillGroupActivation groupActivation, bool instance) => instance
+            ? (groupActivation.activations.sharedSkillData as ISkillData_Instance)?.Instance
+            : groupActivation.activations.skillExecuter.transform;
     }
 
     [CreateAssetMenu]
@@ -82,14 +120,42 @@ namespace Prirarix.Skills
 
         public override SkillData SkillDataRequired() { return default; }
 
+        /// <summary>
+        /// The activation's elapsed holds the part of duration the rotation has run, from 0 to 1.
+        /// </summary>
         public override SkillActivationBase CreateActivation(SkillGroupActivation skillGroupActivation, byte skillIndex)
         {
-            return null;
+            return FromPoolAndPlot<WaitSkill.WaitSkillActivation>(skillGroupActivation, skillIndex);
         }
 
+        /// <summary>
+        /// The Set types turn the target to angle about axis at once. Linear turns it by angle over duration;
+        /// SineWave swings it angle to each side and back over duration. The Instance types act on the activation's
+        /// instance, the others on the executer; Local ones turn about the local axis.
+        /// </summary>
         public override BaseSkill.UPDATE_STATUS DoExecution(SkillGroupActivation groupActivation, byte skillIndex)
         {
-            return default;
+            bool instance = rotateType != RotateType.SetRotation && rotateType != RotateType.Linear && rotateType != RotateType.SineWave;
+            Transform target = InstanceSkills.Target(groupActivation, instance);
+            if (!target) return UPDATE_STATUS.Done;
+            switch (rotateType)
+            {
+                case RotateType.SetRotation:
+                case RotateType.SetWorldRotationInstance:
+                    target.rotation = Quaternion.AngleAxis(angle, axis);
+                    return UPDATE_STATUS.Done;
+                case RotateType.SetLocalRotationInstance:
+                    target.localRotation = Quaternion.AngleAxis(angle, axis);
+                    return UPDATE_STATUS.Done;
+            }
+            var rotation = (WaitSkill.WaitSkillActivation)groupActivation.skillExecutionDatas[skillIndex].skillActivation;
+            float before = rotation.elapsed;
+            rotation.elapsed = Mathf.Min(before + (unscaledTime > 0 ? Time.unscaledDeltaTime : Time.deltaTime) / duration, 1f);
+            float turn = rotateType == RotateType.Linear || rotateType == RotateType.LinearInstanceLocal
+                ? angle * (rotation.elapsed - before)
+                : angle * (Mathf.Sin(rotation.elapsed * 2f * Mathf.PI) - Mathf.Sin(before * 2f * Mathf.PI));
+            target.Rotate(axis, turn, instance ? Space.Self : Space.World);
+            return rotation.elapsed >= 1f ? UPDATE_STATUS.Done : UPDATE_STATUS.YieldFrame;
         }
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine (headless): a ScriptableObject asset read from <path>.json, as Unity deserialises an .asset:
 // serialized fields filled by name, a field holding another asset names its Resources path or holds it inline,
-// and serializable fields the file leaves out start as empty objects and arrays.
+// and serializable fields the file leaves out start as empty objects and arrays. Its "m_Script" names its class, as an
+// .asset names its script, where the field's type is a base class.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,6 +18,7 @@ namespace UnityEngine
     {
         internal static ScriptableObject ReadAsset(string json, Type type, string name)
         {
+            if (JObject.Parse(json)["m_Script"] is JToken script) type = type.Assembly.GetTypes().First(t => t.Name == (string)script && type.IsAssignableFrom(t));
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
             so.name = name;
             s_Scriptables.Add(so);
@@ -90,7 +92,7 @@ namespace UnityEngine
             {
                 var token = JToken.Load(reader);
                 if (token.Type == JTokenType.String) return Resources.Load((string)token, t);
-                if (token.Type == JTokenType.Object && typeof(ScriptableObject).IsAssignableFrom(t) && !t.IsAbstract)
+                if (token.Type == JTokenType.Object && typeof(ScriptableObject).IsAssignableFrom(t) && (!t.IsAbstract || token["m_Script"] != null))
                     return Host.ReadAsset(token.ToString(), t, t.Name);
                 return null;
             }

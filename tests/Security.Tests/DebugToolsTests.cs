@@ -1,0 +1,46 @@
+using Prirarix.Base;
+using Prirarix.Skills;
+using UnityEngine;
+using Xunit;
+
+public class DebugToolsTests
+{
+    // Starts the boot's item on Main's executer, acting on a new object.
+    static Transform StartSuperPowers()
+    {
+        var target = new GameObject("Target").transform;
+        var item = ResLoad.instance.FindItemAsset(GLOBALTYPE.Skill_SuperPowers);
+        MainBase._instance.skillExecuter.ActivateNewItemAssetSkills(item, ITEMACTION.OnActivate, new SkillActivation { Instance = target });
+        return target;
+    }
+
+    [Fact]
+    public void AnItemsSkillGroupRunsOnMainsExecuterToItsEndAndChangesItsTarget()
+    {
+        BootTests.Boot(120);
+        var target = StartSuperPowers();
+        Host.Step(12);
+        Assert.NotEmpty(MainBase._instance.skillExecuter.itemAssetActivations);
+        Host.Step(60);
+        Assert.Empty(MainBase._instance.skillExecuter.itemAssetActivations);
+        Assert.Equal(1f, ResLoad.instance.FindItemAsset(GLOBALTYPE.Skill_SuperPowers).stats[(int)STATTYPE.Damage].value.runtimeValueFlat);
+        Assert.Equal(2f, target.position.z, 3);
+        Assert.Equal(90f, target.eulerAngles.y, 1);
+    }
+
+    [Fact]
+    public void ConsoleCallRunsItsMethodAndAnUnknownNameSaysWhyNot()
+    {
+        BootTests.Boot(120);
+        StartSuperPowers();
+        var console = new CommandConsole(MainBase._instance.skillExecuter);
+        Assert.Contains("KillAllSkills", console.GetMethodNames("Kill"));
+        Assert.True(console.Invoke("KillAllSkills", out string message), message);
+        Assert.Empty(MainBase._instance.skillExecuter.itemAssetActivations);
+        Assert.False(console.Invoke("Fly", out message));
+        Assert.Equal("Unknown command: Fly", message);
+        Assert.False(console.Invoke("KillItemAssetActivation", out message));
+        Assert.Equal("Needs arguments: KillItemAssetActivation(Int32 itemAssetActivationsListIndex)", message);
+        Assert.True(console.OpenConsole().gameObject.activeInHierarchy);
+    }
+}
