@@ -14,7 +14,8 @@ public class CheatDifficulty : MonoBehaviour
     }
 
     /// <summary>
-    /// Wraps from the last value back to 0. This assumes the enum values run contiguously from 0.
+    /// Wraps from the last value before the COUNT sentinel back to 0. This assumes the enum values run
+    /// contiguously from 0.
     /// </summary>
     public void OnNextClick()
     {
@@ -22,13 +23,13 @@ public class CheatDifficulty : MonoBehaviour
         int num2 = 0;
         if (Enum.GetValues(typeof(Enums.BlockDifficulty)).Length != 0)
         {
-            num2 = (num + 1) % Enum.GetValues(typeof(Enums.BlockDifficulty)).Length;
+            num2 = (num + 1) % (Enum.GetValues(typeof(Enums.BlockDifficulty)).Length - 1);
         }
         CheatController.Instance.CurrentDifficulty = (Enums.BlockDifficulty)num2;
     }
 
     /// <summary>
-    /// Wraps from 0 to the last value. With three values, 0 goes to 2.
+    /// Wraps from 0 to the last value before COUNT. With three values and COUNT, 0 goes to 2.
     /// </summary>
     public void OnPrevClick()
     {
@@ -36,11 +37,11 @@ public class CheatDifficulty : MonoBehaviour
         int num2;
         if (num <= 0)
         {
-            num2 = Enum.GetValues(typeof(Enums.BlockDifficulty)).Length - 1;
+            num2 = Enum.GetValues(typeof(Enums.BlockDifficulty)).Length - 2;
         }
         else
         {
-            num2 = (num - 1) % Enum.GetValues(typeof(Enums.BlockDifficulty)).Length;
+            num2 = (num - 1) % (Enum.GetValues(typeof(Enums.BlockDifficulty)).Length - 1);
         }
         CheatController.Instance.CurrentDifficulty = (Enums.BlockDifficulty)num2;
     }

@@ -14,7 +14,8 @@ public class CheatTheme : MonoBehaviour
     }
 
     /// <summary>
-    /// Wraps from the last site back to 0. This assumes the enum values run contiguously from 0.
+    /// Wraps from the last site before the COUNT sentinel back to 0. This assumes the enum values run
+    /// contiguously from 0.
     /// </summary>
     public void OnNextClick()
     {
@@ -22,13 +23,13 @@ public class CheatTheme : MonoBehaviour
         int num2 = 0;
         if (Enum.GetValues(typeof(Enums.Site)).Length != 0)
         {
-            num2 = (num + 1) % Enum.GetValues(typeof(Enums.Site)).Length;
+            num2 = (num + 1) % (Enum.GetValues(typeof(Enums.Site)).Length - 1);
         }
         CheatController.Instance.CurrentSite = (Enums.Site)num2;
     }
 
     /// <summary>
-    /// Wraps from 0 to the last site. With three sites, 0 goes to 2.
+    /// Wraps from 0 to the last site before COUNT. With three sites and COUNT, 0 goes to 2.
     /// </summary>
     public void OnPrevClick()
     {
@@ -36,11 +37,11 @@ public class CheatTheme : MonoBehaviour
         int num2;
         if (num <= 0)
         {
-            num2 = Enum.GetValues(typeof(Enums.Site)).Length - 1;
+            num2 = Enum.GetValues(typeof(Enums.Site)).Length - 2;
         }
         else
         {
-            num2 = (num - 1) % Enum.GetValues(typeof(Enums.Site)).Length;
+            num2 = (num - 1) % (Enum.GetValues(typeof(Enums.Site)).Length - 1);
         }
         CheatController.Instance.CurrentSite = (Enums.Site)num2;
     }

@@ -80,6 +80,7 @@ public class LevelController : MonoBehaviour
 	/// A byte holds 0 to 255, and unchecked increments past 255 wrap to 0.
 	/// </summary>
 	[NonSerialized] public byte BlockGenSpeedIncrease;
+	[NonSerialized] private Enums.BlockDifficulty currentMaxBlockDifficulty;
 	
 	//Energy Controller
 	public EnergyController energyController;
@@ -392,12 +393,16 @@ public class LevelController : MonoBehaviour
 
 	public void CheckBackground(SiteTemplate siteTemplate) { }
 
-	public Enums.Site CurrentSite => default;
-	public Enums.BlockDifficulty CurrentMaxBlockDifficulty => default;
+	public Enums.Site CurrentSite => CurrentSiteTemplate.site;
+	// A difficulty picked in the cheat panel caps the blocks; else the run's own.
+	public Enums.BlockDifficulty CurrentMaxBlockDifficulty => CheatController.Instance.CurrentDifficulty != Enums.BlockDifficulty.None ? CheatController.Instance.CurrentDifficulty : currentMaxBlockDifficulty;
 
 	public void TryIncreaseCurrentMaxBlockDifficultyByOneStep() { }
 
-	public void SetCurrentMaxBlockDifficulty(Enums.BlockDifficulty difficulty) { }
+	public void SetCurrentMaxBlockDifficulty(Enums.BlockDifficulty difficulty)
+	{
+		currentMaxBlockDifficulty = difficulty;
+	}
 	
 	public void ChangeGameMode(Enums.GameMode newGameMode, float changeDistance, bool checkControls = true) { }
 
@@ -520,6 +525,7 @@ public class LevelController : MonoBehaviour
 	{
 		SetInitializeState((int)Enums.LevelInitializeState.Started);
 		CurrentSiteTemplate = template;
+		SetCurrentMaxBlockDifficulty(Enums.BlockDifficulty.VeryHard);
 		template.CategorizeBlocks();
 		template.LoadBlocksToBeUsed((byte)RANDOMGENS.Default);
 		for (int i = 0; template.GetSiteStartingBlock(i) != null; i++)

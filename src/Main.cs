@@ -118,6 +118,9 @@ public sealed class Main : MainBase {
     public Enums.Site GetRandomStartingSite(Enums.SiteFlags allowedSites) {
 
         Enums.Site site = Enums.Site.Highway_RobotFactory;
+        // A site picked in the cheat panel is where the run starts.
+        if (CheatController.Instance.CurrentSite != Enums.Site.None)
+            site = CheatController.Instance.CurrentSite;
 
         return site;
     }

@@ -137,9 +137,14 @@ public class SiteTemplate : ScriptableObject
 
     public void LoadBlocksToBeUsed(byte randomIndex, bool allowMovingObstacles = true, bool allowToLoadNone = false)
     {
+        // The blocks up to the run's difficulty; all of them if none is that easy, unless none may be loaded.
         BlocksAvailable = new List<short>();
         foreach (byte index in AllLevelBlockIndexes)
-            BlocksAvailable.Add(index);
+            if (LevelBlockInfo.Blocks[index].BlockDifficulty <= LevelController.instance.CurrentMaxBlockDifficulty)
+                BlocksAvailable.Add(index);
+        if (BlocksAvailable.Count == 0 && !allowToLoadNone)
+            foreach (byte index in AllLevelBlockIndexes)
+                BlocksAvailable.Add(index);
         shuffleAvailableBlocks(BlocksAvailable, randomIndex);
     }
 

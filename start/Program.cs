@@ -144,11 +144,14 @@ public static class Scenes
     {
         Host.NameLayer(GroundLayer, "Ground");
         Host.RegisterResource("Characters/Player", Player);
-        const string obstacles = "Structures/Highway_RobotFactory/Obstacles/";
-        Host.RegisterResource(obstacles + "Barrier_Low", () => LaneObjectPrefab("Barrier_Low", Enums.LaneObjectType.Obstacle_H1, new Vector3(0f, 0.5f, 0f), new Vector3(2f, 1f, 0.5f)).gameObject);
-        Host.RegisterResource(obstacles + "Barrier_High", () => LaneObjectPrefab("Barrier_High", Enums.LaneObjectType.Obstacle_H2, new Vector3(0f, 2.25f, 0f), new Vector3(2f, 1.5f, 0.5f)).gameObject);
-        Host.RegisterResource(obstacles + "Wall", () => LaneObjectPrefab("Wall", Enums.LaneObjectType.Obstacle_H3, new Vector3(0f, 2f, 0f), new Vector3(2f, 4f, 1f)).gameObject);
-        Host.RegisterResource(obstacles + "Ramp_01", RampPrefab);
+        foreach (string site in new[] { "Highway_RobotFactory", "Nomville_Rooftops" })
+        {
+            string obstacles = "Structures/" + site + "/Obstacles/";
+            Host.RegisterResource(obstacles + "Barrier_Low", () => LaneObjectPrefab("Barrier_Low", Enums.LaneObjectType.Obstacle_H1, new Vector3(0f, 0.5f, 0f), new Vector3(2f, 1f, 0.5f)).gameObject);
+            Host.RegisterResource(obstacles + "Barrier_High", () => LaneObjectPrefab("Barrier_High", Enums.LaneObjectType.Obstacle_H2, new Vector3(0f, 2.25f, 0f), new Vector3(2f, 1.5f, 0.5f)).gameObject);
+            Host.RegisterResource(obstacles + "Wall", () => LaneObjectPrefab("Wall", Enums.LaneObjectType.Obstacle_H3, new Vector3(0f, 2f, 0f), new Vector3(2f, 4f, 1f)).gameObject);
+        }
+        Host.RegisterResource("Structures/Highway_RobotFactory/Obstacles/Ramp_01", RampPrefab);
         Host.RegisterResource("Collectables/Coin_0", () => LaneObjectPrefab("Coin", Enums.LaneObjectType.Collectable_Coin, new Vector3(0f, 1f, 0f), new Vector3(0.8f, 0.8f, 0.8f)).gameObject);
         Host.RegisterResource("GUIPanels/UiCanvas_GameOver", () =>
         {

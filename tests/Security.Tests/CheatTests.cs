@@ -27,15 +27,33 @@ public class CheatTests
         BootTests.Boot(2);
         Send("key P");
         Send("key I");
-        Assert.Equal("COUNT", Label("DifficultyLabel"));
-        Assert.Equal("COUNT", Label("ThemeLabel"));
+        Assert.Equal("BOSSVERYHARD", Label("DifficultyLabel")); // the last before the COUNT sentinel
+        Assert.Equal("GG_DOWNTOWN", Label("ThemeLabel"));
         Send("key N");
+        Send("key O");
         Assert.Equal("NONE", Label("DifficultyLabel"));
+        Assert.Equal("NONE", Label("ThemeLabel"));
         Send("tap OpenBtn");
         Send("tap OpenBtn");
         Assert.Null(GameObject.Find("Cheats/Panel"));
         Send("tap OpenBtn");
         Send("tap CloseBtn");
         Assert.Null(GameObject.Find("Cheats/Panel"));
+    }
+
+    [Fact]
+    public void ThePickedSiteAndDifficultyBuildTheNextRun()
+    {
+        BootTests.Boot(120);
+        Send("key O");
+        Send("key O");
+        Send("key N");
+        Send("key N");
+        Send("tap FreeRunButton");
+        Host.Step(60);
+        Assert.Equal(Enums.Site.Nomville_Rooftops, LevelController.instance.CurrentSite);
+        Assert.Equal("RooftopStart", LevelController.instance.ActiveBlocks[0].Template.BlockName);
+        for (int i = 1; i < LevelController.instance.ActiveBlocks.Count; i++)
+            Assert.Equal(Enums.BlockDifficulty.Easy, LevelController.instance.ActiveBlocks[i].Template.BlockDifficulty);
     }
 }
