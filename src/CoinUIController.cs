@@ -54,6 +54,9 @@ public class CoinUIController : MonoBehaviour
     // Shows the saved coin count at once.
     public void updateUIManual()
     {
+        // Update keeps showing the last count's total, so the count is set to the saved coins too.
+        SavedCurrentCoin = PlayerData.Save.Coin;
+        SavedCoinAdd = 0;
         CoinText.text = PlayerData.Save.Coin.ToString();
     }
 

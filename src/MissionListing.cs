@@ -52,7 +52,8 @@ public class MissionListing : ScriptableObject
     }
 
     /// <summary>
-    /// Columns are read by fixed position, and columns 4, 6 to 8 and 13 to 16 are skipped. The row
+    /// Columns are read by fixed position, and columns 6 to 8 and 13 to 16 are skipped; column 4
+    /// is the UnlockMethod, by name or number. The row
     /// needs at least 23 columns, and int.Parse throws on a non-numeric value in columns 12, 19 or
     /// 21.
     /// </summary>
@@ -66,6 +67,7 @@ public class MissionListing : ScriptableObject
         ObjectiveIDs_Star2 = data[2].Split(',');
         ObjectiveIDs_Star3 = data[3].Split(',');
         
+        UnlockMethod = (UnlockMethod)Enum.Parse(typeof(UnlockMethod), data[4]);
         UnlockedBy = data[5];
         
         ImageName = data[9];

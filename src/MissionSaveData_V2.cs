@@ -41,6 +41,19 @@ public partial class MissionSaveData_V2
         return 0;
     }
 
+    /// <summary>
+    /// What the list shows, from IsUnlock, the stars and RewardClaim: a mission is in progress
+    /// until its third star, then cleared, then claimed.
+    /// </summary>
+    public MissionState GetState()
+    {
+        int star = GetStar();
+        if (!IsUnlock) return MissionState.LOCKED;
+        if (star == 0) return MissionState.UNLOCKED;
+        if (star < IsFinish.Length) return MissionState.INPROGRESS;
+        return RewardClaim ? MissionState.CLAIMED : MissionState.CLEARED;
+    }
+
     public bool ReachMissionGoal()
     {
         return GetStar() >= 1;

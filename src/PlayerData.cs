@@ -159,6 +159,8 @@ public class PlayerData : MonoBehaviour
 		// Update the play time // The play time from the moment the player enter
         // The play time in total since the moment we new data
 		GameSave.TotalPlayTime += (DateTime.UtcNow - GameSave.LastTimeEnterGame).TotalMilliseconds;
+		// Counted up to now: the next save adds only the time after it.
+		GameSave.LastTimeEnterGame = DateTime.UtcNow;
 		// This must be the same path that LoadGameSaveWithFallBack_V2 reads. Each save overwrites
 		// V2-data.sav.
 		var SaveData = JsonToFile.ToJson(data);

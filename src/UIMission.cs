@@ -183,6 +183,20 @@ public class UIMission : MonoBehaviour
         }
     }
 
+    // OpenBtn: this mission becomes the campaign's current one and its run starts, as the free run does.
+    public void Open()
+    {
+        PlayerData.Instance.ClearChosenMission();
+        PlayerData.Instance.CurrentMissionConfig = ConfigData;
+        Main.instance.LoadMenuScene(Prirarix.Base.GAMESTATE.RestartMission);
+    }
+
+    // ClaimBtn: the list pays the finished missions' rewards.
+    public void Claim()
+    {
+        GetComponentInParent<UiCanvas_Mission>().Claim(this);
+    }
+
     /// <summary>
     /// Pops the star from scale 2 to 1 over time_star_fade_in after the delay. The fade always
     /// starts after a fixed 0.1 s and lasts 0.6 s, regardless of the delay, so the action fires at

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using DG.Tweening;
 using Drarofen;
 using Prirarix.Base;
 using TMPro;
@@ -88,25 +89,75 @@ public class UiCanvas_Mission : GUIPanel
 		base.show();
 
 		StartCoroutine(ResetUI(1f));
+		StartCoroutine(AnimateList());
 	}
 
+	// An entry's claim control: PlayerData's claim pass pays every finished mission's reward once.
+	public void Claim(UIMission mission)
+	{
+		currentMission = mission;
+		StartCoroutine(AnimateReward());
+	}
+
+	/// <summary>
+	/// The claim popup is up while the claim pass runs; it shows the coins paid and counts the coin
+	/// display up, or goes at once when nothing was left to pay.
+	/// </summary>
 	private IEnumerator AnimateReward()
 	{
-		yield break;
+		int coin = PlayerData.Save.Coin;
+		ClaimRewardPopup popup = Instantiate(claimReward, transform);
+		if (RewardPopup != null) RewardPopup.SetActive(true);
+		yield return PlayerData.Instance.StartCoroutine(PlayerData.Instance.SyncMissionData());
+		currentMission.UpdateUI();
+		if (PlayerData.Save.Coin > coin)
+		{
+			coinUIController.AnimateAdd(coin, PlayerData.Save.Coin - coin);
+			popup.onCloseCallback = () => { if (RewardPopup != null) RewardPopup.SetActive(false); };
+		}
+		else
+		{
+			Destroy(popup.gameObject);
+			if (RewardPopup != null) RewardPopup.SetActive(false);
+		}
 	}
 
+	// Waits a frame for the entries' layout, then scrolls the list to the active mission.
 	private IEnumerator ScrollToActiveMission()
 	{
-		yield break;
+		yield return null;
+		if (currentMission == null || ScrollingContent.childCount < 2) yield break;
+		int index = currentMission.transform.GetSiblingIndex();
+		ScrollRect.verticalNormalizedPosition = 1f - (float)index / (ScrollingContent.childCount - 1);
 	}
 
+	/// <summary>
+	/// One entry per saved mission, in the save's order, with its listing; the types alternate. The
+	/// active mission is the first one still to be played.
+	/// </summary>
 	private IEnumerator AnimateList()
 	{
-		return null;
+		var missions = PlayerData.Save.AllMission;
+		for (int i = 0; i < missions.Count; i++)
+		{
+			UIMission entry = i % 2 == 0 ? (UIMission)Instantiate(MissionType1Prefab, ScrollingContent) : Instantiate(MissionType2Prefab, ScrollingContent);
+			entry.name = missions[i].Mission.ID;
+			entry.ConfigData = ResLoad.instance.FindMissionConfigByID(missions[i].Mission.ID);
+			entry.SaveData = missions[i];
+			entry.UpdateUI();
+			MissionState state = missions[i].state;
+			if (currentMission == null && (state == MissionState.UNLOCKED || state == MissionState.INPROGRESS))
+				currentMission = entry;
+			AnimateScrollItem(entry.gameObject, i * 0.05f);
+		}
+		yield return ScrollToActiveMission();
 	}
 
+	// The entry pops in from nothing after its delay.
 	private void AnimateScrollItem(GameObject obj, float delay)
 	{
+		obj.transform.localScale = Vector3.zero;
+		obj.transform.DOScale(Vector3.one, 0.3f).SetDelay(delay).SetEase(Ease.OutSine);
 	}
 
 	public override void updateUI(GUIPANELUPDATEACTION updateAction)
@@ -116,6 +167,7 @@ public class UiCanvas_Mission : GUIPanel
 
 	protected override void animatorEventFinished()
 	{
+		exit();
 	}
 
 	protected override void closing()

@@ -7,4 +7,6 @@ public enum UnlockMethod
     CampaignLessonOne,
     CampaignLessonTwo,
     CampaignLessonThree,
+    // A campaign mission past the lessons: it enters the save locked, and the mission before it unlocks it.
+    Campaign,
 }

@@ -45,8 +45,95 @@ public static class Scenes
         panel.SetActive(false);
     }
 
+    // The missions list: its entries (UIMission's fields), the claim popup and the reward set's popup.
+    static void MissionPrefabs()
+    {
+        Host.RegisterResource("UI/MissionType1", () => MissionEntry<UIMissionType1>("MissionType1"));
+        Host.RegisterResource("UI/MissionType2", () => MissionEntry<UIMissionType2>("MissionType2"));
+        Host.RegisterResource("UI/ClaimRewardPopup", () =>
+        {
+            var root = new GameObject("ClaimRewardPopup");
+            root.AddComponent<RectTransform>();
+            root.AddComponent<CanvasGroup>();
+            var popup = root.AddComponent<ClaimRewardPopup>();
+            popup.Background = Child<Image>(root, "Background").gameObject;
+            popup.Popup = Child<RectTransform>(root, "Popup").gameObject;
+            popup.CoinText = Label(popup.Popup, "ClaimCoinText", null);
+            popup.ClaimBtn = Child<Button>(popup.Popup, "PopupClaimBtn");
+            popup.ClaimBtn.onClick.AddListener(popup.ClaimClose);
+            Label(popup.ClaimBtn.gameObject, "PopupClaimLabel", "txt_claim");
+            return root;
+        });
+        Host.RegisterResource("UI/MissionRewardSet1", () =>
+        {
+            var root = new GameObject("MissionRewardSet1");
+            Child<Image>(root, "RewardArt");
+            return root;
+        });
+    }
+
+    static GameObject MissionEntry<T>(string name) where T : UIMission
+    {
+        var root = new GameObject(name);
+        root.AddComponent<RectTransform>();
+        var entry = root.AddComponent<T>();
+        var stars = Child<RectTransform>(root, "StarsGroup").gameObject;
+        Set(entry, "StarsGroup", stars);
+        for (int i = 1; i <= 3; i++)
+        {
+            var star = Child<Image>(stars, "Star" + i);
+            star.gameObject.AddComponent<CanvasGroup>();
+            Set(entry, "Star" + i, star.gameObject);
+        }
+        Set(entry, "Title", Label(root, "Title", null));
+        foreach (var icon in new[] { "LockIcon", "OmnomIcon", "CheckIcon" })
+            Set(entry, icon, Child<Image>(root, icon).gameObject);
+        var reward = Child<RectTransform>(root, "RewardGroup").gameObject;
+        Set(entry, "RewardGroup", reward);
+        Set(entry, "RewardTxt", Label(reward, "RewardTxt", null));
+        var claim = Child<Button>(root, "MissionClaimBtn");
+        claim.onClick.AddListener(entry.Claim);
+        Label(claim.gameObject, "ClaimLabel", "txt_claim");
+        Set(entry, "ClaimBtn", claim);
+        var open = Child<Button>(root, "MissionOpenBtn");
+        open.onClick.AddListener(entry.Open);
+        Set(entry, "OpenBtn", open);
+        return root;
+    }
+
+    static void MissionList(UiCanvas_Mission panel)
+    {
+        var scroll = Child<ScrollRect>(panel.gameObject, "MissionScroll");
+        scroll.content = Child<RectTransform>(scroll.gameObject, "ScrollingContent");
+        Set(panel, "ScrollRect", scroll);
+        Set(panel, "ScrollingContent", scroll.content.transform);
+        Set(panel, "MissionType1Prefab", Resources.Load<UIMissionType1>("UI/MissionType1"));
+        Set(panel, "MissionType2Prefab", Resources.Load<UIMissionType2>("UI/MissionType2"));
+        panel.claimReward = Resources.Load<ClaimRewardPopup>("UI/ClaimRewardPopup");
+        // CoinUIController's Awake reads its texts: they are set while its object is inactive.
+        var coins = Child<RectTransform>(panel.gameObject, "Coins").gameObject;
+        coins.SetActive(false);
+        var coinUI = coins.AddComponent<CoinUIController>();
+        Set(coinUI, "CoinText", Label(coins, "CoinText", null));
+        var coinAdd = Label(coins, "CoinAddText", null);
+        coinAdd.gameObject.AddComponent<CanvasGroup>();
+        Set(coinUI, "CoinAddText", coinAdd);
+        coins.SetActive(true);
+        Set(panel, "coinUIController", coinUI);
+    }
+
+    // The menu scene's side-quest set 1 and its reward popup.
+    static void MissionSets()
+    {
+        UnityEngine.Object.FindObjectOfType<Drarofen.GameConfiguration>().SideQuestSet = 1;
+        var sequences = new GameObject("SequenceManager").AddComponent<UI.Sequences.Mission.SequenceManager>();
+        sequences.testMonoBehavior = sequences.gameObject.AddComponent<UI.Sequences.Mission.MissionRewardSets>();
+        sequences.testMonoBehavior.missionRewardSet1 = Resources.Load<GameObject>("UI/MissionRewardSet1");
+    }
+
     public static void Register()
     {
+        MissionPrefabs();
         Host.RegisterResource("GUIPanels/UiCanvas_Home", () =>
         {
             var root = new GameObject("UiCanvas_Home");
@@ -76,6 +163,7 @@ public static class Scenes
             foreach (var field in new[] { "MissionSetObj", "MissionSetButton", "AnchoredObject" })
                 Set(panel, field, Child<RectTransform>(root, field).gameObject);
             panel.closeButton = Child<InputListener>(root, "CloseButton");
+            MissionList(panel);
             return root;
         });
         Host.RegisterScene("InitLoadingScene", () =>
@@ -102,6 +190,7 @@ public static class Scenes
             new GameObject("Database").AddComponent<Prirarix.Database.Database>();
             new GameObject("PlayerData").AddComponent<PlayerData>();
             new GameObject("ResLoad").AddComponent<ResLoad>();
+            UnityEngine.Object.FindObjectOfType<ResLoad>().allMissionConfig = Resources.LoadAll<MissionListing>("MissionListings");
             new GameObject("Analytics").AddComponent<Analytics>();
             new GameObject("AdsController").AddComponent<AdsController>();
         });
@@ -109,6 +198,7 @@ public static class Scenes
         {
             new GameObject("Settings").AddComponent<Settings>();
             new GameObject("GameConfiguration").AddComponent<Drarofen.GameConfiguration>();
+            MissionSets();
             new GameObject("LocManager").AddComponent<LocManager>();
             new GameObject("AudioSystem").AddComponent<AudioSystem>();
             new GameObject("RenderTimeCollector").AddComponent<RenderTimeCollector>();

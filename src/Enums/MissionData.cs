@@ -65,8 +65,8 @@ public enum MissionState
 public partial class MissionSaveData_V2
 {
     public string ID;
-    public MissionState state;
-    public int CurrentStar;
+    public MissionState state => GetState();
+    public int CurrentStar => GetStar();
     public int PlayedTime;
     public int DeathCount;
 }

@@ -11,7 +11,7 @@ public class SaveTests
         Host.Step(5);
         Assert.True(File.Exists(Path.Combine(dir, "V2-data.sav")));
         Assert.False(PlayerData.Save.isFirstTimePlaying);
-        // The start holds no mission assets: the mission stands in the catalog as its listing would put it.
+        // A mission that is not in the data: it stands in the catalog as its listing would put it.
         MissionInfo.AllMissionByID["save-test"] = new MissionInfo { ID = "save-test" };
         var mission = new MissionSaveData_V2 { Mission = new MissionInfo { ID = "save-test" }, IsUnlock = true, RewardClaim = true };
         mission.IsFinish[1] = true;
@@ -25,7 +25,7 @@ public class SaveTests
         Host.Step(5);
         Assert.NotSame(first, PlayerData.Instance);
         Assert.Equal(250, PlayerData.Save.Coin);
-        var loaded = Assert.Single(PlayerData.Save.AllMission);
+        var loaded = PlayerData.Save.AllMission.Find(m => m.Mission.ID == "save-test");
         Assert.Equal(("save-test", 2, true), (loaded.Mission.ID, loaded.GetStar(), loaded.IsUnlock));
         Assert.InRange(PlayerData.Save.TotalPlayTime, 3600000, 3700000);
     }

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine (headless): a ScriptableObject asset read from <path>.json, as Unity deserialises an .asset:
 // serialized fields filled by name, a field holding another asset names its Resources path or holds it inline,
-// and serializable fields the file leaves out start as empty objects and arrays.
+// and serializable fields the file leaves out start as empty objects and arrays. An asset whose class reads its own
+// spreadsheet rows (UpdateData(string[]), as the editor's import does) is kept as that row: a JSON array.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,7 +21,10 @@ namespace UnityEngine
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
             so.name = name;
             s_Scriptables.Add(so);
-            JsonSerializer.Create(AssetJson.Settings).Populate(new JsonTextReader(new System.IO.StringReader(json)), so);
+            var token = JToken.Parse(json);
+            var row = type.GetMethod("UpdateData", new[] { typeof(string[]) });
+            if (token is JArray cells && row != null) row.Invoke(so, new object[] { cells.Select(c => (string)c).ToArray() });
+            else JsonSerializer.Create(AssetJson.Settings).Populate(token.CreateReader(), so);
             AssetJson.FillDefaults(so, 0);
             Call(so, "Awake"); Call(so, "OnEnable");
             return so;

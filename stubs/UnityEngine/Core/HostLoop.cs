@@ -175,7 +175,8 @@ namespace UnityEngine
                     break;
                 case "swipe": Input.QueueSwipe(arg.ToLowerInvariant()); break;
                 case "tap":
-                    var go = LiveObjects().FirstOrDefault(g => g.name == arg && g.activeInHierarchy) ?? LiveObjects().FirstOrDefault(g => g.name == arg);
+                    // A path (parent/child) picks one of several controls of the same name, as GameObject.Find does.
+                    var go = arg.Contains('/') ? Find(arg) : LiveObjects().FirstOrDefault(g => g.name == arg && g.activeInHierarchy) ?? LiveObjects().FirstOrDefault(g => g.name == arg);
                     if (go == null) Console.WriteLine($"no GameObject named {arg}"); else TapObject(go);
                     break;
                 case "wait":

@@ -92,6 +92,7 @@ namespace UnityEngine
         public int GetChildCount() => m_Children.Count;
         public Transform GetChild(int index) => m_Children[index];
         public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
+        public int GetSiblingIndex() => m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this);
         public void SetSiblingIndex(int index)
         {
             if (m_Parent == null) return;

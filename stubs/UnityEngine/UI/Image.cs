@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI (headless): Image (sprite, fill amount) and RawImage, kept as data.
+// Stand-in for UnityEngine.UI (headless): Image (sprite, fill amount, colour) and RawImage, kept as data.
 namespace UnityEngine.UI
 {
     public partial class Image : MaskableGraphic
@@ -21,6 +21,7 @@ namespace UnityEngine.UI
         internal override string HostDescribe()
         {
             var s = m_Sprite != null ? "sprite=" + m_Sprite.name : null;
+            if (color.a < 1f) s = (s != null ? s + " " : "") + "alpha=" + Num(color.a);
             return m_FillAmount < 1f ? (s != null ? s + " " : "") + "fill=" + Num(m_FillAmount) : s;
         }
     }

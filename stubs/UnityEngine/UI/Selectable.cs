@@ -10,6 +10,7 @@ namespace UnityEngine.UI
         public bool interactable { get; set; } = true;
 
         public virtual bool IsInteractable() { return interactable && CanvasGroup.GroupsAllowInteraction(gameObject); }
+        internal override string HostDescribe() { return interactable ? null : "disabled"; }
     }
 
     public partial class Button : Selectable, IPointerClickHandler
