@@ -13,7 +13,7 @@ public class MissionTests
     static void Send(string command, int frames) { Host.Command(command); Host.Step(frames); }
 
     // A new save holds the data's campaign missions; lessons start unlocked, a campaign mission locked. A locked
-    // entry's open control does nothing; an open one chooses its mission and starts the run.
+    // entry's open control does nothing; an open one chooses its mission and starts the run, and back home the list opens.
     [Fact]
     public void TheListShowsTheDataMissionsAndAnOpenEntryStartsItsRun()
     {
@@ -34,6 +34,11 @@ public class MissionTests
         Assert.Equal("M01", PlayerData.Instance.GetMissionToPlay().ID);
         Assert.Null(PlayerData.Instance.ChosenMission);
         Assert.True(SceneManager.GetSceneByName("1.RUN").isLoaded);
+        // Back home, the menu's controls reach the new scene's panels: the list opens again.
+        Main.instance.loadMenu("back");
+        Host.Step(60);
+        Send("tap MissionButton", 5);
+        Assert.NotNull(Entry("M01"));
     }
 
     // A finished mission's claim pays its reward once, with the popup, and the next start shows the same save.

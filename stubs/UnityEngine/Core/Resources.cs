@@ -17,6 +17,8 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
         internal static readonly Dictionary<string, Func<Object>> s_Registered = new Dictionary<string, Func<Object>>();
         internal static void ResetAll() { s_Cache.Clear(); s_Registered.Clear(); }
+        // A host-built prefab may hold the loaded scenes' objects (as a control's target): a single load builds it anew.
+        internal static void ForgetBuilt() { foreach (var k in s_Cache.Keys.Where(k => s_Registered.ContainsKey(k.Substring(k.IndexOf(':') + 1))).ToList()) s_Cache.Remove(k); }
         static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
         static string Norm(string p) => (p ?? "").Replace('\\', '/').Trim('/');
 

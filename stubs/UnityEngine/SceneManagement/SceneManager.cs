@@ -96,6 +96,7 @@ namespace UnityEngine.SceneManagement
             {
                 foreach (var d in s_Loaded.ToList()) Unload(d);
                 s_Active = 0;
+                Resources.ForgetBuilt();
             }
             var data = new Data { handle = ++s_NextHandle, buildIndex = index, name = s_Defs[index].name };
             s_Loaded.Add(data);
