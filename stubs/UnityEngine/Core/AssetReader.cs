@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine (headless): a ScriptableObject asset read from <path>.json, as Unity deserialises an .asset:
 // serialized fields filled by name, a field holding another asset names its Resources path or holds it inline,
 // and serializable fields the file leaves out start as empty objects and arrays. Its "m_Script" names its class, as an
-// .asset names its script, where the field's type is a base class.
+// .asset names its script, where the field's type is a base class. An asset whose class reads its own spreadsheet rows
+// (UpdateData(string[]), as the editor's import does) is kept as that row: a JSON array.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,11 +19,14 @@ namespace UnityEngine
     {
         internal static ScriptableObject ReadAsset(string json, Type type, string name)
         {
-            if (JObject.Parse(json)["m_Script"] is JToken script) type = type.Assembly.GetTypes().First(t => t.Name == (string)script && type.IsAssignableFrom(t));
+            var token = JToken.Parse(json);
+            if (token is JObject fields && fields["m_Script"] is JToken script) type = type.Assembly.GetTypes().First(t => t.Name == (string)script && type.IsAssignableFrom(t));
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
             so.name = name;
             s_Scriptables.Add(so);
-            JsonSerializer.Create(AssetJson.Settings).Populate(new JsonTextReader(new System.IO.StringReader(json)), so);
+            var row = type.GetMethod("UpdateData", new[] { typeof(string[]) });
+            if (token is JArray cells && row != null) row.Invoke(so, new object[] { cells.Select(c => (string)c).ToArray() });
+            else JsonSerializer.Create(AssetJson.Settings).Populate(token.CreateReader(), so);
             AssetJson.FillDefaults(so, 0);
             Call(so, "Awake"); Call(so, "OnEnable");
             return so;
