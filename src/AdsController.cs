@@ -78,9 +78,9 @@ public class AdsController : MonoBehaviour
             case AdPlacement.AD_REVIVE_AMMO:
             case AdPlacement.continue_run:
             case AdPlacement.AD_GET_GOLD_GEM:
+            default:
                 // The caller's callback is passed as the skip handler; counting and analytics run
-                // in ShowRewardedAd's reward handler. Placements not listed show nothing and call
-                // no callback.
+                // in ShowRewardedAd's reward handler. Every other placement is a rewarded ad.
                 ShowRewardedAd(adSkipCallback, null, null, adFailedCallback);
                 break;
         }

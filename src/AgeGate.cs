@@ -2,6 +2,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using Prirarix.UserDataHandling;
 
 /// <summary>
 /// Clicks reach OnPointerClick only through an EventSystem and a raycast-target graphic on this
@@ -39,6 +40,7 @@ public class AgeGate : MonoBehaviour, IPointerClickHandler
 
 	private void Awake()
 	{
+		ageSlider.onValueChanged.AddListener(value => AgeSliderValueChanged());
 	}
 
 	public void OnDestroy()
@@ -49,35 +51,71 @@ public class AgeGate : MonoBehaviour, IPointerClickHandler
 	{
 	}
 
+	// The age view first; Play leads to the user data view, whose answer closes the gate.
 	public void Show(ViewType viewType)
 	{
+		this.viewType = viewType;
+		AgeGateView.gameObject.SetActive(viewType == ViewType.Age);
+		UserDataView.gameObject.SetActive(viewType == ViewType.UserData);
+		if (viewType == ViewType.Age)
+		{
+			bubbleText.text = LocManager.GetText("txt_please_select_your_age");
+			ageReasoningText.text = getAgeReasoningTextWithLinks();
+		}
+		else
+		{
+			bubbleText.text = LocManager.GetText("txt_improve_your_experience");
+			monitorText.text = LocManager.GetText("txt_personalized_ads");
+			userDataReasoningText.text = getUserDataReasoningTextWithLinks();
+			denyText.text = LocManager.GetText("txt_deny");
+		}
 	}
 
 
 	private void AgeSliderValueChanged()
 	{
+		sliderMoved = true;
+		setAge = (int)ageSlider.value;
+		ageText.text = setAge.ToString();
+		PlayButton.sprite = GreenButtonSprite;
 	}
 
+	// Play counts only once an age is picked on the slider.
 	public void PlayClicked()
 	{
+		if (!sliderMoved)
+			return;
+		Show(ViewType.UserData);
 	}
 
 	public void AcceptClicked()
 	{
+		Answer(true);
 	}
 
 	public void DenyClicked()
 	{
+		Answer(false);
+	}
+
+	// The answer is kept with the age, so the next start does not ask again.
+	private void Answer(bool consentGiven)
+	{
+		UserData userData = PlayerDataManager.GetOrCreateInstance.userData;
+		userData.setIntFlag(IntValueFlag.ConsentGiven_PersonalizedAds, consentGiven);
+		userData.setIntFlag(IntValueFlag.ConsentGiven_Analytics, consentGiven);
+		IntValueController.SetValue(IntValues.UserAge, setAge);
+		Main.instance.CloseConsentScreen();
 	}
 
 	private string getAgeReasoningTextWithLinks()
 	{
-		return null;
+		return LocManager.GetText("txt_age_gate_txt");
 	} 
 	
 	private string getUserDataReasoningTextWithLinks()
 	{
-		return null;
+		return LocManager.GetText("txt_user_data_txt");
 	}
 
 	public void OnPointerClick(PointerEventData eventData)

@@ -12,4 +12,9 @@ public static class IntValueController
 	{
 		return values.GetInt(intValue);
 	}
+
+	public static void SetValue(IntValues intValue, int value)
+	{
+		values.SetInt(intValue, value);
+	}
 }

@@ -25,8 +25,8 @@ public class InterstitialAds
     }
 
     /// <summary>
-    /// A later call overwrites the stored callbacks. Each failed load reports E_AdShowFailed and
-    /// then loads again, so the failure callback can fire many times for one request.
+    /// A later call overwrites the stored callbacks. A load with no fill reports E_AdLoadFailed
+    /// once and ends the request.
     /// </summary>
     public async void ShowAd(Action<EventArgs> onCloseCallback, Action<EventArgs> onClickCallback, Action<AdsController.AdError> onFailedCallback)
     {
@@ -36,7 +36,16 @@ public class InterstitialAds
         while (!this.IsAdAvailable)
         {
             // Start the load cycle and wait until complete
-            await ad.LoadAsync();
+            try
+            {
+                await ad.LoadAsync();
+            }
+            catch (LoadFailedException)
+            {
+                // No fill: loading again at once would fail the same way.
+                onFailedCallback?.Invoke(AdsController.AdError.E_AdLoadFailed);
+                return;
+            }
             if(this.IsAdAvailable)
             {
                 // The ad is ready to show.

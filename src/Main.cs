@@ -261,7 +261,9 @@ public sealed class Main : MainBase {
     protected override void OnIgnoreApplicationPauseStuck(IgnoreApplicationPauseReason pauseReason) {
     }
 
+    // Personalised ads need the user's consent and an age that may give it.
     public override void IronSource_CheckAgeAndPerzonalizedAds(int userAge, bool consentGiven) {
+        AdsController.instance.CheckPerzonalizedAds(consentGiven && userAge >= 16);
     }
 
     public override void AdClosed() {
@@ -514,11 +516,26 @@ public sealed class Main : MainBase {
     }
 
     public void CloseConsentScreen() {
+        Destroy(ageGate.gameObject);
+        ageGate = null;
+        waitingAgeGate = false;
     }
 
+    // A first start (no age kept yet) asks with the age gate; the kept answer goes to the ads.
     public override IEnumerator InitLoad_ConsentScreen(int viewType = 0)
     {
-        yield break;
+        if (IntValueController.GetValue(Prirarix.UserDataHandling.IntValues.UserAge) == 0) {
+            // The gate's texts come from LocManager, which the InitScene holds.
+            while (LocManager.Instance == null)
+                yield return null;
+            waitingAgeGate = true;
+            ageGate = Instantiate(Resources.Load<AgeGate>("AgeGate"), transform);
+            ageGate.Show((AgeGate.ViewType)viewType);
+            while (waitingAgeGate)
+                yield return null;
+        }
+        IronSource_CheckAgeAndPerzonalizedAds(IntValueController.GetValue(Prirarix.UserDataHandling.IntValues.UserAge),
+            PlayerDataManager.GetOrCreateInstance.userData.getIntFlag(Prirarix.UserDataHandling.IntValueFlag.ConsentGiven_PersonalizedAds));
     }
 
     private void ShowPreATTPopup(NativePopup.Layout layout) {

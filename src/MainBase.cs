@@ -441,12 +441,29 @@ public abstract partial class MainBase : MonoBehaviour
 		return true;
 	}
 
+	// The open panels update their ad buttons from _isAdAvailable.
 	public void AdAvailabilityChanged()
 	{
+		this._isAdAvailable = AdsController.instance != null && AdsController.instance.IsRewaredAdAvailable;
+		if (GUIManager.instance == null)
+			return;
+		foreach (GUIPanelBase panel in GUIManager.instance.openPanels.ToArray())
+			panel.updateUI(GUIPANELUPDATEACTION.AdAvailibity);
 	}
 
+	// The ad's close pays RewardUserWatchingAd; a failure goes to AdResultFailed.
 	public void WatchAd(AdPlacement adPlacement, AdType adType, string arg, bool keepPausedAfterClose = false)
 	{
+		if (!this.IsAdAvailable)
+			return;
+		this.currentAdPlacement = adPlacement;
+		this.currentAdPlacementString = adPlacement.ToString();
+		this.currentAdToWatch = new AdToWatch { adPlacement = adPlacement, adType = adType, arg = arg, timeStart = Time.realtimeSinceStartup, keepPausedAfterClose = keepPausedAfterClose };
+		AdsController.instance.WatchAds(adPlacement, args =>
+		{
+			this.RewardUserWatchingAd();
+			this.currentAdToWatch = null;
+		}, error => AdResultFailed((int)error, error.ToString()));
 	}
 
 	public void WatchInterstitialAd(AdPlacement adPlacement, AdType adType, [Optional] string placement, string arg = "", bool keepPausedAfterClose = false)
@@ -462,6 +479,8 @@ public abstract partial class MainBase : MonoBehaviour
 		{
 			FailedToStartAd_SendAnalytics(ad.adPlacement, ad.adType, errorCode, errorMsg);
 		}
+		// The panel that asked for the ad shows that none is available.
+		AdAvailabilityChanged();
 	}
 
 	public void FailedToShowInterstitialAd(bool clearCurrentAd, bool sendAnalytics, int errorCode, string errorMsg)

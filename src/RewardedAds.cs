@@ -131,23 +131,34 @@ public class RewardedAds
         Debug.Log("Ad: " + "Ad Loading - ");
         
         LoadOptions loadOptions = new LoadOptions();
-        await ad.LoadAsync(loadOptions);
+        try
+        {
+            await ad.LoadAsync(loadOptions);
+        }
+        catch (LoadFailedException e)
+        {
+            // No fill: AdFailedLoad has run; the ad stays unloaded.
+            Debug.Log("Ad load failed: " + e.Message);
+        }
     }
 
     private void AdLoaded(object sender, EventArgs e)
     {
         Debug.Log("Ad: " + "Ad Loaded - ");
+        MainBase._instance.AdAvailabilityChanged();
     }
 
     private void AdFailedLoad(object sender, LoadErrorEventArgs e)
     {
         Debug.Log("Ad: " + "Ad Failed Load - ");
+        MainBase._instance.AdAvailabilityChanged();
     }
 
     private void AdClosed(object sender, EventArgs e)
     {
         Debug.Log("Ad: " + "Ad Closed - ");
         
+        onSkipCallback?.Invoke(e);
         ReleaseCallback();
     }
 
@@ -182,12 +193,14 @@ public class RewardedAds
     /// </summary>
     private System.Collections.IEnumerator WaitForRewardCallback(EventArgs e)
     {
+        // Kept here: AdClosed releases the callbacks before the ad leaves the Showing state.
+        Action<EventArgs> rewardCallback = onRewardCallback;
         while (ad.AdState.Equals(AdState.Showing))
         {
             yield return new WaitForEndOfFrame();
         }
         
-        onRewardCallback?.Invoke(e);
+        rewardCallback?.Invoke(e);
     }
     
     private void ReleaseCallback()

@@ -4,16 +4,17 @@ using Prirarix.UserDataHandling;
 
 public class UserData : UserDataBase
 {
-	/// <summary>
-	/// Always reports the flag as unset, whatever flag is asked.
-	/// </summary>
+	// The flags are kept in PlayerPrefs under the flag's name.
+	private static readonly PlayerPrefsEnum<IntValueFlag> flags = new PlayerPrefsEnum<IntValueFlag>();
+
 	public override bool getIntFlag (IntValueFlag flag)
 	{
-		return false;
+		return flags.GetBool(flag);
 	}
 
 	public override void setIntFlag (IntValueFlag flag, bool set)
 	{
+		flags.SetBool(flag, set);
 	}
 
 	/// <summary>

@@ -45,8 +45,97 @@ public static class Scenes
         panel.SetActive(false);
     }
 
+    // A control that calls target's component method, as the scene wires it.
+    static GameObject Control(GameObject parent, string name, GameObject target, string component, string method, Prirarix.Input.ID id)
+    {
+        var control = Child<InputListener>(parent, name);
+        control.target = target;
+        control.componentName = component;
+        control.methodName = method;
+        control.SetArgs(null, id);
+        return control.gameObject;
+    }
+
+    // The ad ids are serialized fields, set before Awake as a scene sets them; the purchase handler sits on Main.
+    static void AdsAndStore(Main main)
+    {
+        main.IAPHandler = Child<IAPHandlerBase>(main.gameObject, "IAPHandler");
+        var go = new GameObject("AdsController");
+        go.SetActive(false);
+        var ads = go.AddComponent<AdsController>();
+        Set(ads, "gameId", "security-headless");
+        Set(ads, "androidInterstitialAdUnitId", "Interstitial_Android");
+        Set(ads, "androidRewardedAdUnitId", "Rewarded_Android");
+        Set(ads, "iosInterstitialAdUnitId", "Interstitial_iOS");
+        Set(ads, "iosRewardedAdUnitId", "Rewarded_iOS");
+        go.SetActive(true);
+    }
+
+    // The consent screen Main shows on a first start: the age view, then the user data view.
+    static void AgeGatePrefab()
+    {
+        Host.RegisterResource("AgeGate", () =>
+        {
+            var root = new GameObject("AgeGate");
+            var gate = root.AddComponent<AgeGate>();
+            gate.bubbleText = Child<TextMeshProUGUI>(root, "AgeGateBubble");
+            gate.monitorText = Child<TextMeshProUGUI>(root, "AgeGateMonitor");
+            gate.AgeGateView = Child<RectTransform>(root, "AgeGateView");
+            gate.UserDataView = Child<RectTransform>(root, "UserDataView");
+            gate.ageSlider = Child<RectTransform>(gate.AgeGateView.gameObject, "AgeSlider").gameObject.AddComponent<Slider>();
+            Set(gate.ageSlider, "m_Min", 1f);
+            Set(gate.ageSlider, "m_Max", 99f);
+            Set(gate.ageSlider, "m_WholeNumbers", true);
+            gate.ageText = Child<TextMeshProUGUI>(gate.AgeGateView.gameObject, "AgeText");
+            gate.ageReasoningText = Child<TextMeshProUGUI>(gate.AgeGateView.gameObject, "AgeReasoning");
+            var play = Control(gate.AgeGateView.gameObject, "AgeGatePlay", root, "AgeGate", "PlayClicked", Prirarix.Input.ID.Button_AgeGate_Play);
+            gate.PlayButton = play.AddComponent<Image>();
+            Label(play, "PlayLabel", "txt_play");
+            gate.GreenButtonSprite = Resources.Load<Sprite>("UI/Button_Green");
+            gate.userDataReasoningText = Child<TextMeshProUGUI>(gate.UserDataView.gameObject, "UserDataReasoning");
+            var accept = Control(gate.UserDataView.gameObject, "AgeGateAccept", root, "AgeGate", "AcceptClicked", Prirarix.Input.ID.Button_AgeGate_Accept);
+            Label(accept, "AcceptLabel", "txt_accept");
+            var deny = Control(gate.UserDataView.gameObject, "AgeGateDeny", root, "AgeGate", "DenyClicked", Prirarix.Input.ID.Button_AgeGate_Deny);
+            gate.denyText = Child<TextMeshProUGUI>(deny, "DenyLabel");
+            return root;
+        });
+    }
+
+    // The special offer panel; its buy control asks the store through MainBase.IAPHandler.
+    static void SpecialOfferPanel()
+    {
+        Host.RegisterResource("GUIPanels/UICanvas_SpecialOffer", () =>
+        {
+            var root = new GameObject("UICanvas_SpecialOffer");
+            root.AddComponent<RectTransform>();
+            root.AddComponent<GraphicRaycaster>();
+            var panel = root.AddComponent<UICanvas_SpecialOffer>();
+            panel.panelType = GUIPANEL.UICanvas_SpecialOffer;
+            panel.ItemNameText = Child<TextMeshProUGUI>(root, "OfferName");
+            panel.OfferDescriptionText = Child<TextMeshProUGUI>(root, "OfferDescription");
+            panel.AmountText = Child<TextMeshProUGUI>(root, "OfferAmount");
+            panel.ValueStamp = Child<RectTransform>(root, "ValueStamp");
+            panel.ValueStampText = Child<TextMeshProUGUI>(panel.ValueStamp.gameObject, "ValueStampText");
+            var buy = Control(root, "BuyButton", root, "UICanvas_SpecialOffer", "BuyOfferClicked", Prirarix.Input.ID.Button_OfferBuyClicked);
+            panel.BuyButton = buy.GetComponent<InputListener>();
+            panel.BuyButtonText = Child<TextMeshProUGUI>(buy, "BuyButtonText");
+            panel.closeButton = Child<InputListener>(root, "OfferCloseButton");
+            return root;
+        });
+    }
+
+    // The home menu's offer control opens the special offer panel.
+    static void MenuOffer(GameObject home)
+    {
+        var offer = Control(home, "MenuOfferButton", GUIManager.instance.gameObject, "GUIPanels", "ShowPanel", Prirarix.Input.ID.Button_MenuOffer);
+        offer.GetComponent<InputListener>().SetArg1("UICanvas_SpecialOffer");
+        Label(offer, "MenuOfferLabel", "Shop_Offer_1_name");
+    }
+
     public static void Register()
     {
+        AgeGatePrefab();
+        SpecialOfferPanel();
         Host.RegisterResource("GUIPanels/UiCanvas_Home", () =>
         {
             var root = new GameObject("UiCanvas_Home");
@@ -63,6 +152,7 @@ public static class Scenes
             mission.SetArgs("UICanvas_Mission", Prirarix.Input.ID.Button_Menu_Mission);
             Label(mission.gameObject, "MissionLabel", "txt_mission");
             Label(root, "SettingsLabel", "txt_settings");
+            MenuOffer(root);
             return root;
         });
         Host.RegisterResource("GUIPanels/UICanvas_Mission", () =>
@@ -101,9 +191,9 @@ public static class Scenes
             loading.LoadingSlider = Child<Slider>(splash, "LoadingSlider");
             new GameObject("Database").AddComponent<Prirarix.Database.Database>();
             new GameObject("PlayerData").AddComponent<PlayerData>();
-            new GameObject("ResLoad").AddComponent<ResLoad>();
+            new GameObject("ResLoad").AddComponent<ResLoad>().GeneralConfigs = Resources.Load<GeneralConfigsAsset>("GeneralConfigs");
             new GameObject("Analytics").AddComponent<Analytics>();
-            new GameObject("AdsController").AddComponent<AdsController>();
+            AdsAndStore(mainComponent);
         });
         Host.RegisterScene("InitScene", () =>
         {

@@ -1,10 +1,12 @@
-// Stand-in for UnityEngine.UI (headless): Slider and Scrollbar; values clamped to their range, changes raise onValueChanged.
+// Stand-in for UnityEngine.UI (headless): Slider and Scrollbar; values clamped to their range, changes raise onValueChanged;
+// a press on a Slider sets the value at the pointer's place along it (left to right), as Unity's does.
 using System;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public partial class Slider : Selectable
+    public partial class Slider : Selectable, IPointerDownHandler
     {
         [Serializable]
         public partial class SliderEvent : UnityEvent<float> { }
@@ -23,6 +25,14 @@ namespace UnityEngine.UI
             if (m_Value == v) return;
             m_Value = v;
             if (sendCallback) onValueChanged.Invoke(v);
+        }
+
+        public virtual void OnPointerDown(PointerEventData eventData)
+        {
+            if (!IsActive() || !IsInteractable() || !(transform is RectTransform rt)) return;
+            var corners = new Vector3[4];
+            rt.GetWorldCorners(corners);
+            value = Mathf.Lerp(m_Min, m_Max, Mathf.InverseLerp(corners[0].x, corners[2].x, eventData.position.x));
         }
 
         internal override string HostDescribe() { return "value=" + Graphic.Num(value); }
