@@ -69,8 +69,13 @@ public class GUIPanels : GUIPanelsBase
 		yield break;
 	}
 
+	// A shown menu screen (MenuManager's) gives the menu tutorials their turn: one not yet done is shown or queued.
 	protected override void PanelInstantiated_PanelShown(GUIPanelBase panelBase)
 	{
+		if (MenuManager.CurrentScreenEnum == ViewPortUI.ViewPortScreens.NONE) return;
+		TutorialSystem tutorials = TutorialSystem.GetOrCreateInstance;
+		tutorials.TryShowMenuTutorial(PlayerDataManager.GetOrCreateInstance.tutorialSave);
+		tutorials.GetTutorialPanel();
 	}
 
 	// A close button left unwired calls the panel's closeButton_Clicked.

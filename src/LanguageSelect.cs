@@ -5,18 +5,37 @@ public class LanguageSelect : MonoBehaviour
 {
 	private void Awake()
 	{
+		Settings.instance.populateLangMenu();
 	}
 
+	// One button per language of the menu, made from the template; its InputListener passes its index.
 	private void Start()
 	{
+		for (int i = 0; i < Settings.instance.langMenu.Count; i++)
+		{
+			RectTransform button = Instantiate(SelectButtonTempalte, SelectButtonsHolder);
+			button.name = "Language_" + Settings.instance.langMenu[i];
+			button.GetComponent<InputListener>().SetArg1(i.ToString());
+			button.GetComponentInChildren<TMPro.TMP_Text>(true).text = Settings.instance.langMenu[i];
+			button.gameObject.SetActive(true);
+		}
+		SetSelection();
 	}
 
 	public void LanguageSelected(string arg)
 	{
+		Settings.instance.langIndexChanged(int.Parse(arg));
+		SetSelection();
 	}
 
+	// The active language's button shows the selected image, the others the unselected one.
 	private void SetSelection()
 	{
+		int active = I2.Loc.LocalizationManager.GetAllLanguagesCode().IndexOf(I2.Loc.LocalizationManager.CurrentLanguageCode);
+		foreach (InputListener button in SelectButtonsHolder.GetComponentsInChildren<InputListener>())
+		{
+			button.GetComponent<Image>().sprite = button.arg1 == active.ToString() ? SelectedImage : UnselectedImage;
+		}
 	}
 
 	/// <summary>

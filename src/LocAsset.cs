@@ -24,6 +24,8 @@ public class LocAsset : ScriptableObject
 
 	public List<LocPair> EN_Text;
 
+	public List<LocPair> JP_Text;
+
 	public void AddText(string[] data)
 	{
 		// data[0] is the key, then one text per language in LANGCODE order from EN.
@@ -38,6 +40,12 @@ public class LocAsset : ScriptableObject
 			if (EN_Text == null)
 				EN_Text = new List<LocPair>();
 			EN_Text.Add(new LocPair(key, value));
+		}
+		else if (code == LocManager.LANGCODE.JP)
+		{
+			if (JP_Text == null)
+				JP_Text = new List<LocPair>();
+			JP_Text.Add(new LocPair(key, value));
 		}
 	}
 }

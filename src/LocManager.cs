@@ -32,11 +32,15 @@ public class LocManager : MonoBehaviour
         _instance = this;
         locAsset = ScriptableObject.CreateInstance<LocAsset>();
         TextAsset data = Resources.Load<TextAsset>("Localization/LocTexts");
-        foreach (KeyValuePair<string, string> pair in JsonConvert.DeserializeObject<Dictionary<string, string>>(data.text))
-            locAsset.AddText(new string[] { pair.Key, pair.Value });
+        // Each row: the key, then its text per language in LANGCODE order from EN.
+        foreach (string[] row in JsonConvert.DeserializeObject<string[][]>(data.text))
+            locAsset.AddText(row);
         AllText = new Dictionary<LANGCODE, Dictionary<string, string>>();
         AllText[LANGCODE.EN] = new Dictionary<string, string>();
         ParseData(AllText[LANGCODE.EN], locAsset.EN_Text);
+        AllText[LANGCODE.JP] = new Dictionary<string, string>();
+        ParseData(AllText[LANGCODE.JP], locAsset.JP_Text);
+        CurrentLang = LangCodeOf(PlayerPreferences.Instance.Language);
         SetDefaultlang(CurrentLang);
     }
 
@@ -56,6 +60,12 @@ public class LocManager : MonoBehaviour
         {
             dic[data[i].key] = data[i].value;
         }
+    }
+
+    // The LANGCODE of an I2 language code: I2's languages are listed in LANGCODE order from EN.
+    public static LANGCODE LangCodeOf(string i2Code)
+    {
+        return (LANGCODE)(I2.Loc.LocalizationManager.GetAllLanguagesCode().IndexOf(i2Code) + 1);
     }
 
     /// <summary>

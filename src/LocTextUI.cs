@@ -12,9 +12,9 @@ public class LocTextUI : MonoBehaviour
         text = GetComponent<TMP_Text>();
     }
 
-    private void Start()
+    // Set each time the label shows, so a language changed while it was hidden is picked up.
+    private void OnEnable()
     {
-        // The label is set once, in Start, so a later language change does not update it.
         text.text = LocManager.GetText(LocalizationKey);
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using MEC;
 using Prirarix.Base;
 using UnityEngine;
 using UnityEngine.Rendering;
@@ -27,10 +28,13 @@ public class MainMenuCamera : MonoBehaviour
 
     private void Awake()
     {
+        instance = this;
+        MyTransform = transform;
     }
 
     private void Start()
     {
+        Timing.RunCoroutine(LoadTrophyRoad());
     }
 
     public void ShowMenuCharacter(bool show, GAMESTATE nextGameState)
@@ -43,9 +47,21 @@ public class MainMenuCamera : MonoBehaviour
     [System.NonSerialized]
     public TrophyRoadView TrophyView;
 
+    // The trophy road view is made under this camera; its prefab is inactive, so it stays hidden until its window opens.
     private IEnumerator<float> LoadTrophyRoad()
     {
-        yield break;
+        ResourceRequest request = Resources.LoadAsync("PREFABS/TrophyRoad", typeof(TrophyRoadView));
+        while (!request.isDone)
+            yield return Timing.WaitForOneFrame;
+        TrophyView = Instantiate((TrophyRoadView)request.asset, MyTransform);
+    }
+
+    // Button_TrophyWindowOpen shows the trophy road and focuses its cameras; Button_TrophyWindowClose hides it.
+    public void TrophyWindow(Prirarix.Input.ID id)
+    {
+        bool open = id == Prirarix.Input.ID.Button_TrophyWindowOpen;
+        TrophyView.gameObject.SetActive(open);
+        TrophyView.SetFocus(open);
     }
 
     private IEnumerator<float> LoadMenuBackground()

@@ -3,6 +3,8 @@ using Prirarix.Database;
 using Prirarix.UserDataHandling;
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using I2.Loc;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using TMPro;
@@ -28,6 +30,9 @@ public abstract class SettingsBase : MonoBehaviour
 	[NonSerialized]
 	public bool FacebookInitDone;
 
+	[NonSerialized]
+	public List<string> langMenu;
+
 	protected virtual void Awake()
 	{
 	}
@@ -36,8 +41,11 @@ public abstract class SettingsBase : MonoBehaviour
 	{
 	}
 
+	// The language at index in the language menu becomes the saved and active one.
 	public void langIndexChanged(int index)
 	{
+		PlayerPreferences.Instance.Language = LocalizationManager.GetAllLanguagesCode()[index];
+		updateActiveLang();
 	}
 
 	public void reconnectedToServer()
@@ -72,12 +80,17 @@ public abstract class SettingsBase : MonoBehaviour
 	{
 	}
 
+	// The language menu lists I2's languages, in the order langIndexChanged takes.
 	public void populateLangMenu()
 	{
+		langMenu = LocalizationManager.GetAllLanguages();
 	}
 
+	// The saved language becomes I2's and LocManager's; labels read it when they next show.
 	public void updateActiveLang()
 	{
+		LocalizationManager.CurrentLanguage = PlayerPreferences.Instance.Language;
+		LocManager.Instance.SetDefaultlang(LocManager.LangCodeOf(LocalizationManager.CurrentLanguageCode));
 	}
 
 	public string GetSettingDevice(Database.KeyValueDevice key)

@@ -40,15 +40,16 @@ public class TrophyRoadAsset : SerializedScriptableObject
         return goal.building.ToString() + (ticketClaimed ? "_Premium" : ticketUnlocked ? "_Unlocked" : "");
     }
 
-    // The basic reward of a goal as an item (image named like the reward, its count), and the goal's likes as the premium milestone.
+    // The basic reward of a goal as an item (its type named by the reward's name, the image its sprite's, its count), and the goal's likes as the premium milestone.
     public GoalReward GetReward(int goalIndex)
     {
         Goal goal = goals[goalIndex];
-        Enum.TryParse(goal.basicReward.name, out ResLoad.Images image);
+        Enum.TryParse(goal.basicReward.name, out Prirarix.Base.GLOBALTYPE type);
+        Enum.TryParse(goal.basicReward.sprite != null ? goal.basicReward.sprite.name : null, out ResLoad.Images image);
         return new GoalReward
         {
             premiumPartTrophyMileStone = goal.requiredLikes,
-            item = new RewardItem { image = image, value = new Structs.Value(Prirarix.Base.GLOBALTYPE.None, goal.basicReward.rewardCount) }
+            item = new RewardItem { image = image, value = new Structs.Value(type, goal.basicReward.rewardCount) }
         };
     }
 

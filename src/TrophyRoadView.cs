@@ -587,9 +587,11 @@ public class TrophyRoadView : MonoBehaviour
         return buildingToRet;
     }
 
+    // The stretch of road the progress covers: the buildings' width times the bar's fill.
     private float GetBuildingsDistance()
     {
-        return 0;
+        if (buildingsParent.childCount == 0) return 0;
+        return GetBuildingsBounds().size.x * progressBar.fillAmount;
     }
 
     /// <summary>

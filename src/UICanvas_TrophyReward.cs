@@ -10,12 +10,27 @@ public class UICanvas_TrophyReward : GUIPanel
 
 	public TrophyRewardTemplate rewardTemplate;
 
+	[System.NonSerialized]
+	private TrophyInfo[] rewards;
+
+	// args[0]: the rewards to show, as TrophyInfo[].
 	public override void init(object[] args, AsyncLoad[] linkedLoads)
 	{
+		rewards = (TrophyInfo[])args[0];
 	}
 
+	// One entry per reward in RewardLayout, made from rewardTemplate.
 	public override void show()
 	{
+		foreach (TrophyInfo reward in rewards)
+		{
+			TrophyRewardTemplate entry = Instantiate(rewardTemplate, RewardLayout);
+			entry.title.text = reward.name;
+			entry.basicRewardCount.text = reward.count.ToString();
+			entry.basicReward.sprite = reward.sprite;
+			entry.premiumHolder.gameObject.SetActive(false);
+			entry.gameObject.SetActive(true);
+		}
 	}
 
 	public override void updateUI(GUIPANELUPDATEACTION updateAction)
@@ -24,6 +39,7 @@ public class UICanvas_TrophyReward : GUIPanel
 
 	protected override void animatorEventFinished()
 	{
+		exit();
 	}
 
 	protected override void closing()

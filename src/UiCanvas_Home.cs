@@ -7,6 +7,12 @@ public class UiCanvas_Home : GUIPanel
 		get { return !isClosing; }
 	}
 
+	// The menu plays its music when shown.
+	public override void show()
+	{
+		AudioSystem.instance.playBackgroundMusic(BackgroundMusic.Menu);
+	}
+
 	public override void updateUI(GUIPANELUPDATEACTION updateAction)
 	{
 	}

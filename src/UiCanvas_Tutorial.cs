@@ -110,6 +110,9 @@ public class UiCanvas_Tutorial : GUIPanel {
 				objectText[i].transform.parent.position = targetTransforms[i][0].position;
 			}
 		}
+		// The tutorial then waits for a tap on it, which InputReceived takes as done.
+		tutorial.triggerType.Add(GLOBALTYPE.TutorialDoneTriggerStage0);
+		TutorialSystem.GetOrCreateInstance.StartWaitingForInput(GLOBALTYPE.TutorialDoneTriggerStage0);
 	}
 
 	public override void init(object[] args, AsyncLoad[] linkedLoads) { }

@@ -4,16 +4,15 @@ using Prirarix.UserDataHandling;
 
 public class UserData : UserDataBase
 {
-	/// <summary>
-	/// Always reports the flag as unset, whatever flag is asked.
-	/// </summary>
+	// Flags are kept in PlayerPrefs, one key per flag, so they hold across starts.
 	public override bool getIntFlag (IntValueFlag flag)
 	{
-		return false;
+		return UnityEngine.PlayerPrefs.GetInt("IntValueFlag." + flag, 0) == 1;
 	}
 
 	public override void setIntFlag (IntValueFlag flag, bool set)
 	{
+		UnityEngine.PlayerPrefs.SetInt("IntValueFlag." + flag, set ? 1 : 0);
 	}
 
 	/// <summary>

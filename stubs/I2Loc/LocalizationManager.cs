@@ -120,5 +120,18 @@ namespace I2.Loc
         }
 
         public static string CurrentLanguageCode => Current?.Code;
+
+        public static List<string> GetAllLanguages(bool SkipDisabled = true) => All(l => l.Name);
+
+        public static List<string> GetAllLanguagesCode(bool allowRegions = true, bool SkipDisabled = true) => All(l => l.Code);
+
+        static List<string> All(System.Func<LanguageData, string> pick)
+        {
+            var r = new List<string>();
+            foreach (var s in Sources)
+                foreach (var l in s.mLanguages)
+                    if (!r.Contains(pick(l))) r.Add(pick(l));
+            return r;
+        }
     }
 }

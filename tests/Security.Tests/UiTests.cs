@@ -87,7 +87,7 @@ public class UiTests
     public void ShowingAPanelWithNoPrefabLeavesTheStackAlone()
     {
         BootTests.Boot(120);
-        Assert.Equal(-1, GUIManager.instance.ShowPanel(GUIPANEL.UiCanvas_Settings));
+        Assert.Equal(-1, GUIManager.instance.ShowPanel(GUIPANEL.UiCanvas_RateMe));
         Assert.Single(GUIManager.instance.openPanels);
         Assert.Equal(GUIPANEL.UiCanvas_Home, GUIManager.instance.currentPanel);
     }

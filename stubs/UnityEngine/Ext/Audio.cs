@@ -45,6 +45,8 @@ namespace UnityEngine
 
         public void Play() => PlayDelayed(0f);
 
+        public void Stop() { playedFrom = float.NaN; pausedAt = float.NaN; }
+
         public void PlayDelayed(float delay)
         {
             playedFrom = Time.unscaledTime;
@@ -53,5 +55,9 @@ namespace UnityEngine
         }
 
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
+
+        // For `show`: playing, played (ended) or stopped, and the clip.
+        internal override string HostDescribe() =>
+            (isPlaying ? "playing" : float.IsNaN(playedFrom) ? "stopped" : "played") + (clip != null ? " " + clip.name : "");
     }
 }
