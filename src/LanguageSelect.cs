@@ -28,10 +28,10 @@ public class LanguageSelect : MonoBehaviour
 		SetSelection();
 	}
 
-	// The active language's button shows the selected image, the others the unselected one.
+	// The active language's button (LANGCODE order from EN) shows the selected image, the others the unselected one.
 	private void SetSelection()
 	{
-		int active = I2.Loc.LocalizationManager.GetAllLanguagesCode().IndexOf(I2.Loc.LocalizationManager.CurrentLanguageCode);
+		int active = (int)LocManager.Instance.CurrentLang - 1;
 		foreach (InputListener button in SelectButtonsHolder.GetComponentsInChildren<InputListener>())
 		{
 			button.GetComponent<Image>().sprite = button.arg1 == active.ToString() ? SelectedImage : UnselectedImage;
