@@ -42,7 +42,7 @@ public class MenusTests
         Assert.Equal("プレイ", Label("Title"));
         Assert.Equal("設定", Label("SettingsLabel"));
 
-        Start(data, 200);
+        Start(data, 120);
         Assert.False(GameSettings.MusicOn);
         Assert.False(Source("Music").isPlaying);
         Assert.Equal("プレイ", Label("Title"));
@@ -109,7 +109,7 @@ public class MenusTests
         Assert.Null(GameObject.Find("TrophyRoad(Clone)"));
         Assert.Equal(GUIPANEL.UiCanvas_Home, GUIManager.instance.currentPanel);
 
-        Start(data, 200);
+        Start(data, 120);
         PlayerDataManager.GetOrCreateInstance.userData.LikesGained = 150;
         Send("tap TrophyButton");
         Host.Step(30);
@@ -133,7 +133,7 @@ public class MenusTests
         Send("tap TutorialCanvas");
         Assert.Null(GameObject.Find("TutorialCanvas"));
 
-        Start(data, 200);
+        Start(data, 120);
         Assert.Equal(GUIPANEL.UiCanvas_Home, GUIManager.instance.currentPanel);
         Assert.Null(GameObject.Find("TutorialCanvas"));
         Send("tap MissionButton");
