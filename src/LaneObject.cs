@@ -306,7 +306,10 @@ public class LaneObject : MonoBehaviour
 		if (IsCollectable)
 		{
 			if (ObjectType == Enums.LaneObjectType.Collectable_Coin)
+			{
 				LevelController.instance.coinCount++;
+				AudioSystem.instance.playCoinCollecting();
+			}
 			gameObject.SetActive(false);
 			return;
 		}

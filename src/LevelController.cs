@@ -318,6 +318,7 @@ public class LevelController : MonoBehaviour
 
 	private void Start()
 	{
+		AudioSystem.instance.playBackgroundMusic(Prirarix.Base.BackgroundMusic.In_Game_Theme_1);
 		SiteTemplate template = Resources.Load<SiteTemplate>(ResLoad.GetSiteTemplatePath(Main.instance.GetRandomStartingSite(Enums.SiteFlags.Any)));
 		InitializeCoroutine = StartCoroutine(Initialize(template));
 	}
@@ -603,18 +604,33 @@ public class LevelController : MonoBehaviour
 
 	private void EmitEmojiByIndex(int index) { }
 
-	private void PlayRandomizedClip(Prirarix.Base.AudioEffectClips[] clips) { }
+	private void PlayRandomizedClip(Prirarix.Base.AudioEffectClips[] clips)
+	{
+		AudioSystem.instance.playEffectClip(clips[UnityEngine.Random.Range(0, clips.Length)], false);
+	}
 
 	//method to pass through to the character sound player
 	public void PlayCharacterSound(Prirarix.Base.AudioEffectClips clip, bool isPlayerCharacter, bool force = false, float customVolume = -1, bool randomPitch = false) { }
 
-	public void PlayCharacterSoundLooping(Prirarix.Base.AudioEffectLoopingClips clip, bool isPlayerCharacter) { }
+	public void PlayCharacterSoundLooping(Prirarix.Base.AudioEffectLoopingClips clip, bool isPlayerCharacter)
+	{
+		if (isPlayerCharacter)
+			AudioSystem.instance.CreateLoopingEffectSound(clip, 1f);
+	}
 
-	public void StopCharacterSoundLooping(Prirarix.Base.AudioEffectLoopingClips clip, bool isPlayerCharacter) { }
+	public void StopCharacterSoundLooping(Prirarix.Base.AudioEffectLoopingClips clip, bool isPlayerCharacter)
+	{
+		if (isPlayerCharacter)
+			AudioSystem.instance.ClearLoopingEffectSound();
+	}
 
 	public void PlayBoostSound(bool isPlayerCharacter) { }
 
-	public void PlayCollisionSound(bool isPlayerCharacter) { }
+	public void PlayCollisionSound(bool isPlayerCharacter)
+	{
+		if (isPlayerCharacter)
+			PlayRandomizedClip(new[] { Prirarix.Base.AudioEffectClips.SFX_Om_Collision_01, Prirarix.Base.AudioEffectClips.SFX_Om_Collision_02, Prirarix.Base.AudioEffectClips.SFX_Om_Collision_03 });
+	}
 
 	public void PlayDoubleJumpAndTrampolineSound(bool isPlayerCharacter) { }
 
