@@ -731,9 +731,10 @@ public class BasicRunnerController : MovementController
         
     }
 
+    // The run goes on from just past the obstacle that stopped it.
     public override void RunContinued()
 	{
-		
+		transform.position = new Vector3(transform.position.x, transform.position.y, obstacleHitMaxBound.z + StandCollider.radius);
 	}
 
 	protected override void ResumeRun()

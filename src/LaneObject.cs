@@ -310,6 +310,7 @@ public class LaneObject : MonoBehaviour
 			gameObject.SetActive(false);
 			return;
 		}
+		charController.obstacleHitMaxBound = hit.collider.bounds.max;
 		charController.FrontCollisionRegistered();
 	}
 

@@ -567,14 +567,29 @@ public class LevelController : MonoBehaviour
 	}
 
 	//used when save
-	public void SubstractSaveMeCost() { }
+	public void SubstractSaveMeCost()
+	{
+		PlayerData.Save.Coin -= ResLoad.instance.GeneralConfigs.SaveMeCoin;
+		PlayerData.Instance.SaveGame();
+	}
 
 	public void SaveMeStart()
 	{
-		RunEnded(Analytics.GAME_RESULT.died);
+		StartCoroutine(_SaveMeStart());
 	}
 
-	private IEnumerator _SaveMeStart() { return default; }
+	// The continue offer: an ad or coins take the runner out of Dead; closed without that, the run ends.
+	private IEnumerator _SaveMeStart()
+	{
+		int panelId = GUIManager.instance.ShowPanel(Prirarix.Base.GUIPANEL.UICanvas_SaveMe);
+		MovementController runner = MainCharacterController.ActiveController;
+		while (runner.MovementState == Enums.MOVEMENTSTATE.Dead && GUIManager.instance.openPanels.Exists(p => p.id == panelId))
+			yield return null;
+		if (runner.MovementState == Enums.MOVEMENTSTATE.Dead)
+			RunEnded(Analytics.GAME_RESULT.died);
+		else
+			GUIManager.instance.openPanels.Find(p => p.id == panelId)?.Close(false);
+	}
 
 	private void CheckPlayerTooFarBeforeMultiplayerAnimationsFinished() { }
 

@@ -333,6 +333,9 @@ public sealed class Main : MainBase {
                 break;
             case AdPlacement.InfiniteRun_Recovery:
                 break;
+            case AdPlacement.continue_run:
+                LevelController.instance.MainCharacterController.Continue();
+                break;
             default:
                 break;
         }

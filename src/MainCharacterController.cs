@@ -162,9 +162,10 @@ public class MainCharacterController : CharacterController
 	{
 	}
 
+	// A continued run: the active controller leaves Dead.
 	public void Continue()
 	{
-		
+		ActiveController.Continue();
 	}
 
 	public void MoveToSafeLane(bool allowMoveForward, bool allowDoubleLaneChange)

@@ -313,8 +313,33 @@ public static class Scenes
         Label(offer, "MenuOfferLabel", "Shop_Offer_1_name");
     }
 
+    // The continue offer after a death: its ad control, its coin control (with the cost) and its close control.
+    static void SaveMePanel()
+    {
+        Host.RegisterResource("GUIPanels/UICanvas_SaveMe", () =>
+        {
+            var root = new GameObject("UICanvas_SaveMe");
+            root.AddComponent<RectTransform>();
+            root.AddComponent<GraphicRaycaster>();
+            var panel = root.AddComponent<UICanvas_SaveMe>();
+            panel.panelType = GUIPANEL.UICanvas_SaveMe;
+            Label(root, "SaveMeTitle", "txt_save_me");
+            panel.MessageText = Child<TextMeshProUGUI>(root, "SaveMeMessage");
+            var ad = Control(root, "SaveMeAdButton", root, "UICanvas_SaveMe", "WatchAdClicked", Prirarix.Input.ID.Button_ContinueRun_AdButton);
+            Label(ad, "SaveMeAdLabel", "txt_revive");
+            var coins = Control(root, "SaveMeCoinButton", root, "UICanvas_SaveMe", "PayCoinsClicked", Prirarix.Input.ID.Button_ContinueRun);
+            Label(coins, "SaveMeCoinLabel", "txt_buy_for");
+            panel.CoinCostText = Child<TextMeshProUGUI>(coins, "SaveMeCoinCost");
+            panel.closeButton = Child<InputListener>(root, "SaveMeCloseButton");
+            panel.closeButton.SetArgs(null, Prirarix.Input.ID.Button_ContinueRun_Close);
+            Label(panel.closeButton.gameObject, "SaveMeCloseLabel", "txt_close");
+            return root;
+        });
+    }
+
     public static void Register()
     {
+        SaveMePanel();
         MissionPrefabs();
         AgeGatePrefab();
         SpecialOfferPanel();

@@ -75,6 +75,9 @@ public class FreeRunTests
         Assert.Equal(MOVEMENTSTATE.Dead, State); // on the low barrier at 45
         Assert.InRange(Runner.position.z, 43f, 45f);
         Host.Step(150);
+        Assert.Equal(GUIPANEL.UICanvas_SaveMe, GUIManager.instance.currentPanel); // the continue offer, declined
+        Host.Command("tap SaveMeCloseButton");
+        Host.Step(60);
         Assert.Equal(GUIPANEL.UiCanvas_GameOver, GUIManager.instance.currentPanel);
         Assert.False(SceneManager.GetSceneByName("1.RUN").isLoaded);
         Assert.Equal(coinsBefore + 5, PlayerData.Save.Coin);
