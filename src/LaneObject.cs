@@ -313,6 +313,7 @@ public class LaneObject : MonoBehaviour
 			gameObject.SetActive(false);
 			return;
 		}
+		charController.obstacleHitMaxBound = hit.collider.bounds.max;
 		charController.FrontCollisionRegistered();
 	}
 
