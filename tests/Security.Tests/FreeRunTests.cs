@@ -11,6 +11,8 @@ public class FreeRunTests
     static Transform Runner => Player.transform;
     static MOVEMENTSTATE State => Player.BasicRunner.MovementState;
 
+    static AudioSource Sound(string path) => GameObject.Find("AudioSystem/" + path).GetComponent<AudioSource>();
+
     static void StartRun()
     {
         BootTests.Boot(120);
@@ -71,9 +73,12 @@ public class FreeRunTests
         int coinsBefore = PlayerData.Save.Coin;
         RunTo(40f);
         Assert.Equal(5, LevelController.instance.coinCount); // the starting block's coins, in the middle lane
+        Assert.StartsWith("Music_InGame", Sound("Music").clip.name);
+        Assert.StartsWith("CollectCoin", Sound("CoinEffect").clip.name);
         Host.Step(60);
         Assert.Equal(MOVEMENTSTATE.Dead, State); // on the low barrier at 45
         Assert.InRange(Runner.position.z, 43f, 45f);
+        Assert.StartsWith("SFX_Om_Collision", Sound("Effects/Effect0").clip.name);
         Host.Step(150);
         Assert.Equal(GUIPANEL.UICanvas_SaveMe, GUIManager.instance.currentPanel); // the continue offer, declined
         Host.Command("tap SaveMeCloseButton");
