@@ -429,10 +429,12 @@ public class BasicRunnerController : MovementController
 
     protected override void ControllerUpdate()
     {
+        float x = transform.position.x;
         movementSM.CurrentState.Tick();
-        // The frame's step forward, along which CheckWallHit casts.
-        RaycastMovement = Run.IsRunning ? Vector3.forward * (Settings.MovementSpeed * speedFactor * Time.deltaTime) : Vector3.zero;
-        transform.position += RaycastMovement;
+        Vector3 step = Run.IsRunning ? Vector3.forward * (Settings.MovementSpeed * SpeedBoostModifier * speedFactor * Time.deltaTime) : Vector3.zero;
+        transform.position += step;
+        // The frame's step forward and across lanes, along which CheckWallHit casts: a lane change meets what is beside it.
+        RaycastMovement = step + Vector3.right * (transform.position.x - x);
         CheckRampMovementAndExit();
     }
 
@@ -650,15 +652,23 @@ public class BasicRunnerController : MovementController
 
 	public override void HoleTriggerEvent(RaycastHit hit)
 	{
-        
+        // A hole met on the ground drops the runner into it, once.
+        if (MovementState != Enums.MOVEMENTSTATE.Dropping)
+            DropDownIntoAbyss();
 	}
 
 	//collision reaction
 	protected override void OnEnter(RaycastHit hit)
     {
         base.OnEnter(hit);
+        // A tagged collider (ramp, hole, triggers) was handled by the switch; a hole drops the runner.
+        if (HoleHitted)
+        {
+            HoleHitted = false;
+            HoleTriggerEvent(hit);
+        }
         LaneObject laneObject = hit.transform.GetComponentInParent<LaneObject>();
-        if (laneObject != null && !hit.transform.CompareTag("Ramp"))
+        if (laneObject != null && hit.transform.CompareTag("Untagged"))
             laneObject.ProcessHit(this, hit);
     }
 
@@ -669,7 +679,10 @@ public class BasicRunnerController : MovementController
 
     public override void SideCollision(LaneObject obstacle)
     {
-       
+        // Hit from the side while changing lanes: the runner stumbles back into the lane it left.
+        StumbleRequestPending = true;
+        RequestedLane = PreviousLane;
+        FrontCollisionRegistered();
     }
 
     public void FinishWinRun()
@@ -718,7 +731,8 @@ public class BasicRunnerController : MovementController
 
     private void DropDownIntoAbyss()
     {
-        
+        LevelController.instance.reasonOfDeath = LevelController.ReasonOfDeath_Hole;
+        SetDroppingState();
     }
 
     public void SetRotoActive(Vector3 initPos)
@@ -764,6 +778,11 @@ public class BasicRunnerController : MovementController
 
     public override void FrontCollisionRegistered()
     {
+        if (StumbleRequestPending)
+        {
+            ChangeMovementState(Enums.MOVEMENTSTATE.Stumble);
+            return;
+        }
         CameraController.instance.ShakeCamera(Enums.CameraShakeType.PLAYER_DEAD);
         ChangeMovementState(Enums.MOVEMENTSTATE.Dead);
     }
@@ -784,6 +803,8 @@ public class BasicRunnerController : MovementController
         movementSM.SetCurrentState(nextState);
         EnteredStates.Add(nextState);
         movementSM.CurrentState.OnStateEnter();
+        if (IsPlayerController)
+            LevelController.instance.PlayerMovementStateChanged(nextState);
     }
 
     public void RequestStateFinish()

@@ -157,6 +157,8 @@ public class BasicRunnerStateMachine
             new RampWalkState(Enums.MOVEMENTSTATE.RampWalk, movementController, movementController);
         states[(int) Enums.MOVEMENTSTATE.Dead] = new DeadState(Enums.MOVEMENTSTATE.Dead, movementController, movementController);
         states[(int) Enums.MOVEMENTSTATE.BounceLand] = new BounceLandState(Enums.MOVEMENTSTATE.BounceLand, movementController, movementController);
+        states[(int) Enums.MOVEMENTSTATE.Stumble] = new StumbleState(Enums.MOVEMENTSTATE.Stumble, movementController, movementController);
+        states[(int) Enums.MOVEMENTSTATE.Dropping] = new DroppingState(Enums.MOVEMENTSTATE.Dropping, movementController, movementController);
 
         foreach (var state in states)
             state?.SetMachine(this);

@@ -47,6 +47,14 @@ public class Block : MonoBehaviour
             Transform prefab = ResLoad.GetLaneObject(template.Site, laneObject.ObjectType, laneObject.UsesSharedAsset, laneObject.ObjectAssetIndex, laneObject.AssetName);
             block.SetupLaneObject(forEditing, Instantiate(prefab), laneObject, i, template.Site, RandomIndex, blockPromise.speed);
         }
+        // The template's props stand beside the lanes; a prop's asset is named by its type.
+        block.PropsHolder = new GameObject("Props").transform;
+        block.PropsHolder.SetParent(block.MyTransform, false);
+        for (int i = 0; i < template.Props.Length; i++)
+        {
+            Transform prop = Instantiate(ResLoad.GetLaneObject(template.Site, template.Props[i].ObstacleType, false, 0, template.Props[i].PropType.ToString()), block.PropsHolder);
+            prop.GetComponent<Prop>().Init(ref template.Props[i]);
+        }
     }
 
     public void SetupLaneObject(bool forEditing, Transform objTrans, BlockInfo.LaneObject laneObject, int laneObjectIndex, Enums.Site site, byte randomGenIndex, float speed, bool groupChild = false, int groupChildIndex = 0)

@@ -26,18 +26,48 @@ public class Collectable : MonoBehaviour
 
     public void Awake()
     {
+        Transform = transform;
+        yCurve = ResLoad.instance.GeneralConfigs.defaultPowerUpConfig.coinAttractCurve;
     }
 
     void OnEnable()
     {
+        // Each time it shows up it is worth one and rests in its place.
+        value = 1;
+        isAtrractedToMagnet = false;
     }
 
     void Update()
     {
+        // Attracted by the magnet, it closes in on the runner along yCurve and is taken when the curve ends.
+        if (!isAtrractedToMagnet)
+        {
+            return;
+        }
+        elapse += Time.deltaTime;
+        Transform.position = Vector3.Lerp(Transform.position, mainCharacterTranform.position + Vector3.up, yCurve.Evaluate(elapse));
+        if (elapse >= attractedTime)
+        {
+            GiveReward();
+        }
     }
 
+    /// <summary>
+    /// A coin adds its value to the run's coins on the HUD; a power-up goes to the player's skills.
+    /// </summary>
     public void GiveReward()
     {
+        LevelController level = LevelController.instance;
+        if (type == Enums.LaneObjectType.Collectable_Coin)
+        {
+            level.coinCount += value;
+            level.gameplayCanvas.UpdateCoinCountText(level.coinCount);
+        }
+        else
+        {
+            level.playerSkills.AddSkill(type);
+        }
+        gameObject.SetActive(false);
     }
 
     /// <summary>
@@ -46,6 +76,13 @@ public class Collectable : MonoBehaviour
     /// </summary>
     GeneralConfigsAsset.CollectableInfo FindCollectableInfoOfType(Enums.LaneObjectType type)
     {
+        foreach (GeneralConfigsAsset.CollectableInfo info in ResLoad.instance.GeneralConfigs.multiplayerCollectables)
+        {
+            if (info.type == type)
+            {
+                return info;
+            }
+        }
         return default(GeneralConfigsAsset.CollectableInfo);
     }
 
@@ -54,10 +91,18 @@ public class Collectable : MonoBehaviour
     /// </summary>
     public void EnableDoubleReward()
     {
+        value = 2;
+        if (duplicateModel == null)
+        {
+            duplicateModel = Instantiate(model, model.transform.parent);
+            duplicateModel.transform.localPosition = model.transform.localPosition + Vector3.up * 0.5f;
+        }
     }
 
     public void DisableDoubleReward()
     {
+        value = 1;
+        Destroy(duplicateModel);
     }
 
     /// <summary>
@@ -65,5 +110,9 @@ public class Collectable : MonoBehaviour
     /// </summary>
     public void AttractedToMagnet(Transform transform)
     {
+        mainCharacterTranform = transform;
+        attractedTime = yCurve.keys[yCurve.length - 1].time;
+        elapse = 0f;
+        isAtrractedToMagnet = true;
     }
 }

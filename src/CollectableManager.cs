@@ -16,6 +16,7 @@ public class CollectableManager : MonoBehaviour
 
     private void Start()
     {
+        instance = this;
     }
 
     private void Update()
@@ -42,12 +43,27 @@ public class CollectableManager : MonoBehaviour
     {
     }
 
+    // Double candy: every coin on the track is worth two until it stops.
     public void DoubleCandy()
     {
+        foreach (Collectable collectable in FindObjectsOfType<Collectable>())
+        {
+            if (collectable.type == LaneObjectType.Collectable_Coin)
+            {
+                collectable.EnableDoubleReward();
+            }
+        }
     }
 
     public void StopDoubleCandy()
     {
+        foreach (Collectable collectable in FindObjectsOfType<Collectable>())
+        {
+            if (collectable.type == LaneObjectType.Collectable_Coin)
+            {
+                collectable.DisableDoubleReward();
+            }
+        }
     }
 
     public void DestroyCollectables()

@@ -20,14 +20,14 @@ public class DroppingState : BasicRunnerState
         [Il2CppDummyDll.AttributeAttribute(Name = "CompilerGeneratedAttribute", RVA = "0x654DE8", Offset = "0x654DE8")]
         get
         {
-            bool r = default;
-            return r;
+            return inProgress;
         }
         [Il2CppDummyDll.TokenAttribute(Token = "0x6000D92")]
         [Il2CppDummyDll.AddressAttribute(RVA = "0xA74DFC", Offset = "0xA74DFC", VA = "0xA74DFC", Slot = "5")]
         [Il2CppDummyDll.AttributeAttribute(Name = "CompilerGeneratedAttribute", RVA = "0x654DF8", Offset = "0x654DF8")]
         protected set
         {
+            inProgress = value;
         }
     }
 
@@ -152,24 +152,49 @@ public class DroppingState : BasicRunnerState
     [Il2CppDummyDll.AddressAttribute(RVA = "0xA74FF4", Offset = "0xA74FF4", VA = "0xA74FF4", Slot = "12")]
     public override void OnStateEnter()
     {
+        settings = RunnerSettings;
+        animator = RunnerAnimator;
+        transform = Body;
+        stateEnterPos = transform.position;
+        startYPos = transform.position.y;
+        fallAnimActivation = settings.FallActivationHeight;
+        fallAnimChecked = false;
+        InitSpeedValues();
+        InProgress = true;
+        movementController.DropInProgress = true;
+        animator.SetTrigger(DropId);
     }
 
     [Il2CppDummyDll.TokenAttribute(Token = "0x6000D96")]
     [Il2CppDummyDll.AddressAttribute(RVA = "0xA751C0", Offset = "0xA751C0", VA = "0xA751C0")]
     private void InitSpeedValues()
     {
+        currentYSpeed = 0f;
+        accelerationRawProgress = 0f;
     }
 
     [Il2CppDummyDll.TokenAttribute(Token = "0x6000D97")]
     [Il2CppDummyDll.AddressAttribute(RVA = "0xA751D4", Offset = "0xA751D4", VA = "0xA751D4", Slot = "13")]
     public override void Tick()
     {
+        AccelerateToMovementSpeed(UnityEngine.Time.deltaTime);
+        transform.position += UnityEngine.Vector3.down * (currentYSpeed * UnityEngine.Time.deltaTime);
+        // Past the fall activation height the fall loop plays; a fall into a hole ends the run there.
+        if (!fallAnimChecked && startYPos - transform.position.y > fallAnimActivation)
+        {
+            fallAnimChecked = true;
+            animator.SetTrigger(FallLoopID);
+            if (LevelController.instance.reasonOfDeath == LevelController.ReasonOfDeath_Hole)
+                movementController.ChangeMovementState(Enums.MOVEMENTSTATE.Dead);
+        }
     }
 
     [Il2CppDummyDll.TokenAttribute(Token = "0x6000D98")]
     [Il2CppDummyDll.AddressAttribute(RVA = "0xA758BC", Offset = "0xA758BC", VA = "0xA758BC", Slot = "14")]
     public override void OnStateExit()
     {
+        InProgress = false;
+        movementController.DropInProgress = false;
     }
 
     [Il2CppDummyDll.TokenAttribute(Token = "0x6000D99")]
@@ -182,6 +207,9 @@ public class DroppingState : BasicRunnerState
     [Il2CppDummyDll.AddressAttribute(RVA = "0xA7580C", Offset = "0xA7580C", VA = "0xA7580C")]
     private void AccelerateToMovementSpeed(float deltaTime)
     {
+        // The drop speeds up to DropSpeed along droppingAccelerationCurve over droppingAccelerationDuration.
+        accelerationRawProgress = settings.droppingAccelerationDuration > 0f ? UnityEngine.Mathf.Clamp01(accelerationRawProgress + deltaTime / settings.droppingAccelerationDuration) : 1f;
+        currentYSpeed = settings.DropSpeed * settings.droppingAccelerationCurve.Evaluate(accelerationRawProgress);
     }
 
     [Il2CppDummyDll.TokenAttribute(Token = "0x6000D9B")]
@@ -246,6 +274,8 @@ public class DroppingState : BasicRunnerState
     [Il2CppDummyDll.AddressAttribute(RVA = "0xA76244", Offset = "0xA76244", VA = "0xA76244")]
     static DroppingState()
     {
+        DropId = UnityEngine.Animator.StringToHash("drop");
+        FallLoopID = UnityEngine.Animator.StringToHash("FallLoop");
     }
 }
 

@@ -21,15 +21,17 @@ public partial class EffectPlayer
     }
 
     /// <summary>
-    /// One update of deltaTime seconds; a repeating effect that stops playing lets go of its action.
+    /// One update of deltaTime seconds: a repeating effect calls its action, and lets go of it once the action
+    /// stops it from playing. Before its first play (its skill not started yet) it is only called again.
     /// </summary>
     public void UpdateCounter(float deltaTime)
     {
         counter -= deltaTime;
-        if (isPlaying && isRepeat)
+        if (isRepeat && effectAction != null)
         {
+            bool wasPlaying = isPlaying;
             effectAction();
-            if (!isPlaying) effectAction = null;
+            if (wasPlaying && !isPlaying) effectAction = null;
         }
     }
 }

@@ -16,7 +16,7 @@ public class EmojiParticleInfo : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        actionTextStartPosition = actionText.transform.localPosition;
     }
 
     public void ShowActionText(string text)
@@ -35,6 +35,6 @@ public class EmojiParticleInfo : MonoBehaviour
         Vector3 startPos = actionText.transform.localPosition;
 
         // Duration scales with distance at 120 units per second, e.g. a 60-unit rise takes 0.5 s.
-        LeanTween.value(actionText.gameObject, (float f) => actionText.transform.localPosition = new Vector3(startPos.x, f, startPos.z), startPos.y, startPos.y + distance, distance / 120f);
+        actionTextTween = LeanTween.value(actionText.gameObject, (float f) => actionText.transform.localPosition = new Vector3(startPos.x, f, startPos.z), startPos.y, startPos.y + distance, distance / 120f);
     }
 }

@@ -302,15 +302,16 @@ public class LaneObject : MonoBehaviour
 
 	public void ProcessHit(MovementController charController, RaycastHit hit)
 	{
-		// A collectable is taken (a coin counts for the run); an obstacle stops the runner.
+		// A collectable gives its reward; an obstacle met while changing lanes is a side hit, else it stops the runner.
 		if (IsCollectable)
 		{
-			if (ObjectType == Enums.LaneObjectType.Collectable_Coin)
-				LevelController.instance.coinCount++;
-			gameObject.SetActive(false);
+			GetComponent<Collectable>().GiveReward();
 			return;
 		}
-		charController.FrontCollisionRegistered();
+		if (charController.LaneChangeInProgress)
+			charController.SideCollision(this);
+		else
+			charController.FrontCollisionRegistered();
 	}
 
 	public void ProcessGhostEventHit()

@@ -278,6 +278,8 @@ public class LevelController : MonoBehaviour
 	//Emojis and Grackles
 	[NonSerialized] public EmojiParticleInfo emojiParticleInfo;
 	private ParticleSystem[] emojiParticles;
+	// The runner's action the likes are told of, from its movement state.
+	private LikesAsset.ActionType likesAction;
 	
 	//when modifying these maxblockcounts please remember the lowwer limit here is (2). since blocks can reference an extr backup index.
 	const int maxBlockCount			= 3;
@@ -327,6 +329,7 @@ public class LevelController : MonoBehaviour
 		if (InitializeState < (int)Enums.LevelInitializeState.Done)
 			return;
 		UpdateBlocks(Time.deltaTime);
+		LikesSystem.UpdateManual();
 	}
 
 	public void EnemyHit() { }
@@ -408,7 +411,31 @@ public class LevelController : MonoBehaviour
 
 	public void EndGameMode(float changeDistance) { }
 
-	public void PlayerMovementStateChanged(Enums.MOVEMENTSTATE newMovementState) { }
+	public void PlayerMovementStateChanged(Enums.MOVEMENTSTATE newMovementState)
+	{
+		LikesSystem.PlayerMovementStateChanged(newMovementState);
+		// The action of the state left is over (done, unless the runner died), and the new state's action starts.
+		if (likesAction != LikesAsset.ActionType.None)
+		{
+			if (newMovementState != Enums.MOVEMENTSTATE.Dead)
+				LikesSystem.ActionPerformed(likesAction);
+			LikesSystem.ActionEnded(likesAction);
+		}
+		switch (newMovementState)
+		{
+			case Enums.MOVEMENTSTATE.Jumping: likesAction = LikesAsset.ActionType.Jump; break;
+			case Enums.MOVEMENTSTATE.Stumble: likesAction = LikesAsset.ActionType.Stumble; break;
+			case Enums.MOVEMENTSTATE.Dropping: likesAction = LikesAsset.ActionType.FallInGap; break;
+			case Enums.MOVEMENTSTATE.WallClimb: likesAction = LikesAsset.ActionType.JumpClimb; break;
+			case Enums.MOVEMENTSTATE.Dead: likesAction = LikesAsset.ActionType.Collision; break;
+			default: likesAction = LikesAsset.ActionType.None; break;
+		}
+		// Only the actions the likes asset names draw the crowd.
+		if (LikesSystem.LikesAsset.GetActionIndex(likesAction) < 0)
+			likesAction = LikesAsset.ActionType.None;
+		if (likesAction != LikesAsset.ActionType.None)
+			LikesSystem.ActionTriggered(likesAction, true);
+	}
 
 	public int CheckPlayerPosition() { return default; }
 
@@ -453,6 +480,13 @@ public class LevelController : MonoBehaviour
 	private void initPlayerInstance()
 	{
 		MainCharacterController = InstantiatePlayer().GetComponent<MainCharacterController>();
+		// The runner runs at its base speed until a boost adds to it; its skills start with full stamina,
+		// and the power-up control uses the skill taken.
+		PlayerController.Instance.RunSpeed = MainCharacterController.RunSpeed;
+		MainCharacterController.BasicRunner.IsPlayerController = true;
+		playerSkills = MainCharacterController.GetComponent<PlayerSkills>();
+		playerSkills.Init(MainCharacterController);
+		UIManager.Instance.powerupButton.onClick.AddListener(() => playerSkills.RequestSkillUse());
 	}
 
 	//Instantiate ghost playering controllers to attach to the CharacterRenderer. Copies data from the main Character Renderer. Snapshot timeline should already be initialized as well (only relevant to single player runs).
@@ -555,6 +589,11 @@ public class LevelController : MonoBehaviour
 	private IEnumerator SingleplayerPrepare()
 	{
 		MainCharacterController.ActiveController.ChangeMovementState(Enums.MOVEMENTSTATE.Running);
+		// The run's HUD shows this race's local runner and the coins taken.
+		JobHandler.currentPlayer = MusicPlayerSingleton.Instance.CurrentPlayer;
+		GUIManager.instance.ShowPanel(Prirarix.Base.GUIPANEL.UiCanvas_GamePlay);
+		gameplayCanvas = FindObjectOfType<UiCanvas_GamePlay>();
+		gameplayCanvas.UpdateCoinCountText(coinCount);
 		yield break;
 	}
 
@@ -593,15 +632,41 @@ public class LevelController : MonoBehaviour
 	bool unscaledDeltaTime = false, bool usePoolOnly = false) { return default; }
 
 	//couple emojis because they are additive. cap emojis to 5.
-	public void PlayEmoji(LikesAsset.EmojiTypeFlags types, int count = 1, string actionName = "") { }
+	public void PlayEmoji(LikesAsset.EmojiTypeFlags types, int count = 1, string actionName = "")
+	{
+		// The emoji particles stand over the runner, one system per emoji type in flag order (Like is 1 << 1).
+		if (emojiParticleInfo == null)
+		{
+			emojiParticleInfo = Instantiate(Resources.Load<EmojiParticleInfo>(ResLoad.GetEffectPrefabPath(ResLoad.EffectPrefabs.Particle_Emoji)), MainCharacterController.transform);
+			emojiParticles = emojiParticleInfo.particleParent.GetComponentsInChildren<ParticleSystem>(true);
+		}
+		List<int> indexes = new List<int>();
+		for (int i = 0; i < emojiParticles.Length; i++)
+			for (int j = 0; j < count && indexes.Count < 5 && ((int)types & (1 << (i + 1))) != 0; j++)
+				indexes.Add(i);
+		if (!string.IsNullOrEmpty(actionName))
+			emojiParticleInfo.ShowActionText(actionName);
+		StartCoroutine(PlayEmojiRoutine(indexes.ToArray()));
+	}
 
 	/// <summary>
 	/// This is a Unity coroutine as well, so it ends if this GameObject is deactivated, which MEC
 	/// routines here do not.
 	/// </summary>
-	private IEnumerator PlayEmojiRoutine(int[] indexes) { return default; }
+	private IEnumerator PlayEmojiRoutine(int[] indexes)
+	{
+		// One emoji a frame, so several rise one after another.
+		foreach (int index in indexes)
+		{
+			EmitEmojiByIndex(index);
+			yield return null;
+		}
+	}
 
-	private void EmitEmojiByIndex(int index) { }
+	private void EmitEmojiByIndex(int index)
+	{
+		emojiParticles[index].Emit(1);
+	}
 
 	private void PlayRandomizedClip(Prirarix.Base.AudioEffectClips[] clips) { }
 
@@ -697,6 +762,7 @@ public class LevelController : MonoBehaviour
 		RunEnding = true;
 		runEndedCalled = true;
 		runEndedResult = gameResult;
+		LikesSystem.RunEnded();
 		PlayerData.Instance.RecentCoinFromPlaying += coinCount;
 		PlayerData.Instance.UpdateAndSaveCoin();
 		PlayerData.Instance.SaveGame();
@@ -721,11 +787,22 @@ public class LevelController : MonoBehaviour
 	protected void SetCurrentBlock(Block block) { }
 
 	//character controller and main controller must handle ghost data playback skips in the function (e.g. stamina, itembox drops, skills...)
-	public void ConsumeStamina(float amount, bool isPlayer) { }
+	public void ConsumeStamina(float amount, bool isPlayer)
+	{
+		if (isPlayer)
+			playerSkills.ConsumeStamina(amount);
+	}
 
-	public void AddStamina(float amount, bool isPlayer) { }
+	public void AddStamina(float amount, bool isPlayer)
+	{
+		if (isPlayer)
+			playerSkills.SetStamina(Mathf.Min(playerSkills.Stamina + amount, General.LevelBalance.StaminaMax));
+	}
 
-	public void StopAllSkills(bool isPlayer) { }
+	public void StopAllSkills(bool isPlayer)
+	{
+		playerSkills.StopAllSkills(isPlayer);
+	}
 
 	public void SetSiteDistanceTimer(Enums.Site site, float distanceUsed = 0) { }
 

@@ -272,6 +272,9 @@ public class LikesSystem : MonoBehaviour
 		{
 			// One network send per emoji. A count of zero sends nothing.
 			NetworkLogic.instance.SendLikesEmoji(this.LikesAsset.GetActionIndex(triggeredAction.ActionType));
+			// The emoji shows over this runner too, with the action's name.
+			LikesAsset.Action action = this.LikesAsset.Actions[this.LikesAsset.GetActionIndex(triggeredAction.ActionType)];
+			LevelController.instance.PlayEmoji(action.RewardEmojis, 1, action.ActionName);
 		}
 	}
 

@@ -11,6 +11,7 @@ public class MainCharacterController : CharacterController
 	private void Awake()
 	{
 		ActiveController = BasicRunner;
+		playerColliders = GetComponentsInChildren<Collider>();
 	}
 
 	private void Start()
@@ -456,8 +457,12 @@ public class MainCharacterController : CharacterController
 	public Transform frontTrailObject, rearLeftTrailObject, rearRightTrailObject;
 	[NonSerialized]
 	public TrailRenderer frontTrail, rearLeftTrail, rearRightTrail;
-	[NonSerialized]
-	public float RunSpeed;
+	// The runner's speed: its movement speed times the boost's modifier.
+	public float RunSpeed
+	{
+		get { return BasicRunner.Settings.MovementSpeed * BasicRunner.SpeedBoostModifier; }
+		set { BasicRunner.SpeedBoostModifier = value / BasicRunner.Settings.MovementSpeed; }
+	}
 	[NonSerialized]
 	public List<LaneObject> Crushables = new List<LaneObject>();
 	[NonSerialized]

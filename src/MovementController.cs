@@ -652,7 +652,7 @@ public abstract class MovementController : MovingObject
 
 	public void SetDroppingState()
 	{
-		
+		ChangeMovementState(Enums.MOVEMENTSTATE.Dropping);
 	}
 
 	/// <summary>

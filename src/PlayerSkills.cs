@@ -42,6 +42,16 @@ public class PlayerSkills : MonoBehaviour
         {
             AddSkill(Enums.LaneObjectType.Collectable_Magnet);
         }
+
+        // The timed effects run down with the frames; one whose action has stopped it is let go.
+        if (effectPlayers != null)
+        {
+            foreach (EffectPlayer effectPlayer in effectPlayers.ToArray())
+            {
+                effectPlayer.UpdateCounter(Time.deltaTime);
+            }
+            effectPlayers.RemoveAll(effectPlayer => effectPlayer.effectAction == null);
+        }
     }
 
     /// <summary>
@@ -127,9 +137,10 @@ public class PlayerSkills : MonoBehaviour
     }
 
     /// <summary>
-    /// Power-ups are granted as time through PowerUpManager, not through the skills list. If one of
-    /// the same type still has time left, its time is extended; two boost pickups give 2 ×
-    /// SPEED_BOOST_DURATION. Otherwise a new level-1 status is bound. Other types are ignored.
+    /// The power-up taken is held in the skills list (one at a time) and selected. Boost and magnet
+    /// are also granted as time through PowerUpManager: if one of the same type still has time left,
+    /// its time is extended; two boost pickups give 2 × SPEED_BOOST_DURATION. Otherwise a new
+    /// level-1 status is bound.
     /// </summary>
     public void AddSkill(Enums.LaneObjectType type, float energyCount = 20)
     {
@@ -137,6 +148,14 @@ public class PlayerSkills : MonoBehaviour
         {
             return;
         }
+
+        // The power-up taken is the skill the power-up control uses next.
+        if (skills.Count >= MAX_SKILL_COUNT)
+        {
+            skills.RemoveAt(0);
+        }
+        skills.Add(type);
+        SelectSkill(type);
 
         if(type == Enums.LaneObjectType.Collectable_SpeedBoost)
         {
@@ -373,6 +392,8 @@ public class PlayerSkills : MonoBehaviour
         }
     }
 
+    public float Stamina => playerStamina;
+
     public void SetStamina(float amount)
     {
         // Sets stamina directly, with no clamp to maxStamina.
@@ -449,6 +470,7 @@ public class PlayerSkills : MonoBehaviour
         {
             StopCoroutine(doubleCandyRoutine);
             doubleCandyRoutine = null;
+            CollectableManager.instance.StopDoubleCandy();
         }
 
         if (magnetRoutine != null)
@@ -630,7 +652,9 @@ public class PlayerSkills : MonoBehaviour
 
             // Lasts the same SPEED_BOOST_DURATION as the boost. The loop always ends after this
             // single pass.
+            CollectableManager.instance.DoubleCandy();
             yield return new WaitForSeconds(General.SPEED_BOOST_DURATION);
+            CollectableManager.instance.StopDoubleCandy();
 
             staminaRegen = true;
             PlayerController.Instance.RemoveObstacleBonusEffect(PlayerController.BonusEffectType.XMULTIPLIER_1POINT5);
@@ -708,13 +732,27 @@ public class PlayerSkills : MonoBehaviour
                 }
             }
 
+            MagnetCollectCoin(ResLoad.instance.GeneralConfigs.defaultPowerUpConfig.magnetRadius * 2);
+
             yield return null;
         }
     }
 
     private void MagnetCollectCoin(int diameter)
     {
-        
+        // Collectables that the pull brought within the diameter around the runner fly to it and are taken.
+        Collider[] nearbyObjects = Physics.OverlapSphere(General.player.transform.position + Vector3.up, diameter * 0.5f,
+            PlayerController.Instance.Runner.CoinLayer, QueryTriggerInteraction.Collide);
+
+        foreach (Collider col in nearbyObjects)
+        {
+            Collectable collectible = col.GetComponent<Collectable>();
+
+            if (collectible != null && !collectible.IsAnimating)
+            {
+                collectible.AttractedToMagnet(General.player.transform);
+            }
+        }
     }
 
     private IEnumerator RegainStamina()

@@ -14,7 +14,12 @@ public class Prop : MonoBehaviour
 
     public void Init(ref BlockInfo.Prop propData)
     {
-
+        // The template places the prop on its block and says whether it casts a shadow.
+        transform.localPosition = propData.LocalPosition;
+        transform.localEulerAngles = propData.LocalRotation;
+        transform.localScale = propData.LocalScale;
+        if (Shadow != null)
+            Shadow.gameObject.SetActive(!propData.DisableShadow);
     }
 
     /// <summary>

@@ -61,6 +61,11 @@ public class RotoNPC : MonoBehaviour
 
     [System.NonSerialized] private bool isGhost = false;
 
+    private void Awake()
+    {
+        rotoAnimator = GetComponentInChildren<Animator>();
+    }
+
     private void Start()
     {
         // Each raise of Global.offAvoidance starts another GradualAvoidance run;

@@ -45,30 +45,66 @@ public class StumbleState : BasicRunnerState
 
 	public override void OnStateEnter()
 	{
+		InProgress = true;
+		stateEnterPos = Body.position;
+		Settings = RunnerSettings;
+		animator = RunnerAnimator;
+		movementController.StumbleRequestPending = false;
+		// Back into the lane asked for, then slowed down before speeding up again.
+		movementController.CurrentLane = movementController.RequestedLane;
+		Body.position = new Vector3(LaneX(movementController.CurrentLane), Body.position.y, Body.position.z);
+		stumbleProgress = 0f;
+		slowDown = true;
+		speedUp = false;
+		speedUpOnStateEnter = movementController.speedFactor;
 	}
 
 	public override void Tick()
 	{
+		stumbleProgress += Time.deltaTime;
+		if (slowDown)
+			SlowDownMovement();
+		else if (speedUp)
+			Accelerate();
 	}
 
 	public override void OnStateExit()
 	{
+		InProgress = false;
 	}
 
 	public override void RequestJump()
 	{
+		movementController.ChangeMovementState(Enums.MOVEMENTSTATE.Jumping);
 	}
 
 	private void StumbleFinished()
 	{
+		InProgress = false;
+		movementController.RequestStateFinish();
 	}
 
+	// The speed falls along StumbleSlowDownCurve over StumbleSlowDownDuration; at StumbleAccelerationStartTime it picks up.
 	private void SlowDownMovement()
 	{
+		float progress = Settings.StumbleSlowDownDuration > 0f ? Mathf.Clamp01(stumbleProgress / Settings.StumbleSlowDownDuration) : 1f;
+		movementController.speedFactor = speedUpOnStateEnter * Settings.StumbleSlowDownCurve.Evaluate(progress);
+		if (stumbleProgress >= Settings.StumbleAccelerationStartTime)
+		{
+			slowDown = false;
+			speedUp = true;
+			speedRawProgress = 0f;
+			currentSpeedUpProgress = movementController.speedFactor;
+		}
 	}
 
+	// Back to full speed along RunAccelerationCurve over RunAccelerationDuration, which ends the stumble.
 	private void Accelerate()
 	{
+		speedRawProgress = Settings.RunAccelerationDuration > 0f ? Mathf.Clamp01(speedRawProgress + Time.deltaTime / Settings.RunAccelerationDuration) : 1f;
+		movementController.speedFactor = Mathf.Lerp(currentSpeedUpProgress, 1f, Settings.RunAccelerationCurve.Evaluate(speedRawProgress));
+		if (speedRawProgress >= 1f)
+			StumbleFinished();
 	}
 
 	public override void RecordEvent(sbyte eventIndex)

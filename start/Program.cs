@@ -73,7 +73,155 @@ public static class Scenes
             rampEnterTargetSpeedMultiplier = 0.75f, rampEnterDecelerationDuration = 0.2f, rampEnterDecelerationCurve = AnimationCurve.Linear(0, 0, 1, 1),
             animationIDDeath = -1, animationDeathLength = 1f, deathIdleDelay = 0.5f,
         };
+        PlayerInRun(player, character, runner);
         return player;
+    }
+
+    // What the runner needs in the run: its skills and the controller they read, the boost effect, trails and their
+    // anchors, and how it stumbles and drops.
+    static void PlayerInRun(GameObject player, MainCharacterController character, BasicRunnerController runner)
+    {
+        player.AddComponent<PlayerSkills>();
+        var spline = Child<Dreamteck.Splines.SplineComputer>(player, "Spline");
+        player.AddComponent<PlayerController>().Runner = new PlayerController.RunnerInfo { CoinLayer = 1 << GroundLayer, Spline = spline };
+        player.AddComponent<Dreamteck.Splines.SplineFollower>().spline = spline;
+        character.boostEffect = Child<ParticleSystem>(player, "BoostEffect");
+        character.frontTrailPrefabBoost = character.rearLeftTrailPrefabBoost = character.rearRightTrailPrefabBoost = Resources.Load<GameObject>("Particles/Trail_Boost");
+        character.frontTrailObject = Child<Transform>(player, "FrontTrail");
+        character.rearLeftTrailObject = Child<Transform>(player, "RearLeftTrail");
+        character.rearRightTrailObject = Child<Transform>(player, "RearRightTrail");
+        var settings = runner.Settings;
+        settings.StumbleSlowDownCurve = AnimationCurve.Linear(0f, 1f, 1f, 0.3f);
+        settings.StumbleSlowDownDuration = settings.StumbleAccelerationStartTime = 0.4f;
+        settings.DropSpeed = 12f;
+        settings.droppingAccelerationDuration = 0.3f;
+        settings.droppingAccelerationCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+        settings.FallActivationHeight = 3f;
+    }
+
+    // A collectable lane object: what it gives, and its model.
+    static GameObject CollectablePrefab(LaneObject laneObject, Enums.LaneObjectType type)
+    {
+        var collectable = laneObject.gameObject.AddComponent<Collectable>();
+        collectable.type = type;
+        collectable.model = Child<Transform>(laneObject.gameObject, "Model").gameObject;
+        return laneObject.gameObject;
+    }
+
+    // A UI element stands on a RectTransform, as Unity's Graphic requires.
+    static T UiChild<T>(GameObject parent, string name) where T : Component => Child<RectTransform>(parent, name).gameObject.AddComponent<T>();
+
+    // The in-game HUD panel: the coin counter and the stamina, distance, ticket and race indicators its code reads.
+    static GameObject GamePlayPanel()
+    {
+        var root = new GameObject("UiCanvas_GamePlay");
+        root.AddComponent<RectTransform>();
+        root.AddComponent<GraphicRaycaster>();
+        root.AddComponent<CanvasGroup>();
+        var hud = root.AddComponent<UiCanvas_GamePlay>();
+        hud.panelType = GUIPANEL.UiCanvas_GamePlay;
+        hud.CoinCountText = UiChild<TextMeshProUGUI>(root, "CoinCountText");
+        var stamina = Child<CanvasGroup>(root, "StaminaGroup").gameObject;
+        hud.StaminaBar = UiChild<Image>(Child<RectTransform>(stamina, "StaminaHolder").gameObject, "StaminaBar");
+        hud.StaminaIcon = UiChild<Image>(Child<RectTransform>(stamina, "StaminaIconHolder").gameObject, "StaminaIcon");
+        var distance = Child<RectTransform>(root, "DistanceGroup").gameObject;
+        hud.DistanceBar = UiChild<Image>(Child<RectTransform>(distance, "DistanceHolder").gameObject, "DistanceBar");
+        hud.FreerunDistanceText = UiChild<TextMeshProUGUI>(distance, "FreerunDistanceText");
+        hud.TicketIndicator = Child<RectTransform>(root, "TicketIndicator");
+        hud.TicketCountText = UiChild<TextMeshProUGUI>(Child<RectTransform>(root, "TicketCount").gameObject, "TicketCountText");
+        hud.RaceTimerIndicator = Child<RectTransform>(root, "RaceTimerIndicator");
+        hud.RaceDistanceIndicator = Child<RectTransform>(root, "RaceDistanceIndicator");
+        hud.RacePosText = UiChild<TextMeshProUGUI>(root, "RacePosText");
+        hud.MultiplayerOpponentsText = UiChild<TextMeshProUGUI>(root, "MultiplayerOpponentsText");
+        hud.FlashPanel = Child<RectTransform>(root, "FlashPanel");
+        hud.RewardPopUp = Child<RectTransform>(root, "RewardPopUp");
+        hud.MissionCounterUI = Child<MissionCounterUI>(root, "MissionCounterUI");
+        return root;
+    }
+
+    // The skills' controls in the run: stamina bar, power-up button, boost counter and level, multi-hit counter.
+    static void SkillsCanvas()
+    {
+        var canvas = new GameObject("SkillsCanvas");
+        canvas.AddComponent<Canvas>();
+        var ui = canvas.AddComponent<UIManager>();
+        ui.stamina = Child<RectTransform>(canvas, "Stamina").gameObject;
+        ui.staminaBarFill = Child<Image>(ui.stamina, "StaminaBarFill");
+        ui.powerupButton = Child<Button>(canvas, "PowerupButton");
+        ui.boostCount = Child<RectTransform>(canvas, "BoostCount").gameObject;
+        ui.boostCountText = Child<Text>(ui.boostCount, "BoostCountText");
+        ui.boostCountFriendlyAnimation = ui.boostCount.AddComponent<Animation>();
+        ui.speedBoostLevel = Child<RectTransform>(canvas, "SpeedBoostLevel").gameObject;
+        ui.speedBoostLevelFill = Child<Image>(ui.speedBoostLevel, "SpeedBoostLevelFill");
+        ui.multiHitCountText = Child<Text>(canvas, "MultiHitCountText");
+        ui.multiHitCountFriendlyAnimation = ui.multiHitCountText.gameObject.AddComponent<Animation>();
+        ui.stamina.SetActive(false);
+        ui.boostCount.SetActive(false);
+        ui.speedBoostLevel.SetActive(false);
+    }
+
+    // The run's systems beside the level: the likes and their asset, power-ups and particles, the race session.
+    static void RunSystems(LevelController level)
+    {
+        level.LikesSystem = level.gameObject.AddComponent<LikesSystem>();
+        SquadRunner.Settings.ActiveMap.LikesAsset = Resources.Load<LikesAsset>("Configs/LikesAsset");
+        var powerUps = new GameObject("PowerUps");
+        powerUps.AddComponent<PowerUpManager>();
+        powerUps.AddComponent<CheatCodeHandler>();
+        powerUps.AddComponent<PlayerInputController>();
+        powerUps.AddComponent<CollectableManager>();
+        powerUps.AddComponent<ParticleManager>().prefabs = Array.ConvertAll(Enum.GetNames(typeof(ParticleManager.Particle)), name => Child<ParticleSystem>(powerUps, name));
+        foreach (Transform prefab in powerUps.transform) prefab.gameObject.SetActive(false);
+        var session = new GameObject("MusicPlayerSingleton").AddComponent<MusicPlayerSingleton>();
+        session.CurrentPlayer = new JobPlayer();
+        session.musicPlayerGame = Child<GM_MusicPlayer>(session.gameObject, "MusicPlayerGame");
+        session.musicPlayerGame.SourceObj = session.musicPlayerGame.gameObject;
+        session.musicPlayerGame.Source = session.musicPlayerGame.gameObject.AddComponent<AudioSource>();
+        SkillsCanvas();
+    }
+
+    // A window prop whose lights come on as the runner nears it.
+    static GameObject WindowProp()
+    {
+        var prop = new GameObject("Prop_Downtown_1_Sidebuilding_Window").AddComponent<Prop>();
+        prop.Shadow = Child<Transform>(prop.gameObject, "Shadow");
+        var lights = Child<ParticleSystem>(prop.gameObject, "Lights");
+        var onTrigger = new UnityEngine.Events.UnityEvent();
+        onTrigger.AddListener(lights.Play);
+        prop.gameObject.AddComponent<ObjectTrigger>().events.Add(new ObjectTrigger.EventInfo { condition = ObjectTrigger.EventCondition.PlayerDistanceZSmallerThan, eventParams = 10f, onTrigger = onTrigger });
+        return prop.gameObject;
+    }
+
+    // The emoji particles, one system per emoji type, and the action's text.
+    static GameObject EmojiParticles()
+    {
+        var info = new GameObject("Particle_Emoji").AddComponent<EmojiParticleInfo>();
+        info.particleParent = Child<Transform>(info.gameObject, "Emojis");
+        foreach (string emoji in new[] { "Like", "Fire", "Cool", "Heart", "Clap" })
+            Child<ParticleSystem>(info.particleParent.gameObject, emoji);
+        info.actionText = Child<TextMeshProUGUI>(info.gameObject, "ActionText");
+        return info.gameObject;
+    }
+
+    // What the run shows beyond the track: the HUD, power-ups, a hole, a prop, the emoji particles, the boost trail.
+    static void InRunPrefabs()
+    {
+        Host.RegisterResource("GUIPanels/UiCanvas_GamePlay", GamePlayPanel);
+        var powerUps = new[] { Enums.LaneObjectType.Collectable_SpeedBoost, Enums.LaneObjectType.Collectable_Magnet, Enums.LaneObjectType.Collectable_DoubleCoins };
+        for (int i = 0; i < powerUps.Length; i++)
+        {
+            var type = powerUps[i];
+            Host.RegisterResource("PU/Collectables/CollectablePower_" + i, () => CollectablePrefab(LaneObjectPrefab(type.ToString(), Enums.LaneObjectType.Collectable_PowerUp, new Vector3(0f, 1f, 0f), new Vector3(0.8f, 0.8f, 0.8f)), type));
+        }
+        Host.RegisterResource("Structures/Highway_RobotFactory/Obstacles/Hole", () =>
+        {
+            var hole = LaneObjectPrefab("Hole", Enums.LaneObjectType.Obstacle_H1, new Vector3(0f, -0.45f, 0f), new Vector3(2f, 1.1f, 2f));
+            hole.tag = "Hole";
+            return hole.gameObject;
+        });
+        Host.RegisterResource("Structures/Highway_RobotFactory/Props/Large/Prop_Downtown_1_Sidebuilding_Window", WindowProp);
+        Host.RegisterResource("Particles/Particle_Emoji", EmojiParticles);
+        Host.RegisterResource("Particles/Trail_Boost", () => new GameObject("Trail_Boost").AddComponent<TrailRenderer>().gameObject);
     }
 
     // A lane object: its type and a box collider on the layer the runner's cast meets.
@@ -152,7 +300,8 @@ public static class Scenes
             Host.RegisterResource(obstacles + "Wall", () => LaneObjectPrefab("Wall", Enums.LaneObjectType.Obstacle_H3, new Vector3(0f, 2f, 0f), new Vector3(2f, 4f, 1f)).gameObject);
         }
         Host.RegisterResource("Structures/Highway_RobotFactory/Obstacles/Ramp_01", RampPrefab);
-        Host.RegisterResource("Collectables/Coin_0", () => LaneObjectPrefab("Coin", Enums.LaneObjectType.Collectable_Coin, new Vector3(0f, 1f, 0f), new Vector3(0.8f, 0.8f, 0.8f)).gameObject);
+        Host.RegisterResource("Collectables/Coin_0", () => CollectablePrefab(LaneObjectPrefab("Coin", Enums.LaneObjectType.Collectable_Coin, new Vector3(0f, 1f, 0f), new Vector3(0.8f, 0.8f, 0.8f)), Enums.LaneObjectType.Collectable_Coin));
+        InRunPrefabs();
         Host.RegisterResource("GUIPanels/UiCanvas_GameOver", () =>
         {
             var root = new GameObject("UiCanvas_GameOver");
@@ -254,6 +403,7 @@ public static class Scenes
             level.StartingPosition = Child<Transform>(level.gameObject, "StartingPosition");
             level.BlockPool = Child<Transform>(level.gameObject, "BlockPool");
             level.MainCamera = CameraRig().mainCamera.gameObject;
+            RunSystems(level);
         });
     }
 }

@@ -29,6 +29,10 @@ namespace UnityEngine
             if (withChildren) foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>()) if (p != this) p.Stop(false);
         }
 
+        public void Emit(int count) => particleCount += count;
+
+        internal override string HostDescribe() => isPlaying ? (particleCount > 0 ? "playing particles=" + particleCount : "playing") : particleCount > 0 ? "particles=" + particleCount : null;
+
         public void Clear() => Clear(true);
         public void Clear(bool withChildren)
         {

@@ -12,20 +12,20 @@ namespace UnityEngine
     [Serializable]
     public partial class AnimationCurve
     {
-        Keyframe[] m_Keys;
-        public AnimationCurve(params Keyframe[] keys) { m_Keys = keys ?? new Keyframe[0]; Sort(); }
-        public AnimationCurve() { m_Keys = new Keyframe[0]; }
-        public Keyframe[] keys { get => (Keyframe[])m_Keys.Clone(); set { m_Keys = (Keyframe[])(value ?? new Keyframe[0]).Clone(); Sort(); } }
-        public int length => m_Keys.Length;
-        void Sort() => Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time));
+        [SerializeField] Keyframe[] m_Curve; // named as Unity serialises it, so a data file can hold a curve
+        public AnimationCurve(params Keyframe[] keys) { m_Curve = keys ?? new Keyframe[0]; Sort(); }
+        public AnimationCurve() { m_Curve = new Keyframe[0]; }
+        public Keyframe[] keys { get => (Keyframe[])m_Curve.Clone(); set { m_Curve = (Keyframe[])(value ?? new Keyframe[0]).Clone(); Sort(); } }
+        public int length => m_Curve.Length;
+        void Sort() => Array.Sort(m_Curve, (a, b) => a.time.CompareTo(b.time));
         public float Evaluate(float t)
         {
-            int n = m_Keys.Length;
+            int n = m_Curve.Length;
             if (n == 0) return 0f;
-            if (t <= m_Keys[0].time) return m_Keys[0].value;
-            if (t >= m_Keys[n - 1].time) return m_Keys[n - 1].value;
-            int i = 0; while (i < n - 2 && t >= m_Keys[i + 1].time) i++;
-            Keyframe a = m_Keys[i], b = m_Keys[i + 1];
+            if (t <= m_Curve[0].time) return m_Curve[0].value;
+            if (t >= m_Curve[n - 1].time) return m_Curve[n - 1].value;
+            int i = 0; while (i < n - 2 && t >= m_Curve[i + 1].time) i++;
+            Keyframe a = m_Curve[i], b = m_Curve[i + 1];
             float dt = b.time - a.time;
             if (dt <= 0f) return b.value;
             if (float.IsInfinity(a.outTangent) || float.IsInfinity(b.inTangent)) return a.value;
