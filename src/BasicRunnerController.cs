@@ -433,6 +433,9 @@ public class BasicRunnerController : MovementController
         // The frame's step forward, along which CheckWallHit casts.
         RaycastMovement = Run.IsRunning ? Vector3.forward * (Settings.MovementSpeed * speedFactor * Time.deltaTime) : Vector3.zero;
         transform.position += RaycastMovement;
+        // The main character's whole metres reach the level (its mission and boss).
+        if (GetComponent<MainCharacterController>() != null)
+            LevelController.instance.PlayerMovedForward(Mathf.FloorToInt(transform.position.z) - Mathf.FloorToInt(transform.position.z - RaycastMovement.z), Enums.CharacterType.Player);
         CheckRampMovementAndExit();
     }
 

@@ -21,6 +21,7 @@ public abstract class BossBehavior : MonoBehaviour
 
     public void Update()
     {
+        UpdateInternal();
     }
 
     public abstract void Init(params object[] parameter);

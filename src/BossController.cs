@@ -32,7 +32,8 @@ public class BossController : MonoBehaviour
         this.bossInfo = GameConfigs.BossInfos[0];
         this.BossInfo = this.bossInfo;
         this.originHeight = 0f;
-        this.Target = Camera.main.transform;
+        // The boss faces the runner, which carries the MainCharacterController (the main camera does not here).
+        this.Target = LevelController.instance.MainCharacterController.transform;
         this.MC = this.Target.GetComponent<MainCharacterController>();
         this.animator = base.GetComponent<Animator>();
         this.HPUI = UnityEngine.Object.FindObjectOfType<BossHealthUI>();
@@ -50,8 +51,32 @@ public class BossController : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Drops a trap (lane type 500) in the boss's lane. After the wave's bombs the boss idles until the next wave, and
+    /// after the phase's waves it drops no more; the wave's time between bombs is the time the next drop has.
+    /// </summary>
     public void DropTrap()
     {
+        this.waitingObstacleDroped = false;
+        if (this.currentDropObstacleWave >= this.totalDropObstacleWave)
+        {
+            this.ChangeState(BossState.Idle);
+            return;
+        }
+        Transform prefab = Resources.Load<Transform>(ResLoad.GetLaneObjectPath(LevelController.instance.CurrentSite, Enums.LaneObjectType.BossFight_Obstacle_Flame, true, 0, null));
+        this.obstacle = UnityEngine.Object.Instantiate(prefab, base.transform.position, Quaternion.identity, LevelController.instance.Level).gameObject;
+        this.obstacle.GetComponent<BossFightObstacle>().Active();
+        (this.trapCollection ??= new List<GameObject>()).Add(this.obstacle);
+        List<BossStrategy> waves = this.bossInfo.fightStrategy.waves;
+        BossStrategy wave = waves[this.currentDropObstacleWave % waves.Count];
+        this.AnimationInTimeAvailable = wave.timeBetweenBombs;
+        if (++this.currentObstaclesOfWaveDroped >= wave.bombsAppear)
+        {
+            this.currentObstaclesOfWaveDroped = 0;
+            this.currentDropObstacleWave++;
+            this.nextActionIn = wave.nextWave;
+            this.ChangeState(BossState.Idle);
+        }
     }
 
     /// <summary>
@@ -172,6 +197,9 @@ public class BossController : MonoBehaviour
         for (int i = 0; i < this.behaviors.Length; i++)
         {
             this.behaviors[i].enabled = (this.behaviors[i].BossState == this.currentState);
+            // The behaviour taking over starts, with the state to chain to after it.
+            if (this.behaviors[i].enabled)
+                this.behaviors[i].Init(chainedState);
         }
     }
 

@@ -12,8 +12,15 @@ public class BossDefeated : BossBehavior
     float timelapse;
     bool focused;
 
+    // The defeated boss sinks for duration, then the run ends as the mission's win.
     public override void Init(params object[] parameter)
     {
+        controller = GetComponent<BossController>();
+        transform = gameObject.transform;
+        animator = GetComponent<Animator>();
+        duration = 1.5f;
+        timelapse = 0f;
+        focused = false;
     }
 
     /// <summary>
@@ -23,6 +30,14 @@ public class BossDefeated : BossBehavior
 
     protected override void UpdateInternal()
     {
+        timelapse += Time.deltaTime;
+        Vector3 position = transform.localPosition;
+        transform.localPosition = new Vector3(position.x, -2f * Mathf.Clamp01(timelapse / duration), position.z);
+        if (!focused && timelapse >= duration)
+        {
+            focused = true;
+            OnFocus();
+        }
     }
 
     IEnumerator<float> Focusing(float focusDur, float speedIn, float speedOut)
@@ -32,5 +47,7 @@ public class BossDefeated : BossBehavior
 
     private void OnFocus()
     {
+        if (!LevelController.instance.RunEnding)
+            LevelController.instance.MissionTracker.TriggerWin();
     }
 }

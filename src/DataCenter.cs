@@ -1,9 +1,11 @@
-// The mission (stage) played in the current run and the stars earned in it, for the HUD mission tracker.
+// The mission (stage) played in the current run and the stars earned in it, for the HUD mission tracker; the coins it
+// earned, for the result panel.
 public class DataCenter
 {
 	public static DataCenter Instance { get; } = new DataCenter();
 
 	public int missionStars;
+	public int missionCoins;
 
 	public string stageMissionSelected
 	{

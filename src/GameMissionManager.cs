@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Mission progress events of the run (type, event key, arguments), kept in order for the mission checks.
+/// Mission progress events of the run (type, event key, arguments), kept in order for the mission checks; a boss win
+/// reaches the mission tracker.
 /// </summary>
 public partial class GameMissionManager
 {
@@ -19,5 +20,8 @@ public partial class GameMissionManager
     public void CheckMission(Enums.MissionType type, string key, object[] args)
     {
         checks.Add(new MissionCheck { type = type, key = key, args = args });
+        // A defeated boss counts for the mission in play.
+        if (type == Enums.MissionType.GameConfigsBoss && LevelController.instance.MissionTracker != null)
+            LevelController.instance.MissionTracker.UpdateProgress(1f, MissionObjectiveType.BOSS_DEFEATED);
     }
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Ends a mission run: records the stars earned for the mission and returns to the menu.
+// Ends a mission run: records the stars earned for the mission and ends the run, which saves it and shows its result.
 public class GameplayManager : MonoBehaviour
 {
 	public void GameEnd(bool win, bool saveResult, string missionId)
@@ -9,6 +9,6 @@ public class GameplayManager : MonoBehaviour
 		{
 			PlayerData.Instance.SetRecentPlayedMission(missionId, win ? DataCenter.Instance.missionStars : 0);
 		}
-		Main.instance.loadMenuMissionCompleted();
+		LevelController.instance.RunEnded(win ? Analytics.GAME_RESULT.mission_complete : Analytics.GAME_RESULT.mission_failed);
 	}
 }

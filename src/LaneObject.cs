@@ -302,11 +302,15 @@ public class LaneObject : MonoBehaviour
 
 	public void ProcessHit(MovementController charController, RaycastHit hit)
 	{
-		// A collectable is taken (a coin counts for the run); an obstacle stops the runner.
+		// A collectable is taken (a coin counts for the run and its mission); an obstacle stops the runner.
 		if (IsCollectable)
 		{
 			if (ObjectType == Enums.LaneObjectType.Collectable_Coin)
+			{
 				LevelController.instance.coinCount++;
+				if (LevelController.instance.MissionTracker != null)
+					LevelController.instance.MissionTracker.UpdateProgress(1f, MissionObjectiveType.COIN_COLLECTING);
+			}
 			gameObject.SetActive(false);
 			return;
 		}

@@ -318,6 +318,24 @@ public class LevelController : MonoBehaviour
 
 	private void Start()
 	{
+		// The chosen mission is handed on: its objectives, one per star, to the tracker, and to the HUD's counter.
+		CurrentMission = PlayerData.Instance.GetMissionToPlay();
+		if (CurrentMission != null)
+		{
+			MissionObjectives = new[]
+			{
+				Resources.Load<MissionObjective>("MissionObjectives/" + CurrentMission.GetRandomObjective_Star1()),
+				Resources.Load<MissionObjective>("MissionObjectives/" + CurrentMission.GetRandomObjective_Star2()),
+				Resources.Load<MissionObjective>("MissionObjectives/" + CurrentMission.GetRandomObjective_Star3())
+			};
+			MissionTracker = FindObjectOfType<MissionTracker>();
+			MissionTracker.SetMission(MissionObjectives[0], MissionObjectives[1], MissionObjectives[2]);
+			MusicPlayerSingleton.Instance.CurrentGeneratedMission = CurrentMission;
+			DataCenter.Instance.missionStars = 0;
+		}
+		// The HUD, shown before MissionTracker.Start looks up its counter.
+		JobHandler.currentPlayer = MusicPlayerSingleton.Instance.CurrentPlayer = new JobPlayer();
+		GUIManager.instance.ShowPanel(Prirarix.Base.GUIPANEL.UiCanvas_GamePlay);
 		SiteTemplate template = Resources.Load<SiteTemplate>(ResLoad.GetSiteTemplatePath(Main.instance.GetRandomStartingSite(Enums.SiteFlags.Any)));
 		InitializeCoroutine = StartCoroutine(Initialize(template));
 	}
@@ -329,7 +347,14 @@ public class LevelController : MonoBehaviour
 		UpdateBlocks(Time.deltaTime);
 	}
 
-	public void EnemyHit() { }
+	// A rocket hit the boss: the mission counts it, and a boss out of health goes down.
+	public void EnemyHit()
+	{
+		if (MissionTracker != null)
+			MissionTracker.UpdateProgress(1f, MissionObjectiveType.ENEMY_HIT);
+		if (bossController.BossInfo.CurrentHP <= 0)
+			bossController.ChangeState(BossState.Defeat);
+	}
 
 	private void OnDestroy() { }
 
@@ -412,9 +437,35 @@ public class LevelController : MonoBehaviour
 
 	public int CheckPlayerPosition() { return default; }
 
-	public BlockPromise TriggerLoadBossBlock() { return default; }
+	// A mission that names a boss loads the site's boss block once, when the objective in play is the boss's (hit it,
+	// defeat it).
+	public BlockPromise TriggerLoadBossBlock()
+	{
+		if (MissionTracker == null || string.IsNullOrEmpty(CurrentMission.BossInfo) || MissionTracker.CurrentStar > 2 || bossController != null
+			|| ActiveBlocks.Exists(p => p.Template.BlockType == Enums.BlockType.BossStartingBlock))
+			return null;
+		MissionObjectiveType objective = MissionObjectives[MissionTracker.CurrentStar].ObjectiveType;
+		BlockInfo.BlockTemplate template = Array.Find(CurrentSiteTemplate.LevelBlockInfo.Blocks, b => b.BlockType == Enums.BlockType.BossStartingBlock);
+		if (objective != MissionObjectiveType.ENEMY_HIT && objective != MissionObjectiveType.BOSS_DEFEATED || template == null)
+			return null;
+		BlockPromise blockPromise = new BlockPromise { Template = template, Position = new Vector3(0f, BlockGenYPosition, LastBlockPosZ()) };
+		NewBlockQueued(blockPromise);
+		return blockPromise;
+	}
 
-	public void OntoBossBlock() { }
+	// The runner is on the boss block: the HUD's health bar shows, the boss is placed ahead of the runner and wakes up.
+	public void OntoBossBlock()
+	{
+		hasBossIntroduce = true;
+		BossInfo bossInfo = GameConfigs.BossInfo.GetCurrentBossInfo();
+		bossInfo.CurrentHP = bossInfo.HP;
+		FindObjectOfType<BossHealthUI>(true).gameObject.SetActive(true);
+		Vector3 position = new Vector3(0f, BlockGenYPosition, MainCharacterController.transform.position.z + bossInfo.playerDistance);
+		bossController = Instantiate(Resources.Load<BossController>("Bosses/" + bossInfo.bossName), position, Quaternion.identity, Level);
+		bossController.ActiveHealthBar();
+		bossController.WakeUp();
+		bossController.ChangeState(BossState.Wakeup);
+	}
 
 
 	public static float GetGroundYPos => default;
@@ -530,6 +581,7 @@ public class LevelController : MonoBehaviour
 		template.LoadBlocksToBeUsed((byte)RANDOMGENS.Default);
 		for (int i = 0; template.GetSiteStartingBlock(i) != null; i++)
 			NewBlockQueued(new BlockPromise { Template = template.GetSiteStartingBlock(i), Position = new Vector3(0f, BlockGenYPosition, LastBlockPosZ()) });
+		TriggerLoadBossBlock();
 
 		SetInitializeState((int)Enums.LevelInitializeState.InstantiatingCharacter);
 		initPlayerInstance();
@@ -650,7 +702,24 @@ public class LevelController : MonoBehaviour
 
 	public JobQueueJobs.SuperHeroLanding StartSuperHeroLanding() { return default; }
 
-	public void PlayerMovedForward(int distance, Enums.CharacterType characterType) { }
+	// The runner's metres count for the mission; a boss mission loads the boss block and the boss keeps its distance ahead.
+	public void PlayerMovedForward(int distance, Enums.CharacterType characterType)
+	{
+		if (characterType != Enums.CharacterType.Player || MissionTracker == null)
+			return;
+		if (distance > 0)
+			MissionTracker.UpdateProgress(distance, MissionObjectiveType.DISTANCE_RUN);
+		TriggerLoadBossBlock();
+		float playerPosZ = MainCharacterController.transform.position.z;
+		BlockPromise bossBlock = ActiveBlocks.Find(p => p.Template.BlockType == Enums.BlockType.BossStartingBlock);
+		if (!hasBossIntroduce && bossBlock != null && playerPosZ >= bossBlock.Position.z)
+			OntoBossBlock();
+		if (bossController != null)
+		{
+			Vector3 bossPosition = bossController.transform.position;
+			bossController.transform.position = new Vector3(bossPosition.x, bossPosition.y, playerPosZ + bossController.BossInfo.playerDistance);
+		}
+	}
 
 	public void ResetCheckPosDistanceCounter(float distanceAdded = 0) { }
 
@@ -698,6 +767,15 @@ public class LevelController : MonoBehaviour
 		runEndedCalled = true;
 		runEndedResult = gameResult;
 		PlayerData.Instance.RecentCoinFromPlaying += coinCount;
+		// A mission's result: GameplayManager.GameEnd recorded a won or failed one; a death keeps the stars earned, none
+		// failing it. The next mission may unlock.
+		if (CurrentMission != null)
+		{
+			if (gameResult != Analytics.GAME_RESULT.mission_complete && gameResult != Analytics.GAME_RESULT.mission_failed)
+				PlayerData.Instance.SetRecentPlayedMission(CurrentMission.ID, DataCenter.Instance.missionStars);
+			DataCenter.Instance.missionCoins = PlayerData.Instance.RecentCoinFromPlaying;
+			PlayerData.Instance.UpdateAndSaveMissionState();
+		}
 		PlayerData.Instance.UpdateAndSaveCoin();
 		PlayerData.Instance.SaveGame();
 		Main.instance.loadMenu("LevelLoading", Prirarix.Base.GAMESTATE.RunEnding);

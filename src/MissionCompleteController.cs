@@ -142,9 +142,15 @@ public class MissionCompleteController : MonoBehaviour
 
     void ShowTheRest()
     {
+        // The coins count up (Update) now that targetTime, the wait before the screen, is spent.
+        targetTime = 0;
     }
     void Update()
     {
-
+        // From ShowTheRest on, the coin text counts from 0 to TargetCoin over time_coin_count_up.
+        if (targetTime > 0 || currentTime > time_coin_count_up)
+            return;
+        currentTime += Time.deltaTime;
+        CoinText.text = Mathf.FloorToInt(TargetCoin * Mathf.Clamp01(currentTime / time_coin_count_up)).ToString();
     }
 }

@@ -107,7 +107,11 @@ public class MissionFailController : MonoBehaviour
     }
     void Update()
     {
-        
+        // Once ShowTheRest shows the coin group, the coin text counts from 0 to TargetCoin over coin_count_up.
+        if (!CoinGroup.activeSelf || currentTime > coin_count_up)
+            return;
+        currentTime += Time.deltaTime;
+        CoinText.text = Mathf.FloorToInt(TargetCoin * Mathf.Clamp01(currentTime / coin_count_up)).ToString();
     }
 
 }

@@ -111,6 +111,9 @@ public class MissionTracker : MonoBehaviour
                     CurrentObjective = Star3_Objective;
                 
                 InitDetail();
+                // The last objective reached is the mission's goal.
+                if (CurrentStar == 3)
+                    TriggerWin();
             }
             else
             {

@@ -188,11 +188,12 @@ public class PlayerData : MonoBehaviour
                     data.Mission.UnlockMethod == UnlockMethod.CampaignLessonTwo ||
                     data.Mission.UnlockMethod == UnlockMethod.CampaignLessonThree);
             // Lesson missions are marked claimed and add a flat 1 to the pending coins, not their
-            // Reward.Coin.
+            // Reward.Coin; the star reached is recorded, as the next mission's unlock reads it.
             if (isPartOfAutoClaim)
             {
                 data.RewardClaim = true;
                 RecentCoinFromPlaying += 1;
+                data.IsFinish[star - 1] = true;
             }
             // if its not a lesson mode, only add in pending claim if the player unlock star for the first time
             else
@@ -258,6 +259,7 @@ public class PlayerData : MonoBehaviour
                     }
                     
                     GameSave.Coin += RecentCoinFromPlaying;
+                    RecentCoinFromPlaying = 0;
                 }
             }
         }

@@ -403,6 +403,8 @@ void Update ()
                 return string.Concat("Structures/", site, "/Obstacles/", assetName);
             case LaneObjectType.Prop_Large: return string.Concat("Structures/", site, "/Props/Large/" + assetName);
             case LaneObjectType.Prop_Small: return string.Concat("Structures/", site, "/Props/Small/" + assetName);
+            case LaneObjectType.BossFight_Obstacle_Flame: return "BossFight/Obstacle_Flame";
+            case LaneObjectType.Collectable_BossFightRocket: return "Collectables/BossFightRocket";
             case LaneObjectType.HonoluluRush: return "Collectables/HonoluluRush";
             case LaneObjectType.SeoulOlympics: return "Collectables/SeoulOlympics";
 #if UNITY_EDITOR

@@ -132,6 +132,147 @@ public static class Scenes
         sequences.testMonoBehavior.missionRewardSet1 = Resources.Load<GameObject>("UI/MissionRewardSet1");
     }
 
+    // The run's HUD panel: the parts its init, show and Update read, and the mission's parts.
+    static void GamePlayPanel()
+    {
+        Host.RegisterResource("GUIPanels/UiCanvas_GamePlay", () =>
+        {
+            var root = new GameObject("UiCanvas_GamePlay");
+            root.AddComponent<RectTransform>();
+            root.AddComponent<CanvasGroup>();
+            var panel = root.AddComponent<UiCanvas_GamePlay>();
+            panel.panelType = GUIPANEL.UiCanvas_GamePlay;
+            var stamina = Child<CanvasGroup>(root, "StaminaGroup").gameObject;
+            // Under a parent each, on a rectTransform, as init moves and scales their parents.
+            T Held<T>(GameObject parent, string holder, string name) where T : Component =>
+                Child<RectTransform>(Child<RectTransform>(parent, holder).gameObject, name).gameObject.AddComponent<T>();
+            panel.StaminaBar = Held<Image>(stamina, "StaminaHolder", "StaminaBar");
+            panel.StaminaIcon = Held<Image>(root, "StaminaIconHolder", "StaminaIcon");
+            panel.DistanceBar = Held<Image>(root, "DistanceHolder", "DistanceBar");
+            panel.TicketCountText = Held<TextMeshProUGUI>(root, "TicketCount", "TicketCountText");
+            panel.FreerunDistanceText = Child<TextMeshProUGUI>(root, "FreerunDistanceText");
+            panel.RacePosText = Child<TextMeshProUGUI>(root, "RacePosText");
+            panel.MultiplayerOpponentsText = Child<TextMeshProUGUI>(root, "MultiplayerOpponentsText");
+            foreach (var field in new[] { "TicketIndicator", "FlashPanel", "RaceTimerIndicator", "RaceDistanceIndicator" })
+                Set(panel, field, Child<RectTransform>(root, field));
+            MissionHud(panel);
+            return root;
+        });
+    }
+
+    // The HUD's mission counter (hidden unless a mission is played) and the boss health bar (shown by the fight).
+    static void MissionHud(UiCanvas_GamePlay panel)
+    {
+        var counter = Child<RectTransform>(panel.gameObject, "MissionCounterUI").gameObject;
+        counter.SetActive(false);
+        var ui = panel.MissionCounterUI = counter.AddComponent<MissionCounterUI>();
+        ui.MissionTitle = Label(counter, "MissionTitle", null);
+        Set(ui, "Detail", Label(counter, "MissionDetail", null));
+        ui.ProgressText = Label(counter, "MissionProgressText", null);
+        ui.ProgressBar = Child<Slider>(counter, "MissionProgressBar");
+        var stars = Child<RectTransform>(counter, "MissionStars").gameObject;
+        Set(ui, "StarsObject", stars);
+        for (int i = 1; i <= 3; i++)
+            Set(ui, "Star" + i + "Color", Child<Image>(stars, "MissionStar" + i).gameObject);
+        foreach (var icon in new[] { "EnemyDefeatIcon", "BossDefeatIcon", "CoinIcon", "RunDistanceIcon" })
+            Set(ui, icon, Child<Image>(counter, icon).gameObject);
+        ui.MissionFlyUI = Child<RectTransform>(counter, "MissionFlyUI").gameObject;
+        ui.flyPointGroup = Child<RectTransform>(counter, "MissionFlyPoints").gameObject;
+        var health = panel.BossHealthUI = Child<BossHealthUI>(panel.gameObject, "BossHealthUI");
+        health.GreenBar = Child<Image>(health.gameObject, "BossHealthBar");
+        health.RedBar = Child<Image>(health.gameObject, "BossHealthBack");
+        health.gameObject.SetActive(false);
+    }
+
+    // The run scene's mission parts: the tracker, the game end, and the session that hands the mission to the HUD.
+    static void MissionRun()
+    {
+        new GameObject("MissionTracker").AddComponent<MissionTracker>();
+        new GameObject("GameplayManager").AddComponent<GameplayManager>();
+        new GameObject("MusicPlayerSingleton").AddComponent<MusicPlayerSingleton>();
+    }
+
+    // The game-over panel's mission results: complete (stars, coins) and failed (coins, restart, close).
+    static void MissionResult(UiCanvas_GameOver panel)
+    {
+        var complete = panel.MissionComplete = Child<MissionCompleteController>(panel.gameObject, "MissionComplete");
+        complete.gameObject.SetActive(false);
+        complete.Background = Child<CanvasGroup>(complete.gameObject, "CompleteBackground");
+        complete.MissionNameText = Child<CanvasGroup>(complete.gameObject, "CompleteMissionName");
+        complete.MissionTitleText = Label(complete.MissionNameText.gameObject, "CompleteTitle", null);
+        complete.CompleteText = Child<CanvasGroup>(complete.gameObject, "CompleteText");
+        Label(complete.CompleteText.gameObject, "CompleteLabel", "txt_mission_complete");
+        complete.StarsGroup = Child<RectTransform>(complete.gameObject, "CompleteStars").gameObject;
+        complete.Star1 = Child<CanvasGroup>(complete.gameObject, "CompleteStar1");
+        complete.Star2 = Child<CanvasGroup>(complete.gameObject, "CompleteStar2");
+        complete.Star3 = Child<CanvasGroup>(complete.gameObject, "CompleteStar3");
+        complete.CoinGroup = Child<RectTransform>(complete.gameObject, "CompleteCoins").gameObject;
+        complete.CoinText = Label(complete.CoinGroup, "CompleteCoinText", null);
+        complete.AdsButton = Child<RectTransform>(complete.gameObject, "CompleteAdsButton").gameObject.AddComponent<Button>();
+        var fail = panel.MissionFail = Child<MissionFailController>(panel.gameObject, "MissionFail");
+        fail.gameObject.SetActive(false);
+        fail.Background = Child<CanvasGroup>(fail.gameObject, "FailBackground");
+        // The tweens move these as RectTransforms.
+        fail.FailText = Child<RectTransform>(fail.gameObject, "FailText").gameObject;
+        Label(fail.FailText, "FailLabel", "txt_mission_failed");
+        fail.MissionTitleText = Label(fail.gameObject, "FailTitle", null);
+        fail.CoinGroup = Child<RectTransform>(fail.gameObject, "FailCoins").gameObject;
+        fail.CoinGroup.AddComponent<CanvasGroup>();
+        fail.CoinText = Label(fail.CoinGroup, "FailCoinText", null);
+        fail.AdsButton = Child<RectTransform>(fail.gameObject, "FailAdsButton").gameObject.AddComponent<Button>();
+        var restart = Control(fail.gameObject, "MissionRestartButton", Main.instance.gameObject, "Main", "LoadMenuScene", Prirarix.Input.ID.Button_RestartRunClicked);
+        restart.GetComponent<InputListener>().SetArg1("RestartMission");
+        Label(restart, "MissionRestartLabel", "txt_restart");
+        fail.RestartButton = restart.AddComponent<Button>();
+        var close = Control(fail.gameObject, "MissionCloseButton", panel.gameObject, "UiCanvas_GameOver", "closeButton_Clicked", Prirarix.Input.ID.Button_RestartRunCloseClicked);
+        Label(close, "MissionCloseLabel", "txt_close");
+        fail.CloseButton = close.AddComponent<Button>();
+    }
+
+    // The boss fight: the boss (its controller, Animator, hit box and state behaviours), the rocket the runner takes
+    // (lane type 501) and the trap the boss drops (500).
+    static void BossPrefabs()
+    {
+        Host.RegisterResource("Bosses/SpiderSpaceship", () =>
+        {
+            var boss = new GameObject("SpiderSpaceship");
+            boss.SetActive(false);
+            var controller = boss.AddComponent<BossController>();
+            boss.AddComponent<Animator>();
+            controller.Collider = boss.AddComponent<BoxCollider>();
+            controller.Collider.center = new Vector3(0f, 2f, 0f);
+            controller.BossModel = Child<Transform>(boss, "Model").gameObject;
+            boss.AddComponent<BossWakeup>().BossState = BossState.Wakeup;
+            boss.AddComponent<BossIdle>().BossState = BossState.Idle;
+            boss.AddComponent<BossJump>().BossState = BossState.Jump;
+            boss.AddComponent<BossMoveLeft>().BossState = BossState.ChangeLaneLeft;
+            boss.AddComponent<BossMoveRight>().BossState = BossState.ChangeLaneRight;
+            boss.AddComponent<BossDropTrap>().BossState = BossState.DropObstacle;
+            boss.AddComponent<BossDefeated>().BossState = BossState.Defeat;
+            boss.SetActive(true);
+            return boss;
+        });
+        Host.RegisterResource("Collectables/BossFightRocket", () =>
+        {
+            // A trigger off the Ground layer: the runner's cast passes it, the physics step meets it.
+            var rocket = LaneObjectPrefab("BossFightRocket", Enums.LaneObjectType.Collectable_BossFightRocket, new Vector3(0f, 1f, 0f), new Vector3(1f, 1f, 1f));
+            rocket.gameObject.layer = 0;
+            rocket.MyCollider.isTrigger = true;
+            rocket.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+            var projectile = rocket.gameObject.AddComponent<BossFightProjectile>();
+            projectile.Model = Child<Transform>(rocket.gameObject, "Model").gameObject;
+            projectile.trajectoryX = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0));
+            projectile.trajectoryY = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 3), new Keyframe(1, 0));
+            return rocket.gameObject;
+        });
+        Host.RegisterResource("BossFight/Obstacle_Flame", () =>
+        {
+            var flame = LaneObjectPrefab("Obstacle_Flame", Enums.LaneObjectType.BossFight_Obstacle_Flame, new Vector3(0f, 1.5f, 0f), new Vector3(2f, 3f, 1f));
+            flame.gameObject.AddComponent<BossFightObstacle>().type = Enums.LaneObjectType.BossFight_Obstacle_Flame;
+            return flame.gameObject;
+        });
+    }
+
     // The runner: its controllers, the stand and slide colliders, a body and an animated model.
     static GameObject Player()
     {
@@ -316,6 +457,8 @@ public static class Scenes
     public static void Register()
     {
         MissionPrefabs();
+        GamePlayPanel();
+        BossPrefabs();
         AgeGatePrefab();
         SpecialOfferPanel();
         Host.NameLayer(GroundLayer, "Ground");
@@ -338,6 +481,7 @@ public static class Scenes
             panel.panelType = GUIPANEL.UiCanvas_GameOver;
             panel.closeButton = Child<InputListener>(root, "GameOverCloseButton");
             Label(panel.closeButton.gameObject, "GameOverCloseLabel", "txt_close");
+            MissionResult(panel);
             return root;
         });
         Host.RegisterResource("GUIPanels/UiCanvas_Home", () =>
@@ -405,6 +549,7 @@ public static class Scenes
             new GameObject("PlayerData").AddComponent<PlayerData>();
             new GameObject("ResLoad").AddComponent<ResLoad>().GeneralConfigs = Resources.Load<GeneralConfigsAsset>("Configs/GeneralConfigs");
             UnityEngine.Object.FindObjectOfType<ResLoad>().allMissionConfig = Resources.LoadAll<MissionListing>("MissionListings");
+            UnityEngine.Object.FindObjectOfType<ResLoad>().allBossInfo = new[] { Resources.Load<BossInfo>("BossInfos/SpiderSpaceship") };
             new GameObject("Analytics").AddComponent<Analytics>();
             AdsAndStore(mainComponent);
         });
@@ -434,6 +579,7 @@ public static class Scenes
             level.StartingPosition = Child<Transform>(level.gameObject, "StartingPosition");
             level.BlockPool = Child<Transform>(level.gameObject, "BlockPool");
             level.MainCamera = CameraRig().mainCamera.gameObject;
+            MissionRun();
         });
     }
 }
