@@ -435,6 +435,9 @@ public class BasicRunnerController : MovementController
         transform.position += step;
         // The frame's step forward and across lanes, along which CheckWallHit casts: a lane change meets what is beside it.
         RaycastMovement = step + Vector3.right * (transform.position.x - x);
+        // The main character's whole metres reach the level (its mission and boss).
+        if (GetComponent<MainCharacterController>() != null)
+            LevelController.instance.PlayerMovedForward(Mathf.FloorToInt(transform.position.z) - Mathf.FloorToInt(transform.position.z - step.z), Enums.CharacterType.Player);
         CheckRampMovementAndExit();
     }
 

@@ -63,6 +63,8 @@ public class Collectable : MonoBehaviour
             level.coinCount += value;
             level.gameplayCanvas.UpdateCoinCountText(level.coinCount);
             AudioSystem.instance.playCoinCollecting();
+            if (level.MissionTracker != null)
+                level.MissionTracker.UpdateProgress(1f, MissionObjectiveType.COIN_COLLECTING);
         }
         else
         {
