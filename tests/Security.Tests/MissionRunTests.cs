@@ -29,13 +29,20 @@ public class MissionRunTests
         Assert.True(Player.transform.position.z >= z, "the runner stopped at " + Player.transform.position);
     }
 
-    // Swipes where the run's obstacles (or the boss's traps) call for them, then frames until the run is over.
+    // Swipes where the run's obstacles (or the boss's traps) call for them, then frames until the run is over; a death
+    // first opens the continue offer, which is declined.
     static void Play(params (float z, string swipe)[] swipes)
     {
         foreach (var (z, swipe) in swipes)
         {
             RunTo(z);
             Send("swipe " + swipe, 5);
+        }
+        for (int i = 0; i < 3000 && SceneManager.GetSceneByName("1.RUN").isLoaded && GUIManager.instance.currentPanel != GUIPANEL.UICanvas_SaveMe; i++) Host.Step(1);
+        if (GUIManager.instance.currentPanel == GUIPANEL.UICanvas_SaveMe)
+        {
+            Assert.Equal(MOVEMENTSTATE.Dead, Player.BasicRunner.MovementState);
+            Send("tap SaveMeCloseButton", 1);
         }
         for (int i = 0; i < 3000 && SceneManager.GetSceneByName("1.RUN").isLoaded; i++) Host.Step(1);
         Host.Step(600); // the result panel's animation and coin count
@@ -102,7 +109,7 @@ public class MissionRunTests
         Host.Step(70);
         Assert.Equal((8, 8f / 9), (boss.BossInfo.CurrentHP, bar.fillAmount));
         Assert.Equal("Target Enemy", Text("MissionDetail"));
-        Play((95.3f, "left"), (123.1f, "right"), (151.1f, "left"));
+        Play((67.3f, "left"), (95.3f, "right"), (123.1f, "left"), (151.1f, "right"));
         Assert.True(MainGameplayUI.Instance.bossKilled);
         Assert.NotNull(GameObject.Find("MissionComplete"));
         Assert.Equal((3, true), (Saved("M03").CurrentStar, Saved("M04").IsUnlock));
@@ -113,6 +120,7 @@ public class MissionRunTests
     public void ABossTrapFallsInTheBossLaneAndEndsTheRunOfARunnerThere()
     {
         Open("M03", "boss-trap");
+        Send("swipe left", 5); // out of the middle lane, where the first trap falls
         BossFightObstacle trap = null;
         for (int i = 0; i < 600 && trap == null; i++)
         {
@@ -124,7 +132,7 @@ public class MissionRunTests
         Assert.InRange(trap.transform.position.z, Player.transform.position.z + 20f, boss.position.z);
         float lane = trap.transform.position.x;
         Assert.NotEqual(Player.transform.position.x, lane);
-        Send("swipe " + (lane < 0f ? "left" : "right"), 5);
+        Send("swipe " + (lane < Player.transform.position.x ? "left" : "right"), 5);
         for (int i = 0; i < 600 && Player.BasicRunner.MovementState != MOVEMENTSTATE.Dead; i++) Host.Step(1);
         Assert.Equal(MOVEMENTSTATE.Dead, Player.BasicRunner.MovementState);
         Assert.InRange(Player.transform.position.z, trap.transform.position.z - 2f, trap.transform.position.z);
