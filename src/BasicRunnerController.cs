@@ -487,12 +487,17 @@ public class BasicRunnerController : MovementController
 	public override void MoveRight(float swipeDistance)
     {
         ChangeLane(CurrentLane + 1);
+        ghostDataRecorder.MoveRight(GhostTimestamp);
     }
 
 	public override void MoveLeft(float swipeDistance)
     {
         ChangeLane(CurrentLane - 1);
+        ghostDataRecorder.MoveLeft(GhostTimestamp);
     }
+
+    // The recorder's clock: microseconds of game time.
+    private static int GhostTimestamp => Mathf.RoundToInt(Time.time * 1000000f);
 
     public void ForceJump(float jumpModifier)
     {
@@ -505,12 +510,16 @@ public class BasicRunnerController : MovementController
     public override void Jump(float swipeDistance)
     {
         movementSM.CurrentState.RequestJump();
+        ghostDataRecorder.JumpStateEvent(GhostTimestamp, 0);
     }
 
     public override void Slide(float swipeDistance)
     {
         if (CanSlideNow)
+        {
             RequestSlide();
+            ghostDataRecorder.Slide(GhostTimestamp);
+        }
     }
 
     public override bool Hold()
@@ -883,21 +892,21 @@ public class BasicRunnerController : MovementController
 
     public void StaminaEndedGhostRecord()
     {
-        
+        ghostDataRecorder.OutOfStamina(GhostTimestamp);
     }
 
     public void BoostStartedGhostRecord()
     {
-        
+        ghostDataRecorder.BoostStarted(GhostTimestamp);
     }
 
     public void BoostEndedGhostRecord()
     {
-        
+        ghostDataRecorder.BoostEnded(GhostTimestamp);
     }
 
     public void BoostingStoppedGhostRecord()
     {
-        
+        ghostDataRecorder.BoostStopped(GhostTimestamp);
     }
 }

@@ -261,9 +261,55 @@ public class GhostPlaybackController : CharacterController
         transform.SetPositionAndRotation(curTransform, Quaternion.identity);
     }
 
+    /// <summary>
+    /// One racer's frame in a race, on the race clock (timestampOffsetMicros plus the time): the player runs by
+    /// itself, a bot at its own speed, a ghost along the positions its recorded run left. Crossing the finish line
+    /// ends the racer's run at that time; a ghost whose record ends before the line stops there. Returns the
+    /// distance moved.
+    /// </summary>
     public float UpdateManual(float seconds, float cameraZ)
     {
-        return 0.0f;
+        if (!isPlaying)
+            return 0.0f;
+        currentTimestampMicros = timestampOffsetMicros + Mathf.RoundToInt(Time.time * 1000000.0f);
+        float lastPosZ = position.z;
+        if (isMainChar)
+            position = transform.position;
+        else if (MyDataReader == null)
+            position.z += currentMovementSpeed * seconds;
+        else
+            position.z = GetStartPos(cycle, MyDataReader.index).z + ReadPosZ(currentTimestampMicros);
+        transform.position = position;
+        if (position.z >= LevelController.instance.multiplayerController.FinishLinePosZ)
+        {
+            runEnded = true;
+            runEndedTime = currentTimestampMicros / 1000000.0f;
+            GhostFinished();
+            if (isMainChar)
+                LevelController.instance.MultiplayerFinishlineReached();
+        }
+        else if (MyDataReader != null && currentTimestampMicros >= finalTime)
+        {
+            isFallen = true;
+            GhostFinished();
+        }
+        return position.z - lastPosZ;
+    }
+
+    /// <summary>
+    /// The distance along the track at a time of the recorded run, between the two positions around it.
+    /// </summary>
+    private float ReadPosZ(int timestampMicros)
+    {
+        GhostPositionEntry[] positions = MyDataReader.positions;
+        int next = 0;
+        while (next < positions.Length - 1 && positions[next].timestampMicros < timestampMicros)
+            next++;
+        if (next == 0)
+            return positions[0].pos.z;
+        GhostPositionEntry previous = positions[next - 1];
+        float t = Mathf.InverseLerp(previous.timestampMicros, positions[next].timestampMicros, timestampMicros);
+        return Mathf.Lerp(previous.pos.z, positions[next].pos.z, t);
     }
 
     public void CheckCurrentIndex()

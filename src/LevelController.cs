@@ -327,6 +327,7 @@ public class LevelController : MonoBehaviour
 		if (InitializeState < (int)Enums.LevelInitializeState.Done)
 			return;
 		UpdateBlocks(Time.deltaTime);
+		if (updateMultiplayerController) multiplayerController.UpdateManual();
 	}
 
 	public void EnemyHit() { }
@@ -453,10 +454,36 @@ public class LevelController : MonoBehaviour
 	private void initPlayerInstance()
 	{
 		MainCharacterController = InstantiatePlayer().GetComponent<MainCharacterController>();
+		MainCharacterController.ghostDataRecorder = MainCharacterController.BasicRunner.ghostDataRecorder;
+		MainCharacterController.ghostDataRecorder.isPlayer = true;
 	}
 
 	//Instantiate ghost playering controllers to attach to the CharacterRenderer. Copies data from the main Character Renderer. Snapshot timeline should already be initialized as well (only relevant to single player runs).
-	public GameObject[] SpawnGhostPlaybackControllers(int amount, bool isMainChar) { return default; }
+	// The player's racer (on the player, which runs by itself), or one ghost racer for each stored run read for the race.
+	public GameObject[] SpawnGhostPlaybackControllers(int amount, bool isMainChar)
+	{
+		if (isMainChar)
+		{
+			GhostPlaybackController body = MainCharacterController.gameObject.AddComponent<GhostPlaybackController>();
+			body.isMainChar = true;
+			body.mainCharacter = MainCharacterController;
+			body.position = MainCharacterController.transform.position;
+			return new[] { MainCharacterController.gameObject };
+		}
+		var ghosts = new GameObject[amount];
+		var prefab = new AsyncLoad("Characters/Opponent") { asset = Resources.Load<GameObject>("Characters/Opponent") };
+		var jobQueue = new JobQueue();
+		for (int i = 0; i < amount; i++)
+		{
+			var create = new JobQueueJobs.CreateGhostController(ghostDataReads[i].ghostData.spot, 0, ghostDataReads[i], prefab);
+			jobQueue.AddJob(create);
+			jobQueue.Update(JobQueue.MaxSecondsPerFrame);
+			ghosts[i] = create.instance;
+			ghosts[i].name = "Ghost" + (i + 1);
+			ghosts[i].GetComponent<GhostPlaybackController>().SetFinalTime();
+		}
+		return ghosts;
+	}
 
 	//fling character at any direction
 	public void FlyCharacter(Transform obj, bool isPlayer, Enums.CollisionAnimType collisionAnimType, bool useUnscaledDeltaTime = false) { }
@@ -546,9 +573,32 @@ public class LevelController : MonoBehaviour
 		StartCoroutine(RunStart());
 	}
 
-	private void StartAutopilotBots() { }
+	// A race against bots: as many as the race shows at once, beside the player, each at its own pace.
+	private void StartAutopilotBots()
+	{
+		int count = ResLoad.instance.GeneralConfigs.multiplayerSettings.maxVisibleCharacters;
+		Task.bots_multiplayer_max = count + 1;
+		multiplayerController.SpawnAutopilotBots(out AutopilotController[] bots, count, 0f, 0f, true, true, false, 0, true);
+		for (int i = 0; i < bots.Length; i++)
+		{
+			bots[i].name = "Bot" + (i + 1);
+			bots[i].mainCharacter = MainCharacterController;
+			bots[i].Settings = MainCharacterController.BasicRunner.Settings;
+			bots[i].currentMovementSpeed = bots[i].Settings.MovementSpeed * (0.8f + 0.25f * RandomFloat((byte)RANDOMGENS.Generic));
+			bots[i].position = bots[i].transform.position;
+		}
+	}
 
-	private void SetGhostTimestampOffset() { }
+	// The race clock of every racer starts now, so a ghost's recorded run starts with the race.
+	private void SetGhostTimestampOffset()
+	{
+		int offset = -Mathf.RoundToInt(Time.time * 1000000.0f);
+		PlayerData.Instance.bodyController.timestampOffsetMicros = offset;
+		foreach (GhostPlaybackController ghost in multiplayerController.playbackControllers)
+			ghost.timestampOffsetMicros = offset;
+		foreach (AutopilotController bot in multiplayerController.autopilotControllers)
+			bot.timestampOffsetMicros = offset;
+	}
 
 	private BotPersonalityAsset.Personality[] GetRandomBotPersonalities(int count) { return default; }
 
@@ -558,11 +608,87 @@ public class LevelController : MonoBehaviour
 		yield break;
 	}
 
-	private IEnumerator MultiplayerPrepare() { return default; }
+	/// <summary>
+	/// A race, under the lobby: the store's seed ghosts put in once per seed version, the stored runs of this arena
+	/// found (bots where too few), the opponents and the player's racer spawned; once the lobby has closed, the race
+	/// clock starts, the player's recording begins and everyone runs.
+	/// </summary>
+	private IEnumerator MultiplayerPrepare()
+	{
+		SceneSwitcher.LoadData loadData = SceneSwitcher.currentLoadData;
+		GeneralConfigsAsset.MultiplayerSettings settings = ResLoad.instance.GeneralConfigs.multiplayerSettings;
+		multiplayerController = new MultiplayerController { qualifierId = loadData.locationId, arenaId = loadData.raceId };
+		Task.instance.characterNoObjectPrefabs = new[] { Resources.Load<GameObject>("Characters/Opponent") };
+		Task.instance.materialOutline = Resources.Load<Material>("Materials/Outline");
+		int lobbyId = GUIManager.instance.ShowPanel(Prirarix.Base.GUIPANEL.UiCanvas_MultiplayerLobby, UiCanvas_MultiplayerLobby.GetArgs(settings.qualifierOpponentCount));
+		var lobby = (UiCanvas_MultiplayerLobby)GUIManager.instance.openPanels.Find(panel => panel.id == lobbyId);
+		lobby.UpdateLoadingStatus(UiCanvas_MultiplayerLobby.LoadingStatus.BlocksLoaded);
+
+		Multiplayer multiplayer = ResLoad.instance.multiplayer;
+		var seedVersion = new Prirarix.Database.DatabaseBase.JobReadString { read = true, value = ((int)Prirarix.Database.Database.KeyValueDevice.GhostDataSeedVersion).ToString(),
+			statement = "SELECT IFNULL((SELECT value FROM " + Prirarix.Database.DatabaseBase.TABLE_KEYVALUES + " WHERE key = ?), '');" };
+		Prirarix.Database.Database.instance.executeAsync(seedVersion);
+		while (seedVersion.done == (byte)Prirarix.Database.DatabaseBase.JobDoneBase.NotDone)
+			yield return null;
+		if (seedVersion.value != multiplayer.seedGhostDataVersion.ToString())
+		{
+			Prirarix.Database.Database.instance.executeAsync(Prirarix.Database.DeleteGhostData.DeleteSeeds());
+			foreach (Prirarix.Database.DatabaseBase.Job seed in multiplayer.SeedDataToDatabaseGhosts())
+				Prirarix.Database.Database.instance.executeAsync(seed);
+			Prirarix.Database.Database.instance.executeAsync(Prirarix.Database.Database.instance.createKeyvalue((int)Prirarix.Database.Database.KeyValueDevice.GhostDataSeedVersion, multiplayer.seedGhostDataVersion.ToString(), 0));
+		}
+
+		var finder = new MultiplayerController.GhostDataFinderSettings { amount = settings.qualifierOpponentCount, raceId = loadData.raceId, locationId = loadData.locationId };
+		if (settings.ghostDataFindMode == MultiplayerController.GhostDataFinderSettings.GhostDataFindMode.Linear)
+			finder.SetFindMode_Linear();
+		yield return MultiplayerController.FindGhostData(finder);
+		// The player runs from the first spot no ghost of this race took.
+		multiplayerSpot = finder.results.Length;
+		if (Task.opponentChoose == OpponentChoose.Bots)
+			StartAutopilotBots();
+		else
+		{
+			ghostDataReads = new List<Prirarix.Database.ReadGhostData>();
+			foreach (Prirarix.Database.ListGhostData.GhostDataSmallInfo found in finder.results)
+			{
+				var read = new Prirarix.Database.ReadGhostData { rowid = found.rowid };
+				Prirarix.Database.Database.instance.executeAsync(read);
+				ghostDataReads.Add(read);
+			}
+			while (ghostDataReads.Exists(read => read.done == (byte)Prirarix.Database.DatabaseBase.JobDoneBase.NotDone))
+				yield return null;
+			foreach (GameObject ghost in SpawnGhostPlaybackControllers(ghostDataReads.Count, false))
+				multiplayerController.playbackControllers.Add(ghost.GetComponent<GhostPlaybackController>());
+		}
+		PlayerData.Instance.bodyController = SpawnGhostPlaybackControllers(1, true)[0].GetComponent<GhostPlaybackController>();
+		int opponents = multiplayerController.playbackControllers.Count + multiplayerController.autopilotControllers.Count;
+		multiplayerController.opponentsAlive = opponents;
+		lobby.RunnersLoading(opponents + 1);
+		lobby.UpdateRunnersText(opponents + 1);
+		lobby.UpdateLoadingStatus(UiCanvas_MultiplayerLobby.LoadingStatus.PlayersLoaded);
+		lobby.UpdateLoadingStatus(UiCanvas_MultiplayerLobby.LoadingStatus.Done);
+		while (!lobby.LobbyFadeOutAnimationFinished())
+			yield return null;
+
+		SetGhostTimestampOffset();
+		MainCharacterController.ghostDataRecorder.Init();
+		PlayerData.Instance.bodyController.isPlaying = true;
+		foreach (GhostPlaybackController ghost in multiplayerController.playbackControllers)
+			ghost.StartPlayback();
+		foreach (AutopilotController bot in multiplayerController.autopilotControllers)
+			bot.isPlaying = true;
+		updateMultiplayerController = true;
+		MainCharacterController.ActiveController.ChangeMovementState(Enums.MOVEMENTSTATE.Running);
+	}
+	[NonSerialized] private int multiplayerSpot;
+	[NonSerialized] private List<Prirarix.Database.ReadGhostData> ghostDataReads;
 
 	private IEnumerator RunStart()
 	{
-		yield return SingleplayerPrepare();
+		if (RuntimeStatistics.instance.PlayMode == Enums.PLAYMODE.multiplayer)
+			yield return MultiplayerPrepare();
+		else
+			yield return SingleplayerPrepare();
 		RunStarted = true;
 	}
 
@@ -580,7 +706,18 @@ public class LevelController : MonoBehaviour
 
 	public void SyncLaneObjects(bool force = false) { }
 
-	public static void FillCustomizationChoices(Prirarix.GhostData.GhostDataRecorder ghostDataRecorder1, CharacterRendererAsset rendererAsset) { }
+	// The equipped choice and colour of each customization slot of the renderer; the slots it lacks stay -1 (none).
+	public static unsafe void FillCustomizationChoices(Prirarix.GhostData.GhostDataRecorder ghostDataRecorder1, CharacterRendererAsset rendererAsset)
+	{
+		Prirarix.GhostData.MetaData metaData = ghostDataRecorder1.metaData;
+		for (int i = 0; i < Prirarix.GhostData.MetaData.CustomizationSlotCount; i++)
+		{
+			bool equipped = rendererAsset != null && i < rendererAsset.customizationSlots.Length;
+			metaData.customizationSlotChoices[i] = equipped ? (sbyte)IntValueController.GetValue(rendererAsset.customizationSlots[i].choiceIndexEquippedSaveValue) : (sbyte)-1;
+			metaData.customizationSlotColors[i] = equipped ? (sbyte)IntValueController.GetValue(rendererAsset.customizationSlots[i].colorIndexEquippedSaveValue) : (sbyte)-1;
+		}
+		ghostDataRecorder1.metaData = metaData;
+	}
 
 	//in addition to the default level type effects you can add your own object pools here. It will be destoyed at the end of play.
 	public JobQueue.JobBase CreateEffectPool(ResLoad.EffectPrefabs effectType, int capacity, Transform parent, short ensureCountAvailable) { return default; }
@@ -700,12 +837,41 @@ public class LevelController : MonoBehaviour
 		PlayerData.Instance.RecentCoinFromPlaying += coinCount;
 		PlayerData.Instance.UpdateAndSaveCoin();
 		PlayerData.Instance.SaveGame();
+		if (multiplayerController != null) SaveGhostDataAsync(MainCharacterController.ghostDataRecorder, Mathf.RoundToInt(MainCharacterController.transform.position.z - StartingPosition.position.z));
 		Main.instance.loadMenu("LevelLoading", Prirarix.Base.GAMESTATE.RunEnding);
 	}
 
-	public void SaveGhostDataAsync(Prirarix.GhostData.GhostDataRecorder ghostDataRecorder, int distanceTravelled) { }
+	/// <summary>
+	/// The race's recording, with its metadata (arena, qualifier, the player's spot, the race time and distance run),
+	/// queued into the store as a GhostData row for the next races of this arena.
+	/// </summary>
+	public void SaveGhostDataAsync(Prirarix.GhostData.GhostDataRecorder ghostDataRecorder, int distanceTravelled)
+	{
+		SceneSwitcher.LoadData loadData = SceneSwitcher.currentLoadData;
+		GhostPlaybackController body = PlayerData.Instance.bodyController;
+		int runDurationMillis = body.runEnded ? Mathf.RoundToInt(body.runEndedTime * 1000f) : body.currentTimestampMicros / 1000;
+		var metaData = new Prirarix.GhostData.MetaData(Multiplayer.MULTIPLAYER_BLOCK_DATA_VERSION, (short)loadData.raceId, (byte)loadData.locationId, (short)multiplayerSpot,
+			(Enums.Character)PlayerData.Instance.savedCharacter, runDurationMillis, distanceTravelled, coinCount, Prirarix.GhostData.MetaData.RandomGeneratedPlayerId);
+		metaData.timestamp = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		metaData.runId = GetRandomRunId(new MersenneTwister.MTRandom());
+		ghostDataRecorder.metaData = metaData;
+		FillCustomizationChoices(ghostDataRecorder, null);
+		Prirarix.Database.DatabaseBase._instance.executeAsync(new Prirarix.Database.CreateGhostData
+		{
+			ghostData = new Prirarix.Database.ReadGhostData.GhostData
+			{
+				multiplayerVersion = metaData.multiplayerVersion, arenaId = loadData.raceId, qualifierId = loadData.locationId, spot = multiplayerSpot,
+				timestamp = metaData.timestamp, score = coinCount, distance = distanceTravelled, characterId = (int)metaData.characterId, runId = metaData.runId,
+				rawData = new HugeByteArray { data = ghostDataRecorder.Serialize() }
+			}
+		});
+	}
 
-	public static long GetRandomRunId(MersenneTwister.MTRandom mtRandom) { return default; }
+	// A positive id of 48 random bits (a run id of 0 or below marks seed data).
+	public static long GetRandomRunId(MersenneTwister.MTRandom mtRandom)
+	{
+		return 1 + ((long)(mtRandom.NextFloat() * 16777216f) << 24) + (long)(mtRandom.NextFloat() * 16777216f);
+	}
 
 	// What block are you generating the state for?
 	public static string GetCurrentBlockString() { return default; }
@@ -736,11 +902,29 @@ public class LevelController : MonoBehaviour
 
 	public Vector3 GetClosestSafespot(Vector3 position) { return default; }
 
-	public IEnumerator PlayCharacterFinishSequence(BasicRunnerController controller) { return default; }
+	// Past the line the runner stops, and stands a second.
+	public IEnumerator PlayCharacterFinishSequence(BasicRunnerController controller)
+	{
+		controller.goalReached = true;
+		controller.ChangeMovementState(Enums.MOVEMENTSTATE.Idle);
+		yield return new WaitForSeconds(1f);
+	}
 
-	public void MultiplayerFinishlineReached() { }
+	// The player's racer crossed the finish line: its recording ends, and its race is over (the others run on).
+	public void MultiplayerFinishlineReached()
+	{
+		RunGoalReached = true;
+		MainCharacterController.ghostDataRecorder.Finishline(Mathf.RoundToInt(Time.time * 1000000.0f));
+		multiplayerController.RunEnded();
+		StartCoroutine(MultiplayerFinishSequence());
+	}
 
-	public IEnumerator MultiplayerFinishSequence() { return default; }
+	// After the runner's finish, the podium shows the placements.
+	public IEnumerator MultiplayerFinishSequence()
+	{
+		yield return PlayCharacterFinishSequence(MainCharacterController.BasicRunner);
+		GUIManager.instance.ShowPanel(Prirarix.Base.GUIPANEL.UiCanvas_MultiplayerPodiumScreen, UiCanvas_MultiplayerPodiumScreen.GetArgs(multiplayerController.placements.Count - 1));
+	}
 
     /// <summary>
     /// Serializable value type, so Unity shows and saves an array of these in the inspector. A

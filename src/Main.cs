@@ -235,6 +235,11 @@ public sealed class Main : MainBase {
                 if (gameState == GAMESTATE.RunEnding) {
                     // Then show the proper end of game panel.
                     panel = GUIPANEL.UiCanvas_GameOver;
+                    // A race ends at home (its podium came at the finish line); the next run is a free one.
+                    if (RuntimeStatistics.instance.PlayMode == Enums.PLAYMODE.multiplayer) {
+                        panel = GUIPANEL.UiCanvas_Home;
+                        RuntimeStatistics.instance.PlayMode = Enums.PLAYMODE.None;
+                    }
                 }
                 return StartCoroutine(_WaitMainMenuToLoad(panel));
             }

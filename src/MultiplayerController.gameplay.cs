@@ -9,26 +9,66 @@ public partial class MultiplayerController
     private static string LoadingTextDownloadDatas => LocManager.GetText("GM_DownloadingDatas");
 
     /// <summary>
-    /// Shows or hides each opponent by where it is against the player.
+    /// A race's lists start empty; ghosts farther than a block behind the player are hidden, those ahead shown.
+    /// </summary>
+    public MultiplayerController()
+    {
+        placements = new List<GhostPlaybackController>();
+        playbackControllers = new List<GhostPlaybackController>();
+        autopilotControllers = new List<AutopilotController>();
+        GeneralConfigsAsset.MultiplayerSettings settings = ResLoad.instance.GeneralConfigs.multiplayerSettings;
+        hideGhostPositionFarZ = -settings.BlockSize;
+        hideGhostPositionNearZ = 0f;
+    }
+
+    /// <summary>
+    /// The finish line: the arena's rows of BlockSize each, from the starting position.
+    /// </summary>
+    public float FinishLinePosZ => LevelController.instance.StartingPosition.position.z +
+        Multiplayer.MULTIPLAYER_CYCLE_LENGTH * Multiplayer.MULTIPLAYER_ROWS_PER_CYCLE * ResLoad.instance.GeneralConfigs.multiplayerSettings.BlockSize;
+
+    /// <summary>
+    /// The race's opponents: the bots, or the recorded runs.
+    /// </summary>
+    private List<GhostPlaybackController> Opponents => usingBots ? autopilotControllers.ConvertAll(bot => (GhostPlaybackController)bot) : playbackControllers;
+
+    /// <summary>
+    /// Moves each opponent on, then shows or hides it by where it is against the player.
     /// </summary>
     private void CheckShowMultiplayerOpponents()
     {
-        if (playbackControllers == null)
-            return;
-        for (int i = 0; i < playbackControllers.Count; i++)
-            CheckShowGhost(playbackControllers[i], true);
+        float cameraZ = Camera.main.transform.position.z;
+        PlayerData.Instance.bodyController.UpdateManual(Time.deltaTime, cameraZ);
+        foreach (GhostPlaybackController opponent in Opponents)
+        {
+            opponent.UpdateManual(Time.deltaTime, cameraZ);
+            CheckShowGhost(opponent, true);
+        }
         timeLastCheckShowOpponents = Time.time;
     }
 
     /// <summary>
-    /// Each racer's placement is its 1-based rank in placements.
+    /// The racers, the player among them, ranked: finished ones by their time, then the others by how far they ran.
+    /// Each racer's placement is its 1-based rank; the player's shows as place/runners.
     /// </summary>
     private void CheckPlacements()
     {
-        if (placements == null)
-            return;
+        GhostPlaybackController player = PlayerData.Instance.bodyController;
+        placements.Clear();
+        placements.AddRange(Opponents);
+        placements.Add(player);
+        placements.Sort(delegate (GhostPlaybackController racer1, GhostPlaybackController racer2)
+        {
+            if (racer1.runEnded && racer2.runEnded)
+                return racer1.runEndedTime.CompareTo(racer2.runEndedTime);
+            if (racer1.runEnded || racer2.runEnded)
+                return racer1.runEnded ? -1 : 1;
+            return racer2.distanceRan.CompareTo(racer1.distanceRan);
+        });
         for (int i = 0; i < placements.Count; i++)
             placements[i].Placement = i + 1;
+        aheadPlayer = placements.IndexOf(player);
+        Elements.instance.zText.text = player.Placement + "/" + placements.Count;
     }
 
     /// <summary>

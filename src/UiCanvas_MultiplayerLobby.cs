@@ -22,6 +22,7 @@ public class UiCanvas_MultiplayerLobby : GUIPanel
 	private int runnersTotalCount;
 	private int runnersLoaded;
 	private int loaded;
+	private float lastRunnerTime;
 
 	/// <summary>
 	/// Declaration order fixes the values from NotStarted = 0 to Done = 6, following the loading
@@ -43,15 +44,24 @@ public class UiCanvas_MultiplayerLobby : GUIPanel
 
 	public static object[] GetArgs(int opponentCount)
 	{
-		return null;
+		return new object[] { opponentCount };
 	}
 
+	// Opened by the race with its opponent count: the runners are the opponents and the player.
 	public override void init(object[] args, AsyncLoad[] linkedLoads)
 	{
+		runnersTotalCount = (int)args[0] + 1;
 	}
 
+	// The qualifier's target place, no runner in yet, the loading started.
 	public override void show()
 	{
+		GeneralConfigsAsset.MultiplayerSettings settings = ResLoad.instance.GeneralConfigs.multiplayerSettings;
+		TargetText.text = settings.qualifiers[SceneSwitcher.currentLoadData.locationId].targetPosition.ToString();
+		BackgroundStartColor = BackgroundImage.color;
+		BackgroundTransparentColor = new Color(BackgroundStartColor.r, BackgroundStartColor.g, BackgroundStartColor.b, 0f);
+		UpdateRunnersText(0);
+		UpdateLoadingStatus(LoadingStatus.Started);
 	}
 
 	protected override void closing()
@@ -68,8 +78,10 @@ public class UiCanvas_MultiplayerLobby : GUIPanel
 
 	protected override void animatorEventFinished()
 	{
+		exit();
 	}
 
+	// The lobby closes by itself once the race is loaded.
 	public override void closeButton_Clicked()
 	{
 	}
@@ -82,11 +94,25 @@ public class UiCanvas_MultiplayerLobby : GUIPanel
 	{
 	}
 
+	// The runners come in one by one, a quarter second apart; once all are in and loading is done, the lobby closes.
 	private void Update()
 	{
+		if (animatingClosing)
+			return;
+		if (runnersLoaded < loaded && Time.time >= lastRunnerTime + 0.25f)
+		{
+			runnersLoaded++;
+			lastRunnerTime = Time.time;
+			RunnersLoadedText.text = runnersLoaded + "/" + runnersTotalCount;
+		}
+		if (loadingStatus == LoadingStatus.Done && runnersLoaded == runnersTotalCount)
+			StartAnimateClosing();
 	}
+
 	public void RunnersLoading(int totalRunnerCount)
 	{
+		runnersTotalCount = totalRunnerCount;
+		UpdateRunnersText(loaded);
 	}
 
 	/// <summary>
@@ -95,23 +121,39 @@ public class UiCanvas_MultiplayerLobby : GUIPanel
 	/// </summary>
 	public void UpdateRunnersText(int loaded)
 	{
+		this.loaded = Mathf.Min(loaded, runnersTotalCount);
+		RunnersLoadedText.text = runnersLoaded + "/" + runnersTotalCount;
 	}
 
 	public void UpdateLoadingStatus(LoadingStatus newStatus)
 	{
+		loadingStatus = newStatus;
+		RunnersText.text = newStatus.ToString();
 	}
 
 	public bool LobbyFadeOutAnimationFinished()
 	{
-		return default(bool);
+		return animationFinished;
 	}
 
 	public void StartAnimateClosing()
 	{
+		animatingClosing = true;
+		StartCoroutine(AnimateClosing());
 	}
 
+	// The bottom texts go, the characters fade out and the background turns transparent over half a second.
 	private IEnumerator AnimateClosing()
 	{
-		yield return null;
+		BottomTextsGO.SetActive(false);
+		CharacterFadeOutGO.SetActive(false);
+		for (float t = 0f; t < 0.5f; t += Time.deltaTime)
+		{
+			BackgroundImage.color = Color.Lerp(BackgroundStartColor, BackgroundTransparentColor, t / 0.5f);
+			yield return null;
+		}
+		BackgroundImage.color = BackgroundTransparentColor;
+		animationFinished = true;
+		Close(true);
 	}
 }

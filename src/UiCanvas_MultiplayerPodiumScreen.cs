@@ -43,11 +43,23 @@ public class UiCanvas_MultiplayerPodiumScreen : GUIPanel
 
 	public static object[] GetArgs(int opponentCount)
 	{
-		return null;
+		return new object[] { opponentCount };
 	}
 
+	// The race's placements at the finish: the first ones on the podium's places, the player's model on its own
+	// place, or its place of all runners below the podium when it is off it.
 	public override void init(object[] args, AsyncLoad[] linkedLoads)
 	{
+		List<GhostPlaybackController> placements = ToList(LevelController.instance.multiplayerController.placements);
+		for (int i = 0; i < PlacementTexts.Length; i++)
+			PlacementTexts[i].text = i < placements.Count ? (i + 1) + ". " + placements[i].name.Replace("(Clone)", "") : "";
+		int place = placements.IndexOf(PlayerData.Instance.bodyController) + 1;
+		bool onPodium = place <= characterPositions.Length;
+		ModelHolder.gameObject.SetActive(onPodium);
+		if (onPodium)
+			ModelHolder.position = characterPositions[place - 1].position;
+		NotOnPodiumText.text = place + "/" + ((int)args[0] + 1);
+		NotOnPodiumText.gameObject.SetActive(!onPodium);
 	}
 
 	/// <summary>
@@ -56,8 +68,11 @@ public class UiCanvas_MultiplayerPodiumScreen : GUIPanel
 	/// </summary>
 	private List<TSource> ToList<TSource>(IEnumerable<TSource> source) => new List<TSource>(source);
 
+	// Tapping closes the podium only after a while.
 	public override void show()
 	{
+		activeTimer = 0f;
+		TapToCloseRect.gameObject.SetActive(false);
 	}
 	protected override void closing()
 	{
@@ -70,9 +85,15 @@ public class UiCanvas_MultiplayerPodiumScreen : GUIPanel
 	}
 	protected override void animatorEventFinished()
 	{
+		exit();
 	}
+	// The race's run ends from here: it is saved, and the menu comes back.
 	public override void closeButton_Clicked()
 	{
+		if (activeTimer < enableCloseTime)
+			return;
+		Close(true);
+		LevelController.instance.RunEnded(Analytics.GAME_RESULT.multiplayer_win);
 	}
 	void OnDisable()
 	{
@@ -82,5 +103,8 @@ public class UiCanvas_MultiplayerPodiumScreen : GUIPanel
 	}
 	private void Update()
 	{
+		activeTimer += Time.deltaTime;
+		if (activeTimer >= enableCloseTime)
+			TapToCloseRect.gameObject.SetActive(true);
 	}
 }

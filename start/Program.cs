@@ -132,6 +132,82 @@ public static class Scenes
 
     const int GroundLayer = 8;
 
+    // The race: its lobby and podium panels, and the opponents' body (a bot's or a ghost's).
+    static void RacePanels()
+    {
+        Host.RegisterResource("GUIPanels/UiCanvas_MultiplayerLobby", () =>
+        {
+            var root = new GameObject("UiCanvas_MultiplayerLobby");
+            root.AddComponent<RectTransform>();
+            root.AddComponent<GraphicRaycaster>();
+            var lobby = root.AddComponent<UiCanvas_MultiplayerLobby>();
+            lobby.panelType = GUIPANEL.UiCanvas_MultiplayerLobby;
+            lobby.BackgroundImage = Child<Image>(root, "LobbyBackground");
+            lobby.TargetText = (TextMeshProUGUI)Label(root, "LobbyTargetText", null);
+            lobby.RunnersLoadedText = (TextMeshProUGUI)Label(root, "LobbyRunnersLoadedText", null);
+            lobby.BottomTextsGO = Child<RectTransform>(root, "LobbyBottomTexts").gameObject;
+            lobby.RunnersText = (TextMeshProUGUI)Label(lobby.BottomTextsGO, "LobbyRunnersText", null);
+            lobby.CharacterFadeOutGO = Child<RectTransform>(root, "LobbyCharacters").gameObject;
+            return root;
+        });
+        Host.RegisterResource("GUIPanels/UiCanvas_MultiplayerPodiumScreen", () =>
+        {
+            var root = new GameObject("UiCanvas_MultiplayerPodiumScreen");
+            root.AddComponent<RectTransform>();
+            root.AddComponent<GraphicRaycaster>();
+            var podium = root.AddComponent<UiCanvas_MultiplayerPodiumScreen>();
+            podium.panelType = GUIPANEL.UiCanvas_MultiplayerPodiumScreen;
+            podium.StartingCamera = Child<CinemachineVirtualCamera>(root, "PodiumStartingCamera");
+            podium.EndCamera = Child<CinemachineVirtualCamera>(root, "PodiumEndCamera");
+            podium.PanelCamera = Child<Transform>(root, "PodiumPanelCamera");
+            podium.ModelCamera = Child<Transform>(root, "PodiumModelCamera");
+            podium.characterPositions = new Transform[3];
+            podium.PlacementTexts = new TextMeshPro[3];
+            for (int i = 0; i < 3; i++)
+            {
+                podium.characterPositions[i] = Child<Transform>(root, "PodiumPlace" + (i + 1));
+                podium.characterPositions[i].localPosition = new Vector3(i == 0 ? 0f : i == 1 ? -1.5f : 1.5f, 1f - i * 0.5f, 0f);
+                podium.PlacementTexts[i] = Child<TextMeshPro>(podium.characterPositions[i].gameObject, "PodiumPlacement" + (i + 1));
+            }
+            podium.ModelHolder = Child<Transform>(root, "PodiumPlayerModel");
+            podium.NotOnPodiumText = Child<TextMeshPro>(root, "PodiumNotOnPodium");
+            podium.TapToCloseRect = Child<RectTransform>(root, "PodiumTapToClose");
+            podium.closeButton = Child<InputListener>(root, "PodiumCloseButton");
+            return root;
+        });
+        Host.RegisterResource("Characters/Opponent", () =>
+        {
+            var opponent = new GameObject("Opponent");
+            opponent.AddComponent<GhostPlaybackVisual>();
+            Child<Animator>(opponent, "Model");
+            return opponent;
+        });
+    }
+
+    // The home panel's multiplayer control starts a race.
+    static void MultiplayerControl(GameObject home)
+    {
+        var multiplayer = Child<InputListener>(home, "Button_Menu_Multiplayer");
+        multiplayer.target = home;
+        multiplayer.componentName = "UiCanvas_Home";
+        multiplayer.methodName = "MultiplayerClicked";
+        multiplayer.SetArgs(null, Prirarix.Input.ID.Button_Menu_Multiplayer);
+    }
+
+    // The race's texts in the run scene: the player's place, the messages, and the panels the race waits on.
+    static void RaceElements()
+    {
+        var elements = new GameObject("RaceElements").AddComponent<Elements>();
+        elements.retryPanel = Child<RectTransform>(elements.gameObject, "RetryPanel").gameObject;
+        elements.retryPanel.SetActive(false);
+        elements.zText = Child<Text>(elements.gameObject, "RacePlaceText");
+        elements.xText = Child<Text>(elements.gameObject, "RaceXText");
+        elements.placementText = Child<Text>(elements.gameObject, "RacePlacementText");
+        elements.midText = Child<Text>(elements.gameObject, "RaceMidText");
+        elements.uiEngine.uieMenuMultiplayerWait = Child<UieMenuMultiplayerWait>(elements.gameObject, "MultiplayerWait");
+        elements.uiEngine.uieMenuMultiplayerWait.gameObject.SetActive(false);
+    }
+
     // Main's skill executers; the NoKill one is persistent, so a level's cleanup leaves its skills running.
     static void SkillExecuters(Main main)
     {
@@ -144,6 +220,7 @@ public static class Scenes
     {
         Host.NameLayer(GroundLayer, "Ground");
         Host.RegisterResource("Characters/Player", Player);
+        RacePanels();
         foreach (string site in new[] { "Highway_RobotFactory", "Nomville_Rooftops" })
         {
             string obstacles = "Structures/" + site + "/Obstacles/";
@@ -185,6 +262,7 @@ public static class Scenes
             mission.methodName = "ShowPanel";
             mission.SetArgs("UICanvas_Mission", Prirarix.Input.ID.Button_Menu_Mission);
             Label(mission.gameObject, "MissionLabel", "txt_mission");
+            MultiplayerControl(root);
             Label(root, "SettingsLabel", "txt_settings");
             return root;
         });
@@ -226,6 +304,7 @@ public static class Scenes
             new GameObject("Database").AddComponent<Prirarix.Database.Database>();
             new GameObject("PlayerData").AddComponent<PlayerData>();
             new GameObject("ResLoad").AddComponent<ResLoad>().GeneralConfigs = Resources.Load<GeneralConfigsAsset>("Configs/GeneralConfigs");
+            GameObject.Find("ResLoad").GetComponent<ResLoad>().multiplayer = Resources.Load<Multiplayer>("Multiplayer");
             new GameObject("Analytics").AddComponent<Analytics>();
             new GameObject("AdsController").AddComponent<AdsController>();
         });
@@ -254,6 +333,7 @@ public static class Scenes
             level.StartingPosition = Child<Transform>(level.gameObject, "StartingPosition");
             level.BlockPool = Child<Transform>(level.gameObject, "BlockPool");
             level.MainCamera = CameraRig().mainCamera.gameObject;
+            RaceElements();
         });
     }
 }

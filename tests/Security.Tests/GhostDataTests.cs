@@ -37,7 +37,7 @@ public class GhostDataTests
         byte[] raw = RecordRun(new MetaData(5, 2, 7, 3, Enums.Character.OmNom, 61000, 1200, 900, 99));
         var ghost = new ReadGhostData.GhostData { multiplayerVersion = 5, arenaId = 7, qualifierId = 2, spot = 3, distance = 1200, score = 900, runId = 42, rawData = new HugeByteArray { data = raw } };
         DatabaseTests.Run(new CreateGhostData { ghostData = ghost });
-        var count = DatabaseTests.Run(new CountGhostData { locationId = 7, raceId = 2 });
+        var count = DatabaseTests.Run(new CountGhostData { raceId = 7, locationId = 2 });
         Assert.Equal(new[] { new CountGhostData.SpotCount(3, 1) }, count.spots);
         var list = DatabaseTests.Run(new ListGhostData { arenaId = 7, spot = 3, qualifierId = 2, minDistance = 1000, maxDistance = 1500, maxCount = 10 });
         long rowid = Assert.Single(list.results).rowid;
@@ -45,6 +45,6 @@ public class GhostDataTests
         Assert.Equal((42L, 1200, 900), (read.ghostData.runId, read.ghostData.distance, read.ghostData.score));
         Assert.Equal(raw, read.ghostData.rawData.data);
         DatabaseTests.Run(DeleteGhostData.DeleteOne(rowid));
-        Assert.Empty(DatabaseTests.Run(new CountGhostData { locationId = 7, raceId = 2 }).spots);
+        Assert.Empty(DatabaseTests.Run(new CountGhostData { raceId = 7, locationId = 2 }).spots);
     }
 }

@@ -85,8 +85,8 @@ namespace Prirarix.Database
 		protected override void _writeValues()
 		{
 			spots = new List<SpotCount>();
-			cmd.BindParameterValue(0, locationId);
-			cmd.BindParameterValue(1, raceId);
+			cmd.BindParameterValue(0, raceId);
+			cmd.BindParameterValue(1, locationId);
 		}
 	}
 }

@@ -45,6 +45,9 @@ namespace Prirarix.GhostData
 			if(!metaData.Deserialize(byteData, ghostDataVersion))
 				return;
 			index = metaData.spot;
+			// The record's own position events can't be read back (their layout differs), so the run's positions are
+			// its start and its end, the distance and time of its metadata.
+			positions = new[] { new GhostPositionEntry(), new GhostPositionEntry { pos = Vector3.forward * metaData.runLength, timestampMicros = metaData.runDurationMillis * 1000 } };
 			byteData.CurrentPos = sizeof(int) + metaDataLength;
 			DeserializeEvents(isLocalPlaybackTest);
 			valid = 1;

@@ -1,0 +1,85 @@
+using Prirarix.Base;
+using Prirarix.Database;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+// The ghost race from the home panel's multiplayer control, on a fresh store: the lobby, the race, the podium,
+// and the player's run stored and raced as a ghost next time.
+public class GhostRaceTests
+{
+    static GUIPANEL Panel => GUIManager.instance.currentPanel;
+    static string Text(string name) => GameObject.Find(name).GetComponent<TMP_Text>()?.text ?? GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
+
+    // Races from the home panel to the podium and closes it after its wait, back home.
+    static void Race()
+    {
+        Host.Command("tap Button_Menu_Multiplayer");
+        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerLobby);
+        DatabaseTests.StepUntil(() => LevelController.instance.RunStarted);
+        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerPodiumScreen);
+    }
+
+    static void ClosePodium()
+    {
+        Host.Step(300);
+        Host.Command("tap PodiumCloseButton");
+        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_Home);
+    }
+
+    static void FreshStart(string name)
+    {
+        DatabaseTests.Start(name);
+        DatabaseTests.WaitForStore();
+        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_Home);
+    }
+
+    [Fact]
+    public void ARaceOnAnEmptyStoreRunsAgainstBotsToThePodium()
+    {
+        FreshStart("race-bots");
+        Host.Command("tap Button_Menu_Multiplayer");
+        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerLobby);
+        Assert.Equal("3", Text("LobbyTargetText")); // the qualifier's target place
+        DatabaseTests.StepUntil(() => LevelController.instance.RunStarted);
+        Assert.Equal(OpponentChoose.Bots, Prirarix.Task.opponentChoose); // no stored run to race
+        Assert.Null(GameObject.Find("Ghost1"));
+        Host.Step(60);
+        foreach (string bot in new[] { "Bot1", "Bot2", "Bot3" })
+            Assert.True(GameObject.Find(bot).transform.position.z > 3f, bot + " runs");
+        Assert.EndsWith("/4", Text("RacePlaceText"));
+        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerPodiumScreen);
+        var placements = LevelController.instance.multiplayerController.placements;
+        Assert.Equal(4, placements.Count);
+        int place = placements.IndexOf(PlayerData.Instance.bodyController) + 1;
+        Assert.Equal(place + "/4", Text("RacePlaceText"));
+        Assert.Equal("1. " + placements[0].name.Replace("(Clone)", ""), Text("PodiumPlacement1"));
+        ClosePodium();
+        Assert.Equal(Enums.PLAYMODE.None, RuntimeStatistics.instance.PlayMode); // the next run is a free one
+    }
+
+    [Fact]
+    public void AFinishedRaceIsStoredAndTheNextRaceRunsItAsAGhost()
+    {
+        FreshStart("race-ghost");
+        Race();
+        float raceTime = PlayerData.Instance.bodyController.runEndedTime;
+        ClosePodium();
+        var stored = DatabaseTests.Run(new ListGhostData { arenaId = 0, spot = 0, qualifierId = 0, minDistance = 0, maxDistance = 1000, maxCount = 10 });
+        Assert.Equal(40, Assert.Single(stored.results).distance);
+        var count = DatabaseTests.Run(new CountGhostData { raceId = 0, locationId = 0 });
+        Assert.Equal(new[] { new CountGhostData.SpotCount(0, 1) }, count.spots);
+
+        Race();
+        Assert.Equal(OpponentChoose.Ghosts, Prirarix.Task.opponentChoose);
+        var ghost = GameObject.Find("Ghost1").GetComponent<GhostPlaybackController>();
+        Assert.Equal(-2.5f, ghost.transform.position.x); // spot 0, the left lane
+        Assert.Equal(40, ghost.MyDataReader.metaData.runLength);
+        Assert.True(ghost.runEnded);
+        Assert.Equal(raceTime, ghost.runEndedTime, 1); // it finished in the recorded time
+        Assert.Equal(2, LevelController.instance.multiplayerController.placements.Count);
+        ClosePodium();
+        // This run came from spot 1, the first no ghost took.
+        Assert.Single(DatabaseTests.Run(new ListGhostData { arenaId = 0, spot = 1, qualifierId = 0, minDistance = 0, maxDistance = 1000, maxCount = 10 }).results);
+    }
+}
