@@ -577,7 +577,6 @@ public class LevelController : MonoBehaviour
 	private void StartAutopilotBots()
 	{
 		int count = ResLoad.instance.GeneralConfigs.multiplayerSettings.maxVisibleCharacters;
-		Task.bots_multiplayer_max = count + 1;
 		multiplayerController.SpawnAutopilotBots(out AutopilotController[] bots, count, 0f, 0f, true, true, false, 0, true);
 		for (int i = 0; i < bots.Length; i++)
 		{
@@ -619,7 +618,6 @@ public class LevelController : MonoBehaviour
 		GeneralConfigsAsset.MultiplayerSettings settings = ResLoad.instance.GeneralConfigs.multiplayerSettings;
 		multiplayerController = new MultiplayerController { qualifierId = loadData.locationId, arenaId = loadData.raceId };
 		Task.instance.characterNoObjectPrefabs = new[] { Resources.Load<GameObject>("Characters/Opponent") };
-		Task.instance.materialOutline = Resources.Load<Material>("Materials/Outline");
 		int lobbyId = GUIManager.instance.ShowPanel(Prirarix.Base.GUIPANEL.UiCanvas_MultiplayerLobby, UiCanvas_MultiplayerLobby.GetArgs(settings.qualifierOpponentCount));
 		var lobby = (UiCanvas_MultiplayerLobby)GUIManager.instance.openPanels.Find(panel => panel.id == lobbyId);
 		lobby.UpdateLoadingStatus(UiCanvas_MultiplayerLobby.LoadingStatus.BlocksLoaded);

@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using Prirarix.Base;
 using Prirarix.Database;
 using TMPro;
@@ -9,29 +11,40 @@ using Xunit;
 public class GhostRaceTests
 {
     static GUIPANEL Panel => GUIManager.instance.currentPanel;
+
+    // Frames run (a race's take a few hundred), each giving the store's worker a moment for its jobs.
+    static void StepUntil(Func<bool> condition)
+    {
+        for (int i = 0; i < 3000 && !condition(); i++)
+        {
+            Thread.Sleep(1);
+            Host.Step(1);
+        }
+        Assert.True(condition(), "frames ran out");
+    }
     static string Text(string name) => GameObject.Find(name).GetComponent<TMP_Text>()?.text ?? GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
 
     // Races from the home panel to the podium and closes it after its wait, back home.
     static void Race()
     {
         Host.Command("tap Button_Menu_Multiplayer");
-        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerLobby);
-        DatabaseTests.StepUntil(() => LevelController.instance.RunStarted);
-        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerPodiumScreen);
+        StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerLobby);
+        StepUntil(() => LevelController.instance.RunStarted);
+        StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerPodiumScreen);
     }
 
     static void ClosePodium()
     {
         Host.Step(300);
         Host.Command("tap PodiumCloseButton");
-        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_Home);
+        StepUntil(() => Panel == GUIPANEL.UiCanvas_Home);
     }
 
     static void FreshStart(string name)
     {
         DatabaseTests.Start(name);
         DatabaseTests.WaitForStore();
-        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_Home);
+        StepUntil(() => Panel == GUIPANEL.UiCanvas_Home);
     }
 
     [Fact]
@@ -39,16 +52,16 @@ public class GhostRaceTests
     {
         FreshStart("race-bots");
         Host.Command("tap Button_Menu_Multiplayer");
-        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerLobby);
+        StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerLobby);
         Assert.Equal("3", Text("LobbyTargetText")); // the qualifier's target place
-        DatabaseTests.StepUntil(() => LevelController.instance.RunStarted);
+        StepUntil(() => LevelController.instance.RunStarted);
         Assert.Equal(OpponentChoose.Bots, Prirarix.Task.opponentChoose); // no stored run to race
         Assert.Null(GameObject.Find("Ghost1"));
         Host.Step(60);
         foreach (string bot in new[] { "Bot1", "Bot2", "Bot3" })
             Assert.True(GameObject.Find(bot).transform.position.z > 3f, bot + " runs");
         Assert.EndsWith("/4", Text("RacePlaceText"));
-        DatabaseTests.StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerPodiumScreen);
+        StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerPodiumScreen);
         var placements = LevelController.instance.multiplayerController.placements;
         Assert.Equal(4, placements.Count);
         int place = placements.IndexOf(PlayerData.Instance.bodyController) + 1;
@@ -56,6 +69,8 @@ public class GhostRaceTests
         Assert.Equal("1. " + placements[0].name.Replace("(Clone)", ""), Text("PodiumPlacement1"));
         ClosePodium();
         Assert.Equal(Enums.PLAYMODE.None, RuntimeStatistics.instance.PlayMode); // the next run is a free one
+        var seedVersion = DatabaseTests.Run(new DatabaseBase.JobReadString { read = true, statement = "SELECT value FROM keyValDevice WHERE key = '" + (int)Database.KeyValueDevice.GhostDataSeedVersion + "';" });
+        Assert.Equal(ResLoad.instance.multiplayer.seedGhostDataVersion.ToString(), seedVersion.value); // the seeds went in once
     }
 
     [Fact]
