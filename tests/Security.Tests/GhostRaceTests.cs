@@ -10,7 +10,7 @@ using Xunit;
 // and the player's run stored and raced as a ghost next time.
 public class GhostRaceTests
 {
-    static GUIPANEL Panel => GUIManager.instance.currentPanel;
+    static GUIPANEL Panel => GUIManager.instance == null ? GUIPANEL.None : GUIManager.instance.currentPanel; // none before the menu scene, or once it went
 
     // Frames run (a race's take a few hundred), each giving the store's worker a moment for its jobs.
     static void StepUntil(Func<bool> condition)
@@ -64,6 +64,9 @@ public class GhostRaceTests
         StepUntil(() => Panel == GUIPANEL.UiCanvas_MultiplayerPodiumScreen);
         var placements = LevelController.instance.multiplayerController.placements;
         Assert.Equal(4, placements.Count);
+        Assert.True(placements[0].runEnded); // finished ones first, in the order they crossed the line
+        for (int i = 1; i < placements.Count && placements[i].runEnded; i++)
+            Assert.True(placements[i - 1].runEndedTime <= placements[i].runEndedTime);
         int place = placements.IndexOf(PlayerData.Instance.bodyController) + 1;
         Assert.Equal(place + "/4", Text("RacePlaceText"));
         Assert.Equal("1. " + placements[0].name.Replace("(Clone)", ""), Text("PodiumPlacement1"));
