@@ -7,13 +7,13 @@ using Xunit;
 // A free run from the home panel's control, through the start's scenes and the site's block data.
 public class FreeRunTests
 {
-    static MainCharacterController Player => LevelController.instance.MainCharacterController;
-    static Transform Runner => Player.transform;
-    static MOVEMENTSTATE State => Player.BasicRunner.MovementState;
+    internal static MainCharacterController Player => LevelController.instance.MainCharacterController;
+    internal static Transform Runner => Player.transform;
+    internal static MOVEMENTSTATE State => Player.BasicRunner.MovementState;
 
     static AudioSource Sound(string path) => GameObject.Find("AudioSystem/" + path).GetComponent<AudioSource>();
 
-    static void StartRun()
+    internal static void StartRun()
     {
         BootTests.Boot(120);
         Host.Command("tap FreeRunButton");
@@ -21,7 +21,7 @@ public class FreeRunTests
     }
 
     // Frames run until the runner reaches z (or dies).
-    static void RunTo(float z)
+    internal static void RunTo(float z)
     {
         for (int i = 0; i < 2000 && Runner.position.z < z && State != MOVEMENTSTATE.Dead; i++) Host.Step(1);
         Assert.True(Runner.position.z >= z, "the runner stopped at " + Runner.position);

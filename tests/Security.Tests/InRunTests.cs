@@ -9,23 +9,11 @@ using Xunit;
 // props and their triggers; through the start's scenes and the site's block data.
 public class InRunTests
 {
-    static MainCharacterController Player => LevelController.instance.MainCharacterController;
-    static Transform Runner => Player.transform;
-    static MOVEMENTSTATE State => Player.BasicRunner.MovementState;
-
-    static void StartRun()
-    {
-        BootTests.Boot(120);
-        Host.Command("tap FreeRunButton");
-        Host.Step(60);
-    }
-
-    // Frames run until the runner reaches z (or dies).
-    static void RunTo(float z)
-    {
-        for (int i = 0; i < 2000 && Runner.position.z < z && State != MOVEMENTSTATE.Dead; i++) Host.Step(1);
-        Assert.True(Runner.position.z >= z, "the runner stopped at " + Runner.position);
-    }
+    static MainCharacterController Player => FreeRunTests.Player;
+    static Transform Runner => FreeRunTests.Runner;
+    static MOVEMENTSTATE State => FreeRunTests.State;
+    static void StartRun() => FreeRunTests.StartRun();
+    static void RunTo(float z) => FreeRunTests.RunTo(z);
 
     static void Command(string command)
     {
