@@ -842,7 +842,7 @@ public static class Scenes
         Host.NameLayer(GroundLayer, "Ground");
         Host.RegisterResource("Characters/Player", Player);
         RacePanels();
-        foreach (string site in new[] { "Highway_RobotFactory", "Nomville_Rooftops" })
+        for (Enums.Site site = Enums.Site.None + 1; site < Enums.Site.COUNT; site++)
         {
             string obstacles = "Structures/" + site + "/Obstacles/";
             Host.RegisterResource(obstacles + "Barrier_Low", () => LaneObjectPrefab("Barrier_Low", Enums.LaneObjectType.Obstacle_H1, new Vector3(0f, 0.5f, 0f), new Vector3(2f, 1f, 0.5f)).gameObject);

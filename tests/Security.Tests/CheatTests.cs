@@ -56,4 +56,21 @@ public class CheatTests
         for (int i = 1; i < LevelController.instance.ActiveBlocks.Count; i++)
             Assert.Equal(Enums.BlockDifficulty.Easy, LevelController.instance.ActiveBlocks[i].Template.BlockDifficulty);
     }
+
+    [Fact]
+    public void EachSiteThePickerOffersStartsARunOfItsOwnBlocks()
+    {
+        for (Enums.Site site = Enums.Site.COUNT - 1; site > Enums.Site.None; site--)
+        {
+            BootTests.Boot(120);
+            for (Enums.Site picked = Enums.Site.COUNT; picked > site; picked--)
+                Send("key I");
+            Send("tap FreeRunButton");
+            Host.Step(60);
+            Assert.Equal(site, LevelController.instance.CurrentSite);
+            Assert.True(LevelController.instance.ActiveBlocks.Count > 1);
+            Assert.All(LevelController.instance.ActiveBlocks, block => Assert.Equal(site, block.Template.Site));
+            Assert.True(LevelController.instance.MainCharacterController.transform.position.z > 1f);
+        }
+    }
 }
