@@ -70,7 +70,7 @@ public class AdsController : MonoBehaviour
             case AdPlacement.AD_INVITE_NEED_HELP:
             case AdPlacement.free_shop_item:
                 // Runs before the ad shows, so the count is not yet raised. Of these three
-                // placements, only AD_SHOP_BUY can send an event.
+                // placements, only free_shop_item can send an event.
                 SendAdjustAnalytics();
                 ShowInterstitialAd(adSkipCallback, null, adFailedCallback);
                 break;
@@ -78,9 +78,9 @@ public class AdsController : MonoBehaviour
             case AdPlacement.AD_REVIVE_AMMO:
             case AdPlacement.continue_run:
             case AdPlacement.AD_GET_GOLD_GEM:
-            default:
                 // The caller's callback is passed as the skip handler; counting and analytics run
-                // in ShowRewardedAd's reward handler. Every other placement is a rewarded ad.
+                // in ShowRewardedAd's reward handler. Placements not listed show nothing and call
+                // no callback.
                 ShowRewardedAd(adSkipCallback, null, null, adFailedCallback);
                 break;
         }

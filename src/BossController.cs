@@ -32,7 +32,7 @@ public class BossController : MonoBehaviour
         this.bossInfo = GameConfigs.BossInfos[0];
         this.BossInfo = this.bossInfo;
         this.originHeight = 0f;
-        // The boss faces the runner, which carries the MainCharacterController (the main camera does not here).
+        // The boss faces the runner, which carries the MainCharacterController.
         this.Target = LevelController.instance.MainCharacterController.transform;
         this.MC = this.Target.GetComponent<MainCharacterController>();
         this.animator = base.GetComponent<Animator>();

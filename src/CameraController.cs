@@ -373,9 +373,9 @@ public class CameraController : MonoBehaviour
                 break;
         }
         float sharpness = 8;  // more if harder
-        // Power is divided, not multiplied. The hard flag is tested first, so the 1.4 divisor
-        // applies only when isHardLevelMission is false. Example: PLAYER_HIT power 5 on a very
-        // hard mission gives 5 / 1.4 ≈ 3.57. It is then multiplied by shakeMultiplier.
+        // Power is divided, not multiplied, by the current block's difficulty: 1.05 on a Hard
+        // block, 1.4 on a VeryHard one. Example: PLAYER_HIT power 5 on a VeryHard block gives
+        // 5 / 1.4 ≈ 3.57. It is then multiplied by shakeMultiplier.
         if(LevelController.instance != null && LevelController.instance.currentBlock != null)
             power = power / (LevelController.instance.currentBlock.MyBlockTemplate.BlockDifficulty == Enums.BlockDifficulty.Hard ? 1.05f : LevelController.instance.currentBlock.MyBlockTemplate.BlockDifficulty == Enums.BlockDifficulty.VeryHard ? 1.4f : 1f);
 

@@ -15,7 +15,7 @@ public class CustomContextMenuAttribute : PropertyAttribute
 		this.customMethod = customMethod;
 	}
 
-	// Editor window size and mode: an editor-only drawer reads them, none here.
+	// Editor window size and mode are taken but not kept: only the menu item is stored.
 	public CustomContextMenuAttribute(string menuItem, int width, int height, int mode)
 	{
 		this.menuItem = menuItem;

@@ -55,7 +55,7 @@ public class DeadState : BasicRunnerState
 
     public override void PlaybackOnStateEnter()
     {
-        // Marked as shown so the replay never reaches the ad logic.
+        // Marked as shown so the replay never opens the continue offer (save me).
         popupShowed = true;
         RunnerAnimator.CrossFadeInFixedTime(MovementController.DeathId, 0.1f);
     }

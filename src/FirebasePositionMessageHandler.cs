@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-// Race positions of the multiplayer runners as their position messages reported them (no network here: only what was set).
+// Race positions of the multiplayer runners by user ID, as set in positions; a runner with none set is at (0, 0).
 public static class FirebasePositionMessageHandler
 {
 	public static readonly Dictionary<string, (int, float)> positions = new Dictionary<string, (int, float)>();

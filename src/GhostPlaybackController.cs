@@ -239,7 +239,7 @@ public class GhostPlaybackController : CharacterController
     {
         // only go up to the start of the last segment to calculate the finish line distance against
         GhostPositionEntry lastPos = MyDataReader.positions[MyDataReader.positions.Length - 15];
-        // The projection onto GameLogicController.Z keeps only the distance along the track.
+        // The projection onto Vector3.forward keeps only the distance along the track.
         finalPosZ = Vector3.Dot(lastPos.pos, Vector3.forward);
     }
 

@@ -18,7 +18,7 @@ public class LocalResourceManager
 		Debug.Log("Translations loaded: " + language.Code + " (" + translations.Length + " terms)");
 	}
 
-	// No localised art or fonts here: nothing to load for the language.
+	// These load nothing for the language: its texts come from LoadTranslations.
 	public void LoadInitialResources(string languageCode)
 	{
 	}

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Outgoing game messages of the run. This build has no game server connection, so messages are kept
-/// in order for whoever drains them.
+/// Outgoing game messages of the run, kept in order for whoever drains them.
 /// </summary>
 public partial class NetworkLogic
 {

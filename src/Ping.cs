@@ -1,8 +1,7 @@
 using System;
 
 /// <summary>
-/// Local latency to the game server. This build has no server to ask, so the latency comes back as 0 at
-/// once.
+/// Local latency to the game server: GetLocalLatency gives 0 at once.
 /// </summary>
 public partial class Ping
 {

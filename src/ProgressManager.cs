@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-// Which progress tracks the player has the premium pass of (purchases answer unpaid here, so none unless set).
+// Which progress tracks the player has the premium pass of: those in premium, none until one is added.
 public class ProgressManager
 {
 	public static ProgressManager I { get; } = new ProgressManager();

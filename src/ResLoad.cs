@@ -286,7 +286,7 @@ void Update ()
                             if(!String.IsNullOrEmpty(audioBase.audioClipReplacements[i].replacements[randomIdx])) {
                                 string s = "Audio/" + audioBase.audioClipReplacements[i].replacements[randomIdx];
                                 ResourceRequest rr = Resources.LoadAsync(s, typeof(AudioClip));
-                                while(rr.asset == null || !rr.isDone) {
+                                while(!rr.isDone || rr.asset == null) {
                                     ;
                                     ;
                                     ;
@@ -300,7 +300,7 @@ void Update ()
             //we need to dynamic load and add it to the pool here
             //we're gonna do a resources load call for it now
             ResourceRequest rr2 = Resources.LoadAsync("Audio/" + clip, typeof(AudioClip));
-            while(rr2.asset == null || !rr2.isDone) {
+            while(!rr2.isDone || rr2.asset == null) {
                 ;
                 ;
                 ;
@@ -323,7 +323,7 @@ void Update ()
         //we need to dynamic load and add it to the pool here
         //we're gonna do a resources load call for it now
         ResourceRequest rr2 = Resources.LoadAsync("Audio/" + (Prirarix.Base.AudioEffectClips)clip, typeof(AudioClip));
-        while(rr2.asset == null || !rr2.isDone) {
+        while(!rr2.isDone || rr2.asset == null) {
             ;
             ;
             ;

@@ -260,7 +260,7 @@ public partial class SmartFollower : MonoBehaviour
     {
         Target = target;
         targetTransform = CameraController.instance.RunningCameraDolly.transform;
-        // Targets carrying Global get testSetting, any other the dock setting; both are forced.
+        // Targets carrying MainCharacterController get testSetting, any other the Default setting; both are forced.
         bool isKid = target.GetComponent<MainCharacterController>() != null;
         if (isKid)
         {

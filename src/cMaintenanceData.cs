@@ -2,7 +2,7 @@ public class cMaintenanceData
 {
 	public static readonly cMaintenanceData instance = new cMaintenanceData();
 
-	// No maintenance data comes from a server here: nothing to set up.
+	// Holds no maintenance data: nothing to set up.
 	public void Awake()
 	{
 	}

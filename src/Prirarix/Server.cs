@@ -3,8 +3,7 @@ using System.Collections;
 namespace Prirarix
 {
     /// <summary>
-    /// The game server's ghost data service. This build has no server, so a request ends at once without
-    /// adding ghost data.
+    /// The game server's ghost data service: a request ends at once without adding ghost data.
     /// </summary>
     public partial class Server
     {

@@ -64,7 +64,7 @@ public class AdsShopConsentTests
     {
         BootTests.Boot(120);
         int watched = GameController.WatchAds;
-        foreach (var (placement, type) in new[] { (AdPlacement.Game_Over, AdType.video), (AdPlacement.free_shop_item, AdType.interstitial) })
+        foreach (var (placement, type) in new[] { (AdPlacement.continue_run, AdType.video), (AdPlacement.free_shop_item, AdType.interstitial) })
         {
             Main.instance.WatchAd(placement, type, "");
             Host.Step(2);
@@ -72,6 +72,10 @@ public class AdsShopConsentTests
             Assert.False(Main.instance._isAdAvailable);
         }
         Assert.Equal(watched, GameController.WatchAds);
+        // A placement that the ads do not list shows nothing and calls nothing back.
+        Main.instance.WatchAd(AdPlacement.Game_Over, AdType.video, "");
+        Host.Step(2);
+        Assert.Equal(AdPlacement.Game_Over, Main.instance.currentAdToWatch.adPlacement);
 
         MediationService.TestFill = true;
         try

@@ -19,7 +19,7 @@ namespace Prirarix.Database
     {
         /// <summary>
         /// OngoingVersion reports this value. It equals the version set by the last update step
-        /// (3).
+        /// (4).
         /// </summary>
         public const int DatabaseVersion = 4;
         public static Database instance;

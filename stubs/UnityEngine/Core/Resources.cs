@@ -71,11 +71,11 @@ namespace UnityEngine
             return o;
         }
 
+        // Resources loads at once: the request is done, with its asset, when it is returned.
         public static ResourceRequest LoadAsync(string path, Type type)
         {
-            var rq = new ResourceRequest { m_Frames = 1 };
-            rq.m_Finish = () => rq.m_Asset = Load(path, type);
-            Host.AddOp(rq);
+            var rq = new ResourceRequest { m_Asset = Load(path, type) };
+            rq.Complete();
             return rq;
         }
         public static T[] LoadAll<T>(string path) where T : Object => LoadAll(path, typeof(T)).Cast<T>().ToArray();
