@@ -321,6 +321,8 @@ public class LevelController : MonoBehaviour
 	private void Start()
 	{
 		AudioSystem.instance.playBackgroundMusic(Prirarix.Base.BackgroundMusic.In_Game_Theme_1);
+		// A run loads all its blocks, unless a mission's objective caps them.
+		SetCurrentMaxBlockDifficulty(Enums.BlockDifficulty.VeryHard);
 		// The chosen mission is handed on: its objectives, one per star, to the tracker, and to the HUD's counter.
 		CurrentMission = PlayerData.Instance.GetMissionToPlay();
 		if (CurrentMission != null)
@@ -639,7 +641,6 @@ public class LevelController : MonoBehaviour
 	{
 		SetInitializeState((int)Enums.LevelInitializeState.Started);
 		CurrentSiteTemplate = template;
-		SetCurrentMaxBlockDifficulty(Enums.BlockDifficulty.VeryHard);
 		template.CategorizeBlocks();
 		template.LoadBlocksToBeUsed((byte)RANDOMGENS.Default);
 		for (int i = 0; template.GetSiteStartingBlock(i) != null; i++)

@@ -58,6 +58,8 @@ public class MissionTracker : MonoBehaviour
                     CurrentObjective = Star3_Objective;
                     break;
             }
+            // The current objective's difficulty caps the blocks that the run loads from now on.
+            LevelController.instance.SetCurrentMaxBlockDifficulty(CurrentObjective.CurrentDifficulty());
             
             UI.MissionTitle.SetText(DataCenter.Instance.GetStageMissionData(DataCenter.Instance.stageMissionSelected).Title);
             UI.MissionTitle.text += "\n";
@@ -86,6 +88,7 @@ public class MissionTracker : MonoBehaviour
                 CurrentObjective.progress += count;
             else
                 CurrentObjective.progress = CurrentObjective.Target;
+            LevelController.instance.SetCurrentMaxBlockDifficulty(CurrentObjective.CurrentDifficulty());
         }
         
         if (CurrentStar < 3)

@@ -61,7 +61,7 @@ public class MissionRunTests
         RunTo(60f);
         Assert.Equal("60 / 100", Text("MissionProgressText"));
         Play((70.1f, "left"), (75f, "left"), (107.1f, "right"), (130.1f, "right"), (163.1f, "left"), (195.1f, "left"));
-        // Dead at 224 m, past the first objective (100 m) and short of the second (200 m more): one star.
+        // Dead past the first objective (100 m) and short of the second (200 m more): one star.
         Assert.Equal(GUIPANEL.UiCanvas_GameOver, GUIManager.instance.currentPanel);
         Assert.NotNull(GameObject.Find("MissionComplete"));
         Assert.Null(GameObject.Find("MissionFail"));
@@ -76,6 +76,23 @@ public class MissionRunTests
         Assert.Equal((1, coins + earned), (Saved("M01").CurrentStar, PlayerData.Save.Coin));
         Assert.Equal(1f, GameObject.Find("M01/StarsGroup/Star1").GetComponent<Image>().color.a);
         Assert.Null(GameObject.Find("M02/LockIcon"));
+    }
+
+    // M01's first objective caps the blocks at VeryEasy until 33 m, Easy until 66 m, then Normal; blocks loaded under
+    // the Easy cap are LowBarrier only.
+    [Fact]
+    public void AMissionsObjectiveCapsTheBlocksItsRunLoadsByItsCheckpoints()
+    {
+        Open("M01", "mission-difficulty");
+        Assert.Equal(BlockDifficulty.VeryEasy, LevelController.instance.CurrentMaxBlockDifficulty);
+        RunTo(34f);
+        Assert.Equal(BlockDifficulty.Easy, LevelController.instance.CurrentMaxBlockDifficulty);
+        RunTo(41f);
+        Send("swipe up", 5);
+        RunTo(61f); // the blocks loaded once the first three are placed
+        Assert.Equal("LowBarrier", LevelController.instance.ActiveBlocks.Last().Template.BlockName);
+        RunTo(67f);
+        Assert.Equal(BlockDifficulty.Normal, LevelController.instance.CurrentMaxBlockDifficulty);
     }
 
     [Fact]
