@@ -759,12 +759,12 @@ namespace Prirarix.Database
         {
             while (runThread)
             {
+                threadResetEvent.Reset();
 
                 // Sleeps until executeAsync calls Set, instead of polling.
                 if (jobsWaiting.Count == 0 && jobsWaiting_transaction.Count == 0)
                 {
 
-                    threadResetEvent.Reset();
                     threadResetEvent.WaitOne();
                     continue;
                 }
