@@ -126,8 +126,7 @@ public class ActionFade : ActionBase
 		if (target != null) {
 			// Create temporary list of materials.
 			Renderer[] renderers = target.GetComponentsInChildren<Renderer> ();
-			// A fixed buffer of 20. All child renderers together must have no more than 20
-			// materials, or the store below throws IndexOutOfRangeException.
+			// A buffer of 20 to start with. It doubles in size whenever it fills up.
 			Material[] materials = new Material[20];
 			int numMaterials = 0;
 
@@ -137,6 +136,8 @@ public class ActionFade : ActionBase
 				// Renderer.materials returns per-renderer material instances, so the fade changes
 				// only this object, not other objects sharing the asset.
 				foreach (Material m in renderer.materials) {
+					if (numMaterials == materials.Length)
+						System.Array.Resize (ref materials, materials.Length * 2);
 					materials [numMaterials] = m;
 					numMaterials++;
 				}
