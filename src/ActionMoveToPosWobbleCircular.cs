@@ -71,10 +71,13 @@ public class ActionMoveToPosWobbleCircular : ActionBase
 		// Constrain angle in -2PI and 2PI.
 		angle %= Mathf.PI * 2;
 
-		// Done is set only when the final position, including the vertical cosine term, equals
-		// endPos exactly.
-		if (UnityEngine.Vector3.Distance (target.transform.position, endPos) == 0)
+		// Done is set once the path point without wobble reaches endPos; target is then placed
+		// at endPos.
+		if (UnityEngine.Vector3.Distance (posNoWobble, endPos) == 0)
+		{
+			target.transform.position = endPos;
 			done = true;
+		}
 	}
 
 	public override void defaultDone ()
