@@ -27,7 +27,7 @@ namespace Bezier
             {
                 if (distance > length)
                 {
-                    return endPoint + direction * distance;
+                    return endPoint + direction * (distance - length);
                 }
 
                 var ratio = distance / length;
@@ -323,7 +323,7 @@ namespace Bezier
         {
             dirty = true;
             _length = 0;
-            for (int i = 0; i < points.Length - 1; i++)
+            for (int i = 0; points != null && i < points.Length - 1; i++)
             {
                 _length += ApproximateLength(points[i], points[i + 1]);
             }
