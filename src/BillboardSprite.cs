@@ -83,6 +83,7 @@ public class BillboardSprite : MonoBehaviour
 
 	public void OnEnable()
     {
+		MyTransform = gameObject.GetComponent<Transform>();
 		Rotate(0);
 	}
 
