@@ -116,6 +116,8 @@ public class CameraController : MonoBehaviour
     /// </summary>
     void LateUpdate()
     {
+        if (ActiveCamera == null)
+            return;
         if (ActiveCamera.name == "CharacterCam" || ActiveCamera.name == "FPCamRunning"
                                                 || ActiveCamera.name == "FPCamSliding")
         {
@@ -288,7 +290,9 @@ public class CameraController : MonoBehaviour
         if (targetCamera.VirtualCameraGameObject.activeInHierarchy == false)
         {
             targetCamera.VirtualCameraGameObject.SetActive(true);
-            targetCamera.VirtualCameraGameObject.GetComponentInChildren<SmartFollower>().enabled = true;
+            SmartFollower follower = targetCamera.VirtualCameraGameObject.GetComponentInChildren<SmartFollower>(true);
+            if (follower != null)
+                follower.enabled = true;
         }
     }
 
