@@ -270,7 +270,7 @@ public class CharacterRendererAsset : ScriptableObject
 
 			if (slotIndexIndex < maxCount)
 			{
-				var equippedIndex = SaveDataController.ReadInt((int)slotIndexes[slotIndexIndex]);
+				var equippedIndex = (int)slotIndexes[slotIndexIndex];
 				slotChoiceIndexes[slotIndexIndex] = equippedIndex;
 
 				// -1 means shared with default character skin color
