@@ -195,7 +195,7 @@ public class CurrenciesAsset : ScriptableObject
             // Entries that are never written stay as a default Value.
             Structs.Value[] rewards = new Structs.Value[chest.ChestPredefinedRewards.Length
                                                       + chest.ChestGuaranteedRewards.Length
-                                                      + (chest.ChestRandomRewards.RandomMaxCount)];
+                                                      + Math.Max(chest.ChestRandomRewards.RandomMaxCount, SumRandomPropability(chest.ChestRandomRewards))];
             int rewardsCount = 0;
 
 
@@ -222,6 +222,7 @@ public class CurrenciesAsset : ScriptableObject
                 RandomizedTierResources randomizedTierResources = new RandomizedTierResources();
                 randomizedTierResources.Tier = chest.ChestRandomRewards.RandomRewards[i].CurrencyTier;
                 randomizedTierResources.TierResourceCounts = new int[chest.ChestRandomRewards.RandomRewards[i].Propability];
+                Array.Fill(randomizedTierResources.TierResourceCounts, -1);
                 randomizedTierRewards[i] = randomizedTierResources;
             }
 
@@ -329,6 +330,7 @@ public class CurrenciesAsset : ScriptableObject
                 RandomizedTierResources randomizedTierResources = new RandomizedTierResources();
                 randomizedTierResources.Tier = chest.ChestRandomRewards.RandomRewards[i].CurrencyTier;
                 randomizedTierResources.TierResourceCounts = new int[chest.ChestRandomRewards.RandomRewards[i].Propability];
+                Array.Fill(randomizedTierResources.TierResourceCounts, -1);
                 randomizedTierRewards[i] = randomizedTierResources;
             }
 
@@ -453,6 +455,8 @@ public class CurrenciesAsset : ScriptableObject
                 {
                     if(ResourcesManager.Instance.IsMaxResourceReached(currencyTier.Currencies[iCount].CurrencyType))
                     {
+                        if (iCount + 1 >= currencyTier.Currencies.Length)
+                            return new Structs.Value();
                         return new Structs.Value(currencyTier.Currencies[iCount+1].CurrencyType, currencyTier.Currencies[iCount+1].CurrencyAmounts[^1].Amount) ;
                     }
                     else 
@@ -466,6 +470,14 @@ public class CurrenciesAsset : ScriptableObject
         }
 
         return new Structs.Value();
+    }
+
+    private static int SumRandomPropability(ChestRandomReward randomRewards)
+    {
+        int total = 0;
+        for (int i = 0; i < randomRewards.RandomRewards.Length; ++i)
+            total += randomRewards.RandomRewards[i].Propability;
+        return total;
     }
 
     public bool IsChest(GLOBALTYPE type)
