@@ -11,7 +11,7 @@ using Prirarix;
 /// </summary>
 public class DNSLookup
 {
-	public static object dnsLookupLock;
+	public static object dnsLookupLock = new object();
 
 	public static List<string> dnsLookupListIpv6;
 
@@ -91,13 +91,19 @@ public class DNSLookup
 						{
 							this.IPv6 = ipaddress.ToString();
 							this.listIpv6.Add(this.IPv6);
-							DNSLookup.dnsLookupListIpv6.Add(this.IPv6);
+							lock (DNSLookup.dnsLookupLock)
+							{
+								DNSLookup.dnsLookupListIpv6.Add(this.IPv6);
+							}
 						}
 						if (ipaddress.AddressFamily == AddressFamily.InterNetwork)
 						{
 							this.IPv4 = ipaddress.ToString();
 							this.listIpv4.Add(this.IPv4);
-							DNSLookup.dnsLookupIpv4 = this.IPv4;
+							lock (DNSLookup.dnsLookupLock)
+							{
+								DNSLookup.dnsLookupIpv4 = this.IPv4;
+							}
 						}
 					}
 				}
