@@ -101,7 +101,7 @@ public static class DataUtils
 			{
 				// The value is truncated to the requested decimals after a tiny nudge, not
 				// rounded. For 3.14159 with 2 decimals: 314.159 becomes 314, which becomes 3.14.
-				float num2 = ((float)((int)((num + 5.0E-07f) * (float)DataUtils.IntPow(10L, (long)decimals)))) / (float)DataUtils.IntPow(10L, (long)decimals);
+				float num2 = ((float)((long)((num + 5.0E-07f) * (float)DataUtils.IntPow(10L, (long)decimals)))) / (float)DataUtils.IntPow(10L, (long)decimals);
 				int num3 = 0;
 				int num4 = 0;
 				bool flag2 = num2 < 0f;
