@@ -91,6 +91,7 @@ public class EventHandlerBase : MonoBehaviour {
 	}
 
 	public bool IsInputBlocked() {
+		ClearDestroyedRefInputBlockers();
 		bool inBlocked = false;
 		for(int i=0; i < inputblockers.Count; i++) {
 			if (inputblockers[i].hasInstance) {
