@@ -116,9 +116,9 @@ public class GatewayList
 		//cache ticks for DNSLookup assert
 		long currentTicks = DateTime.Now.Ticks;
 
-		// Ticks are 100 ns, so 10000000 * 5 is five seconds. The retry fires only when no lookup
-		// is in flight (dnsLookup null) and an attempt was stamped.
-		if (dnsLookupLastAttempt != 0 && (currentTicks - dnsLookupLastAttempt) >= 10000000f * 5 && dnsLookup == null)
+		// Ticks are 100 ns, so 10000000 * 5 is five seconds. The retry fires only when a lookup
+		// is still in flight (dnsLookup not null) and an attempt was stamped.
+		if (dnsLookupLastAttempt != 0 && (currentTicks - dnsLookupLastAttempt) >= 10000000f * 5 && dnsLookup != null)
 		{
 			dnsLookupLastAttempt = 0;
 			dnsLookupAttempts = 0;
@@ -456,14 +456,17 @@ public class GatewayList
 		// sweep.
 		if (pingSweepElapsedMillis == 0)
 		{
-			int totalCount = listGateways.Count;
-			LogTracker.Log("Round 1 sweeping pings. :_________" + nameof(GatewayList.Gateway.pingTicks)+" = 0  total: " + totalCount);
-
-			if (totalCount > 0)
+			lock (lock_listGateways)
 			{
-				for (int i = 0; i < totalCount; i++)
+				int totalCount = listGateways.Count;
+				LogTracker.Log("Round 1 sweeping pings. :_________" + nameof(GatewayList.Gateway.pingTicks)+" = 0  total: " + totalCount);
+
+				if (totalCount > 0)
 				{
-					listGateways[i].pingTicks = 0;
+					for (int i = 0; i < totalCount; i++)
+					{
+						listGateways[i].pingTicks = 0;
+					}
 				}
 			}
 		}
@@ -737,7 +740,10 @@ public class GatewayList
 
 
 			// The list is emptied here and refilled only by load-balancer callbacks.
-			listGateways.Clear();
+			lock(lock_listGateways)
+			{
+				listGateways.Clear();
+			}
 
 			NetworkInterface.Instance.servers = 1;
 
