@@ -32,6 +32,11 @@ public class InterstitialAds
     {
         this.onClickCallback = onClickCallback;
         this.onCloseCallback = onCloseCallback;
+        if (ad == null)
+        {
+            onFailedCallback?.Invoke(AdsController.AdError.E_AdShowFailed);
+            return;
+        }
         // This ensures that we go through our load cycle before trying to show
         while (!this.IsAdAvailable)
         {
