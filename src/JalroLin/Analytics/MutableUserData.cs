@@ -19,7 +19,7 @@ namespace JalroLin.Analytics
 
         internal bool IsValid()
         {
-            return string.IsNullOrEmpty(this.appVersion) || string.IsNullOrEmpty(this.deviceType) ==
+            return (string.IsNullOrEmpty(this.appVersion) || string.IsNullOrEmpty(this.deviceType)) ==
                        false || session > 0;
         }
 
