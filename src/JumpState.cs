@@ -197,6 +197,7 @@ public partial class JumpState : BasicRunnerState
 		this.InitValues();
 		this.jumpProgress = 0f;
 		this.jumpCurrentHeight = 0f;
+		this.jumpPreviousHeight = 0f;
 		this.InProgress = true;
 	}
 
