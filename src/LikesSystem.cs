@@ -34,12 +34,11 @@ public class LikesSystem : MonoBehaviour
 		{
 			return;
 		}
-		// deltaTime is never reset. It grows by unscaled frame time until it reaches 1, then stays
-		// at 1, so later calls add 1 to every ticking timer. For example, 0.4 s frames give 0.4,
-		// 0.8, 1.2, then 1 from then on.
-		if (this.deltaTime < 1f)
+		// deltaTime is this frame's unscaled time, capped at 1, so a long frame adds at most 1 to
+		// every ticking timer.
+		if (Time.unscaledDeltaTime < 1f)
 		{
-			this.deltaTime += Time.unscaledDeltaTime;
+			this.deltaTime = Time.unscaledDeltaTime;
 		}
 		else
 		{
@@ -195,6 +194,7 @@ public class LikesSystem : MonoBehaviour
 		// 90 acts as a ceiling. The loop keeps the Started slot of this type with the smallest
 		// timer. If none is found, the value stays at or above 89 and the method returns.
 		this.onGoingActionTimer = 90f;
+		int onGoingIndex = 0;
 		for (this.actionIter = 0; this.actionIter < 10; this.actionIter++)
 		{
 			if (this.performedActions[this.actionIter].State != LikesSystem.ActionState.Started)
@@ -210,6 +210,7 @@ public class LikesSystem : MonoBehaviour
 			{
 				this.onGoingActionTimer = this.performedActions[this.actionIter].StateTimer;
 				this.onGoingAction = this.performedActions[this.actionIter];
+				onGoingIndex = this.actionIter;
 			}
 		}
 		if (this.onGoingActionTimer >= 89f)
@@ -224,16 +225,19 @@ public class LikesSystem : MonoBehaviour
 				{
 					this.onGoingAction.State = LikesSystem.ActionState.None;
 					this.onGoingAction.StateTimer = 0f;
+					this.performedActions[onGoingIndex] = this.onGoingAction;
 					return;
 				}
 				this.onGoingAction.State = LikesSystem.ActionState.Performed;
 				this.onGoingAction.StateTimer = 0f;
+				this.performedActions[onGoingIndex] = this.onGoingAction;
 				return;
 			}
 			else
 			{
 				this.onGoingAction.State = LikesSystem.ActionState.Cancelled;
 				this.onGoingAction.StateTimer = 0f;
+				this.performedActions[onGoingIndex] = this.onGoingAction;
 			}
 		}
 	}
