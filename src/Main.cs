@@ -370,10 +370,9 @@ public sealed class Main : MainBase {
             } else {
                 revenue = Mathf.Clamp(PlayerPrefs.GetFloat("adsBundledHighPriority_" + currentAdPlacement.ToString() + "_imp_Revenue"), 0.00005f, 1f);
             }
-            revenue *= 0.7f;
 
 
-            float valueUsed = revenue;
+            float valueUsed = revenue * 0.7f;
 
             try {
                 AppsFlyerAdRevenue.logInterAdRevenue(ConfigureAds.appNameHighPrior, AppsFlyerAdRevenueMediationNetworkType.AppsFlyerAdRevenueMediationNetworkTypeIronSource, "USD", valueUsed);
