@@ -541,7 +541,8 @@ public abstract partial class MainBase : MonoBehaviour
 
 		if (show)
 		{
-			timescaleWhenErrorMessageActivated = Time.timeScale;
+			if (timescaleWhenErrorMessageActivated == -999)
+				timescaleWhenErrorMessageActivated = Time.timeScale;
 
 			errorMsgHeaderText.text = headerText;
 			errorMsgText.text = msgText;
