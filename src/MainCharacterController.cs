@@ -222,6 +222,7 @@ public class MainCharacterController : CharacterController
 			int lane = this.BasicRunner.release.fromLane + num;
 			PathSliceBuilder.FieldType outType = fieldType;
 			num2 = pathSlice.DistanceUntilNextCollide(lane, 0, 0, false, this.maxTrackCollideDistance[0], true, false, out outType);
+			fieldType = outType;
 			// Rounds up to the next multiple of 5, e.g. 12.3 becomes 15 and an exact 10 stays 10.
 			num2 = Mathf.Ceil(num2 / 5f) * 5f;
 		}
@@ -244,6 +245,7 @@ public class MainCharacterController : CharacterController
 			}
 			PathSliceBuilder.FieldType outType2 = fieldType;
 			num2 = pathSlice.DistanceUntilNextCollide(currentLane, 0, 0, false, num4 != 0, true, num3 != col, out outType2);
+			fieldType = outType2;
 			num2 = Mathf.Ceil(num2 / 5f) * 5f;
 			// Caps the distance at posZ - 2.5 when the rounded distance plus Width would reach
 			// past it. For example, posZ 10, distance 5 and Width 1 give 3.5 > 0, so the result is
