@@ -60,9 +60,9 @@ public static class Math3D
         }
         else
         {
-            float x = (b1 * c2 - b2 * c1) / d;
-            float z = (a1 * c2 - a2 * c1) / d;
-            intersection = new Vector3(x, linePoint1.y, z);
+            float x = (b2 * c1 - b1 * c2) / d;
+            float y = (a1 * c2 - a2 * c1) / d;
+            intersection = new Vector3(x, y, linePoint1.z);
             return true;
         }
     }
