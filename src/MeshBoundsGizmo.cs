@@ -27,8 +27,8 @@ public class MeshBoundsGizmo : MonoBehaviour
             Quaternion originalRotation = this.transform.rotation;
             Vector3 originalPosition = this.transform.position;
 
-            // With world rotation and position cleared, this matrix keeps only scale, and its
-            // inverse is applied to every renderer below.
+            // With world rotation and position cleared, this matrix keeps only scale; every
+            // renderer below is measured in world space.
             this.transform.rotation = Quaternion.identity;
             this.transform.position = new Vector3(0, 0, 0);
 
@@ -42,7 +42,7 @@ public class MeshBoundsGizmo : MonoBehaviour
 
             // Call AddPointsFromBounds for all children
             foreach (Renderer renderer in this.GetComponentsInChildren<Renderer>())
-                boundsCalculator.AddPointsFromBounds(worldMatrix.inverse * renderer.localToWorldMatrix, renderer.localBounds);
+                boundsCalculator.AddPointsFromBounds(renderer.localToWorldMatrix, renderer.localBounds);
 
             boundsCalculator.Finish();
             bounds = boundsCalculator.GetBounds();
