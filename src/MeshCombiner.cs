@@ -67,7 +67,7 @@ public class MeshCombiner : MonoBehaviour
 			bool flag2 = parent != groupList.Parent;
 			if (flag2)
 			{
-				m = m * parent.worldToLocalMatrix * groupList.Parent.localToWorldMatrix;
+				m = groupList.Parent.worldToLocalMatrix * (parent != null ? parent.localToWorldMatrix : Matrix4x4.identity) * m;
 			}
 			MeshRenderer meshRenderer = null;
 			MeshCombiner.CombineGroup group = groupList.GetGroup(material, groupList.Parent);
