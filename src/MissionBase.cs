@@ -116,7 +116,7 @@ public abstract class MissionBase
                 // A completed mission reports the target before the last one reached. With
                 // targetMax {3,6,9} and progress 10, three targets are reached, so this returns 6.
                 int numCompleted = this.targetMax.Count(target => target <= this.progress);
-                return numCompleted == 1 ? this.targetMax[0] : this.targetMax[numCompleted - 2];
+                return numCompleted <= 1 ? this.targetMax[0] : this.targetMax[numCompleted - 2];
             }
             else
             {
