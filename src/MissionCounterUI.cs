@@ -149,27 +149,27 @@ public class MissionCounterUI : MonoBehaviour
         switch (type)
         {
             case MissionObjectiveType.ENEMY_HIT:
-                EnemyDefeatIcon.SetActive(true);
+                if(EnemyDefeatIcon != null) EnemyDefeatIcon.SetActive(true);
                 Detail.text = "Target Enemy";
                 break;
             
             case MissionObjectiveType.BOSS_DEFEATED:
-                BossDefeatIcon.SetActive(true);
+                if(BossDefeatIcon != null) BossDefeatIcon.SetActive(true);
                 Detail.text = "Boss Defeat";
                 break;
             
             case MissionObjectiveType.COIN_COLLECTING:
-                CoinIcon.SetActive(true);
+                if(CoinIcon != null) CoinIcon.SetActive(true);
                 Detail.text = $"Collect {target} Coins";
                 break;
             
             case MissionObjectiveType.DISTANCE_RUN:
-                RunDistanceIcon.SetActive(true);
+                if(RunDistanceIcon != null) RunDistanceIcon.SetActive(true);
                 Detail.text = $"Distance {target} M";
                 break;
             
             case MissionObjectiveType.WALLRUN:
-                WallrunIcon.SetActive(true);
+                if(WallrunIcon != null) WallrunIcon.SetActive(true);
                 Detail.text = "Wall Run";
                 break;
             
@@ -178,12 +178,12 @@ public class MissionCounterUI : MonoBehaviour
                 break;
             
             case MissionObjectiveType.ZIPLINE:
-                ZiplineIcon.SetActive(true);
+                if(ZiplineIcon != null) ZiplineIcon.SetActive(true);
                 Detail.text = $"Use Zipline {target} Times";
                 break;
             
             case MissionObjectiveType.JUMPPAD:
-                JumppadIcon.SetActive(true);
+                if(JumppadIcon != null) JumppadIcon.SetActive(true);
                 Detail.text = $"Use Jump Pad {target} Times";
                 break;
         }
