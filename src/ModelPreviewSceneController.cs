@@ -115,6 +115,7 @@ public class ModelPreviewSceneController : MonoBehaviour
     // Use long instead of int for big numbers
     private long cpuPressureCounter = 0;
     private Transform perfTestInstance = null;
+    private List<Transform> perfTestClones = new List<Transform>();
     private Stopwatch stopwatch = new Stopwatch();
 
     private bool renderTexturePerfTestOngoing = false;
@@ -297,8 +298,10 @@ public class ModelPreviewSceneController : MonoBehaviour
                 UpdateCurvature();
              
             // Auto rotation on holder and terrain
-            HolderTransform.Rotate(new Vector3(0, 10f, 0));
-            Terrain2.Rotate(new Vector3(0, 10f, 0));
+            AutoRotationSpeed = UiAutoRotation.value;
+            HolderTransform.Rotate(new Vector3(0, AutoRotationSpeed * Time.deltaTime, 0));
+            if (HolderTransform != Terrain2)
+                Terrain2.Rotate(new Vector3(0, AutoRotationSpeed * Time.deltaTime, 0));
         } // update
 
     public bool AllLoadsDone()
@@ -614,7 +617,6 @@ public class ModelPreviewSceneController : MonoBehaviour
 
         if (perfTestPrefab != null)
         {
-            Destroy(perfTestPrefab.gameObject);
             perfTestPrefab = null;
         }
 
@@ -623,6 +625,13 @@ public class ModelPreviewSceneController : MonoBehaviour
             Destroy(perfTestInstance.gameObject);
             perfTestInstance = null;
         }
+
+        foreach (Transform clone in perfTestClones)
+        {
+            if (clone != null)
+                Destroy(clone.gameObject);
+        }
+        perfTestClones.Clear();
     }
 
     private bool DoPerfTest(Transform prefab)
@@ -702,6 +711,7 @@ public class ModelPreviewSceneController : MonoBehaviour
             {
                 Transform instanceTestObject = Object.Instantiate(perfTestInstance);
                 instanceTestObject.position = pos;
+                perfTestClones.Add(instanceTestObject);
             }
         }
     }
