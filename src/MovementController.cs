@@ -345,11 +345,11 @@ public abstract class MovementController : MovingObject
 		if (CurrentLane == targetLane)
 			return;
 		
+		AdjustCameraToLane(targetLane);
+		
 		CurrentLane = targetLane;
 		
 		LaneChange(CurrentLane, transitionDuration);
-		
-		AdjustCameraToLane(CurrentLane);
 	}
 
 	protected override void OnEnter(RaycastHit hit)
