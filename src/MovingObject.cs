@@ -362,9 +362,9 @@ public abstract class MovingObject : MonoBehaviour
                         // Pushes out of only the first overlap, and OverlapSphereNonAlloc does not
                         // order its results, so with several overlaps which one is resolved is not
                         // fixed.
-                        if (Physics.ComputePenetration(ActiveCollider, Overlaps[0].ClosestPoint(ActiveCollider.transform.position),
-                            Overlaps[0].transform.rotation,
-                            Overlaps[0], ActiveCollider.transform.position, ActiveCollider.transform.rotation, out Vector3 dir,
+                        if (Physics.ComputePenetration(ActiveCollider, ActiveCollider.transform.position,
+                            ActiveCollider.transform.rotation,
+                            Overlaps[0], Overlaps[0].transform.position, Overlaps[0].transform.rotation, out Vector3 dir,
                             out float distance))
                         {
                             Movement += dir * distance;
@@ -527,7 +527,7 @@ public abstract class MovingObject : MonoBehaviour
 
                 for (int i = 0; i < listO.Count; i++)
                 {
-                    list[i] = listO[i];
+                    Previous[i] = listO[i];
                 }
                 PreviousCount = CurrentCount;
                 break;
