@@ -126,7 +126,7 @@ public partial class MultiplayerController
         int chooseIndex = 0;
 
         // An entry equal to the player's saved character is skipped. The i-- keeps it from
-        // counting toward amount. chooseIndex moves only on such a skip, and opponentObject is
+        // counting toward amount. chooseIndex moves on each skip and each spawn, and opponentObject is
         // indexed by it too. opponentCharacters must cover amount plus every skipped entry.
         for (int i = 0; i < amount; i++)
         {
@@ -231,6 +231,7 @@ public partial class MultiplayerController
             // appear.
             obj.SetActive(false);
             characterGameObjects.Add(obj);
+            chooseIndex++;
         }
 
         // Both counts restart from the number actually spawned.
@@ -255,7 +256,7 @@ public partial class MultiplayerController
             float object2Z = characterZ - object2.transform.position.z;
 
             if (object1.activeInHierarchy && object2.activeInHierarchy)
-                return Mathf.Abs(object1Z) < Mathf.Abs(object2Z) ? -1 : 1;
+                return Mathf.Abs(object1Z).CompareTo(Mathf.Abs(object2Z));
 
             if (object1.activeInHierarchy)
                 return object1Z > 0 ? -1 : 1;
@@ -301,7 +302,7 @@ public partial class MultiplayerController
         placements.AddRange(usingBots ? autopilotControllers : playbackControllers);
 
         // Finished runners come first, by earliest runEndedTime. Unfinished ones follow in
-        // ascending distanceRan.
+        // descending distanceRan.
         placements.Sort(delegate (GhostPlaybackController playback1, GhostPlaybackController playback2)
         {
             if (playback1.runEnded && playback2.runEnded)
@@ -313,7 +314,7 @@ public partial class MultiplayerController
             if (playback2.runEnded)
                 return 1;
 
-            return playback1.distanceRan.CompareTo(playback2.distanceRan);
+            return playback2.distanceRan.CompareTo(playback1.distanceRan);
         });
 
         PlayerData playerData = PlayerData.Instance;
