@@ -202,7 +202,7 @@ namespace Network
 						IPHostEntry hostEntry = Dns.GetHostEntry(this.hostDNS);
 						foreach (IPAddress ipaddress in hostEntry.AddressList)
 						{
-							if (this.conThreaded.dns.AddressFamily == AddressFamily.Unspecified)
+							if (this.conThreaded.dns == IPAddress.Any)
 							{
 								this.conThreaded.dns = ipaddress;
 							}
@@ -279,7 +279,7 @@ namespace Network
 					this.shutdownSocket(NetworkClient.State.ResolvingDNS);
 					return;
 				}
-				this.con.close();
+				sc.close();
 				this.connectionAttemptRemove(sc);
 				// The most recently added remaining attempt becomes current. With none left, con
 				// becomes null.
@@ -506,7 +506,7 @@ namespace Network
 					if (serverConnection.options.state == NetworkClient.State.NotConnected || serverConnection.state == NetworkClient.State.Connecting)
 					{
 						NotificationCenter.print("got no connection");
-						NotificationCenter.printDebug("got no connection with: " + serverConnection.original_hostDNS + ", " + serverConnection.cur_con.RemoteEndPoint.ToString());
+						NotificationCenter.printDebug("got no connection with: " + serverConnection.original_hostDNS + ", " + serverConnection.original_port.ToString());
 						// The IPv4 fallback is tried only when this is the only live attempt for
 						// the host and port, the socket is IPv6, and updateIPv4Fallback succeeds.
 						bool flag = countMatchingServerConnections(this.listConnectionAttempts, serverConnection.original_hostDNS, serverConnection.original_port) == 1 && serverConnection.cur_con.AddressFamily == AddressFamily.InterNetworkV6 && serverConnection.updateIPv4Fallback(serverConnection.original_hostDNS, serverConnection.original_port);
@@ -588,9 +588,19 @@ namespace Network
 			{
 				NotificationCenter.Flush();
 			}
-			// This rethrows any handshake error on this thread. Nothing here catches it, so the
-			// checks below are then skipped.
-			serverConnection.sslStream.EndAuthenticateAsClient(ar);
+			// A handshake error is rethrown here and handled like a failed certificate check.
+			try
+			{
+				serverConnection.sslStream.EndAuthenticateAsClient(ar);
+			}
+			catch (Exception ex)
+			{
+				NotificationCenter.print(ex.ToString());
+				serverConnection.error = "certificate validation failed";
+				this.shutdownSocket(NetworkClient.State.NotConnected);
+				this.connectionAttemptRemove(serverConnection);
+				return;
+			}
 			if (serverConnection.options.sslStream.IsEncrypted && serverConnection.options.sslStream.IsSigned && serverConnection.options.sslStream.IsAuthenticated)
 			{
 				serverConnection.state = NetworkClient.State.Handshake;
@@ -599,6 +609,13 @@ namespace Network
 				// authentication.
 				serverConnection.lastKeepalive = DateTime.Now.Ticks;
 				serverConnection.lastUpdated = DateTime.Now.Ticks;
+				// Received bytes are collected across reads, starting from an empty packet buffer.
+				serverConnection.allInOneBuff.clear();
+				if (serverConnection.returnAlive)
+				{
+					serverConnection.allInOneBuff.putByte(0);
+					serverConnection.allInOneBuff.putShort(5);
+				}
 				if (this.setupReceiveCallback(serverConnection))
 				{
 					NotificationCenter.printDebug("GOT CONNECTION BY DNS");
@@ -647,6 +664,7 @@ namespace Network
 			if (sc == this.con && (sc.state == NetworkClient.State.Handshake || sc.state == NetworkClient.State.Encrypted))
 			{
 				byte[] buffer = new byte[500];
+				this.receiveBuffer = buffer;
 				sc.stream.BeginRead(buffer, 0, 500, new AsyncCallback(this.OnReceiveCallback), sc);
 				return true;
 			}
@@ -743,50 +761,52 @@ namespace Network
 					try
 					{
 						int num = serverConnection.stream.EndRead(ar);
-						if (num >= 0)
+						if (num > 0)
 						{
-							byte[] array = (byte[])ar.AsyncState;
+							byte[] array = this.receiveBuffer;
 							// The clamp keeps array[num - 1] inside the buffer.
 							if ((int)num > array.Length)
 							{
 								num = array.Length;
 							}
-							// Each read starts a fresh packet buffer. Bytes of an unfinished
-							// packet from the previous read are not kept.
-							serverConnection.allInOneBuff.clear();
-							// With returnAlive set, every packet buffer begins with byte 0 and
-							// then short 5, before any received byte.
-							if (serverConnection.returnAlive)
-							{
-								serverConnection.allInOneBuff.putByte(0);
-								serverConnection.allInOneBuff.putShort(5);
-							}
+							// Bytes of an unfinished packet stay in the packet buffer until a
+							// later read completes it. With returnAlive set, every packet buffer
+							// begins with byte 0 and then short 5, before any received byte.
 							serverConnection.lastUpdated = DateTime.Now.Ticks;
-							// Bytes are fed in backwards, from array[num - 1] down to array[0],
-							// with a completeness check after each one. handlePacket receives num
-							// - 1, which is the index of the byte just added.
-							while (num > 0)
+							// Bytes are fed in order, from array[0] up to array[num - 1], with a
+							// completeness check after each one. handlePacket receives the index
+							// of the byte just added.
+							int i = 0;
+							while (i < num)
 							{
-								serverConnection.allInOneBuff.putByte(array[num - 1]);
+								serverConnection.allInOneBuff.putByte(array[i]);
 								if (NetworkClient.checkCompletePacket(serverConnection.allInOneBuff))
 								{
 									// A false result drops the remaining bytes of this read. The
 									// next read is still armed below.
-									if (!this.packetHandler.handlePacket(serverConnection.allInOneBuff, num - 1))
-									{
-										NotificationCenter.print("after processing packet, leaving cycle");
-										break;
-									}
+									bool handled = this.packetHandler.handlePacket(serverConnection.allInOneBuff, i);
 									serverConnection.allInOneBuff.clear();
 									if (serverConnection.returnAlive)
 									{
 										serverConnection.allInOneBuff.putByte(0);
 										serverConnection.allInOneBuff.putShort(5);
 									}
+									if (!handled)
+									{
+										NotificationCenter.print("after processing packet, leaving cycle");
+										break;
+									}
 								}
-								num--;
+								i++;
 							}
 							this.setupReceiveCallback(serverConnection);
+						}
+						else
+						{
+							NotificationCenter.print("connection lost");
+							this.shutdownSocket(NetworkClient.State.NotConnected);
+							Level.resetWorld();
+							this.con = null;
 						}
 					}
 					catch (IOException ex)
@@ -1334,6 +1354,8 @@ namespace Network
 		private const int TimeoutConnecting = 4000;
 		private const int TimeoutEncrypted = 60000;
 		private int receiveCallsUntilRead;
+		[NonSerialized]
+		private byte[] receiveBuffer;
 		[NonSerialized]
 		private static int possiblyInternetIPv6Addresses;
 		[NonSerialized]
