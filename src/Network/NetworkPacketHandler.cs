@@ -38,6 +38,7 @@ namespace Network
         [NonSerialized] protected List<Message> listMessages = new List<Message>();
         [NonSerialized] protected List<Message> listMessages1 = new List<Message>();
         [NonSerialized] protected List<Message> listMessages2 = new List<Message>();
+        private readonly object messagesLock = new object();
 
         [NonSerialized] protected List<Packet> unhandledPackets = new List<Packet>();
         [NonSerialized] protected List<Packet> unhandledPackets1 = new List<Packet>();
@@ -282,7 +283,7 @@ namespace Network
         /// </summary>
         public void addMessage(MessageType mt, long val)
         {
-            lock (listMessages)
+            lock (messagesLock)
             {
                 listMessages1.Add(new Message(mt, val));
             }
@@ -324,7 +325,7 @@ namespace Network
         /// </summary>
         private void checkMessages()
         {
-            lock (listMessages)
+            lock (messagesLock)
             {
                 if (listMessages1.Count > 0)
                 {
@@ -700,9 +701,7 @@ namespace Network
 
             if (complType == PacketCompressionTypes.Zipped)
             {
-                byte[] res = null;
-                byte[] uncomp = DataHelpers.gZipCompress(combined, out res);
-                combined = res;
+                combined = GZipDecompressBytes(combined);
             }
 
             Packet built = buildPacket(combined, combined.Length, bytesToShort(bd.m_bytes[0], bd.m_bytes[1]));
@@ -711,6 +710,17 @@ namespace Network
                 return;
             }
             addPacket(con, built);
+        }
+
+        private static byte[] GZipDecompressBytes(byte[] data)
+        {
+            using (var input = new System.IO.MemoryStream(data))
+            using (var gz = new GZipStream(input, CompressionMode.Decompress))
+            using (var output = new System.IO.MemoryStream())
+            {
+                gz.CopyTo(output);
+                return output.ToArray();
+            }
         }
 
         protected void handlePacket_Pong(PacketPong packet)
