@@ -97,7 +97,7 @@ namespace Network {
         public bool sendData(byte[] source, int offset, int len) {
             // Data is queued only while alive and Connected. A false return means nothing was
             // queued.
-            lock(_writeLock) {
+            lock(_sendBufferLock) {
                 if (_alive && state == NetworkClient.State.Connected) {
                     writeDataToSendBuffer(source, offset, len);
                     return true;
@@ -158,25 +158,21 @@ namespace Network {
                             // write sendBuffer (outgoing network messages) to ssl stream(!!)
 
                             try {
-                                if (sendBuffer.count > 0) {
-                                    int sent = sendThread_sendData(sendBuffer);
-                                    if (sent < sendBuffer.count) {
-                                        sendBuffer.position += sent;
-                                        sendBuffer.count -= sent;
-                                        lock (_writeLock) {
-                                            ByteArray.releaseData(sendBuffer);
-                                            sendBuffer = null;
-                                        }
+                                if (otherBuffer.count > 0) {
+                                    int sent = Math.Max(0, sendThread_sendData(otherBuffer));
+                                    if (sent < otherBuffer.count) {
+                                        otherBuffer.position += sent;
+                                        otherBuffer.count -= sent;
                                     }
                                     else {
-                                        Debug.Assert(sent == sendBuffer.count);
-                                        sendBuffer.count = 0;
+                                        Debug.Assert(sent == otherBuffer.count);
+                                        otherBuffer.count = 0;
                                     }
                                 }
 
                             
                                 if (doubleStream.writeBytes.count > 0) {
-                                    int sent = sendThread_sendData(doubleStream.writeBytes);
+                                    int sent = Math.Max(0, sendThread_sendData(doubleStream.writeBytes));
                                     if (sent < doubleStream.writeBytes.count) {
                                         lock (_sslLock) {
                                             doubleStream.writeBytes.position += sent;
@@ -202,16 +198,14 @@ namespace Network {
                         }
                     }
                 
-                    // now sendBuffer was either fully sent, or sent partially and some unsent bytes remain in it
-                    if (sendBuffer.count > 0) {
+                    // now otherBuffer was either fully sent, or sent partially and some unsent bytes remain in it
+                    if (otherBuffer.count > 0) {
                         // some bytes remain, it means the sending stopped
-                        // append sendBuffer to someOtherSendBuffer so the extra bytes are not lost
-                        writeDataToSendBuffer(sendBuffer.bytes, sendBuffer.position, sendBuffer.count);
-                        ByteArray.releaseData(sendBuffer);
+                        // append otherBuffer to sendBuffer so the extra bytes are not lost
+                        writeDataToSendBuffer(otherBuffer.bytes, otherBuffer.position, otherBuffer.count);
                     }
 
-                    sendBuffer = otherBuffer;
-                    sendBuffer.position = sendBuffer.count = 0;
+                    otherBuffer.position = otherBuffer.count = 0;
 
 
 
@@ -689,7 +683,7 @@ namespace Network {
 
                                 Debug.LogError("Unknown packet type " + type);
 
-                                byteReader.source.Skip(dataLen);
+                                byteReader.source.Skip(dataLen - 2);
                             }
                             else {
                                 Debug.LogError("Packet corruption detected.");
@@ -788,11 +782,11 @@ namespace Network {
                     writeBytes.EnsureCapacity(writeBytes.count + available * 2);
 
                     int packetRecv = socket.Receive(writeBytes.bytes, writeBytes.position + writeBytes.count, available, SocketFlags.None);
-                    con.timeSinceLastAlive += (float)Time.deltaTime;
 
                     writeBytes.count += packetRecv;
                     recvBytes += packetRecv;
                 }
+                con.timeSinceLastAlive += elapsed.ElapsedMilliseconds / 1000f;
 
                 return recvBytes;
             }
@@ -800,7 +794,7 @@ namespace Network {
 
                 bool flag = false;
 
-                if (this.readBytes.count >= 3) 
+                if (this.readBytes.count - this.readBytesPos >= 3) 
                 {
                     // This only yields a 2-byte scratch array; the zero it was built from is
                     // overwritten next.
@@ -808,8 +802,8 @@ namespace Network {
                     // Bytes 1 and 2 after the record's type byte hold its length. BitConverter
                     // reads them in machine byte order, which is low byte first on little-endian
                     // devices.
-                    sizeBytes[0] = this.readBytes.bytes[this.readBytes.position + 1];
-                    sizeBytes[1] = this.readBytes.bytes[this.readBytes.position + 2];
+                    sizeBytes[0] = this.readBytes.bytes[this.readBytes.position + this.readBytesPos + 1];
+                    sizeBytes[1] = this.readBytes.bytes[this.readBytes.position + this.readBytesPos + 2];
 
                     int packetLen = (int)BitConverter.ToUInt16(sizeBytes, 0);
 
@@ -817,7 +811,7 @@ namespace Network {
                     // A record is complete once the bytes left past readBytesPos cover the 3-byte
                     // header plus the declared length. For example, header bytes [type, 0x05,
                     // 0x00] need 8 bytes.
-                    if (this.readBytes.count - this.readBytesPos + 1 >= packetLen + 3) 
+                    if (this.readBytes.count - this.readBytesPos >= packetLen + 3) 
                     {
                         flag = true;
                     }
