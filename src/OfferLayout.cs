@@ -172,7 +172,7 @@ public class OfferLayout : MonoBehaviour
             }
 
             firstPart += "\n";
-            offerDescription.text += firstPart;
+            offerDescription.text = firstPart;
             offerDescription.text += LocManager.GetText(shopItem.offerDescription.ToString());
             offerDescription.gameObject.SetActive(true);
         }
