@@ -55,7 +55,7 @@ public class PathDrawer : MonoBehaviour {
 					Gizmos.color = Color.white;
 					foreach (Vector2 vector5 in points) {
 						// Points place x along the transform's right and y along its forward.
-						Vector3 vector6 = position + vector.normalized * vector5.y + vector2.normalized * vector5.x;
+						Vector3 vector6 = position + transform.forward * vector5.y + transform.right * vector5.x;
 						Gizmos.DrawSphere(vector6, 0.15f);
 					}
 
@@ -63,11 +63,11 @@ public class PathDrawer : MonoBehaviour {
 						for (int k = 0; k < sizes.Length; k++) {
 							// sizes[k] is paired with points[k+1], so points needs at least
 							// sizes.Length + 1 entries or this throws.
-							Vector3 vector7 = position + vector.normalized * points[k + 1].y + vector2.normalized * points[k + 1].x;
+							Vector3 vector7 = position + transform.forward * points[k + 1].y + transform.right * points[k + 1].x;
 							Gizmos.color = Color.magenta;
 							Gizmos.DrawSphere(vector7, 0.15f);
 							Vector2 vector8 = sizes[k];
-							Vector3 vector9 = position + vector.normalized * vector8.x + vector2.normalized * vector8.y;
+							Vector3 vector9 = position + transform.forward * vector8.x + transform.right * vector8.y;
 							Gizmos.color = Color.magenta;
 							Gizmos.DrawSphere(vector9, 0.15f);
 							Gizmos.color = Color.magenta;
