@@ -198,7 +198,8 @@ public class PlayerData : MonoBehaviour
             // if its not a lesson mode, only add in pending claim if the player unlock star for the first time
             else
             {
-                data.RewardClaim = false;
+                if (data.IsFinished(star) == false)
+                    data.RewardClaim = false;
                 // Only give reward at the first time player  when get each star status
                 if (data.IsFinished(star) == false)
                 {

@@ -64,6 +64,11 @@ public class MissionTests
         Send("tap M02/MissionClaimBtn", 10);
         Assert.Equal(100, PlayerData.Save.Coin);
         Assert.Null(GameObject.Find("ClaimRewardPopup(Clone)"));
+        // A replay's result that reaches no new star leaves the reward claimed.
+        PlayerData.Instance.SetRecentPlayedMission("M02", 2);
+        PlayerData.Instance.UpdateAndSaveMissionState();
+        Send("tap M02/MissionClaimBtn", 10);
+        Assert.Equal(100, PlayerData.Save.Coin);
 
         DatabaseTests.Start("missions-claim", again: true);
         Host.Step(120);
