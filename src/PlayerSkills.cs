@@ -314,9 +314,10 @@ public class PlayerSkills : MonoBehaviour
                 {
                     staminaRegen = false;
                     StopCoroutine(speedBoostRoutine);
-                    StopCoroutine(doubleCandyRoutine);
-                    StopCoroutine(magnetRoutine);
-                    StopCoroutine(inputRoutine);
+                    RestorePlayerAfterBoost();
+                    if (doubleCandyRoutine != null) StopCoroutine(doubleCandyRoutine);
+                    if (magnetRoutine != null) StopCoroutine(magnetRoutine);
+                    if (inputRoutine != null) StopCoroutine(inputRoutine);
                     speedBoostRoutine = null;
                     doubleCandyRoutine = null;
                     magnetRoutine = null;
@@ -408,6 +409,21 @@ public class PlayerSkills : MonoBehaviour
         UpdateUI(staminaBarAmount, playerStamina > 0);
     }
 
+    private void RestorePlayerAfterBoost()
+    {
+        FieldInfo field = typeof(MainCharacterController).GetField("playerColliders", BindingFlags.Static | BindingFlags.NonPublic);
+
+        foreach (Collider col in (Collider[])field.GetValue(controller))
+        {
+            col.enabled = true;
+        }
+
+        PlayerController.Instance.RemoveObstacleBonusEffect(PlayerController.BonusEffectType.XADD_250);
+        PlayerController.Instance.RemoveObstacleBonusEffect(PlayerController.BonusEffectType.COMBO_3_4_5_X5);
+        PlayerController.Instance.RemoveObstacleBonusEffect(PlayerController.BonusEffectType.COMBO_6_7_8_X4);
+        PlayerController.Instance.RemoveObstacleBonusEffect(PlayerController.BonusEffectType.COMBO_9_10_X3);
+    }
+
     private void UpdateUI(float staminaBarAmount, bool powerUpButtonActive)
     {
         UIManager.Instance.SetStaminaBarFill(staminaBarAmount);
@@ -421,6 +437,7 @@ public class PlayerSkills : MonoBehaviour
         if(speedBoostRoutine != null)
         {
             StopCoroutine(speedBoostRoutine);
+            RestorePlayerAfterBoost();
 
             speedBoostRoutine = null;
 
@@ -805,7 +822,8 @@ public class PlayerSkills : MonoBehaviour
 
         Collider[] colliders = (Collider[])field.GetValue(controller);
 
-        // The player's colliders stay disabled until the countdown's effectAction becomes null.
+        // The player's colliders stay disabled until the countdown's effectAction becomes null or
+        // the boost is stopped.
         foreach(Collider col in colliders)
         {
             col.enabled = false;
@@ -819,7 +837,10 @@ public class PlayerSkills : MonoBehaviour
 
         // Adds base speed × coefficient to the current speed; base 10 with coefficient 0.5 adds 5.
         controller.RunSpeed += (PlayerController.Instance.RunSpeed * General.SPEED_BOOST_COEFFICIENT);
-        controller.boostEffect.Play();
+        if (controller.boostEffect)
+        {
+            controller.boostEffect.Play();
+        }
 
         // Trails are created once and reused until StopAllSkills sets them to null.
         if (controller.frontTrail == null)
