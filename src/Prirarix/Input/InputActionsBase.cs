@@ -53,13 +53,26 @@ namespace Prirarix.Input
 			this.zoomCamera(delta);
 		}
 
+		private float pinchZoomLastDistance;
+
+		private int pinchZoomLastFrame = -2;
+
 		/// <summary>
-		/// Passes the current distance between the two touches, not its change, into the same path
-		/// the scroll delta uses.
+		/// Passes the change in distance between the two touches since the previous frame into the
+		/// same path the scroll delta uses.
 		/// </summary>
 		public virtual void doPinchZoom(TouchInfo info1, TouchInfo info2)
 		{
-			this.zoomCamera(Vector2.Distance(info1.position, info2.position));
+			float distance = Vector2.Distance(info1.position, info2.position);
+			bool continuing = Time.frameCount == this.pinchZoomLastFrame + 1;
+			float previous = this.pinchZoomLastDistance;
+			this.pinchZoomLastDistance = distance;
+			this.pinchZoomLastFrame = Time.frameCount;
+			if (!continuing)
+			{
+				return;
+			}
+			this.zoomCamera(distance - previous);
 		}
 
 		/// <summary>
