@@ -198,7 +198,7 @@ public sealed class ItemAssetActivations
                 {
                     int skillCount2 = skillCount - currentIndex;
                     
-                    for (int n = 0; n < skillCount2; ++n)
+                    for (int n = 1; n < skillCount2; ++n)
                     {
                         var nextSkill = skills[currentIndex + n];
                         bool unchained = (nextSkill.executionMode & (BaseSkill.ExecutionModeType.NextSkillChained | BaseSkill.ExecutionModeType.BlockUntilAllChainedActivated)) == 0;
