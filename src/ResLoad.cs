@@ -285,13 +285,7 @@ void Update ()
 
                             if(!String.IsNullOrEmpty(audioBase.audioClipReplacements[i].replacements[randomIdx])) {
                                 string s = "Audio/" + audioBase.audioClipReplacements[i].replacements[randomIdx];
-                                ResourceRequest rr = Resources.LoadAsync(s, typeof(AudioClip));
-                                while(!rr.isDone || rr.asset == null) {
-                                    ;
-                                    ;
-                                    ;
-                                }
-                                return rr.asset as AudioClip;
+                                return Resources.Load(s, typeof(AudioClip)) as AudioClip;
                             }
                         }
                     }
@@ -299,13 +293,7 @@ void Update ()
             }
             //we need to dynamic load and add it to the pool here
             //we're gonna do a resources load call for it now
-            ResourceRequest rr2 = Resources.LoadAsync("Audio/" + clip, typeof(AudioClip));
-            while(!rr2.isDone || rr2.asset == null) {
-                ;
-                ;
-                ;
-            }
-            soundEffectClips.Add((int)clip, rr2.asset as AudioClip);
+            soundEffectClips.Add((int)clip, Resources.Load("Audio/" + clip, typeof(AudioClip)) as AudioClip);
             return soundEffectClips[(int)clip];
         }
     }
@@ -322,13 +310,7 @@ void Update ()
         
         //we need to dynamic load and add it to the pool here
         //we're gonna do a resources load call for it now
-        ResourceRequest rr2 = Resources.LoadAsync("Audio/" + (Prirarix.Base.AudioEffectClips)clip, typeof(AudioClip));
-        while(!rr2.isDone || rr2.asset == null) {
-            ;
-            ;
-            ;
-        }
-        soundEffectClips.Add(clip, rr2.asset as AudioClip);
+        soundEffectClips.Add(clip, Resources.Load("Audio/" + (Prirarix.Base.AudioEffectClips)clip, typeof(AudioClip)) as AudioClip);
         return soundEffectClips[clip];
     }
 
