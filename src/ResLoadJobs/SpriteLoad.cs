@@ -46,9 +46,10 @@ namespace ResLoadJobs
             {
                 return UPDATE_STATUS.AsyncLoad;
             }
-            // The Image is only resized here; no sprite is assigned to it.
+            // The Image receives the new sprite and is resized to it.
             if (image != null)
             {
+                image.sprite = spriteRenderer.sprite;
                 image.SetNativeSize();
             }
             // Activated only after success, so the object stays hidden while loading.
