@@ -353,9 +353,9 @@ public class RotoNPC : MonoBehaviour
         {
             yield return Timing.WaitForOneFrame;
 
-            // World x becomes xIteration whatever the lane; z is twice the player's z plus
-            // zIteration. Player (2, 0, 50), xIteration 3, zIteration 10 gives x 3, z 110.
-            Vector3 currentPosition = playerTransform.position + new Vector3(-playerTransform.position.x + xIteration, flippedJumpHeight, playerTransform.position.z + zIteration);
+            // World x becomes xIteration whatever the lane; z is the player's z plus
+            // zIteration. Player (2, 0, 50), xIteration 3, zIteration 10 gives x 3, z 60.
+            Vector3 currentPosition = playerTransform.position + new Vector3(-playerTransform.position.x + xIteration, flippedJumpHeight, zIteration);
 
             if (NavMesh.SamplePosition(currentPosition, out NavMeshHit hitPointX, settings.xMax * 2, 1 << NavMesh.GetAreaFromName("Walkable")))
             {
@@ -372,10 +372,9 @@ public class RotoNPC : MonoBehaviour
                             rotoMasterBoneTransform.rotation = Quaternion.identity;
                             rotoMasterBoneTransform.localPosition = rotoRootDefaultTransform;
 
-                            // safeSpot receives the player's position when the 0.1 s delay ends,
-                            // not liftingSpot.
+                            // safeSpot receives liftingSpot when the 0.1 s delay ends.
                             Timing.CallDelayed(0.1f, () =>
-                                SafeLiftingPositionFound(playerTransform.position)
+                                SafeLiftingPositionFound(liftingSpot)
                             );
 
                             ObstacleOnDirection &= ~BlockedDirection.Front;
