@@ -73,6 +73,15 @@ public partial class RuntimeTextureAtlaser : MonoBehaviour
         {
             RuntimeTextureAtlaser.RuntimeTextureAtlas runtimeTextureAtlas = this.runtimeTextureAtlases[this.runtimeTextureAtlases.Count - 1];
             RuntimeTextureAtlaser.AtlasedTexture atlasedTexture2 = runtimeTextureAtlas.AddTexture(texture, copyTexture);
+            if (atlasedTexture2 == null && allowAddingNewAtlas)
+            {
+                RuntimeTextureAtlaser.RuntimeTextureAtlas newAtlas = this.AddNewTextureAtlas();
+                if (newAtlas != null)
+                {
+                    runtimeTextureAtlas = newAtlas;
+                    atlasedTexture2 = newAtlas.AddTexture(texture, copyTexture);
+                }
+            }
             // Null means no room was found. An invalid entry means the texture was larger than 255
             // pixels.
             bool flag4 = atlasedTexture2 == null || !atlasedTexture2.IsValid();
@@ -255,7 +264,7 @@ public partial class RuntimeTextureAtlaser : MonoBehaviour
             bool flag = atlasedTexture.texture.wrapModeU == TextureWrapMode.Repeat;
             if (flag)
             {
-                int num7 = this.atlasId;
+                int num7 = 0;
                 int num8 = -1;
                 for (int j = 0; j < uvs.Length; j++)
                 {
@@ -267,7 +276,7 @@ public partial class RuntimeTextureAtlaser : MonoBehaviour
                     {
                         num8 = num9;
                     }
-                    // The low bit of this XOR is the parity of atlasId plus all the integer parts.
+                    // The low bit of this XOR is the parity of all the integer parts.
                     // An odd total mirrors U.
                     num7 ^= num9;
                     uvs[j] = vector2;
@@ -483,8 +492,7 @@ public partial class RuntimeTextureAtlaser : MonoBehaviour
             Array.Clear(this.borderTop, 0, this.borderTop.Length);
             Array.Clear(this.borderRight, 0, this.borderRight.Length);
 
-            // Entries made before this keep the old id. The new id also flips the mirroring parity
-            // used in ModifyUvs.
+            // Entries made before this keep the old id.
             ++this.atlasId;
         }
 
