@@ -386,10 +386,10 @@ public class SQLite
 			else if(type == typeof(System.Char[]))
 			{
 				Char[] val = (Char[]) binds[i];
-				byte[] dest = new byte[val.Length];
-				// BlockCopy counts bytes, so this copies val.Length bytes of the char array's
-				// memory.
-				Buffer.BlockCopy(val, 0, dest, 0, val.Length);
+				byte[] dest = new byte[val.Length * sizeof(char)];
+				// BlockCopy counts bytes, so this copies all of the char array's memory, two
+				// bytes per char.
+				Buffer.BlockCopy(val, 0, dest, 0, dest.Length);
 				bindVarRet = sqlite3_bind_blob(stmtHandle, i+1, dest, dest.Length, new IntPtr(SQLITE_TRANSIENT));			
 			}
 			else if(type == typeof(System.Byte[]))
