@@ -107,13 +107,13 @@ public abstract class SerializedScriptableObject : ScriptableObject
         var pre_des_data = PreDeserialize();
         bool ret = false;
         // The version must appear as a quoted string, for example "_version": "3". If it is
-        // missing or does not match, nothing is loaded and false is returned, but PostDeserialize
+        // missing or newer than the current version, nothing is loaded and false is returned, but PostDeserialize
         // still runs. Int16.Parse throws if the value is not numeric.
         Regex rx = new Regex("\"_version\":\\s*\"([^\"]*)\"");
         var m = rx.Match(json);
         if (m.Groups.Count == 2)
         {
-            if (Int16.Parse(m.Groups[1].Value) == SerializedVersion())
+            if (Int16.Parse(m.Groups[1].Value) <= SerializedVersion())
             {
                 // The concrete type must declare a public field named UseJsonSerializer, or
                 // GetField returns null and this line throws.
