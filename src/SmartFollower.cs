@@ -17,6 +17,7 @@ public partial class SmartFollower : MonoBehaviour
     private const float cameraClipReactTime = 0.01f;
     private const float minDistanceZ = 1f;
     private float currentExitTime;
+    private float funnyAdjustVelocity;
     private float prevY;
     private float fixedDuration;
     private SignalInfo currentSignal;
@@ -112,7 +113,7 @@ public partial class SmartFollower : MonoBehaviour
 
                     if (!Mathf.Approximately(Time.timeScale, 0f))
                     {
-                        pathPosition = CheckPathToTarget(pathPosition + posOffset, targetPosition, out bool obstructed);
+                        pathPosition = CheckPathToTarget(pathPosition + posOffset, targetPosition, out bool obstructed) - posOffset;
                     }
                     else
                     {
@@ -210,7 +211,7 @@ public partial class SmartFollower : MonoBehaviour
         {
             if (Vector3.Dot(velocityXZ, correctionalForceX) > 0)
             {
-                Mathf.SmoothDamp(0, 2f, ref funnyAdjust, 0.1f, float.MaxValue, Time.deltaTime);
+                funnyAdjust = Mathf.SmoothDamp(funnyAdjust, 2f, ref funnyAdjustVelocity, 0.1f, float.MaxValue, Time.deltaTime);
             }
             if (distanceZ >= 0 && distanceZ < clipDistance)
             {
