@@ -442,16 +442,14 @@ public class Tools : MonoBehaviour
 
     public static void DestroyChildrenExceptAmountFromStart(Transform parent, int amount)
     {
-        var children = parent.GetComponentsInChildren<Transform>(true);
-        for (int i = (amount + 1); i < children.Length; i++)
-            Tools.Destroy(children[i].gameObject);
+        for (int i = amount; i < parent.childCount; i++)
+            Tools.Destroy(parent.GetChild(i).gameObject);
     }
 
     public static void destroyChildrenExceptAmountFromEnd(Transform parent, int amount)
     {
-        var children = parent.GetComponentsInChildren<Transform>(true);
-        for (int i = 1; i < children.Length - amount; i++) // 1 first is parent so it's ignored
-            Tools.Destroy(children[i].gameObject);
+        for (int i = 0; i < parent.childCount - amount; i++)
+            Tools.Destroy(parent.GetChild(i).gameObject);
     }
 
     /// <summary>
@@ -588,7 +586,7 @@ public class Tools : MonoBehaviour
     {
         var index = 0;
         while (index < layout.childCount)
-            layout.GetChild(index).SetSiblingIndex(++index);
+            layout.GetChild(index++).SetSiblingIndex(UnityEngine.Random.Range(0, layout.childCount));
     }
 
     public static string ParsePrice(string stringToParse)
@@ -1484,7 +1482,7 @@ public class Tools : MonoBehaviour
         }
 
         if (versionSep.Length == neededSep.Length - 1)
-            return CompareResult.True;
+            version += ".0";
 
         uint neededMajor = neededVersionValues.Count > 0 ? (uint)neededVersionValues[0] : 0u;
         uint neededMinor = neededVersionValues.Count > 1 ? (uint)neededVersionValues[1] : 0u;
