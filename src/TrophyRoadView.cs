@@ -226,10 +226,11 @@ public class TrophyRoadView : MonoBehaviour
 
         character = GameView.I.pController.player;
         float calculatedX = GetNearestBuildingHorizontal(character.position).position.x;
-        StartCoroutine(UpdateProgress(calculatedX / 4f));
+        Coroutine nearestProgress = StartCoroutine(UpdateProgress(calculatedX / 4f));
         SetCameraX(calculatedX);
 
         trophies[goalIndex].rewardHolder.gameObject.SetActive(true);
+        StopCoroutine(nearestProgress);
         StartCoroutine(UpdateProgress((GetProgressPercentage(goalsBeforeCleaning[goalIndex].likeCount, LoginRewardView.trophyCount) + goalIndex) / milestoneCount));
     }
 
@@ -327,7 +328,9 @@ public class TrophyRoadView : MonoBehaviour
         {
 
             // Each step closes 2% of the remaining gap, every 0.01 s.
+            float previousFill = progressBar.fillAmount;
             progressBar.fillAmount = Mathf.Lerp(progressBar.fillAmount, percentageTarget, 0.02f);
+            if (progressBar.fillAmount == previousFill) break;
 
             yield return new WaitForSeconds(0.01f);
 
@@ -445,6 +448,10 @@ public class TrophyRoadView : MonoBehaviour
 
         if (instant)
         {
+            if (scrollRoutine != null)
+            {
+                StopCoroutine(scrollRoutine);
+            }
             pos.x = x;
             myCamera.transform.position = pos;
             return;
