@@ -84,7 +84,7 @@ public class UIMission : MonoBehaviour
                 CheckIcon.SetActive(false);
                 OmnomIcon.SetActive(false);
                 
-                // Only LOCKED and UNLOCKED disable OpenBtn. ON_GOING leaves it as it was.
+                // LOCKED, CLEARED and CLAIMED disable OpenBtn; UNLOCKED and INPROGRESS enable it.
                 OpenBtn.interactable = false;
                 
                 break;
@@ -95,6 +95,8 @@ public class UIMission : MonoBehaviour
                 LockIcon.SetActive(false);
                 CheckIcon.SetActive(false);
                 OmnomIcon.SetActive(true);
+                
+                OpenBtn.interactable = true;
                 
                 RewardGroup.SetActive(true);
                 
