@@ -150,7 +150,7 @@ public class UiCanvas_GamePlay : GUIPanel
             }
         }
 
-        bool sprintingBeforeStart = (float)MusicPlayerSingleton.Instance.CurrentPlayer.YawSpeedTarget >= 2f &&
+        bool sprintingBeforeStart = !noPlayer && (float)MusicPlayerSingleton.Instance.CurrentPlayer.YawSpeedTarget >= 2f &&
                                     MusicPlayerSingleton.Instance.TimeStart < 0;
         if (sprintingBeforeStart)
         {
@@ -161,7 +161,7 @@ public class UiCanvas_GamePlay : GUIPanel
         }
 
         this.soundPulseTimer -= Time.deltaTime;
-        bool playWarning = this.staminaTarget > 0.5f && this.soundPulseTimer <= 0.0f;
+        bool playWarning = !noPlayer && this.staminaTarget > 0.5f && this.soundPulseTimer <= 0.0f;
         if (playWarning)
         {
             SoundBank_Game.PlaySound("TET_energy_warning",
@@ -195,7 +195,7 @@ public class UiCanvas_GamePlay : GUIPanel
             this.previousTicketTarget = (float)this.TicketIndicator.childCount;
         }
 
-        float distanceRan = MusicPlayerSingleton.Instance.CurrentPlayer.GetDistanceRan();
+        float distanceRan = noPlayer ? 0f : MusicPlayerSingleton.Instance.CurrentPlayer.GetDistanceRan();
         JobPlayer currentPlayer = MusicPlayerSingleton.Instance.CurrentPlayer;
         if (currentPlayer != null)
         {
@@ -222,6 +222,7 @@ public class UiCanvas_GamePlay : GUIPanel
         // Energy as a fraction of energyMax, e.g. 30 of 120 gives 0.25. This runs after the
         // stamina bar has used staminaTarget, so a value from UpdateEnergyBar drives the bar for
         // one frame before it is replaced here.
+        if (!noPlayer)
         this.staminaTarget = 1f / (float)MusicPlayerSingleton.Instance.CurrentPlayer.staminaLevel.energyMax *
                              (float)MusicPlayerSingleton.Instance.CurrentPlayer.Energy;
         this.TicketCountText.text = this.previousTicketTarget.ToString("00");
@@ -507,7 +508,7 @@ public class UiCanvas_GamePlay : GUIPanel
         if (isMultiplayer)
         {
             this.MultiplayerTargetHolder.GetComponentInChildren<Image>().sprite =
-                OpFramework.InitialSetup.InitialLoader.GetContent(this.FlightAnimationCurves[runnerCount].name + ".o");
+                OpFramework.InitialSetup.InitialLoader.GetContent(this.FlightAnimationCurves[Mathf.Clamp(runnerCount, 0, this.FlightAnimationCurves.Length - 1)].name + ".o");
             this.MultiplayerTargetHolder.GetComponentInChildren<Animator>().Play(0);
         }
 
