@@ -58,10 +58,9 @@ public class ZiplineState : BasicRunnerState
 		BasicRunnerState.HoldingRight = false;
 		BasicRunnerState.HoldingLeftEdge = false;
 		BasicRunnerState.HoldingRightEdge = false;
-		// The step is currentOffset.y / TargetFrameRate * speed / 60. At 60 fps, offset 1 and
-		// speed 60, that is 1/60 per tick. The step shrinks with the offset and is zero when
-		// offset.y is zero.
-		this.timeElapsed += 1f / ((float)BasicRunnerController.TargetFrameRate / this.currentOffset.y) * (BasicRunnerState.XMovementSpeed / 60f);
+		// The step is targetOffset.y / TargetFrameRate * speed / 60. At 60 fps, offset 1 and
+		// speed 60, that is 1/60 per tick. The step does not depend on the easing offset.
+		this.timeElapsed += 1f / ((float)BasicRunnerController.TargetFrameRate / this.targetOffset.y) * (BasicRunnerState.XMovementSpeed / 60f);
 		if (this.timeElapsed > 1f)
 		{
 			this.animator.Play(Animator.StringToHash("Zipline_InAir"), 2, this.timeElapsed - 0.002f);
@@ -176,7 +175,7 @@ public class ZiplineState : BasicRunnerState
 	{
 		base.SimulatePlayback(deltatime);
 		// This is the same step as Tick, scaled by deltatime.
-		this.timeElapsed += deltatime / ((float)BasicRunnerController.TargetFrameRate / this.currentOffset.y) * (BasicRunnerState.XMovementSpeed / 60f);
+		this.timeElapsed += deltatime / ((float)BasicRunnerController.TargetFrameRate / this.targetOffset.y) * (BasicRunnerState.XMovementSpeed / 60f);
 		Vector3 offset = Vector3.zero;
 		// A 0.0003 z nudge is subtracted during the first half and added after it.
 		Vector3 nudge = new Vector3(0f, 0f, 0.0003f);
