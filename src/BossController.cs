@@ -186,7 +186,7 @@ public class BossController : MonoBehaviour
         {
             this.onDodging = true;
             this.timelapse = 0f;
-            this.timeToDoge = this.nextActionIn;
+            this.timeToDodge = this.nextActionIn;
             this.originHeight = base.transform.position.y;
             this.heightToDodge = Mathf.Abs(base.transform.localPosition.x - this.Target.localPosition.x);
             this.layerToDodge = this.GetBackLayerDodge();
@@ -259,10 +259,10 @@ public class BossController : MonoBehaviour
             if (this.layerToDodge == Enums.LANE.Left && this.bossInfo.Phase1.AttackType == BossBehavior.BossAttackType.PROJECTILE)
             {
                 this.timelapse += Time.deltaTime;
-                // num runs from 0 to 2 over timeToDoge seconds, and t rises to 1 and falls back.
-                // With timeToDoge 1, t is 0.5 at both 0.25 s and 0.75 s. Past 2, or when
-                // timeToDoge is 0, t stays 0 and the boss holds originHeight.
-                float num = this.timelapse / this.timeToDoge * 2f;
+                // num runs from 0 to 2 over timeToDodge seconds, and t rises to 1 and falls back.
+                // With timeToDodge 1, t is 0.5 at both 0.25 s and 0.75 s. Past 2, or when
+                // timeToDodge is 0, t stays 0 and the boss holds originHeight.
+                float num = this.timelapse / this.timeToDodge * 2f;
                 float t = 0f;
                 if (num < 1f)
                 {
@@ -489,7 +489,7 @@ public class BossController : MonoBehaviour
 
     private bool onDodging;
 
-    private float timeToDoge;
+    private float timeToDodge;
 
     private float heightToDodge;
 
