@@ -4,71 +4,119 @@ using UnityEngine;
 
 namespace JalroLin.Analytics
 {
-    [Serializable]
-    public class ConvertionData : AUserData
+    /// <summary>
+    /// Analytics state kept between sessions as one JSON string under playerPrefsKey.
+    /// </summary>
+    [System.Serializable]
+    public class UserData
     {
-        /// <summary>
-        /// Keys and values are held as two separate lists, so changes must keep both lists in step.
-        /// </summary>
-        public List<string> cachedConvertionDataKeys;
-        public List<string> cachedConvertionDataValues;
-
-        internal bool IsValid()
-        {
-            bool result;
-
-            result = false;
-
-
-            return result;
-        }
-
-        public override void Populate(ref Dictionary<string, object> dictionary)
-        {
-        }
-
-        public void SetConvertionData(string data)
-        {
-        }
-    }
-
-    [Serializable]
-    public class ImmutableUserData : AUserData
-    {
-        public string appName;
-        public string deviceId;
+        internal static string playerPrefsKey;
+        public long lastTrackedEventDateTime;
+        public long lastSessionDateTime;
+        public ImmutableUserData immutableUserData;
+        public MutableUserData mutableUserData;
+        private Dictionary<string, object> userDataDictionary;
 
         /// <summary>
-        /// Stored once with the other fields here and not meant to change after first launch.
+        /// A zero timestamp counts as never set, so such a record is rejected.
         /// </summary>
-        public string cohortDay;
-        public int cohortDayNumber;
-        public int cohortYearNumber;
-
-        public string startVersion;
-        public string storeId;
-        public string advertisingId;
-        public string sourceUserId;
-
         internal bool IsValid()
         {
-            bool result;
-
-            result = false;
-   
-
-            return result;
+            return lastTrackedEventDateTime != 0 && lastSessionDateTime != 0 && immutableUserData != null &&
+                   immutableUserData.IsValid() && mutableUserData != null && mutableUserData.IsValid();
         }
 
-        public override void Populate(ref Dictionary<string, object> dictionary)
+        /// <summary>
+        /// Builds a fresh dictionary on every call. Both parts must be non-null. The mutable part
+        /// is written second, so its values win on any shared key.
+        /// </summary>
+        internal Dictionary<string, object> ToDict()
         {
+            userDataDictionary = new Dictionary<string, object>();
+            immutableUserData.Populate(ref userDataDictionary);
+            mutableUserData.Populate(ref userDataDictionary);
+            return userDataDictionary;
         }
+
+        internal void Save()
+        {
+            var json = JsonUtility.ToJson(this);
+            PlayerPrefs.SetString(UserData.playerPrefsKey, json);
+        }
+
+        /// <summary>
+        /// Returns false with a null result when the key is missing or the stored record fails
+        /// IsValid.
+        /// </summary>
+        internal static bool Load(out UserData userData)
+        {
+            userData = null;
+            if (PlayerPrefs.HasKey(playerPrefsKey))
+            {
+                userData = JsonUtility.FromJson<UserData>(PlayerPrefs.GetString(playerPrefsKey));
+
+                if (userData.IsValid())
+                {
+                    return true;
+                }
+            }
+
+            userData = null;
+            return false;
+        }
+
+        /// <summary>
+        /// Checks only that the key exists, so a stored but invalid record still counts as not new.
+        /// </summary>
+        public static bool IsNewUser()
+        {
+            return PlayerPrefs.HasKey(playerPrefsKey) == false;
+        }
+
+        /// <summary>
+        /// Starts the session and day counters at 0. Both timestamps come from separate
+        /// GetCurrentTime calls.
+        /// </summary>
+        private static UserData CreateNew()
+        {
+            var storageId = AnalyticsServerManager.Instance.GenerateUserId.Invoke();
+            var userAdvertisingId = AnalyticsServerManager.Instance.GetAdvertisingId();
+
+            ImmutableUserData immutableUserData = new ImmutableUserData()
+            {
+                storeId = storageId, advertisingId = userAdvertisingId, sourceUserId = null
+            };
+
+            MutableUserData mutableUserData = new MutableUserData()
+            {
+                appVersion = Application.version,
+                deviceType = SystemInfo.deviceModel,
+                activeDaysAfterInstall = 0,
+                session = 0,
+                timeSpentInGame = 0
+            };
+
+            UserData newUserData = new UserData()
+            {
+                lastTrackedEventDateTime = AnalyticsServerManager.GetCurrentTime(),
+                lastSessionDateTime = AnalyticsServerManager.GetCurrentTime(),
+                immutableUserData = immutableUserData,
+                mutableUserData = mutableUserData,
+                userDataDictionary = null
+            };
+
+            // Saving right away means IsNewUser returns false from now on.
+            newUserData.Save();
+
+            return newUserData;
+        }
+
 
         public override string ToString()
         {
-            // Prints only app, start version and device id, for example
-            // "Immutable(app:X,version:1.0,deviceId:abc)". The cohort fields are left out.
-            return string.Format("Immutable(app:{0},version:{1},deviceId:{2})", this.appName, this.startVersion, this.deviceId);
+            return
+                $"UserDataState: \nLastTracked: {lastTrackedEventDateTime}; LastSessionDateTime: {lastSessionDateTime};\n" +
+                $"Immutable: {immutableUserData}; Mutable: {mutableUserData}";
         }
     }
 }
