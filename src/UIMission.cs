@@ -72,8 +72,8 @@ public class UIMission : MonoBehaviour
         // Shows the raw title key followed by its localized text.
         Title.text = string.Format("{0} {1}", ConfigData.TitleKey, LocManager.GetText(ConfigData.TitleKey));
         
-        // Hidden first. Only ON_GOING turns it back on, so UNLOCKED sets reward text that stays
-        // hidden here.
+        // Hidden first. Only UNLOCKED and INPROGRESS turn it back on, so CLEARED and CLAIMED set
+        // reward text that stays hidden here.
         RewardGroup.SetActive(false);
       
         switch (SaveData.state)
@@ -136,7 +136,7 @@ public class UIMission : MonoBehaviour
                 break;
         }
 
-        // Stars are hidden once the mission is UNLOCKED.
+        // Stars are hidden once the mission is CLEARED or CLAIMED.
         StarsGroup.SetActive(SaveData.state != MissionState.CLEARED && SaveData.state != MissionState.CLAIMED);
         
         switch (SaveData.CurrentStar)
