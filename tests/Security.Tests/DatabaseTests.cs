@@ -52,12 +52,18 @@ public class DatabaseTests
         var tables = Run(new DatabaseBase.JobReadString { read = true, statement = "SELECT group_concat(name) FROM (SELECT name FROM sqlite_master WHERE type = 'table' ORDER BY name);" });
         Assert.Equal("Accounts,ClientConfig,GhostData,MissionPat,SaveData,UploadToServer,keyValDevice", tables.value);
         Run(Database.instance.createKeyvalue((int)Database.KeyValueDevice.Lang, "de", 0));
+        byte[] raw = { 1, 2, 3 };
+        Run(new UpdateSaveData { accountId = 7, version = 2, rawData = raw, hash = UpdateSaveData.GenerateHash(raw, 2) });
 
         Start("store", again: true);
         WaitForStore();
         Assert.True(DatabaseMeta.IsVersionIdentical());
         var lang = Run(new DatabaseBase.JobReadString { read = true, statement = "SELECT value FROM keyValDevice WHERE key = '" + (int)Database.KeyValueDevice.Lang + "';" });
         Assert.Equal("de", lang.value);
+        var save = Run(new ReadSaveData { accountId = 7 });
+        Assert.True(ReadSaveData.CheckHash(save.version, save.rawData, save.hash));
+        save.rawData[0] ^= 1;
+        Assert.False(ReadSaveData.CheckHash(save.version, save.rawData, save.hash));
     }
 
     [Fact]

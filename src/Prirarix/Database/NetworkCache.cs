@@ -101,7 +101,7 @@ namespace Prirarix.Database
 
         public override string getStatement() => statement;
 
-        public static bool CheckHash( int version, byte[] saveData, byte[] hash ) => true;
+        public static bool CheckHash( int version, byte[] saveData, byte[] hash ) => DataUtils.arraysMatch( UpdateSaveData.GenerateHash( saveData, version ), hash );
 
         protected override void _readValues()
         {
@@ -145,7 +145,16 @@ namespace Prirarix.Database
         public byte[] hash;
         public long accountId;
 
-        public static byte[] GenerateHash( byte[] saveData, int version ) => null;
+        public static byte[] GenerateHash( byte[] saveData, int version )
+        {
+            // SHA-512 over the version's four bytes followed by the data; no data hashes as empty.
+            using( var sha = System.Security.Cryptography.IncrementalHash.CreateHash( System.Security.Cryptography.HashAlgorithmName.SHA512 ) )
+            {
+                sha.AppendData( System.BitConverter.GetBytes( version ) );
+                sha.AppendData( saveData ?? new byte[0] );
+                return sha.GetHashAndReset();
+            }
+        }
 
         public override string getStatement() { return statement; }
         protected override void _readValues() { }
