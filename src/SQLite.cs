@@ -252,7 +252,11 @@ public class SQLite
 		// NULL.
 		sqlite3_clear_bindings(stmtHandle);
 		
-		bindValues(stmtHandle, binds);
+		if(!bindValues(stmtHandle, binds))
+		{
+			sqlite3_finalize(stmtHandle);
+			return false;
+		}
 				
 		// A non-select runs in a single step. DONE is the normal result, and OK is accepted as
 		// well.
@@ -305,7 +309,11 @@ public class SQLite
 		
 		sqlite3_clear_bindings(stmtHandle);
 		
-		bindValues(stmtHandle, binds);
+		if(!bindValues(stmtHandle, binds))
+		{
+			sqlite3_finalize(stmtHandle);
+			return false;
+		}
 				
 		rc = sqlite3_step(stmtHandle);
 		
@@ -339,7 +347,7 @@ public class SQLite
 	/// <summary>
 	/// Parameter indices in SQLite are 1-based, hence i+1. No element of binds may be null, since
 	/// GetType would throw. A type not listed here binds nothing and is logged with -1. The method
-	/// returns true even when a bind fails.
+	/// returns false at the first bind that fails.
 	/// </summary>
 	private bool bindValues(IntPtr stmtHandle, List<object> binds)
 	{
@@ -400,6 +408,7 @@ public class SQLite
 			if(bindVarRet != SQLITE_OK)
 			{
 				UnityEngine.Debug.Log("BINDING ERROR (" + bindVarRet.ToString() + ") : current index: " + i.ToString());
+				return false;
 			}
 		}
 		return true;

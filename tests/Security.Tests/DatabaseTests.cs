@@ -76,5 +76,9 @@ public class DatabaseTests
         Assert.Equal((byte)DatabaseBase.JobDoneBase.PrepareFailed, bad.done);
         Assert.Equal((byte)DatabaseBase.JobDoneBase.Done, good.done);
         Assert.Equal(0, good.value);
+
+        // A bind the store cannot make fails the statement instead of writing NULL.
+        var binds = new System.Collections.Generic.List<object> { true };
+        Assert.False(Database.instance.db.executeNonSelect("INSERT INTO keyValDevice (key, value) VALUES (99, ?);", ref binds));
     }
 }
