@@ -77,6 +77,15 @@ public class DatabaseTests
         Assert.Equal((byte)DatabaseBase.JobDoneBase.Done, good.done);
         Assert.Equal(0, good.value);
 
+        // A callback that throws drops the queue while the worker runs a long job; the worker carries on.
+        bool thrown = false;
+        Database.instance.executeAsync(new DatabaseBase.JobReadInt { read = true, statement = "SELECT 1;", onDone = job => { thrown = true; throw new InvalidOperationException(); } });
+        var slow = new DatabaseBase.JobReadInt { read = true, statement = "WITH RECURSIVE c(x) AS (SELECT 1 UNION ALL SELECT x + 1 FROM c WHERE x < 3000000) SELECT COUNT(*) FROM c;" };
+        Database.instance.executeAsync(slow);
+        StepUntil(() => thrown);
+        Assert.Equal(1, Run(new DatabaseBase.JobReadInt { read = true, statement = "SELECT 1;" }).value);
+        Assert.Equal(3000000, slow.value);
+
         // A bind the store cannot make fails the statement instead of writing NULL.
         var binds = new System.Collections.Generic.List<object> { true };
         Assert.False(Database.instance.db.executeNonSelect("INSERT INTO keyValDevice (key, value) VALUES (99, ?);", ref binds));

@@ -591,8 +591,8 @@ namespace Prirarix.Database
                                     // An exception from a callback drops every queued job and
                                     // transaction, so any later onDone of those jobs never runs.
                                     Debug.LogError("executeAsync (code exception): Database job " + jobsDone[i].id + " (" + jobsDone[i].getStatement() + ") didn't catch the exception of this code: (all following database jobs are canceled)\n" + e.Message + "\n" + e.StackTrace);
-                                    jobsWaiting.Clear();
-                                    jobsWaiting_transaction.Clear();
+                                    lock (jobsWaiting) jobsWaiting.Clear();
+                                    lock (jobsWaiting_transaction) jobsWaiting_transaction.Clear();
                                 }
                             }
                             // The index is decremented after RemoveAt so the next item, now
@@ -788,7 +788,12 @@ namespace Prirarix.Database
             while (jobsWaiting_transaction.Count > 0)
             {
                 Job[] jobs;
-                jobs = jobsWaiting_transaction[0];
+                lock (jobsWaiting_transaction)
+                {
+                    if (jobsWaiting_transaction.Count == 0)
+                        break;
+                    jobs = jobsWaiting_transaction[0];
+                }
 
                 if (DebugFlags.DATABASE)
                             Debug.Log("DATABASE select IE (start job): " + jobs[0].instanceID + ":" + jobs[0].getStatement());
@@ -842,7 +847,7 @@ namespace Prirarix.Database
                     }
                 }
                 lock (jobsWaiting_transaction)
-                    jobsWaiting_transaction.RemoveAt(0);
+                    jobsWaiting_transaction.Remove(jobs);
             }
 
             // Single jobs run one at a time from the head of the queue. A job is removed only
@@ -851,24 +856,29 @@ namespace Prirarix.Database
             while (jobsWaiting.Count > 0)
             {
                 Job job;
-                job = jobsWaiting[0];
+                lock (jobsWaiting)
+                {
+                    if (jobsWaiting.Count == 0)
+                        break;
+                    job = jobsWaiting[0];
+                }
                 if (job.read)
                 {
                     if (executeSelect_noLock(job))
-                        jobsWaiting[0].done = (byte)JobDoneBase.Done;
+                        job.done = (byte)JobDoneBase.Done;
                 }
                 else
                 {
                     if (executeNonSelect_noLock(job))
-                        jobsWaiting[0].done = (byte)JobDoneBase.Done;
+                        job.done = (byte)JobDoneBase.Done;
                 }
                 // The onDoneThreaded handler runs on the worker thread, and only for jobs that
                 // finished as Done. The job is added to jobsDone afterwards, so the handler runs
                 // before the main-loop onDone.
-                if (jobsWaiting[0].done == (byte)JobDoneBase.Done && onDoneThreaded != null && job.onDoneThreaded == 0x1)
-                    onDoneThreaded(jobsWaiting[0]);
-                lock (jobsDone) jobsDone.Add(jobsWaiting[0]);
-                lock (jobsWaiting) jobsWaiting.RemoveAt(0);
+                if (job.done == (byte)JobDoneBase.Done && onDoneThreaded != null && job.onDoneThreaded == 0x1)
+                    onDoneThreaded(job);
+                lock (jobsDone) jobsDone.Add(job);
+                lock (jobsWaiting) jobsWaiting.Remove(job);
             }
         }
 
