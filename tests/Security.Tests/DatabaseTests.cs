@@ -90,4 +90,21 @@ public class DatabaseTests
         var binds = new System.Collections.Generic.List<object> { true };
         Assert.False(Database.instance.db.executeNonSelect("INSERT INTO keyValDevice (key, value) VALUES (99, ?);", ref binds));
     }
+
+    [Fact]
+    public void QuitEndsWhenJobsAreQueuedAfterTheWorkerStopped()
+    {
+        Start("quit");
+        WaitForStore();
+        var db = Database.instance;
+        db.applicationQuitExternalControl = true;
+        var saved = db.executeAsync("INSERT INTO keyValDevice (key, value) VALUES (98, 'x');");
+        db.OnApplicationQuit();
+        Assert.Equal((byte)DatabaseBase.JobDoneBase.Done, saved.done);
+        Thread.Sleep(200);
+        db.executeAsync("SELECT 1;");
+        var quit = new Thread(db.OnApplicationQuitExternal) { IsBackground = true };
+        quit.Start();
+        Assert.True(quit.Join(5000));
+    }
 }

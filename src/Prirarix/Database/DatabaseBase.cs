@@ -644,7 +644,7 @@ namespace Prirarix.Database
         public void OnApplicationQuit()
         {
             runThread = false;
-            while (jobsWaiting.Count > 0) threadResetEvent.Set();
+            while (jobsWaiting.Count > 0 && dbThread?.IsAlive == true) threadResetEvent.Set();
             // When applicationQuitExternalControl is set, closing is left to
             // OnApplicationQuitExternal.
             if (!applicationQuitExternalControl)
@@ -654,7 +654,7 @@ namespace Prirarix.Database
         public void OnApplicationQuitExternal()
         {
             runThread = false;
-            while (jobsWaiting.Count > 0) threadResetEvent.Set();
+            while (jobsWaiting.Count > 0 && dbThread?.IsAlive == true) threadResetEvent.Set();
             db.close();
         }
 
