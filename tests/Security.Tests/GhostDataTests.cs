@@ -30,6 +30,25 @@ public class GhostDataTests
     }
 
     [Fact]
+    public void TheRecorderKeepsBothBytesOfItsTwoByteFieldsAndStopsShortOfTheBufferEnd()
+    {
+        var recorder = new GhostDataRecorder();
+        recorder.Init();
+        recorder.MoveLeft(300);
+        recorder.SyncPosition_Pos3(400, new Vector3(1, 2, 3));
+        byte[] raw = recorder.Serialize();
+        int events = 4 + System.BitConverter.ToInt32(raw, 0);
+        Assert.Equal(300, System.BitConverter.ToInt16(raw, events + 2)); // the first record's time
+        Assert.Equal(300, System.BitConverter.ToInt16(raw, events + 7 + 6)); // the second's z in hundredths
+        recorder.Init(); // 4677 records of 7 bytes and 2 of 8 leave 13 bytes, short of the 14 a ramp writes
+        for (int i = 0; i < 4677; i++)
+            recorder.MoveLeft(0);
+        recorder.MoveLeft_PosX(0, 1f);
+        recorder.MoveLeft_PosX(0, 1f);
+        recorder.BeginRamp_RampData(0, new RampData());
+    }
+
+    [Fact]
     public void GhostJobsStoreCountListReadAndDeleteARun()
     {
         DatabaseTests.Start("ghosts");

@@ -46,15 +46,15 @@ namespace Prirarix.GhostData
 			// lastEvent and the JUMP flag change even if the storage check below then rejects this
 			// event.
 			this.lastEvent = eventType;
-			// Only 8 bytes past the record start are checked here, whatever the payload length.
-			if (this.currentIndex + 4 + 4 >= this.byteData.Length)
+			// Room is checked for the longest record, a 10-byte payload, whatever this event writes.
+			if (this.currentIndex + 4 + 10 + 4 >= this.byteData.Length)
 			{
 				Logger.Error(string.Format("GhostDataRecorder: Out of storage! eventType={0} index={1} length={2}", eventType, this.currentIndex, this.byteData.Length), 395);
 				return false;
 			}
 			this.byteData.Put(this.currentIndex, (byte)eventType, 1);
 			// Stored relative to firstEventTimestamp, not as the absolute time passed in.
-			this.byteData.Put(this.currentIndex + 2, (byte)(timestamp - this.firstEventTimestamp), 2);
+			this.byteData.Put(this.currentIndex + 2, timestamp - this.firstEventTimestamp, 2);
 			return true;
 		}
 
@@ -214,7 +214,7 @@ namespace Prirarix.GhostData
 			{
 				if (this.WriteEventAndTimestamp(EventType.RUNSTART, timestamp))
 				{
-					this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(posZ * 100f))), 2);
+					this.byteData.Put(this.currentIndex + 4, unchecked((short)((int)(posZ * 100f))), 2);
 					int num = this.currentIndex + 4 + 2 + 4 - 1;
 					this.currentIndex = num;
 					return;
@@ -237,7 +237,7 @@ namespace Prirarix.GhostData
 				if (this.WriteEventAndTimestamp(EventType.RUNSTART, timestamp))
 				{
 					this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(pos.x * 10f))), 1);
-					this.byteData.Put(this.currentIndex + 5, unchecked((byte)((int)(pos.y * 100f))), 2);
+					this.byteData.Put(this.currentIndex + 5, unchecked((short)((int)(pos.y * 100f))), 2);
 					int num = this.currentIndex + 4 + 3 + 4 - 1;
 					this.currentIndex = num;
 					return;
@@ -259,7 +259,7 @@ namespace Prirarix.GhostData
 			{
 				this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(pos.x * 10f))), 1);
 				this.byteData.Put(this.currentIndex + 5, unchecked((byte)((int)(pos.y * 10f))), 1);
-				this.byteData.Put(this.currentIndex + 6, unchecked((byte)((int)(pos.z * 100f))), 2);
+				this.byteData.Put(this.currentIndex + 6, unchecked((short)((int)(pos.z * 100f))), 2);
 				int num = this.currentIndex + 4 + 4 + 4 - 1;
 				this.currentIndex = num;
 			}
@@ -276,11 +276,11 @@ namespace Prirarix.GhostData
 			{
 				this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(data.pos.x * 10f))), 1);
 				this.byteData.Put(this.currentIndex + 5, unchecked((byte)((int)(data.pos.y * 10f))), 1);
-				this.byteData.Put(this.currentIndex + 6, unchecked((byte)((int)(data.pos.z * 100f))), 2);
+				this.byteData.Put(this.currentIndex + 6, unchecked((short)((int)(data.pos.z * 100f))), 2);
 				this.byteData.Put(this.currentIndex + 8, unchecked((byte)data.animationId), 1);
 				this.byteData.Put(this.currentIndex + 9, unchecked((byte)((int)(data.velocity.x * 10f))), 1);
 				this.byteData.Put(this.currentIndex + 10, unchecked((byte)((int)(data.velocity.y * 10f))), 1);
-				this.byteData.Put(this.currentIndex + 11, unchecked((byte)((int)(data.velocity.z * 100f))), 2);
+				this.byteData.Put(this.currentIndex + 11, unchecked((short)((int)(data.velocity.z * 100f))), 2);
 				int num = this.currentIndex + 4 + 9 + 4 - 1;
 				this.currentIndex = num;
 			}
@@ -305,8 +305,8 @@ namespace Prirarix.GhostData
 		{
 			if (this.WriteEventAndTimestamp(EventType.BEGIN_RAMP_RAMPDATA, timestamp))
 			{
-				this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(data.fadeOutStartAfterStart * 100f))), 2);
-				this.byteData.Put(this.currentIndex + 6, unchecked((byte)((int)(data.disableAfterStart * 100f))), 2);
+				this.byteData.Put(this.currentIndex + 4, unchecked((short)((int)(data.fadeOutStartAfterStart * 100f))), 2);
+				this.byteData.Put(this.currentIndex + 6, unchecked((short)((int)(data.disableAfterStart * 100f))), 2);
 				this.byteData.Put(this.currentIndex + 8, unchecked((byte)((int)(data.startPos.y * 10f))), 1);
 				this.byteData.Put(this.currentIndex + 9, unchecked((byte)((int)(data.endPos.y * 10f))), 1);
 				this.byteData.Put(this.currentIndex + 10, unchecked((byte)((int)(data.peakHeight * 10f))), 1);
@@ -432,7 +432,7 @@ namespace Prirarix.GhostData
 				if (this.WriteEventAndTimestamp(EventType.JUMP_POS_MODIFIER, timestamp))
 				{
 					this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(modifier * 5f))), 1);
-					this.byteData.Put(this.currentIndex + 5, unchecked((byte)((int)(yPos * 10f))), 2);
+					this.byteData.Put(this.currentIndex + 5, unchecked((short)((int)(yPos * 10f))), 2);
 					int num = this.currentIndex + 4 + 3 + 4 - 1;
 					this.currentIndex = num;
 					return;
@@ -443,7 +443,7 @@ namespace Prirarix.GhostData
 				if (this.WriteEventAndTimestamp(EventType.JUMP_POS_MODIFIER, timestamp))
 				{
 					this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(modifier * 5f))), 1);
-					this.byteData.Put(this.currentIndex + 5, unchecked((byte)((int)(yPos * 10f))), 2);
+					this.byteData.Put(this.currentIndex + 5, unchecked((short)((int)(yPos * 10f))), 2);
 					int num = this.currentIndex + 4 + 3 + 4 - 1;
 					this.currentIndex = num;
 					return;
@@ -475,8 +475,8 @@ namespace Prirarix.GhostData
 			case 0:
 				if (this.WriteEventAndTimestamp(EventType.DROPPING_AIR, timestamp))
 				{
-					this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(posY * 10f))), 2);
-					this.byteData.Put(this.currentIndex + 6, unchecked((byte)((int)(param1 * 100f))), 2);
+					this.byteData.Put(this.currentIndex + 4, unchecked((short)((int)(posY * 10f))), 2);
+					this.byteData.Put(this.currentIndex + 6, unchecked((short)((int)(param1 * 100f))), 2);
 					int num = this.currentIndex + 4 + 4 + 4 - 1;
 					this.currentIndex = num;
 					return;
@@ -485,7 +485,7 @@ namespace Prirarix.GhostData
 			case 1:
 				if (this.WriteEventAndTimestamp(EventType.DROPPING_HIT, timestamp))
 				{
-					this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(param1 * 100f))), 2);
+					this.byteData.Put(this.currentIndex + 4, unchecked((short)((int)(param1 * 100f))), 2);
 					int num = this.currentIndex + 4 + 2 + 4 - 1;
 					this.currentIndex = num;
 					return;
@@ -494,7 +494,7 @@ namespace Prirarix.GhostData
 			case 2:
 				if (this.WriteEventAndTimestamp(EventType.DROPPING_TOUCH_GROUND, timestamp))
 				{
-					this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(posY * 10f))), 2);
+					this.byteData.Put(this.currentIndex + 4, unchecked((short)((int)(posY * 10f))), 2);
 					int num = this.currentIndex + 4 + 2 + 4 - 1;
 					this.currentIndex = num;
 					return;
@@ -514,12 +514,12 @@ namespace Prirarix.GhostData
 		{
 			if (this.WriteEventAndTimestamp(EventType.ZIPLINE, timestamp))
 			{
-				this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(pos.y * 10f))), 2);
-				this.byteData.Put(this.currentIndex + 6, unchecked((byte)((int)(pos.z * 100f))), 2);
+				this.byteData.Put(this.currentIndex + 4, unchecked((short)((int)(pos.y * 10f))), 2);
+				this.byteData.Put(this.currentIndex + 6, unchecked((short)((int)(pos.z * 100f))), 2);
 				this.byteData.Put(this.currentIndex + 8, unchecked((byte)((int)(zStartPos.x * 10f))), 1);
-				this.byteData.Put(this.currentIndex + 9, unchecked((byte)((int)(zStartPos.z * 100f))), 2);
+				this.byteData.Put(this.currentIndex + 9, unchecked((short)((int)(zStartPos.z * 100f))), 2);
 				this.byteData.Put(this.currentIndex + 11, unchecked((byte)((int)(zEndPos.x * 10f))), 1);
-				this.byteData.Put(this.currentIndex + 12, unchecked((byte)((int)(zEndPos.z * 100f))), 2);
+				this.byteData.Put(this.currentIndex + 12, unchecked((short)((int)(zEndPos.z * 100f))), 2);
 				int num = this.currentIndex + 4 + 10 + 4 - 1;
 				this.currentIndex = num;
 			}
