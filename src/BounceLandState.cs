@@ -23,7 +23,8 @@ public class BounceLandState : BasicRunnerState
 
     public override void OnStateEnter()
     {
-        movementController.StopSlide();
+        if (movementController != null)
+            movementController.StopSlide();
 
         // Reset on every entry so that re-entering replays the arc from the start.
         bounceLandProgress = 0;
