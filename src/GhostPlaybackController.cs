@@ -353,9 +353,8 @@ public class GhostPlaybackController : CharacterController
             SimulateBoostReversion(deltaTime);
         }
 
-        // The flag is already set here, so SimulateFinishlineAction takes its else branch, which
-        // runs boost and reversion a second time in this frame.
-        if (CheckMovementStateFlag(MovementStateFlags.Finishline))
+        // A finish event that is playing latches the finish state once; the latch clears it.
+        if (finishlineEventIsPlaying)
         {
             SimulateFinishlineAction(deltaTime);
         }

@@ -100,4 +100,25 @@ public class GhostRaceTests
         // This run came from spot 1, the first no ghost took.
         Assert.Single(DatabaseTests.Run(new ListGhostData { arenaId = 0, spot = 1, qualifierId = 0, minDistance = 0, maxDistance = 1000, maxCount = 10 }).results);
     }
+
+    // A ghost's body as a race builds it, without a runner beside it.
+    [Fact]
+    public void AGhostsBodyBouncesWithoutARunnerAndLatchesItsFinishOnce()
+    {
+        Host.Reset();
+        var ghost = new GameObject("Ghost").AddComponent<GhostPlaybackController>();
+        new GameObject("Model").AddComponent<Animator>().transform.SetParent(ghost.transform, false);
+        ghost.Settings = new BasicRunnerController.BasicRunnerSettings { MovementSpeed = 6f };
+        ghost.rotoTransform = new GameObject("Roto").transform;
+        var bounce = new BounceLandState(Enums.MOVEMENTSTATE.BounceLand, null, ghost);
+        bounce.OnStateEnter();
+        Assert.True(bounce.InProgress);
+        bounce.OnStateExit();
+        ghost.finishlineEventIsPlaying = true;
+        ghost.SimulatePlayback(0.02f);
+        Assert.True(ghost.finishlineReached);
+        ghost.EnableMovementStateFlag(GhostPlaybackController.MovementStateFlags.OutOfStamina);
+        ghost.SimulatePlayback(0.02f);
+        Assert.True(ghost.CheckMovementStateFlag(GhostPlaybackController.MovementStateFlags.OutOfStamina)); // a finished ghost stays out of stamina
+    }
 }
