@@ -84,8 +84,10 @@ public partial class Multiplayer : SerializedScriptableObject {
         } else {
             var arenas = this.Qualifiers[qualifierIndex].arenas;
             int minGhostPlayed = int.MaxValue;
+            int minUniqueSpots = int.MaxValue;
             for (int i = 0; i < arenas.Length; i++) {
                 minGhostPlayed = Mathf.Min(minGhostPlayed, arenas[i].nonSeedDataGhostCount);
+                minUniqueSpots = Mathf.Min(minUniqueSpots, arenas[i].nonSeedDataGhostUniqueSpotsCount);
             }
 
             const int k_leastGhostPlayedTolerancy = 1;
@@ -99,7 +101,7 @@ public partial class Multiplayer : SerializedScriptableObject {
                     {
                         continue;
                     }
-                    if (arenas[i].nonSeedDataGhostUniqueSpotsCount > k_uniqueSpotsMaximumTolerancy)
+                    if (arenas[i].nonSeedDataGhostUniqueSpotsCount > minUniqueSpots + k_uniqueSpotsMaximumTolerancy)
                     {
                         continue;
                     }

@@ -121,4 +121,19 @@ public class GhostRaceTests
         ghost.SimulatePlayback(0.02f);
         Assert.True(ghost.CheckMovementStateFlag(GhostPlaybackController.MovementStateFlags.OutOfStamina)); // a finished ghost stays out of stamina
     }
+
+    // With every arena used, the pick goes to an arena among the least raced whose unique spots are near the fewest.
+    [Fact]
+    public async System.Threading.Tasks.Task WithEveryArenaUsedTheNextArenaIsPicked()
+    {
+        var multiplayer = ScriptableObject.CreateInstance<Multiplayer>();
+        var arenas = new[] {
+            new Multiplayer.Arena { Used = true, blocks = new Enums.BlockIdentifier[1], nonSeedDataGhostCount = 0, nonSeedDataGhostUniqueSpotsCount = 10 },
+            new Multiplayer.Arena { Used = true, blocks = new Enums.BlockIdentifier[1], nonSeedDataGhostCount = 5, nonSeedDataGhostUniqueSpotsCount = 4 },
+        };
+        multiplayer.Qualifiers = new[] { new Multiplayer.Qualifier { arenas = arenas } };
+        var pick = System.Threading.Tasks.Task.Run(() => multiplayer.GetRandomMultiplayerArena(0));
+        Assert.Same(pick, await System.Threading.Tasks.Task.WhenAny(pick, System.Threading.Tasks.Task.Delay(5000))); // no hang
+        Assert.Same(arenas[1].blocks, await pick);
+    }
 }
