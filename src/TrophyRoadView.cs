@@ -393,12 +393,12 @@ public class TrophyRoadView : MonoBehaviour
             this.portraitCameraAlt.Priority = 9;
             this.landScapeCameraAlt.Priority = 9;
         }
-        // Whichever pair altCamera selects gets 10, the other 9.
-        this.landScapeCamera.Priority = altCamera ? 9 : 10;
-        this.portraitCamera.Priority = altCamera ? 9 : 10;
+        // Whichever pair altCamera selects keeps the focus priority, the other gets 9.
+        this.landScapeCamera.Priority = altCamera ? 9 : this.landScapeCamera.Priority;
+        this.portraitCamera.Priority = altCamera ? 9 : this.portraitCamera.Priority;
 
-        this.landScapeCameraAlt.Priority = altCamera ? 10 : 9;
-        this.portraitCameraAlt.Priority = altCamera ? 10 : 9;
+        this.landScapeCameraAlt.Priority = altCamera ? this.landScapeCameraAlt.Priority : 9;
+        this.portraitCameraAlt.Priority = altCamera ? this.portraitCameraAlt.Priority : 9;
     }
 
     /// <summary>

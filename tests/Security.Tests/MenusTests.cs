@@ -25,6 +25,7 @@ public class MenusTests
     static void Send(string command) { Host.Command(command); Host.Step(1); }
     static string Label(string name) => GameObject.Find(name).GetComponent<TMP_Text>().text;
     static AudioSource Source(string path) => GameObject.Find("AudioSystem/" + path).GetComponent<AudioSource>();
+    static int Priority(string name) => GameObject.Find(name).GetComponent<Cinemachine.CinemachineVirtualCamera>().Priority;
 
     [Fact]
     public void SettingsTurnTheMusicOffAndSwitchTheLanguageAndTheNextStartKeepsBoth()
@@ -95,6 +96,7 @@ public class MenusTests
         Host.Step(30);
         Assert.NotNull(GameObject.Find("TrophyRoad(Clone)"));
         Assert.Equal(GUIPANEL.UICanvas_TrophyReward, GUIManager.instance.currentPanel);
+        Assert.Equal(11, Math.Max(Priority("LandscapeCamera"), Priority("LandscapeCameraAlt")));
         Assert.Equal(2, GameObject.Find("RewardLayout").transform.childCount);
         UserData user = PlayerDataManager.GetOrCreateInstance.userData;
         Assert.True(user.getIntFlag(IntValueFlag.Character_OmNelleUnlocked));
