@@ -35,6 +35,9 @@ public class BillboardSprite : MonoBehaviour
 	[System.NonSerialized]
 	public int ResetIndex = 0;
 
+	[System.NonSerialized]
+	public bool Flipped = false;
+
 	private void Start()
 	{
 		MyTransform = gameObject.GetComponent<Transform>();
@@ -92,9 +95,11 @@ public class BillboardSprite : MonoBehaviour
 		// Spin rate is AnimationLengthWorldSpaceZ / AnimDuration degrees per second, 10 deg/s with
 		// the defaults.
 		MyTransform.Rotate(0,0,AnimationLengthWorldSpaceZ/AnimDuration*dt,Space.World);
-		// More than 250 units below the main camera, the sprite is flipped 180 degrees about Z.
-		if (MyTransform.position.y < Camera.main.transform.position.y - 250)
+		// More than 250 units below the main camera, the sprite is flipped 180 degrees about Z;
+		// it turns back once it is above again.
+		if ((MyTransform.position.y < Camera.main.transform.position.y - 250) != Flipped)
         {
+			Flipped = !Flipped;
 			MyTransform.eulerAngles = MyTransform.eulerAngles + new Vector3(0, 0, 180);
 		}
 

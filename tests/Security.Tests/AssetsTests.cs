@@ -89,6 +89,23 @@ public class AssetsTests
         Assert.Null(atlaser.FindTexture(new Texture2D(8, 8)));
         Assert.Null(atlaser.AddTexture(new Texture2D(300, 8)));
     }
+
+    // Far below the camera a billboard turns over once and stays turned over as it spins on.
+    [Fact]
+    public void ABillboardFarBelowTheCameraStaysFlipped()
+    {
+        Make<Camera>("Camera").tag = "MainCamera";
+        var sprite = new GameObject("Sprite");
+        sprite.transform.position = new Vector3(0, -300, 0);
+        new GameObject("Particles").AddComponent<ParticleSystem>().transform.SetParent(sprite.transform);
+        new GameObject("Plane").AddComponent<MeshRenderer>().transform.SetParent(sprite.transform);
+        sprite.AddComponent<BillboardSprite>();
+        for (int i = 0; i < 3; i++)
+        {
+            Host.Step(1);
+            Assert.InRange(sprite.transform.eulerAngles.z, 170f, 190f);
+        }
+    }
 }
 
 public class ChestRewardTests
