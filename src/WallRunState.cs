@@ -349,11 +349,11 @@ public class WallRunState : BasicRunnerState
 		x = this.wallRunStartPos.x + this.xPosOffset;
 		y = base.transform.position.y;
 		this.wallRunDirection = Mathf.Lerp(this.wallRunDirection, 0f, Time.fixedDeltaTime * 2f);
-		// Below speed 2, height is scaled by speed / 0.5. Speed 1 doubles y, and speed 0.5 leaves
-		// it unchanged.
+		// Below speed 2, height is scaled by speed / 2 each tick, so a slower runner drops sooner.
+		// Speed 1 halves y, and speed 2 leaves it unchanged.
 		if (BasicRunnerState.XMovementSpeed < 2f)
 		{
-			y *= BasicRunnerState.XMovementSpeed / 0.5f;
+			y *= BasicRunnerState.XMovementSpeed / 2f;
 		}
 		Vector3 lanePosition = new Vector3(x, y);
 		// Once the curve reaches 1, position is no longer written, so the runner stays where the
