@@ -293,7 +293,7 @@ public class RotoNPC : MonoBehaviour
                 if (Physics.Raycast(transform.position + Vector3.up * 0.5f, Vector3.forward, out RaycastHit hitForward, 5f, 1 << Layers.Obstacles))
                 {
                     frontHitDistance = hitForward.distance;
-                    directforwardHit = hitForward.distance < 0f; 
+                    directforwardHit = hitForward.distance <= 5f; 
                     forwardHit = true;
                     // Assigning rather than OR-ing drops the Up and Down bits; the two checks
                     // below set them again, so they must stay after this one.
@@ -307,7 +307,7 @@ public class RotoNPC : MonoBehaviour
                 }
                 if (Physics.Raycast(transform.position + Vector3.up, Vector3.forward, out RaycastHit hitUp, 5f, 1 << Layers.Obstacles))
                 {
-                    directUpHit = hitUp.distance < 0f;
+                    directUpHit = hitUp.distance <= 5f;
                     upHit = true;
                     ObstacleOnDirection |= BlockedDirection.Up;
                 }
