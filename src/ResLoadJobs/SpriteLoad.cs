@@ -41,6 +41,7 @@ namespace ResLoadJobs
                      t.width,
                     t.height,
                     texture2d.filterMode);
+                Graphics.CopyTexture(t, 0, 0, 0, 0, t.width, t.height, spriteRenderer.sprite.texture, 0, 0, 0, 0);
             }
             else
             {
