@@ -95,11 +95,10 @@ public class BillboardSprite : MonoBehaviour
 		// Spin rate is AnimationLengthWorldSpaceZ / AnimDuration degrees per second, 10 deg/s with
 		// the defaults.
 		MyTransform.Rotate(0,0,AnimationLengthWorldSpaceZ/AnimDuration*dt,Space.World);
-		// More than 250 units below the main camera, the sprite is flipped 180 degrees about Z;
-		// it turns back once it is above again.
-		if ((MyTransform.position.y < Camera.main.transform.position.y - 250) != Flipped)
+		// More than 250 units below the main camera, the sprite is flipped 180 degrees about Z, once.
+		if (!Flipped && MyTransform.position.y < Camera.main.transform.position.y - 250)
         {
-			Flipped = !Flipped;
+			Flipped = true;
 			MyTransform.eulerAngles = MyTransform.eulerAngles + new Vector3(0, 0, 180);
 		}
 
