@@ -29,6 +29,23 @@ public class DebugToolsTests
     }
 
     [Fact]
+    public void AChainedSkillRunsInItsTurn()
+    {
+        BootTests.Boot(120);
+        var item = ScriptableObject.CreateInstance<ItemAsset>();
+        item.stats = new ItemAssetBase.ItemStat[2];
+        var add = ScriptableObject.CreateInstance<ModifyStatSkill>();
+        add.statType = STATTYPE.Damage;
+        add.value = 1;
+        var chained = Object.Instantiate(add);
+        chained.executionMode = BaseSkill.ExecutionModeType.NextSkillChained;
+        item.SkillGroups = new() { new SkillGroup { Action = ITEMACTION.OnActivate, Skills = new() { chained, add } } };
+        MainBase._instance.skillExecuter.ActivateNewItemAssetSkills(item);
+        Host.Step(10);
+        Assert.Equal(2f, item.stats[(int)STATTYPE.Damage].value.runtimeValueFlat);
+    }
+
+    [Fact]
     public void ConsoleCallRunsItsMethodAndAnUnknownNameSaysWhyNot()
     {
         BootTests.Boot(120);

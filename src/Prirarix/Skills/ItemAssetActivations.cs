@@ -183,6 +183,8 @@ public sealed class ItemAssetActivations
             groupActivation.sourceActivation.activations[currentIndex]?.Dispose();
         }
 
+        BaseSkill.UPDATE_STATUS status;
+
         // BlockUntilAllChainedActivated blocks execution of following skills because they may block other skills from using this skillActivationTransform.
         if ((uint)skill.executionMode > 1)
         {
@@ -221,11 +223,10 @@ public sealed class ItemAssetActivations
                 }
             }
         
-            // NOTE: I put this here instead of below because it will check for execution mode of the subsequent skills (in case they are done instantly for whatever reason) whereas when we only execute a single skill and the execution mode we don't check for those.
-            goto continue_execution;
+            // The skill itself runs here, once its execution mode has set the status.
+            status = skill.DoExecution(groupActivation, (byte)currentIndex);
+            goto exit;
         }
-
-        BaseSkill.UPDATE_STATUS status;
 
         if ((uint)skill.executionMode < 1)
         {
