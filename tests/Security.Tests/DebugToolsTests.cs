@@ -1,6 +1,7 @@
 using Prirarix.Base;
 using Prirarix.Skills;
 using UnityEngine;
+using UnityEngine.Rendering;
 using Xunit;
 
 public class DebugToolsTests
@@ -29,7 +30,7 @@ public class DebugToolsTests
     }
 
     [Fact]
-    public void AChainedSkillRunsInItsTurn()
+    public void AChainedSkillRunsInItsTurnAndAConditionHoldsWhenItsComparisonDoes()
     {
         BootTests.Boot(120);
         var item = ScriptableObject.CreateInstance<ItemAsset>();
@@ -43,6 +44,11 @@ public class DebugToolsTests
         MainBase._instance.skillExecuter.ActivateNewItemAssetSkills(item);
         Host.Step(10);
         Assert.Equal(2f, item.stats[(int)STATTYPE.Damage].value.runtimeValueFlat);
+
+        var group = new SkillGroupActivation(null, 0); // skill 2 of it ran, skill 3 is current
+        group.SkillIndex = 3;
+        group.executed = 1u << 2;
+        Assert.True(new BaseSkill.ConditionalCheck { compareFunction = CompareFunction.Greater, maxDepth = 1, value = 1 }.Check(group, 2));
     }
 
     [Fact]

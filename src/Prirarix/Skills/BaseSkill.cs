@@ -93,16 +93,16 @@ public abstract class BaseSkill : ScriptableObject
                         if ((sbyte)skillIndex == value) break;
                         return true;
                     case CompareFunction.Greater:
-                        if ((sbyte)skillIndex > value) break;
+                        if ((sbyte)skillIndex <= value) break;
                         return true;
                     case CompareFunction.GreaterEqual:
-                        if ((sbyte)skillIndex >= value) break;
-                        return true;
-                    case CompareFunction.Less:
                         if ((sbyte)skillIndex < value) break;
                         return true;
+                    case CompareFunction.Less:
+                        if ((sbyte)skillIndex >= value) break;
+                        return true;
                     case CompareFunction.LessEqual:
-                        if ((sbyte)skillIndex <= value) break;
+                        if ((sbyte)skillIndex > value) break;
                         return true;
                 }
                 // continue to look upward
