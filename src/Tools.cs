@@ -1280,7 +1280,7 @@ public class Tools : MonoBehaviour
         {
             string versionPostKebabToVersionNumerals = appVer.Split('-')[0];
             string[] versionStrArray = versionPostKebabToVersionNumerals.Split('.');
-            var versionParsed = Convert.ToInt32(versionStrArray[0] + versionStrArray[1] + versionStrArray[2]); // version 6.0.8 => 608
+            var versionParsed = Convert.ToInt32(versionStrArray[0]) * 10000 + Convert.ToInt32(versionStrArray[1]) * 100 + Convert.ToInt32(versionStrArray[2]); // version 6.0.8 => 60008
             Debug.LogWarning("Final result expected with version '" + appVer + "' -> " + versionParsed);
             ovi = versionParsed;
             return true;

@@ -7,6 +7,13 @@ using Xunit;
 public class OutsideTests
 {
     [Fact]
+    public void AppVersionCodesOrderAsTheVersionsDo()
+    {
+        Assert.True(Tools.generateApplicationVersionInt("6.10.0", out int earlier) & Tools.generateApplicationVersionInt("7.0.0", out int later));
+        Assert.True(later > earlier, later + " is not above " + earlier);
+    }
+
+    [Fact]
     public void ClaimedRewardPopupFadesShrinksAndGoesOnTheFrameLoop()
     {
         BootTests.Boot(120);
