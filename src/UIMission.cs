@@ -200,9 +200,9 @@ public class UIMission : MonoBehaviour
     }
 
     /// <summary>
-    /// Pops the star from scale 2 to 1 over time_star_fade_in after the delay. The fade always
-    /// starts after a fixed 0.1 s and lasts 0.6 s, regardless of the delay, so the action fires at
-    /// 0.7 s. The star needs a CanvasGroup.
+    /// Pops the star from scale 2 to 1 over time_star_fade_in after the delay. The fade starts
+    /// 0.1 s after the delay and lasts 0.6 s, so the action fires 0.7 s after the delay. The star
+    /// needs a CanvasGroup.
     /// </summary>
     private void _animateStar(GameObject star, float delay, Action action = null)
     {
@@ -219,7 +219,7 @@ public class UIMission : MonoBehaviour
             .SetDelay(delay)
             .SetEase(Ease.OutSine);
         
-        canvasGroup.DOFade(1, 0.6f).SetDelay(0.1f).OnComplete(() =>
+        canvasGroup.DOFade(1, 0.6f).SetDelay(delay + 0.1f).OnComplete(() =>
         {
             if (action != null)
             {
