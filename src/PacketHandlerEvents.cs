@@ -83,10 +83,8 @@ public class PacketHandlerEvents {
 							new Prirarix.LoginLogic().fixFbLoginAccountMismatch();
 						}
 					}
-       
-					// Runs once per slot in the list, whether or not that slot matched.
-					PacketHandler.instance.getFBLoginInfoAndLogin();
 				}
+				PacketHandler.instance.getFBLoginInfoAndLogin();
 			}
 		}
 	}
