@@ -158,14 +158,15 @@ public class LikesSystem : MonoBehaviour
 		{
 			return;
 		}
-		// For whole- and only-action types, the free slot only proves there is capacity. Time and
-		// emojis go to the round-robin index nextActionToFinish, which wraps from 10 back to 0.
+		// Whole- and only-action types gather time and emojis in the free slot, which keeps its None
+		// state and takes the action's type.
 		if (this.LikesAsset.IsAllWholeActionEmojis(actionType) || this.LikesAsset.IsAllOnlyActionEmojis(actionType))
 		{
 			LikesSystem.TriggeredAction[] array = this.performedActions;
-			int num = this.nextActionToFinish;
+			int num = this.emptyActionSlot;
+			array[num].ActionType = actionType;
 			array[num].StateTimer = array[num].StateTimer + this.LikesAsset.GetRandomAddeedActionTime();
-			this.performedActions[this.nextActionToFinish].EmojiCount += this.randomLikesCount(actionType);
+			this.performedActions[this.emptyActionSlot].EmojiCount += this.randomLikesCount(actionType);
 			this.nextActionToFinish++;
 			if (this.nextActionToFinish >= 10)
 			{

@@ -122,6 +122,11 @@ public class InRunTests
         Assert.True(like > 0 && like == fire, "like " + like + ", fire " + fire);
         Assert.Equal(0, GameObject.Find("Emojis/Clap").GetComponent<ParticleSystem>().particleCount);
         Assert.Equal(sent + like, NetworkLogic.instance.likesEmojisSent.Count); // one send per emoji
+        sent = NetworkLogic.instance.likesEmojisSent.Count;
+        Command("swipe up"); // a second jump brings its own burst
+        RunTo(60f);
+        Host.Step(5);
+        Assert.True(NetworkLogic.instance.likesEmojisSent.Count > sent);
     }
 
     [Fact]
