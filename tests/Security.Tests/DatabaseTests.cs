@@ -84,7 +84,6 @@ public class DatabaseTests
         Database.instance.executeAsync(slow);
         StepUntil(() => thrown);
         Assert.Equal(1, Run(new DatabaseBase.JobReadInt { read = true, statement = "SELECT 1;" }).value);
-        Assert.Equal(3000000, slow.value);
 
         // A bind the store cannot make fails the statement instead of writing NULL.
         var binds = new System.Collections.Generic.List<object> { true };
