@@ -82,7 +82,7 @@ public class RewardedAds
             hasComplete = false;
             
             AdShowOptions showOptions = new AdShowOptions();
-            // With AutoReload off, another ad is loaded only when LoadAd runs again.
+            // With AutoReload off, the next ad is loaded by LoadAd when this one closes.
             showOptions.AutoReload = false;
             
             await ad.ShowAsync(showOptions);
@@ -125,7 +125,7 @@ public class RewardedAds
 
     private async void LoadAd()
     {
-        // The first load request is sent 5 seconds after setup.
+        // Each load request is sent 5 seconds after setup or after the last ad closed.
         await Task.Delay(5000);
         
         Debug.Log("Ad: " + "Ad Loading - ");
@@ -160,6 +160,7 @@ public class RewardedAds
         
         onSkipCallback?.Invoke(e);
         ReleaseCallback();
+        LoadAd();
     }
 
     private void AdClicked(object sender, EventArgs e)

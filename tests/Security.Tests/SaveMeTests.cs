@@ -60,6 +60,9 @@ public class SaveMeTests
             DieAndOffer();
             Host.Command("tap SaveMeAdButton");
             AssertContinuedPastTheBarrier();
+            Thread.Sleep(5500); // the next ad loads once the shown one has closed
+            Host.Step(2);
+            Assert.True(AdsController.instance.IsRewaredAdAvailable);
         }
         finally { MediationService.TestFill = false; }
     }
