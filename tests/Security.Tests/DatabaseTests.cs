@@ -91,6 +91,35 @@ public class DatabaseTests
     }
 
     [Fact]
+    public void AJobArrayReportsItsFirstJobOnceAndTheWorkerKeepsToTheStoresLock()
+    {
+        Start("arrays");
+        WaitForStore();
+        var db = Database.instance;
+        Run(new DatabaseBase.JobWriteDummy { statement = "CREATE TEMP TABLE t (x);" });
+        // A first job that fails, and one that succeeds with rowid 0 as the last insert.
+        foreach (string first in new[] { "INSERT INTO NoSuchTable VALUES (1);", "INSERT INTO t (rowid, x) VALUES (0, 1);" })
+        {
+            int reports = 0;
+            db.executeAsync(new DatabaseBase.Job[] { new DatabaseBase.JobWriteDummy { statement = first, onDone = job => reports++ }, new DatabaseBase.JobWriteDummy { statement = "SELECT 1;" } });
+            StepUntil(() => reports > 0);
+            Thread.Sleep(50);
+            Host.Step(2);
+            Assert.Equal(1, reports);
+        }
+
+        // A queued job waits while the main thread holds the store's lock.
+        DatabaseBase.Job waiting;
+        lock (db.db.myLock)
+        {
+            waiting = db.executeAsync("INSERT INTO t VALUES (2);");
+            Thread.Sleep(200);
+            Assert.Equal((byte)DatabaseBase.JobDoneBase.NotDone, waiting.done);
+        }
+        StepUntil(() => waiting.done == (byte)DatabaseBase.JobDoneBase.Done);
+    }
+
+    [Fact]
     public void QuitEndsWhenJobsAreQueuedAfterTheWorkerStopped()
     {
         Start("quit");

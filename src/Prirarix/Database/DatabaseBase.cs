@@ -475,6 +475,8 @@ namespace Prirarix.Database
                         listJob = listOut;
                     for (int i = 0; i < max; i++)
                     {
+                        if (values[i] == null)
+                            continue;
                         if (!values[i].inDatabase)
                         {
                             if (values[i].value != null)
@@ -514,7 +516,7 @@ namespace Prirarix.Database
                 List<Job> listJob = null;
                 for (int i = 0; i < values.Length; i++)
                 {
-                    if (values[i].value == null)
+                    if (values[i] == null || values[i].value == null)
                         continue;
                     if (values[i].dbindex <= 0)
                     {
@@ -798,14 +800,17 @@ namespace Prirarix.Database
                 if (DebugFlags.DATABASE)
                             Debug.Log("DATABASE select IE (start job): " + jobs[0].instanceID + ":" + jobs[0].getStatement());
 
-				if (!executeNonSelect_noLock(jobs [0]))
+				if (!executeNonSelect(jobs [0]))
 				{
                     jobs[0].done = (byte)JobDoneBase.ExecuteFail;
                     jobs[0].errors = 0x1;
-                    jobs[jobs[0].returnRowid].done = (byte)JobDoneBase.ExecuteFail;
-                    jobs[jobs[0].returnRowid].errors = 0x1;
+                    if (jobs[0].returnRowid > 0 && jobs[0].returnRowid < jobs.Length)
+                    {
+                        jobs[jobs[0].returnRowid].done = (byte)JobDoneBase.ExecuteFail;
+                        jobs[jobs[0].returnRowid].errors = 0x1;
+                    }
                     lock (jobsDone) jobsDone.Add(jobs[0]);
-                    if (jobs[0].returnRowid >= 0 && jobs[0].returnRowid < jobs.Length)
+                    if (jobs[0].returnRowid > 0 && jobs[0].returnRowid < jobs.Length)
                         lock (jobsDone) jobsDone.Add(jobs[jobs[0].returnRowid]);
                     //the job could not be done, so the whole transaction is not done
                     for (int i = 1; i < jobs.Length; i++)
@@ -823,12 +828,12 @@ namespace Prirarix.Database
 				else
 				{
                     // On success, the first job, the entry at jobs[0].returnRowid (if that index
-                    // is in range) and then the remaining entries in reverse order reach jobsDone.
+                    // is in range and not 0) and then the remaining entries in reverse order reach jobsDone.
                     // Callbacks therefore fire in that order, not in array order.
                     jobs[0].done = (byte)JobDoneBase.Done;
                     if (onDoneThreaded != null && jobs[0].onDoneThreaded == 0x1)
                         onDoneThreaded(jobs[0]);
-                    if (jobs[0].returnRowid >= 0 && jobs[0].returnRowid < jobs.Length)
+                    if (jobs[0].returnRowid > 0 && jobs[0].returnRowid < jobs.Length)
                     {
                         jobs[jobs[0].returnRowid].done = (byte)JobDoneBase.Done;
                         lock (jobsDone) jobsDone.Add(jobs[jobs[0].returnRowid]);
@@ -862,6 +867,7 @@ namespace Prirarix.Database
                         break;
                     job = jobsWaiting[0];
                 }
+                lock (db.myLock)
                 if (job.read)
                 {
                     if (executeSelect_noLock(job))
