@@ -40,6 +40,13 @@ public class GhostDataTests
         int events = 4 + System.BitConverter.ToInt32(raw, 0);
         Assert.Equal(300, System.BitConverter.ToInt16(raw, events + 2)); // the first record's time
         Assert.Equal(300, System.BitConverter.ToInt16(raw, events + 7 + 6)); // the second's z in hundredths
+        recorder.Init(); // a lane change left of the middle keeps its lane; a climb keeps its own type
+        recorder.LaneChangeEvent(0, -1.5f, 2);
+        recorder.ClimbStateEvent_PosZ(0, 0, 1f);
+        raw = recorder.Serialize();
+        events = 4 + System.BitConverter.ToInt32(raw, 0);
+        Assert.Equal(2, raw[events + 4] >> 5);
+        Assert.Equal((byte)EventType.ClimbStateEvent_PosZ, raw[events + 8]);
         recorder.Init(); // 4677 records of 7 bytes and 2 of 8 leave 13 bytes, short of the 14 a ramp writes
         for (int i = 0; i < 4677; i++)
             recorder.MoveLeft(0);

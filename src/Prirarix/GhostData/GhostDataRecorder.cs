@@ -130,14 +130,14 @@ namespace Prirarix.GhostData
 
 		/// <summary>
 		/// One byte carries both values: the lane in the top 3 bits and the position in tenths
-		/// below. Lane 2 with posX 0.9 gives 64 | 9 = 73. Only lanes 0..7 fit, and the fields stay
-		/// separable only while posX*10 is within 0..31.
+		/// below. Lane 2 with posX 0.9 gives 64 | 9 = 73. Only lanes 0..7 fit, and the position keeps
+		/// its low 5 bits, so a negative posX leaves the lane intact.
 		/// </summary>
 		public void LaneChangeEvent(int timestamp, float posX, int requestedLane)
 		{
 			if (this.WriteEventAndTimestamp(EventType.LANECHANGE, timestamp))
 			{
-				this.byteData.Put(this.currentIndex + 4, unchecked((byte)((byte)((int)(posX * 10f)) | (((byte)requestedLane << 5) & 224))), 1);
+				this.byteData.Put(this.currentIndex + 4, unchecked((byte)((byte)((int)(posX * 10f) & 31) | (((byte)requestedLane << 5) & 224))), 1);
 				int num = this.currentIndex + 4 + 1 + 4 - 1;
 				this.currentIndex = num;
 			}
@@ -187,13 +187,13 @@ namespace Prirarix.GhostData
 		}
 
 		/// <summary>
-		/// Recorded as RUNSTART with no payload. Only internalEvent 0 is accepted.
+		/// Recorded as ClimbStateEvent with no payload. Only internalEvent 0 is accepted.
 		/// </summary>
 		public void ClimbStateEvent(int timestamp, sbyte internalEvent)
 		{
 			if (internalEvent == 0)
 			{
-				if (this.WriteEventAndTimestamp(EventType.RUNSTART, timestamp))
+				if (this.WriteEventAndTimestamp(EventType.ClimbStateEvent, timestamp))
 				{
 					int num = this.currentIndex + 4 + 4 - 1;
 					this.currentIndex = num;
@@ -206,13 +206,13 @@ namespace Prirarix.GhostData
 		}
 
 		/// <summary>
-		/// Also recorded as RUNSTART, here with a 2-byte Z in hundredths, so the record is 9 bytes.
+		/// Recorded as ClimbStateEvent_PosZ, with a 2-byte Z in hundredths, so the record is 9 bytes.
 		/// </summary>
 		public void ClimbStateEvent_PosZ(int timestamp, sbyte internalEvent, float posZ)
 		{
 			if (internalEvent == 0)
 			{
-				if (this.WriteEventAndTimestamp(EventType.RUNSTART, timestamp))
+				if (this.WriteEventAndTimestamp(EventType.ClimbStateEvent_PosZ, timestamp))
 				{
 					this.byteData.Put(this.currentIndex + 4, unchecked((short)((int)(posZ * 100f))), 2);
 					int num = this.currentIndex + 4 + 2 + 4 - 1;
@@ -227,14 +227,14 @@ namespace Prirarix.GhostData
 		}
 
 		/// <summary>
-		/// RUNSTART with a 3-byte payload: X in tenths (1 byte), then Z in hundredths (2 bytes) at
-		/// offset 5.
+		/// ClimbStateEvent_PosXZ with a 3-byte payload: X in tenths (1 byte), then Z in hundredths
+		/// (2 bytes) at offset 5.
 		/// </summary>
 		public void ClimbStateEvent_PosXZ(int timestamp, sbyte internalEvent, Vector2 pos)
 		{
 			if (internalEvent == 0)
 			{
-				if (this.WriteEventAndTimestamp(EventType.RUNSTART, timestamp))
+				if (this.WriteEventAndTimestamp(EventType.ClimbStateEvent_PosXZ, timestamp))
 				{
 					this.byteData.Put(this.currentIndex + 4, unchecked((byte)((int)(pos.x * 10f))), 1);
 					this.byteData.Put(this.currentIndex + 5, unchecked((short)((int)(pos.y * 100f))), 2);
