@@ -31,6 +31,7 @@ public partial class MultiplayerController
     public bool runEnded;
     private float deltaNeededToDeadGhostToChangePosition;
     [NonSerialized] public int aheadPlayer;
+    private int firstPlaceTextPlayer = -1;
     private bool usingBots;
 
     /// <summary>
@@ -357,9 +358,13 @@ public partial class MultiplayerController
             return;
 
         // Turning the object off and on again re-runs its enable logic, so anything started on
-        // enable begins again.
-        Elements.instance.xText.gameObject.SetActive(false);
-        Elements.instance.xText.gameObject.SetActive(true);
+        // enable begins again when the player's place changes.
+        if (aheadPlayer != firstPlaceTextPlayer)
+        {
+            firstPlaceTextPlayer = aheadPlayer;
+            Elements.instance.xText.gameObject.SetActive(false);
+            Elements.instance.xText.gameObject.SetActive(true);
+        }
 
         string congratsText;
 

@@ -10,6 +10,7 @@ using Xunit;
 // and the player's run stored and raced as a ghost next time.
 public class GhostRaceTests
 {
+    class EnableCounter : MonoBehaviour { public int enables; void OnEnable() => enables++; }
     static GUIPANEL Panel => GUIManager.instance == null ? GUIPANEL.None : GUIManager.instance.currentPanel; // none before the menu scene, or once it went
 
     // Frames run (a race's take a few hundred), each giving the store's worker a moment for its jobs.
@@ -57,7 +58,9 @@ public class GhostRaceTests
         StepUntil(() => LevelController.instance.RunStarted);
         Assert.Equal(OpponentChoose.Bots, Prirarix.Task.opponentChoose); // no stored run to race
         Assert.Null(GameObject.Find("Ghost1"));
+        var restarts = Elements.instance.xText.gameObject.AddComponent<EnableCounter>();
         Host.Step(60);
+        Assert.True(restarts.enables < 10, restarts.enables + " restarts"); // once per change of place, not each frame
         foreach (string bot in new[] { "Bot1", "Bot2", "Bot3" })
             Assert.True(GameObject.Find(bot).transform.position.z > 3f, bot + " runs");
         Assert.EndsWith("/4", Text("RacePlaceText"));
