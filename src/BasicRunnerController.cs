@@ -501,8 +501,8 @@ public class BasicRunnerController : MovementController
         ghostDataRecorder.MoveLeft(GhostTimestamp);
     }
 
-    // The recorder's clock: microseconds of game time.
-    private static int GhostTimestamp => Mathf.RoundToInt(Time.time * 1000000f);
+    // The recorder's clock: microseconds of game time, wrapping at 32 bits.
+    private static int GhostTimestamp => (int)(long)(Time.time * 1000000.0);
 
     public void ForceJump(float jumpModifier)
     {

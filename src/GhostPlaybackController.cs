@@ -251,7 +251,7 @@ public class GhostPlaybackController : CharacterController
 
     public void UpdateCharacterRenderer(float cameraZ)
     {
-        currentTimestampMicros = timestampOffsetMicros + Mathf.RoundToInt(Time.time * 1000000.0f);
+        currentTimestampMicros = timestampOffsetMicros + (int)(long)(Time.time * 1000000.0);
 
         Vector3 curTransform = new Vector3(transform.position.x, 0.0f, transform.position.z);
         // The runner stays active only from 150 units behind the camera to 15 units ahead.
@@ -271,7 +271,7 @@ public class GhostPlaybackController : CharacterController
     {
         if (!isPlaying)
             return 0.0f;
-        currentTimestampMicros = timestampOffsetMicros + Mathf.RoundToInt(Time.time * 1000000.0f);
+        currentTimestampMicros = timestampOffsetMicros + (int)(long)(Time.time * 1000000.0);
         float lastPosZ = position.z;
         if (isMainChar)
             position = transform.position;

@@ -677,10 +677,11 @@ public class LevelController : MonoBehaviour
 		}
 	}
 
-	// The race clock of every racer starts now, so a ghost's recorded run starts with the race.
+	// The race clock of every racer starts now, so a ghost's recorded run starts with the race. The time in
+	// microseconds wraps at 32 bits; the race clock is the difference of two readings, so a long session keeps it.
 	private void SetGhostTimestampOffset()
 	{
-		int offset = -Mathf.RoundToInt(Time.time * 1000000.0f);
+		int offset = -(int)(long)(Time.time * 1000000.0);
 		PlayerData.Instance.bodyController.timestampOffsetMicros = offset;
 		foreach (GhostPlaybackController ghost in multiplayerController.playbackControllers)
 			ghost.timestampOffsetMicros = offset;
@@ -1097,7 +1098,7 @@ public class LevelController : MonoBehaviour
 	public void MultiplayerFinishlineReached()
 	{
 		RunGoalReached = true;
-		MainCharacterController.ghostDataRecorder.Finishline(Mathf.RoundToInt(Time.time * 1000000.0f));
+		MainCharacterController.ghostDataRecorder.Finishline((int)(long)(Time.time * 1000000.0));
 		multiplayerController.RunEnded();
 		StartCoroutine(MultiplayerFinishSequence());
 	}

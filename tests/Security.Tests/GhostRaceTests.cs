@@ -91,6 +91,7 @@ public class GhostRaceTests
         var count = DatabaseTests.Run(new CountGhostData { raceId = 0, locationId = 0 });
         Assert.Equal(new[] { new CountGhostData.SpotCount(0, 1) }, count.spots);
 
+        Host.Step(130000); // the next race starts past 2^31 microseconds of play
         Race();
         Assert.Equal(OpponentChoose.Ghosts, Prirarix.Task.opponentChoose);
         var ghost = GameObject.Find("Ghost1").GetComponent<GhostPlaybackController>();
