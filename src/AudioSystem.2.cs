@@ -5,6 +5,6 @@ using UnityEngine;
 /// A MonoBehaviour, so it must be attached to a GameObject.
 /// </summary>
 [Token(Token = "0x2000043")]
-public class AudioSystem : MonoBehaviour
+public partial class AudioSystem : MonoBehaviour
 {
 }

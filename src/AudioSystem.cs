@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.Audio;
 
 [Token(Token = "0x2000043")]
-public class AudioSystem : MonoBehaviour {
+public partial class AudioSystem : MonoBehaviour {
     [SerializeField] private AudioSource musicSource;
     [SerializeField] private Transform effectSourcesParent;
     [SerializeField] private AudioMixer mixer;
